@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class ScreenStruct
+{
+	public static float Height;
+	public static float Width;
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Has no state or behaviour yet.
+/// </summary>
+public class WallsMgr
+{
+	public WallsMgr()
+	{		
+	}
+}
