@@ -1,9 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using LitJson;
-using RTL;
 using net_pb;
-using MilitaryBranch = ExcelTable.ExlGame_military_branch;
 
 public partial class GameProcessMsg : IGameProcess_bw
 {

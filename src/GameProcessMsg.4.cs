@@ -1,13 +1,7 @@
-using Github.Combat;
 using UnityEngine;
 using net_pb;
 using System;
 using UnityEngine.SceneManagement;
-using LuaInterface;
-using STP.MessageEncoding;
-using STP.Encoding.Chinese;
-using STP.Encoding.JapaneseW;
-using STP.Encoding.Korean;
 using MonitorSDK;
 
 public partial class GameProcessMsg : IGameProcess_bw

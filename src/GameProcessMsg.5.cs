@@ -1,9 +1,5 @@
 using System;
 using System.Collections.Generic;
-using com.tencent.pandora;
-using com.tencent.nft.platforms.payback;
-using Hotfire.Game;
-using LuaInterface;
 using net_pb;
 using UnityEngine;
 

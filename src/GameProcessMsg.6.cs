@@ -9,8 +9,6 @@ using net_pb;
 public partial class GameProcessMsg : IGameProcess_bw
 {
 
-    private GameProcessHandler[] _MsgHandles;
-
     private  void S2CCVInfo(MessageStruct message)
     {
         var S2CRoleAirCraftCarrier = DeSerializeProtocol<net_pb.S2CRoleAirCraftCarrier>(message);

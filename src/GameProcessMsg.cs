@@ -1,4 +1,3 @@
-using Proto;
 using ProtoBuf;
 using UnityEngine;
 public partial class GameProcessMsg : IGameProcess_bw

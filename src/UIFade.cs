@@ -1,5 +1,4 @@
 using UnityEngine;
-using Game;
 
 public class UIFade : MonoBehaviour {
     private int m_AllWidgetCnt = 0;

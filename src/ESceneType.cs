@@ -1,0 +1,7 @@
+/// <summary>
+/// Scene the player is in (Game.SceneType).
+/// </summary>
+public enum ESceneType
+{
+    ECity = 0,
+}

@@ -1,0 +1,46 @@
+public class ExlField_AirPlaneMake
+{
+    /// <summary>
+    /// Column indexes resolved once in the static constructor; if ExlDataMgr.AirPlaneMake is null they
+    /// all stay 0.
+    /// </summary>
+    public static readonly int ChipID;
+    public static readonly int ChipQua;
+    public static readonly int ChipStart;
+    public static readonly int ChipType;
+    public static readonly int MakePlaneID;
+    public static readonly int Res;
+
+    static ExlField_AirPlaneMake()
+    {
+        ExlData exlData = ExlDataMgr.AirPlaneMake;
+        if(exlData != null)
+        {
+            exlData.GetFieldByName("ChipID", out ChipID);
+            exlData.GetFieldByName("ChipQua", out ChipQua);
+            exlData.GetFieldByName("ChipStart", out ChipStart);
+            exlData.GetFieldByName("ChipType", out ChipType);
+            exlData.GetFieldByName("MakePlaneID", out MakePlaneID);
+            exlData.GetFieldByName("Res", out Res);
+        }
+    }
+
+    /// <summary>
+    /// The plane a chip makes; 0 when the chip has no row.
+    /// </summary>
+    public static int GetMakePlaneID(int chipId)
+    {
+        ExlRow row = ExlDataMgr.AirPlaneMake.GetRowById(chipId);
+        if (row == null)
+            return 0;
+        return (int)row.GetRowField(MakePlaneID);
+    }
+
+    public static string GetRes(int chipId)
+    {
+        ExlRow row = ExlDataMgr.AirPlaneMake.GetRowById(chipId);
+        if (row == null)
+            return string.Empty;
+        return row.GetRowField(Res).ToString();
+    }
+}

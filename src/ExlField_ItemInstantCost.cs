@@ -1,0 +1,33 @@
+using System;
+
+public class ExlField_ItemInstantCost
+{
+    /// <summary>
+    /// Column indexes resolved once in the static constructor; if ExlDataMgr.ItemInstantCost is null
+    /// they all stay 0.
+    /// </summary>
+    public static readonly int Rate;
+
+    static ExlField_ItemInstantCost()
+    {
+        ExlData exlData = ExlDataMgr.ItemInstantCost;
+        if(exlData != null)
+        {
+            exlData.GetFieldByName("Rate", out Rate);
+        }
+    }
+
+    /// <summary>
+    /// Gold to buy an amount of a cost type at once: the amount times the type's Rate (gold per
+    /// unit), rounded up. Rows are keyed by the CostTypes value; an amount of 0 or less costs 0.
+    /// </summary>
+    public static int GetCostGold(CostTypes type, long amount)
+    {
+        if (amount <= 0)
+            return 0;
+        ExlRow row = ExlDataMgr.ItemInstantCost.GetRowById((int)type);
+        if (row == null)
+            return 0;
+        return (int)Math.Ceiling(amount * (double)(float)row.GetRowField(Rate));
+    }
+}

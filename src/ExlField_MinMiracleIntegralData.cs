@@ -1,0 +1,21 @@
+public class ExlField_MinMiracleIntegralData
+{
+    /// <summary>
+    /// Column indexes resolved once in the static constructor; if ExlDataMgr.MinMiracleIntegralData is
+    /// null they all stay 0.
+    /// </summary>
+    public static readonly int GetPt;
+    public static readonly int GetWay;
+    public static readonly int ID;
+
+    static ExlField_MinMiracleIntegralData()
+    {
+        ExlData exlData = ExlDataMgr.MinMiracleIntegralData;
+        if(exlData != null)
+        {
+            exlData.GetFieldByName("GetPt", out GetPt);
+            exlData.GetFieldByName("GetWay", out GetWay);
+            exlData.GetFieldByName("ID", out ID);
+        }
+    }
+}

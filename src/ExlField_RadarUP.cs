@@ -1,0 +1,21 @@
+public class ExlField_RadarUP
+{
+    /// <summary>
+    /// Column indexes resolved once in the static constructor; if ExlDataMgr.RadarUP is null they all
+    /// stay 0.
+    /// </summary>
+    public static readonly int Info_1;
+    public static readonly int Info_2;
+    public static readonly int Level;
+
+    static ExlField_RadarUP()
+    {
+        ExlData exlData = ExlDataMgr.RadarUP;
+        if(exlData != null)
+        {
+            exlData.GetFieldByName("Info_1", out Info_1);
+            exlData.GetFieldByName("Info_2", out Info_2);
+            exlData.GetFieldByName("Level", out Level);
+        }
+    }
+}

@@ -1,0 +1,97 @@
+using System.Collections.Generic;
+using net_pb;
+
+public class ExlField_TotalRecharge
+{
+    /// <summary>
+    /// Column indexes resolved once in the static constructor; if ExlDataMgr.TotalRecharge is null they
+    /// all stay 0.
+    /// </summary>
+    public static readonly int Arg;
+    public static readonly int GoodsID_GP;
+    public static readonly int ID;
+    public static readonly int RewardID_1;
+    public static readonly int RewardID_2;
+    public static readonly int RewardID_3;
+    public static readonly int RewardNUM_1;
+    public static readonly int RewardNUM_2;
+    public static readonly int RewardNUM_3;
+    public static readonly int RewardType;
+    public static readonly int Type;
+
+    static ExlField_TotalRecharge()
+    {
+        ExlData exlData = ExlDataMgr.TotalRecharge;
+        if(exlData != null)
+        {
+            exlData.GetFieldByName("Arg", out Arg);
+            exlData.GetFieldByName("GoodsID_GP", out GoodsID_GP);
+            exlData.GetFieldByName("ID", out ID);
+            exlData.GetFieldByName("RewardID_1", out RewardID_1);
+            exlData.GetFieldByName("RewardID_2", out RewardID_2);
+            exlData.GetFieldByName("RewardID_3", out RewardID_3);
+            exlData.GetFieldByName("RewardNUM_1", out RewardNUM_1);
+            exlData.GetFieldByName("RewardNUM_2", out RewardNUM_2);
+            exlData.GetFieldByName("RewardNUM_3", out RewardNUM_3);
+            exlData.GetFieldByName("RewardType", out RewardType);
+            exlData.GetFieldByName("Type", out Type);
+        }
+    }
+
+    /// <summary>
+    /// Every row of one promotion (Type), in table order.
+    /// </summary>
+    public static List<ExlRow> GetEntryListsByType(long type)
+    {
+        List<ExlRow> list = new List<ExlRow>();
+        ExlData data = ExlDataMgr.TotalRecharge;
+        for (int i = 0; i < data.GetRowCount(); i++)
+        {
+            ExlRow row = data.GetRowByIndex(i);
+            if ((int)row.GetRowField(Type) == type)
+                list.Add(row);
+        }
+        return list;
+    }
+
+    /// <summary>
+    /// The row of one reward (ID) of one promotion (Type), or null.
+    /// </summary>
+    public static ExlRow GetRowByTypeAndId(long type, long id)
+    {
+        ExlData data = ExlDataMgr.TotalRecharge;
+        for (int i = 0; i < data.GetRowCount(); i++)
+        {
+            ExlRow row = data.GetRowByIndex(i);
+            if ((int)row.GetRowField(Type) == type && (int)row.GetRowField(ID) == id)
+                return row;
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// The item rewards (reward type 7, item id in arg1, count in arg2) of that row; an id of 0 or
+    /// -1 is an empty reward column. Empty when there is no row.
+    /// </summary>
+    public static List<PBReward> GetRewardByTypeAndId(long type, long id)
+    {
+        List<PBReward> list = new List<PBReward>();
+        ExlRow row = GetRowByTypeAndId(type, id);
+        if (row == null)
+            return list;
+        int[] ids = { RewardID_1, RewardID_2, RewardID_3 };
+        int[] nums = { RewardNUM_1, RewardNUM_2, RewardNUM_3 };
+        for (int i = 0; i < ids.Length; i++)
+        {
+            int itemId = (int)row.GetRowField(ids[i]);
+            if (itemId == 0 || itemId == -1)
+                continue;
+            PBReward reward = new PBReward();
+            reward.type = 7;
+            reward.arg1 = itemId;
+            reward.arg2 = (int)row.GetRowField(nums[i]);
+            list.Add(reward);
+        }
+        return list;
+    }
+}

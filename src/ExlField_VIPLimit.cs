@@ -1,0 +1,29 @@
+public class ExlField_VIPLimit
+{
+    /// <summary>
+    /// Column indexes resolved once in the static constructor; if ExlDataMgr.VIPLimit is null they all
+    /// stay 0.
+    /// </summary>
+
+    static ExlField_VIPLimit()
+    {
+        ExlData exlData = ExlDataMgr.VIPLimit;
+        if(exlData != null)
+        {
+        }
+    }
+
+    /// <summary>
+    /// A VIP level's limit of one kind: rows are keyed by VIP level, with one column per VIPEnum
+    /// name. 0 when the level or the column is missing.
+    /// </summary>
+    public static int GetVIPLimit(long vipLevel, VIPEnum type)
+    {
+        ExlData data = ExlDataMgr.VIPLimit;
+        ExlRow row = data.GetRowById((int)vipLevel);
+        int field;
+        if (row == null || !data.GetFieldByName(type.ToString(), out field))
+            return 0;
+        return (int)row.GetRowField(field);
+    }
+}

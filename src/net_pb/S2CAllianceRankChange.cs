@@ -1,0 +1,31 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace net_pb
+{
+    [Serializable, ProtoContract(Name = @"S2CAllianceRankChange")]
+    public class S2CAllianceRankChange : IExtensible
+    {
+        private int _rank;
+        [ProtoMember(1, IsRequired = false, Name = @"rank", DataFormat = global::ProtoBuf.DataFormat.TwosComplement), DefaultValue(default(int))]
+        public int rank
+        {
+            get { return _rank; }
+            set { _rank = value; }
+        }
+        private long _role_id;
+        [ProtoMember(2, IsRequired = false, Name = @"role_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement), DefaultValue(default(long))]
+        public long role_id
+        {
+            get { return _role_id; }
+            set { _role_id = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace net_pb
+{
+    [Serializable, ProtoContract(Name = @"S2CAllianceScienceNoticDonate")]
+    public class S2CAllianceScienceNoticDonate : IExtensible
+    {
+        private PBAllianceScienceInfo _scienceInfo = null;
+        [ProtoMember(1, IsRequired = false, Name = @"scienceInfo", DataFormat = global::ProtoBuf.DataFormat.Default), DefaultValue(null)]
+        public PBAllianceScienceInfo scienceInfo
+        {
+            get { return _scienceInfo; }
+            set { _scienceInfo = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        }
+    }
+}

@@ -1,0 +1,477 @@
+// Stand-in for the Unity engine's GameObject: name, layer, tag, active state, its components
+// (Transform first), component lookup in itself / children / parents, SendMessage and
+// BroadcastMessage, and the static Find / FindWithTag over the active scene objects.
+// A "placeholder" object (one made by Resources.Load for an asset the project doesn't have, its
+// children and its copies) creates a missing child on Find and adds a missing concrete component
+// on GetComponent: what the prefab would have held. Objects made with new GameObject() do not.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public enum SendMessageOptions
+	{
+		RequireReceiver = 0,
+		DontRequireReceiver = 1
+	}
+
+	public sealed class GameObject : Object
+	{
+		internal readonly List<Component> m_Components = new List<Component>();
+		internal Transform m_Transform;
+		internal bool m_ActiveSelf = true;
+		internal bool m_IsAsset;            // a loaded asset (prefab): out of the scene, no messages
+		internal bool m_Placeholder;        // stands for an asset the project doesn't have
+		internal bool m_DontDestroyOnLoad;  // meaningful on roots
+		string m_Tag = "Untagged";
+
+		public GameObject() : this("New Game Object") { }
+
+		public GameObject(string name) : this(name, null) { }
+
+		public GameObject(string name, params Type[] components)
+		{
+			this.name = name;
+			m_Transform = new Transform();
+			m_Transform.m_GameObject = this;
+			m_Components.Add(m_Transform);
+			Engine.Register(this);
+			if (components != null)
+			{
+				foreach (Type t in components)
+					AddComponent(t);
+			}
+		}
+
+		public Transform transform { get { return m_Transform; } }
+
+		public GameObject gameObject { get { return this; } }
+
+		public int layer { get; set; }
+
+		public bool isStatic { get; set; }
+
+		public string tag
+		{
+			get { return m_Tag; }
+			set { m_Tag = string.IsNullOrEmpty(value) ? "Untagged" : value; }
+		}
+
+		public bool CompareTag(string tag) { return m_Tag == tag; }
+
+		public bool activeSelf { get { return m_ActiveSelf; } }
+
+		public bool activeInHierarchy
+		{
+			get
+			{
+				if (!m_ActiveSelf) return false;
+				Transform p = m_Transform.m_Parent;
+				return (object)p == null || p.m_GameObject.activeInHierarchy;
+			}
+		}
+
+		[Obsolete("GameObject.active is obsolete. Use GameObject.SetActive(), GameObject.activeSelf or GameObject.activeInHierarchy.")]
+		public bool active
+		{
+			get { return activeInHierarchy; }
+			set { SetActive(value); }
+		}
+
+		// The parameter is named as the project's calls name it (SetActive(isActive: false)).
+		public void SetActive(bool isActive)
+		{
+			if (m_Destroyed || m_ActiveSelf == isActive) return;
+			m_ActiveSelf = isActive;
+			Engine.SyncTree(this);
+		}
+
+		// In the scene (not an asset), alive and active in the hierarchy: messages are sent.
+		internal bool IsLive
+		{
+			get { return !m_Destroyed && activeInHierarchy && !m_Transform.root.m_GameObject.m_IsAsset; }
+		}
+
+		// ---- components ----
+
+		public T AddComponent<T>() where T : Component
+		{
+			return (T)AddComponent(typeof(T));
+		}
+
+		public Component AddComponent(Type componentType)
+		{
+			if (m_Destroyed || componentType == null) return null;
+			if (!typeof(Component).IsAssignableFrom(componentType) || componentType.IsAbstract || componentType.IsInterface
+				|| componentType == typeof(Transform))
+			{
+				Debug.LogError("AddComponent: cannot add a component of type " + componentType.Name + " to " + name);
+				return null;
+			}
+			object[] required = componentType.GetCustomAttributes(typeof(RequireComponent), true);
+			foreach (RequireComponent rc in required)
+			{
+				foreach (Type rt in new Type[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
+				{
+					if (rt != null && rt != componentType && FindComponent(rt) == null && Placeholders.IsAddable(rt))
+						AddComponent(rt);
+				}
+			}
+			Component c = Engine.CreateComponent(componentType);
+			c.m_GameObject = this;
+			m_Components.Add(c);
+			Engine.Register(c);
+			if (m_Placeholder)
+			{
+				Placeholders.FillSerializedFields(c);
+				Engine.SyncTree(this);
+			}
+			else
+			{
+				Engine.SyncComponent(c);
+			}
+			return c;
+		}
+
+		internal Component FindComponent(Type type)
+		{
+			foreach (Component c in m_Components)
+			{
+				if (!c.m_Destroyed && type.IsInstanceOfType(c))
+					return c;
+			}
+			return null;
+		}
+
+		// Component lookup on this object; a placeholder adds what it lacks.
+		internal Component GetOrAddComponent(Type type)
+		{
+			Component c = FindComponent(type);
+			if ((object)c == null && m_Placeholder && !m_Destroyed)
+			{
+				Type concrete = Placeholders.ConcreteTypeFor(type);
+				if (concrete != null)
+					c = AddComponent(concrete);
+			}
+			return c;
+		}
+
+		public T GetComponent<T>()
+		{
+			return (T)(object)GetOrAddComponent(typeof(T));
+		}
+
+		public Component GetComponent(Type type)
+		{
+			return GetOrAddComponent(type);
+		}
+
+		public Component GetComponent(string type)
+		{
+			foreach (Component c in m_Components)
+			{
+				if (!c.m_Destroyed && c.GetType().Name == type)
+					return c;
+			}
+			return null;
+		}
+
+		public bool TryGetComponent<T>(out T component)
+		{
+			component = (T)(object)FindComponent(typeof(T));
+			return component != null;
+		}
+
+		public T[] GetComponents<T>()
+		{
+			List<T> list = new List<T>();
+			GetComponents(list);
+			return list.ToArray();
+		}
+
+		public void GetComponents<T>(List<T> results)
+		{
+			results.Clear();
+			foreach (Component c in m_Components)
+			{
+				if (!c.m_Destroyed && c is T)
+					results.Add((T)(object)c);
+			}
+		}
+
+		public Component[] GetComponents(Type type)
+		{
+			List<Component> list = new List<Component>();
+			foreach (Component c in m_Components)
+			{
+				if (!c.m_Destroyed && type.IsInstanceOfType(c))
+					list.Add(c);
+			}
+			return list.ToArray();
+		}
+
+		public T GetComponentInChildren<T>()
+		{
+			return (T)(object)GetComponentInChildren(typeof(T), false);
+		}
+
+		public T GetComponentInChildren<T>(bool includeInactive)
+		{
+			return (T)(object)GetComponentInChildren(typeof(T), includeInactive);
+		}
+
+		public Component GetComponentInChildren(Type type)
+		{
+			return GetComponentInChildren(type, false);
+		}
+
+		public Component GetComponentInChildren(Type type, bool includeInactive)
+		{
+			Component found = FindInChildren(this, type, includeInactive);
+			if ((object)found == null && m_Placeholder && (includeInactive || activeInHierarchy))
+				found = GetOrAddComponent(type);
+			return found;
+		}
+
+		static Component FindInChildren(GameObject go, Type type, bool includeInactive)
+		{
+			if (!includeInactive && !go.activeInHierarchy) return null;
+			Component c = go.FindComponent(type);
+			if ((object)c != null) return c;
+			foreach (Transform child in go.m_Transform.m_Children)
+			{
+				c = FindInChildren(child.m_GameObject, type, includeInactive);
+				if ((object)c != null) return c;
+			}
+			return null;
+		}
+
+		public T[] GetComponentsInChildren<T>()
+		{
+			return GetComponentsInChildren<T>(false);
+		}
+
+		public T[] GetComponentsInChildren<T>(bool includeInactive)
+		{
+			List<T> list = new List<T>();
+			GetComponentsInChildren(includeInactive, list);
+			return list.ToArray();
+		}
+
+		public void GetComponentsInChildren<T>(List<T> results)
+		{
+			GetComponentsInChildren(false, results);
+		}
+
+		public void GetComponentsInChildren<T>(bool includeInactive, List<T> results)
+		{
+			results.Clear();
+			CollectInChildren(this, includeInactive, results);
+		}
+
+		public Component[] GetComponentsInChildren(Type type)
+		{
+			return GetComponentsInChildren(type, false);
+		}
+
+		public Component[] GetComponentsInChildren(Type type, bool includeInactive)
+		{
+			List<Component> list = new List<Component>();
+			CollectInChildren(this, includeInactive, list);
+			List<Component> result = new List<Component>();
+			foreach (Component c in list)
+			{
+				if (type.IsInstanceOfType(c))
+					result.Add(c);
+			}
+			return result.ToArray();
+		}
+
+		static void CollectInChildren<T>(GameObject go, bool includeInactive, List<T> results)
+		{
+			if (!includeInactive && !go.activeInHierarchy) return;
+			foreach (Component c in go.m_Components)
+			{
+				if (!c.m_Destroyed && c is T)
+					results.Add((T)(object)c);
+			}
+			foreach (Transform child in go.m_Transform.m_Children.ToArray())
+				CollectInChildren(child.m_GameObject, includeInactive, results);
+		}
+
+		public T GetComponentInParent<T>()
+		{
+			return (T)(object)GetComponentInParent(typeof(T), false);
+		}
+
+		public T GetComponentInParent<T>(bool includeInactive)
+		{
+			return (T)(object)GetComponentInParent(typeof(T), includeInactive);
+		}
+
+		public Component GetComponentInParent(Type type)
+		{
+			return GetComponentInParent(type, false);
+		}
+
+		public Component GetComponentInParent(Type type, bool includeInactive)
+		{
+			for (Transform t = m_Transform; (object)t != null; t = t.m_Parent)
+			{
+				if (!includeInactive && !t.m_GameObject.activeInHierarchy) continue;
+				Component c = t.m_GameObject.FindComponent(type);
+				if ((object)c != null) return c;
+			}
+			return null;
+		}
+
+		public T[] GetComponentsInParent<T>()
+		{
+			return GetComponentsInParent<T>(false);
+		}
+
+		public T[] GetComponentsInParent<T>(bool includeInactive)
+		{
+			List<T> list = new List<T>();
+			for (Transform t = m_Transform; (object)t != null; t = t.m_Parent)
+			{
+				if (!includeInactive && !t.m_GameObject.activeInHierarchy) continue;
+				foreach (Component c in t.m_GameObject.m_Components)
+				{
+					if (!c.m_Destroyed && c is T)
+						list.Add((T)(object)c);
+				}
+			}
+			return list.ToArray();
+		}
+
+		// ---- messages ----
+
+		public void SendMessage(string methodName)
+		{
+			SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
+		}
+
+		public void SendMessage(string methodName, object value)
+		{
+			SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
+		}
+
+		public void SendMessage(string methodName, SendMessageOptions options)
+		{
+			SendMessage(methodName, null, options);
+		}
+
+		public void SendMessage(string methodName, object value, SendMessageOptions options)
+		{
+			if (!Messages.Send(this, methodName, value, true) && options == SendMessageOptions.RequireReceiver)
+				Debug.LogError("SendMessage " + methodName + " has no receiver!");
+		}
+
+		public void SendMessageUpwards(string methodName)
+		{
+			SendMessageUpwards(methodName, null, SendMessageOptions.RequireReceiver);
+		}
+
+		public void SendMessageUpwards(string methodName, object value)
+		{
+			SendMessageUpwards(methodName, value, SendMessageOptions.RequireReceiver);
+		}
+
+		public void SendMessageUpwards(string methodName, SendMessageOptions options)
+		{
+			SendMessageUpwards(methodName, null, options);
+		}
+
+		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
+		{
+			bool received = false;
+			for (Transform t = m_Transform; (object)t != null; t = t.m_Parent)
+			{
+				if (Messages.Send(t.m_GameObject, methodName, value, true))
+					received = true;
+			}
+			if (!received && options == SendMessageOptions.RequireReceiver)
+				Debug.LogError("SendMessage " + methodName + " has no receiver!");
+		}
+
+		public void BroadcastMessage(string methodName)
+		{
+			BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver);
+		}
+
+		public void BroadcastMessage(string methodName, object parameter)
+		{
+			BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver);
+		}
+
+		public void BroadcastMessage(string methodName, SendMessageOptions options)
+		{
+			BroadcastMessage(methodName, null, options);
+		}
+
+		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
+		{
+			if (!Broadcast(this, methodName, parameter) && options == SendMessageOptions.RequireReceiver)
+				Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
+		}
+
+		static bool Broadcast(GameObject go, string methodName, object parameter)
+		{
+			if (go.m_Destroyed || !go.activeInHierarchy) return false;
+			bool received = Messages.Send(go, methodName, parameter, true);
+			foreach (Transform child in go.m_Transform.m_Children.ToArray())
+			{
+				if (Broadcast(child.m_GameObject, methodName, parameter))
+					received = true;
+			}
+			return received;
+		}
+
+		// ---- finding ----
+
+		public static GameObject Find(string name)
+		{
+			if (string.IsNullOrEmpty(name)) return null;
+			bool rootOnly = name[0] == '/';
+			string path = rootOnly ? name.Substring(1) : name;
+			int slash = path.IndexOf('/');
+			string first = slash < 0 ? path : path.Substring(0, slash);
+			string rest = slash < 0 ? null : path.Substring(slash + 1);
+			foreach (GameObject go in Engine.LiveGameObjects())
+			{
+				if (go.name != first) continue;
+				if (rootOnly && (object)go.m_Transform.m_Parent != null) continue;
+				if (rest == null) return go;
+				Transform t = go.m_Transform.Find(rest);
+				if ((object)t != null && t.m_GameObject.activeInHierarchy)
+					return t.m_GameObject;
+			}
+			return null;
+		}
+
+		public static GameObject FindWithTag(string tag)
+		{
+			return FindGameObjectWithTag(tag);
+		}
+
+		public static GameObject FindGameObjectWithTag(string tag)
+		{
+			foreach (GameObject go in Engine.LiveGameObjects())
+			{
+				if (go.m_Tag == tag) return go;
+			}
+			return null;
+		}
+
+		public static GameObject[] FindGameObjectsWithTag(string tag)
+		{
+			List<GameObject> list = new List<GameObject>();
+			foreach (GameObject go in Engine.LiveGameObjects())
+			{
+				if (go.m_Tag == tag) list.Add(go);
+			}
+			return list.ToArray();
+		}
+	}
+}

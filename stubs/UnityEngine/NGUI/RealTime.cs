@@ -1,0 +1,9 @@
+// Stand-in for NGUI's RealTime: time that ignores Time.timeScale, read from the engine's frame clock.
+using UnityEngine;
+
+public static class RealTime
+{
+	public static float time { get { return Time.unscaledTime; } }
+
+	public static float deltaTime { get { return Time.unscaledDeltaTime; } }
+}
