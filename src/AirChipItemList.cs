@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 /// <summary>
 /// Aircraft part tile with count, craftable hint and, in the shop, a sale countdown shown in place

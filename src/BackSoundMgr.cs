@@ -17,6 +17,20 @@ public class BackSoundMgr : MonoBehaviour
     /// </summary>
     public AudioSource BackgroudSoundRes;
 
+    /// <summary>
+    /// Source of the one-shot sounds (clicks, collects, pop-ups).
+    /// </summary>
+    public AudioSource SoundRes;
+
+    /// <summary>
+    /// The player's switches for the background music and the sounds: 1 on, 0 off, kept in
+    /// PlayerPrefs "BgSound" and "MusicSound" (on when never set).
+    /// </summary>
+    [HideInInspector]
+    public int BgState = 1;
+    [HideInInspector]
+    public int MusicState = 1;
+
     void Awake()
     {
         _Instance = this;
@@ -25,6 +39,22 @@ public class BackSoundMgr : MonoBehaviour
         {
             BackgroudSoundRes = gameObject.AddComponent<AudioSource>();
         }
+        if (SoundRes == null)
+        {
+            SoundRes = gameObject.AddComponent<AudioSource>();
+        }
+        BgState = PlayerPrefs.GetInt("BgSound", 1);
+        MusicState = PlayerPrefs.GetInt("MusicSound", 1);
+        BackgroudSoundRes.volume = BgState == 1 ? 1f : 0f;
+        SoundStateChanged(MusicState);
+    }
+
+    /// <summary>
+    /// Turns the sounds on (1) or off (0).
+    /// </summary>
+    public void SoundStateChanged(int state)
+    {
+        SoundRes.volume = state == 1 ? 1f : 0f;
     }
 
     void OnDestroy()

@@ -2,12 +2,13 @@
 /// Building kinds: the value is S2CBuildingInfo.type and the row id of the Building table. The code
 /// shows these ids: 1 the base (the "main building, id 1"; PalaceBuild is the same one), 2 the dock
 /// (DockUP, the repair queue), 3 the arti dock (DockArtiUP), 4 the radar (RadarUP), 6 the improved
-/// lab (LabImprovedUP, research queue; ShipRepairFactory opens the same lab screen), 7 the storehouse (StorehouseUP), 9 the aircraft factory
-/// (FactoryUP), 10/11/12 the uranium, oil and electricity producers (NuclearReactorUP, OilRigUP,
-/// PowerPlantUP; the "fields" are the same plots), 13 the activity plot, 15 the live gift, 31/32/33
-/// the BB, CC and DD shipyards (their aprons hold the built ships), 34 the lottery, 35 the arm
-/// tower, 30 the marketplace and 40 the hall of war (their description rows). Kinds the code never
-/// compares with a number have ids of their own outside those.
+/// lab (LabImprovedUP, research queue; ShipRepairFactory opens the same lab screen), 7 the
+/// storehouse (StorehouseUP), 9 the aircraft factory (FactoryUP), 10/11/12 the uranium, oil and
+/// electricity producers (NuclearReactorUP, OilRigUP, PowerPlantUP; the "fields" are the same
+/// plots), 13 the activity plot, 15 the live gift, 31/32/33 the BB, CC and DD shipyards (their
+/// aprons hold the built ships), 34 the lottery, 35 the arm tower, 30 the marketplace and 40 the
+/// hall of war (their description rows). Kinds the code never compares with a number have ids of
+/// their own outside those.
 /// </summary>
 public enum BuildingType
 {

@@ -451,13 +451,13 @@ public class BuildingUpItemList : MonoBehaviour
             }
 
             int itemId = (int)nextLine.GetRowField(ExlField_BuildingUpgradeCommon.NeedItem);
-            ResourceType type = ResourceType.RallyBook;
+            ResourceType resType = ResourceType.RallyBook;
             if (itemId != -1)
             {
                 int itemNum = (int)nextLine.GetRowField(ExlField_BuildingUpgradeCommon.NeedItemNum);
                 CityBUildingRequireItemMgr com = GetFreeItem();
                 SetName(com.gameObject, 1);
-                com.InitItemRequire(itemId, itemNum, type, 0);
+                com.InitItemRequire(itemId, itemNum, resType, 0);
                 com.SetBgTitle(index);
 
                 // totalGoldPrice adds up the gold cost of every shown requirement plus the queue

@@ -7,8 +7,10 @@
 public class C2S_ActionEnumEnum
 {
 	public static readonly int C2S_GET_SERVER_TIME = 101;
+	public static readonly int C2S_GET_ACT_SERVER_TIME = 102;
 	public static readonly int C2S_CHECK_VERSION = 10000;
 	public static readonly int C2S_LOGIN = 10001;
+	public static readonly int C2S_CREATE_SESSION = 10003;
 	public static readonly int C2S_LOGOUT = 10005;
 	public static readonly int C2S_LOAD_END = 10010;
 	public static readonly int C2S_ADD_NEW_GUIDE = 10130;
@@ -16,11 +18,18 @@ public class C2S_ActionEnumEnum
 	public static readonly int C2S_UPDATE_LANGUAGE = 10132;
 	public static readonly int C2S_PUSH_TOKEN = 10133;
 	public static readonly int C2S_TIME_QUEUE_OVER = 10205;
+	public static readonly int C2S_TIME_QUEUE_SPEED_UP = 10206;
+	public static readonly int C2S_BUILDING_UPGRADE = 10301;
 	public static readonly int C2S_UNLOCK_ARM_TOWER = 10303;
 	public static readonly int C2S_UNLOCK_LAND = 10304;
 	public static readonly int C2S_UNLOCK_LOTTERY = 10305;
 	public static readonly int C2S_UNLOCK_STORE_BUILD = 10307;
+	public static readonly int C2S_RESEARCH_SKILL_UPDATE = 10308;
 	public static readonly int C2S_DELIVER_RESOURCE = 10310;
+	public static readonly int C2S_CHAT = 10350;
+	public static readonly int C2S_CHAT_ALLIANCE_RECORD = 10351;
+	public static readonly int C2S_CHATROOM_INIT = 10352;
+	public static readonly int C2S_CHAT_WORLD_INIT = 10364;
 	public static readonly int C2S_SHARE_LAND = 10369;
 	public static readonly int C2S_BUY_MALL = 10371;
 	public static readonly int C2S_ITEM_USE = 10372;
@@ -37,6 +46,9 @@ public class C2S_ActionEnumEnum
 	public static readonly int C2S_MAIL_SHARE = 10416;
 	public static readonly int C2S_MAIL_MULTIPLE_READ = 10420;
 	public static readonly int C2S_MAIL_MULTIPLE_REWARD = 10421;
+	public static readonly int C2S_BOOKMARK_ADD = 10501;
+	public static readonly int C2S_BOOKMARK_EDIT = 10502;
+	public static readonly int C2S_FRIEND_UNBLOCK = 10613;
 	public static readonly int C2S_ONLINE_REWARD_INFO = 10700;
 	public static readonly int C2S_ONLINE_REWARD_DELIVER = 10701;
 	public static readonly int C2S_VIP_TIME_END = 10801;
@@ -50,6 +62,9 @@ public class C2S_ActionEnumEnum
 	public static readonly int C2S_ALLIANCE_SCIENCE_RANK = 12062;
 	public static readonly int C2S_ADD_AIRCRAFTCARRIER = 14103;
 	public static readonly int C2S_DELETE_AIRCRAFTCARRIER = 14104;
+	public static readonly int C2S_ARRANGE_BATTLEPLANE = 14105;
+	public static readonly int C2S_ARRANGE_BATTLEPLANE_CANCEL = 14106;
+	public static readonly int C2S_AIRCRAFTCARRIER_SKILL = 14110;
 	public static readonly int C2S_AIRCRAFTCARRIER_DELIVER = 14114;
 	public static readonly int C2S_AIRCRAFTCARRIER_QUALITY_UP = 14120;
 	public static readonly int C2S_EXCHANGE_AIRCRAFTCARRIER = 14121;
@@ -60,9 +75,15 @@ public class C2S_ActionEnumEnum
 	public static readonly int C2S_BATTLE_PLANE_REMAKE = 14308;
 	public static readonly int C2S_BATTLE_PLANE_RESOLVE = 14309;
 	public static readonly int C2S_PLANE_MATERIAL_COMBINE = 14310;
+	public static readonly int C2S_BATTLE_PLANE_MAKE = 14311;
+	public static readonly int C2S_LOAD_WORLD_RSSES = 20000;
+	public static readonly int C2S_SHOW_WORLD_RSS_INFO = 20001;
+	public static readonly int C2S_SHOW_OTHER_ATTRIBUTE = 20003;
+	public static readonly int C2S_SHOW_WONDER = 20008;
 	public static readonly int C2S_GET_TITLES = 20009;
 	public static readonly int C2S_SET_TITLE = 20010;
 	public static readonly int C2S_QUIT_WORLD = 20012;
+	public static readonly int C2S_GET_RANGE_PIRATES = 20020;
 	public static readonly int C2S_KING_ID = 20102;
 	public static readonly int C2S_GET_WONDER_WAR_VIDEOS = 20202;
 	public static readonly int C2S_PLAYER_REINFORCES = 25003;
@@ -89,6 +110,10 @@ public class C2S_ActionEnumEnum
 	public static readonly int C2S_ROLE_CREATE_RSS = 30700;
 	public static readonly int C2S_GO_TO_CVP = 30701;
 	public static readonly int C2S_EPIC_MISSION_REWARD = 30802;
+	public static readonly int C2S_GET_PIRATE_CD = 40003;
+	public static readonly int C2S_PIRATE_WANTED_UPDATE = 40005;
+	public static readonly int C2S_WORLD_BOSS_RANKING = 40103;
+	public static readonly int C2S_WORLD_BOSS_RECORDS = 40104;
 	public static readonly int C2S_USE_SERIAL = 50100;
 	public static readonly int C2S_GET_BIND_ID = 50111;
 	public static readonly int C2S_ACCOUNT_BIND = 50120;

@@ -1,8 +1,5 @@
 using UnityEngine;
-using Assets.Script.Common;
-using net.plan;
 using net_pb;
-using DataTable;
 
 /// <summary>
 /// Main panel for one carrier, tracked by produceId. It refreshes itself on carrier, item and

@@ -46,7 +46,7 @@ public class CityOutControl : MonoBehaviour
         }
         else
         {
-            _ResourceMgr.SetRes(resId);
+            _ResourceMgr.SetRes(resId, 0);
         }
 
     }

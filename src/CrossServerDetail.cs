@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using System.Collections.Generic;
-using Game;
 using net_pb;
 
 public class CrossServerDetail : ComponentBase {
@@ -28,11 +27,11 @@ public class CrossServerDetail : ComponentBase {
 	void OnEnable () {
         SetAllFalse();
         Title.text = ExlDataMgr.GetText(2000321);
-        Game.Game.Instance.OnS2CCrossServerRankEve += GetRank;
+        Game.Instance.OnS2CCrossServerRankEve += GetRank;
 	}
 
     void OnDisable() {
-        Game.Game.Instance.OnS2CCrossServerRankEve -= GetRank;
+        Game.Instance.OnS2CCrossServerRankEve -= GetRank;
     }
 
     void SetAllFalse() {
@@ -51,7 +50,7 @@ public class CrossServerDetail : ComponentBase {
             RankList.Clear();
         }
         page = 1;
-        Game.GameSendMsg.C2SUniverseRank(WarZone,page);
+        GameSendMsg.C2SUniverseRank(WarZone,page);
 
         for(int i = 0; i < MyRanks.Length; i++) {
             MyRanks[i].gameObject.SetActive(false);
@@ -111,7 +110,7 @@ public class CrossServerDetail : ComponentBase {
     }
 
     public void GetCurrentPage() {
-        Game.GameSendMsg.C2SUniverseRank(WarZone, page);
+        GameSendMsg.C2SUniverseRank(WarZone, page);
     }
 
     /// <summary>
@@ -128,7 +127,7 @@ public class CrossServerDetail : ComponentBase {
 
     public void GetNextPage() {
         page++;
-        Game.GameSendMsg.C2SUniverseRank(WarZone, page);
+        GameSendMsg.C2SUniverseRank(WarZone, page);
     }
 
     /// <summary>
@@ -140,7 +139,7 @@ public class CrossServerDetail : ComponentBase {
         if(page <= 0) {
             return;
         }
-        Game.GameSendMsg.C2SUniverseRank(WarZone, page);
+        GameSendMsg.C2SUniverseRank(WarZone, page);
     }
 
     /// <summary>

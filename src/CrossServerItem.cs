@@ -1,5 +1,5 @@
+using System;
 using UnityEngine;
-using Game;
 public class CrossServerItem : MonoBehaviour {
 
     public UILabel title;
@@ -17,12 +17,12 @@ public class CrossServerItem : MonoBehaviour {
     private void OnEnable() {
         title.text = ExlDataMgr.GetText(2703);
         EventName.text = ExlDataMgr.GetText(2000421);
-        Game.Game.Instance.OnS2CCrossWorldActivityUpdateEve += InitCountDown;
+        Game.Instance.OnS2CCrossWorldActivityUpdateEve += InitCountDown;
         InitCountDown();
     }
 
     private void OnDisable() {
-        Game.Game.Instance.OnS2CCrossWorldActivityUpdateEve -= InitCountDown;
+        Game.Instance.OnS2CCrossWorldActivityUpdateEve -= InitCountDown;
     }
 
     /// <summary>
@@ -30,24 +30,24 @@ public class CrossServerItem : MonoBehaviour {
     /// the countdown.
     /// </summary>
     public void InitCrossServerItem() {
-        if(Game.Game.CrossServerMgr.CrossState == MeleeActivityEnum.Closed) {
+        if(Game.CrossServerMgr.CrossState == MeleeActivityEnum.Closed) {
             ActivityState = ExlDataMgr.GetText(2000423);
             EventTime.text = ActivityState;
         }
 
-        if(Game.Game.CrossServerMgr.CrossState == MeleeActivityEnum.show) {
+        if(Game.CrossServerMgr.CrossState == MeleeActivityEnum.show) {
             ActivityState = ExlDataMgr.GetText(2698);
         }
 
-        if(Game.Game.CrossServerMgr.CrossState == MeleeActivityEnum.Start) {
+        if(Game.CrossServerMgr.CrossState == MeleeActivityEnum.Start) {
             ActivityState = ExlDataMgr.GetText(2699);
         }
 
-        if(Game.Game.CrossServerMgr.CrossState == MeleeActivityEnum.End) {
+        if(Game.CrossServerMgr.CrossState == MeleeActivityEnum.End) {
             ActivityState = ExlDataMgr.GetText(2000422);
         }
         // Only the Start state is green; every other state, Closed included, is red.
-        if(Game.Game.CrossServerMgr.CrossState == MeleeActivityEnum.Start) {
+        if(Game.CrossServerMgr.CrossState == MeleeActivityEnum.Start) {
             EventTime.color = Green;
         }else {
             EventTime.color = red;
@@ -55,7 +55,7 @@ public class CrossServerItem : MonoBehaviour {
     }
 
     public void OnClick(){
-        Game.Game.CrossServerMgr.OpenCrossServerUI(false);
+        Game.CrossServerMgr.OpenCrossServerUI(false);
     }
 
     /// <summary>
@@ -63,7 +63,7 @@ public class CrossServerItem : MonoBehaviour {
     /// </summary>
     void InitCountDown() {
         StartCountDown = true;
-        CountDown = Game.Game.CrossServerMgr.CountDowm;
+        CountDown = Game.CrossServerMgr.CountDowm;
     }
 
     /// <summary>
@@ -73,7 +73,7 @@ public class CrossServerItem : MonoBehaviour {
     void Update() {
         if(StartCountDown) {
             CountDown -= RealTime.deltaTime;
-            if(Game.Game.CrossServerMgr != null && Game.Game.CrossServerMgr.CrossState != MeleeActivityEnum.Closed) {
+            if(Game.CrossServerMgr != null && Game.CrossServerMgr.CrossState != MeleeActivityEnum.Closed) {
                 EventTime.text = ActivityState + " " + DateTimeExtend.ToSmartTimeFormatString((int)CountDown);
             }
 

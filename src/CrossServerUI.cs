@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using UnityEngine;
 using System.Collections.Generic;
-using Game;
 using net_pb;
 
 /// <summary>
@@ -60,24 +59,24 @@ public class CrossServerUI : ComponentBase {
     }
 
     void OnEnable() {
-		if (Game.Game.AndroidBackBtnMgr != null) {
-			Game.Game.AndroidBackBtnMgr.PushUI(this, CloseThisUI);
+		if (Game.AndroidBackBtnMgr != null) {
+			Game.AndroidBackBtnMgr.PushUI(this, CloseThisUI);
 		}
-        Game.Game.Instance.OnS2CCrossServerRankShowEve += GetRank;
-        Game.Game.Instance.OnS2CCrossWorldActivityUpdateEve += InitCountDown;
+        Game.Instance.OnS2CCrossServerRankShowEve += GetRank;
+        Game.Instance.OnS2CCrossWorldActivityUpdateEve += InitCountDown;
         // A zone of 0 from the manager falls back to zone 3.
-        WarZone = Game.Game.CrossServerMgr.CurrentWorldServer;
+        WarZone = Game.CrossServerMgr.CurrentWorldServer;
         if(WarZone == 0) {
             WarZone = 3;
         }
     }
 
     void OnDisable() {
-		if (Game.Game.AndroidBackBtnMgr != null) {
-			Game.Game.AndroidBackBtnMgr.PopUI();
+		if (Game.AndroidBackBtnMgr != null) {
+			Game.AndroidBackBtnMgr.PopUI();
 		}
-        Game.Game.Instance.OnS2CCrossServerRankShowEve -= GetRank;
-        Game.Game.Instance.OnS2CCrossWorldActivityUpdateEve -= InitCountDown;
+        Game.Instance.OnS2CCrossServerRankShowEve -= GetRank;
+        Game.Instance.OnS2CCrossWorldActivityUpdateEve -= InitCountDown;
         histroyrank.Clear();
     }
 
@@ -115,7 +114,7 @@ public class CrossServerUI : ComponentBase {
                     if(info != null && info.selfData != null) {
                         SetText(CrossScoreList[i], info.selfRank, info.selfData);
                     }else {
-                        CrossScoreList[i].InitScoreItem(Game.Game.Instance.ClientRoleInfo.city_name,"0",100000);
+                        CrossScoreList[i].InitScoreItem(Game.Instance.ClientRoleInfo.city_name,"0",100000);
                     }
                 }else if(i == 0) {
                     CrossScoreList[i].InitTitle(ExlDataMgr.GetText(2000038), ExlDataMgr.GetText(2000373), ExlDataMgr.GetText(2723));
@@ -160,7 +159,7 @@ public class CrossServerUI : ComponentBase {
     /// </summary>
     public void InitCrossServerUI(bool FromLittleDitu) {
         this.FromLittleDitu = FromLittleDitu;
-        CrossState = Game.Game.CrossServerMgr.CrossState;
+        CrossState = Game.CrossServerMgr.CrossState;
         SetTimeLabel();
         MyPoint.text = ExlDataMgr.GetText(2000431);
         InitActivityUI();
@@ -215,7 +214,7 @@ public class CrossServerUI : ComponentBase {
     /// chosen.
     /// </summary>
     void ClickBtn() {
-        if(Game.Game.CrossServerMgr.IsCrossServer) {
+        if(Game.CrossServerMgr.IsCrossServer) {
             switch(WarZone) {
                 case 3:
                     ClickT1Btn();
@@ -277,7 +276,7 @@ public class CrossServerUI : ComponentBase {
     }
 
     void SetTransBtn() {
-        if(Game.Game.CrossServerMgr.IsCrossServer) {
+        if(Game.CrossServerMgr.IsCrossServer) {
             TransFerBtnLabel.text = ExlDataMgr.GetText(2000427);
         }else {
             TransFerBtnLabel.text = ExlDataMgr.GetText(2000426);
@@ -288,7 +287,7 @@ public class CrossServerUI : ComponentBase {
     /// Stops once the countdown reaches 0, and the label keeps its last value.
     /// </summary>
     IEnumerator SetTimeLabelCountDown() {
-        float countdown = Game.Game.CrossServerMgr.CountDowm;
+        float countdown = Game.CrossServerMgr.CountDowm;
         while(countdown > 0) {
             countdown -= RealTime.deltaTime;
             TimeLabel.text = StateString + " " + DateTimeExtend.ToSmartTimeFormatString((int)countdown);
@@ -300,7 +299,7 @@ public class CrossServerUI : ComponentBase {
     /// The one button leaves the event when on the cross server and joins it otherwise.
     /// </summary>
     public void ClickTransferBtn() {
-        if(Game.Game.CrossServerMgr.IsCrossServer) {
+        if(Game.CrossServerMgr.IsCrossServer) {
             ExitCrossServer();
         }else {
             JoinCrossServerActivity();
@@ -329,12 +328,12 @@ public class CrossServerUI : ComponentBase {
     /// confirmation is asked before the request is sent.
     /// </summary>
     public void ExitCrossServer() {
-        if(Game.Game.MyMarchListMgr.MyBattleMarchInfoList.Count > 0) {
+        if(Game.MyMarchListMgr.MyBattleMarchInfoList.Count > 0) {
             Singleton<MessageTotalMgr>.Instance.PushMessage(-127061, false);
             return;
         }
 
-        if(Game.Game.DockMgr.GetAllReinforcesArmy(0) > 0) {
+        if(Game.DockMgr.GetAllReinforcesArmy(0) > 0) {
             Singleton<MessageTotalMgr>.Instance.PushMessage(-16022, false);
             return;
         }
@@ -366,9 +365,9 @@ public class CrossServerUI : ComponentBase {
         CompetitionAreaBtns[0].Set(true);
         CompetitionAreaBtns[1].Set(false);
         CompetitionAreaBtns[2].Set(false);
-        Game.Game.Instance.ChangeRadioButton(0, CompetitionAreaBtns[0].gameObject, 120);
-        Game.Game.Instance.ChangeRadioButton(1, CompetitionAreaBtns[1].gameObject, 120);
-        Game.Game.Instance.ChangeRadioButton(1, CompetitionAreaBtns[2].gameObject, 120);
+        Game.Instance.ChangeRadioButton(0, CompetitionAreaBtns[0].gameObject, 120);
+        Game.Instance.ChangeRadioButton(1, CompetitionAreaBtns[1].gameObject, 120);
+        Game.Instance.ChangeRadioButton(1, CompetitionAreaBtns[2].gameObject, 120);
 
         ScoreObj.SetActive(false);
         RefreshSV();
@@ -379,9 +378,9 @@ public class CrossServerUI : ComponentBase {
         CompetitionAreaBtns[0].Set(false);
         CompetitionAreaBtns[1].Set(true);
         CompetitionAreaBtns[2].Set(false);
-        Game.Game.Instance.ChangeRadioButton(1, CompetitionAreaBtns[0].gameObject, 120);
-        Game.Game.Instance.ChangeRadioButton(0, CompetitionAreaBtns[1].gameObject, 120);
-        Game.Game.Instance.ChangeRadioButton(1, CompetitionAreaBtns[2].gameObject, 120);
+        Game.Instance.ChangeRadioButton(1, CompetitionAreaBtns[0].gameObject, 120);
+        Game.Instance.ChangeRadioButton(0, CompetitionAreaBtns[1].gameObject, 120);
+        Game.Instance.ChangeRadioButton(1, CompetitionAreaBtns[2].gameObject, 120);
 
         ScoreObj.SetActive(false);
         RefreshSV();
@@ -392,9 +391,9 @@ public class CrossServerUI : ComponentBase {
         CompetitionAreaBtns[0].Set(false);
         CompetitionAreaBtns[1].Set(false);
         CompetitionAreaBtns[2].Set(true);
-        Game.Game.Instance.ChangeRadioButton(1, CompetitionAreaBtns[0].gameObject, 120);
-        Game.Game.Instance.ChangeRadioButton(1, CompetitionAreaBtns[1].gameObject, 120);
-        Game.Game.Instance.ChangeRadioButton(0, CompetitionAreaBtns[2].gameObject, 120);
+        Game.Instance.ChangeRadioButton(1, CompetitionAreaBtns[0].gameObject, 120);
+        Game.Instance.ChangeRadioButton(1, CompetitionAreaBtns[1].gameObject, 120);
+        Game.Instance.ChangeRadioButton(0, CompetitionAreaBtns[2].gameObject, 120);
 
         ScoreObj.SetActive(false);
         RefreshSV();

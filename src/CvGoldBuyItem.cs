@@ -1,5 +1,4 @@
 using System;
-using ExcelData;
 using UnityEngine;
 
 public class CvGoldBuyItem : ComponentBase
@@ -1088,7 +1087,7 @@ public class CvGoldBuyItem : ComponentBase
 			}
 			else
 			{
-				timeRes = ((int)ResTime).ToDayHourMinuteSecondString();
+				timeRes = DateTimeExtend.ToDayHourMinuteSecondString((int)ResTime);
 			}
 			if (TimeCountLa != null)
 			{

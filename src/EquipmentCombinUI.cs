@@ -215,7 +215,7 @@ public class EquipmentComBinUI : MonoBehaviour
 		int index = 0;
 		foreach (PBItem EquipInfo in Game.EquipmentMgr.EquipmentList)
 		{
-			PBEquipInfo info = null;
+			PBEquipInfo info = EquipInfo.equip;
 			ExlRow line = ExlDataMgr.Equipment.GetRowById(info.equip_id);
 			if (line != null)
 			{

@@ -9,6 +9,7 @@ public class ExlField_AirPlaneMake
     public static readonly int ChipStart;
     public static readonly int ChipType;
     public static readonly int MakePlaneID;
+    public static readonly int NeedNum;
     public static readonly int Res;
 
     static ExlField_AirPlaneMake()
@@ -21,6 +22,7 @@ public class ExlField_AirPlaneMake
             exlData.GetFieldByName("ChipStart", out ChipStart);
             exlData.GetFieldByName("ChipType", out ChipType);
             exlData.GetFieldByName("MakePlaneID", out MakePlaneID);
+            exlData.GetFieldByName("NeedNum", out NeedNum);
             exlData.GetFieldByName("Res", out Res);
         }
     }
@@ -42,5 +44,20 @@ public class ExlField_AirPlaneMake
         if (row == null)
             return string.Empty;
         return row.GetRowField(Res).ToString();
+    }
+
+    /// <summary>
+    /// How many of the chip make one plane; at least 1.
+    /// </summary>
+    public static int GetNeedNum(int chipId)
+    {
+        ExlRow row = ExlDataMgr.AirPlaneMake.GetRowById(chipId);
+        if (row == null)
+            return 1;
+        object cell = row.GetRowField(NeedNum);
+        if (cell == null)
+            return 1;
+        int num = (int)cell;
+        return num > 0 ? num : 1;
     }
 }

@@ -17,6 +17,10 @@ public class ExlField_CostRank
     public static readonly int RewardNUM_2;
     public static readonly int RewardNUM_3;
     public static readonly int RewardType;
+    /// <summary>
+    /// The kind of row inside its promotion: 1 a score tier (Goal the score), 2 a rank range (Goal
+    /// "from,to"), 3 the reward to claim.
+    /// </summary>
     public static readonly int Type;
 
     static ExlField_CostRank()
@@ -39,7 +43,7 @@ public class ExlField_CostRank
     }
 
     /// <summary>
-    /// Every row of one promotion (Type), in table order.
+    /// Every row of one promotion (PromotePayID), in table order.
     /// </summary>
     public static List<ExlRow> GetEntryListsByType(long type)
     {
@@ -48,14 +52,14 @@ public class ExlField_CostRank
         for (int i = 0; i < data.GetRowCount(); i++)
         {
             ExlRow row = data.GetRowByIndex(i);
-            if ((int)row.GetRowField(Type) == type)
+            if ((int)row.GetRowField(PromotePayID) == type)
                 list.Add(row);
         }
         return list;
     }
 
     /// <summary>
-    /// The row of one reward (ID) of one promotion (Type), or null.
+    /// The row of one reward (ID) of one promotion (PromotePayID), or null.
     /// </summary>
     public static ExlRow GetRowByTypeAndId(long type, long id)
     {
@@ -63,7 +67,7 @@ public class ExlField_CostRank
         for (int i = 0; i < data.GetRowCount(); i++)
         {
             ExlRow row = data.GetRowByIndex(i);
-            if ((int)row.GetRowField(Type) == type && (int)row.GetRowField(ID) == id)
+            if ((int)row.GetRowField(PromotePayID) == type && (int)row.GetRowField(ID) == id)
                 return row;
         }
         return null;
@@ -95,16 +99,23 @@ public class ExlField_CostRank
         return list;
     }
 
+    /// <summary>
+    /// The score of a tier row (Goal is text, since rank rows hold "from,to"); 0 when there is no row
+    /// or its Goal is not a number.
+    /// </summary>
     public static int GetGoalById(long id)
     {
         ExlRow row = ExlDataMgr.CostRank.GetRowById((int)id);
         if (row == null)
             return 0;
-        return (int)row.GetRowField(Goal);
+        int goal;
+        int.TryParse(row.GetRowField(Goal).ToString(), out goal);
+        return goal;
     }
 
     /// <summary>
-    /// The most rows any one promotion (Type) has, so one array of tiers fits every promotion.
+    /// The most score tiers (Type 1 rows) any one promotion has, so one array of tiers fits every
+    /// promotion.
     /// </summary>
     public static int GetTypeCount()
     {
@@ -113,11 +124,14 @@ public class ExlField_CostRank
         ExlData data = ExlDataMgr.CostRank;
         for (int i = 0; i < data.GetRowCount(); i++)
         {
-            int type = (int)data.GetRowByIndex(i).GetRowField(Type);
+            ExlRow row = data.GetRowByIndex(i);
+            if ((int)row.GetRowField(Type) != 1)
+                continue;
+            int promotePayId = (int)row.GetRowField(PromotePayID);
             int count;
-            counts.TryGetValue(type, out count);
+            counts.TryGetValue(promotePayId, out count);
             count++;
-            counts[type] = count;
+            counts[promotePayId] = count;
             if (count > max)
                 max = count;
         }

@@ -11,6 +11,7 @@ public class ExlField_DailyRecharge
     public static readonly int Day;
     public static readonly int GoodsID_GP;
     public static readonly int ID;
+    public static readonly int PromotePayID;
     public static readonly int RewardID_1;
     public static readonly int RewardID_2;
     public static readonly int RewardID_3;
@@ -18,6 +19,9 @@ public class ExlField_DailyRecharge
     public static readonly int RewardNUM_2;
     public static readonly int RewardNUM_3;
     public static readonly int RewardType;
+    /// <summary>
+    /// The kind of row inside its promotion: 1 a day's reward, 2 the reward for all the days.
+    /// </summary>
     public static readonly int Type;
 
     static ExlField_DailyRecharge()
@@ -29,6 +33,7 @@ public class ExlField_DailyRecharge
             exlData.GetFieldByName("Day", out Day);
             exlData.GetFieldByName("GoodsID_GP", out GoodsID_GP);
             exlData.GetFieldByName("ID", out ID);
+            exlData.GetFieldByName("PromotePayID", out PromotePayID);
             exlData.GetFieldByName("RewardID_1", out RewardID_1);
             exlData.GetFieldByName("RewardID_2", out RewardID_2);
             exlData.GetFieldByName("RewardID_3", out RewardID_3);
@@ -41,7 +46,7 @@ public class ExlField_DailyRecharge
     }
 
     /// <summary>
-    /// Every row of one promotion (Type), in table order.
+    /// Every row of one promotion (PromotePayID), in table order.
     /// </summary>
     public static List<ExlRow> GetEntryListsByType(long type)
     {
@@ -50,14 +55,14 @@ public class ExlField_DailyRecharge
         for (int i = 0; i < data.GetRowCount(); i++)
         {
             ExlRow row = data.GetRowByIndex(i);
-            if ((int)row.GetRowField(Type) == type)
+            if ((int)row.GetRowField(PromotePayID) == type)
                 list.Add(row);
         }
         return list;
     }
 
     /// <summary>
-    /// The row of one reward (ID) of one promotion (Type), or null.
+    /// The row of one reward (ID) of one promotion (PromotePayID), or null.
     /// </summary>
     public static ExlRow GetRowByTypeAndId(long type, long id)
     {
@@ -65,7 +70,7 @@ public class ExlField_DailyRecharge
         for (int i = 0; i < data.GetRowCount(); i++)
         {
             ExlRow row = data.GetRowByIndex(i);
-            if ((int)row.GetRowField(Type) == type && (int)row.GetRowField(ID) == id)
+            if ((int)row.GetRowField(PromotePayID) == type && (int)row.GetRowField(ID) == id)
                 return row;
         }
         return null;
@@ -98,7 +103,7 @@ public class ExlField_DailyRecharge
     }
 
     /// <summary>
-    /// The rows of one promotion (Type) for one day of it.
+    /// The rows of one promotion (PromotePayID) for one day of it.
     /// </summary>
     public static List<ExlRow> GetRowByTypeAndDay(long type, int day)
     {
@@ -107,7 +112,7 @@ public class ExlField_DailyRecharge
         for (int i = 0; i < data.GetRowCount(); i++)
         {
             ExlRow row = data.GetRowByIndex(i);
-            if ((int)row.GetRowField(Type) == type && (int)row.GetRowField(Day) == day)
+            if ((int)row.GetRowField(PromotePayID) == type && (int)row.GetRowField(Day) == day)
                 list.Add(row);
         }
         return list;

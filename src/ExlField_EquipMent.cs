@@ -4,6 +4,7 @@ public class ExlField_EquipMent
     /// Column indexes resolved once in the static constructor; if ExlDataMgr.Equipment is null they all
     /// stay 0.
     /// </summary>
+    public static readonly int Name;
     public static readonly int Res;
 
     static ExlField_EquipMent()
@@ -11,6 +12,7 @@ public class ExlField_EquipMent
         ExlData exlData = ExlDataMgr.Equipment;
         if(exlData != null)
         {
+            exlData.GetFieldByName("Name", out Name);
             exlData.GetFieldByName("Res", out Res);
         }
     }
@@ -21,5 +23,16 @@ public class ExlField_EquipMent
         if (row == null)
             return string.Empty;
         return row.GetRowField(Res).ToString();
+    }
+
+    /// <summary>
+    /// The equipment's name, translated; empty when it has no row.
+    /// </summary>
+    public static string GetName(int id)
+    {
+        ExlRow row = ExlDataMgr.Equipment.GetRowById(id);
+        if (row == null)
+            return string.Empty;
+        return ExlDataMgr.GetTranslation(row.GetRowField(Name).ToString());
     }
 }

@@ -8,6 +8,7 @@ public class ExlField_RoleStats
     public static readonly int If_Rank;
     public static readonly int If_Show_1;
     public static readonly int StatsID;
+    public static readonly int StatsName;
 
     static ExlField_RoleStats()
     {
@@ -18,6 +19,7 @@ public class ExlField_RoleStats
             exlData.GetFieldByName("If_Rank", out If_Rank);
             exlData.GetFieldByName("If_Show_1", out If_Show_1);
             exlData.GetFieldByName("StatsID", out StatsID);
+            exlData.GetFieldByName("StatsName", out StatsName);
         }
     }
 }

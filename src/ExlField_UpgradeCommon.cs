@@ -1,8 +1,8 @@
 public class ExlField_UpgradeCommon
 {
     /// <summary>
-    /// Column indexes resolved once in the static constructor; if ExlDataMgr.StrongholdUP is null they
-    /// all stay 0.
+    /// Cost columns shared by every building upgrade table, resolved once in the static constructor
+    /// on the stronghold's table (StrongholdUP); if it is null they all stay 0.
     /// </summary>
     public static readonly int NeedStone;
     public static readonly int NeedWood;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using net_pb;
 using UnityEngine;
-using Loading;
 
 /// <summary>
 /// Full-screen, time-limited offer: price, bonus, up to 8 reward items, and a countdown that closes

@@ -48,6 +48,26 @@ public partial class Game
 			_GameProcess = new GameProcessMsg();
 		}
 		ClientNetWork.SetGameProcess(_GameProcess);
+		SdkforWin.InitBaseInfo();
+		InitDeviceInfo();
+	}
+
+	/// <summary>
+	/// Takes this machine's values as the device's, where no platform plugin gave them.
+	/// </summary>
+	private static void InitDeviceInfo()
+	{
+		if (PluginMgr._JsonObjDeviceInfo == null)
+		{
+			PluginMgr._JsonObjDeviceInfo = new System.Collections.Hashtable();
+			PluginMgr._JsonObjDeviceInfo["DeviceID"] = SystemInfo.deviceUniqueIdentifier;
+			PluginMgr._JsonObjDeviceInfo["DeviceName"] = SystemInfo.deviceName;
+			PluginMgr._JsonObjDeviceInfo["Language"] = Application.systemLanguage.ToString();
+			PluginMgr._JsonObjDeviceInfo["OsVersion"] = SystemInfo.operatingSystem;
+			PluginMgr._JsonObjDeviceInfo["MemorySize"] = SystemInfo.systemMemorySize.ToString();
+			PluginMgr._JsonObjDeviceInfo["ScreenHeight"] = Screen.height.ToString();
+			PluginMgr._JsonObjDeviceInfo["ScreenWidth"] = Screen.width.ToString();
+		}
 	}
 
 	/// <summary>
@@ -57,7 +77,21 @@ public partial class Game
 	public void Update()
 	{
 		ClientNetWork.ProcessMessages();
-		SocketState = ClientNetWork.IsConnected() ? EState.CONNECTED : (SocketState == EState.NONE ? EState.NONE : EState.CLOSE);
+		if (EnterGameServerState)
+		{
+			StoreMgr.Update();
+			PayMsg.Update();
+			RewardMgr.Update();
+			CrossServerMgr.Update();
+		}
+		if (ClientNetWork.IsConnected())
+		{
+			SocketState = EState.CONNECTED;
+		}
+		else if (SocketState == EState.CONNECTED)
+		{
+			SocketState = EState.CLOSE;
+		}
 	}
 
 	#endregion
@@ -98,6 +132,372 @@ public partial class Game
 		GameSendMsg.C2SGetServerTime(GetServerTimeSeconds());
 	}
 
+	/// <summary>
+	/// The server answered a time request: the connection is alive.
+	/// </summary>
+	public static void S2CGamePing()
+	{
+		if (Instance.GamePing != null)
+		{
+			Instance.GamePing();
+		}
+	}
+
+	public static void S2CGetServerTimes_bw(long serverTime)
+	{
+		SetServerTime(serverTime);
+	}
+
+	public static void S2CActivityGetServerTimes_bw(long serverTime)
+	{
+		if (Instance.ActivityServerTimes != null)
+		{
+			Instance.ActivityServerTimes(serverTime);
+		}
+	}
+
+	public static event Action ServerTimeUpdateEvt;
+
+	/// <summary>
+	/// The server clock crossed into a new game minute.
+	/// </summary>
+	public static void OnServerTimeUpdateEvt()
+	{
+		if (ServerTimeUpdateEvt != null)
+		{
+			ServerTimeUpdateEvt();
+		}
+	}
+
+	#endregion
+
+	#region The player
+
+	public PBRoleInfo ClientRoleInfo = new PBRoleInfo();
+	public S2CEnterGame ays_EnterGame = new S2CEnterGame();
+
+	/// <summary>
+	/// The player's counters by role data type (levels, flags, times), as the server sends them.
+	/// </summary>
+	public Dictionary<int, long> RoleData = new Dictionary<int, long>();
+
+	/// <summary>
+	/// Power by source; the total is their sum.
+	/// </summary>
+	public Dictionary<int, long> RolePower = new Dictionary<int, long>();
+
+	public void RoleDataDictionary(List<PBRoleData> datas)
+	{
+		RoleData.Clear();
+		foreach (PBRoleData data in datas)
+		{
+			RoleData[data.type] = data.value;
+		}
+	}
+
+	public void RoleDataUpdate(PBRoleData data)
+	{
+		RoleData[data.type] = data.value;
+	}
+
+	/// <summary>
+	/// Tells the screens that a role data counter changed (RoleDataUpdate stored it first).
+	/// </summary>
+	public static void S2CRoleDataUpdate()
+	{
+		if (Instance.RoleDataUpdateTo != null)
+		{
+			Instance.RoleDataUpdateTo();
+		}
+	}
+
+	public void RolePowerDictionary(List<PBIntLongKeyValue> powers)
+	{
+		RolePower.Clear();
+		foreach (PBIntLongKeyValue power in powers)
+		{
+			RolePower[power.key] = power.value;
+		}
+	}
+
+	public void RolePowerUpdate(PBIntKeyValue power)
+	{
+		RolePower[power.key] = power.value;
+	}
+
+	public long GetTotalPower()
+	{
+		long total = 0;
+		foreach (long power in RolePower.Values)
+		{
+			total += power;
+		}
+		return total;
+	}
+
+	/// <summary>
+	/// Shows a text in the middle of the screen: MessageTotalMgr calls it, UIMainMgr listens.
+	/// </summary>
+	public void DisplayPromptCenter(int textId, string text, int color)
+	{
+		if (DisplayPromptCenterEvt != null)
+		{
+			DisplayPromptCenterEvt(textId, text, color);
+		}
+	}
+
+	#endregion
+
+	#region Login
+
+	public int AuthType = GameConstant.LOGIN_GAME_DEVICE_AUTH;
+	public ELoginMode LoginMode = ELoginMode.EDevice;
+	public bool CheckSocketServerIp = false;
+	public bool BeginGetResList = false;
+	public long CurrTime = 0;
+	public bool EnterGameServerState = false;
+	public bool _EnterGamed = false;
+	public bool IsOnClickSwtichServer = false;
+	public bool IsOnClickFBAccount = false;
+	public bool OnStartCustomerService = false;
+
+	public long _UserID = 0;
+	public string _TokenStr = string.Empty;
+	public int IsBind = 0;
+	public int LastLoginServerId = 0;
+	public string User_Account = string.Empty;
+	public int QuickDeviceId = 0;
+	public int IsFirstLogin = 0;
+	public string AccountBindName = string.Empty;
+	/// <summary>
+	/// The roles the account has on its servers (server id -> role id), null until login.
+	/// </summary>
+	public Dictionary<int, long> HavaRoleId = null;
+	public string ServerPushToken = string.Empty;
+	public string devicecode2 = string.Empty;
+	public string ServerName = string.Empty;
+
+	/// <summary>
+	/// True until the first loading screen after login has run.
+	/// </summary>
+	public bool isLoadingFirst = true;
+	public bool isNeedInitEnterGame = false;
+	public bool LoadObjectForCityScence = false;
+
+	public static CheckVersionMgr CheckVersionMgr = new CheckVersionMgr();
+	public static QuestMgr QuestMgr = new QuestMgr();
+	public static S2CFightResult S2CFightResult = null;
+	public static string MarkingMessage = string.Empty;
+	public static string MarkingMsgCode = string.Empty;
+	public static string Channel = string.Empty;
+	public static string Fpid = string.Empty;
+
+	private bool _TablesLoaded = false;
+
+	/// <summary>
+	/// Loads the tables the login screen needs (texts, game config).
+	/// </summary>
+	public void InitBaseData()
+	{
+		ExlDataMgr.Instance.InitBase();
+	}
+
+	/// <summary>
+	/// A new login starts from a closed connection with no session.
+	/// </summary>
+	public void InitBaseGame_bw()
+	{
+		_EnterGamed = false;
+		EnterGameServerState = false;
+		SocketState = EState.NONE;
+		CInfo = new ClientInfo();
+	}
+
+	/// <summary>
+	/// Loads every table once and tells the login screen; a second call only tells it again.
+	/// </summary>
+	public void InitData_bw()
+	{
+		if (!_TablesLoaded)
+		{
+			ExlDataMgr.Instance.Init();
+			_TablesLoaded = true;
+		}
+		if (ExlDataInitEndEvt != null)
+		{
+			ExlDataInitEndEvt();
+		}
+	}
+
+	private bool _SessionRequested = false;
+
+	/// <summary>
+	/// Runs each frame while the login screen connects. Until the socket is up the state reads
+	/// connecting; once it is up with a token to log in with (AuthType 1), the session is asked
+	/// for, once a connection.
+	/// </summary>
+	public void InitGame_bw()
+	{
+		if (!ClientNetWork.IsConnected())
+		{
+			SocketState = EState.CONNECTING;
+			_SessionRequested = false;
+			return;
+		}
+		if (AuthType == GameConstant.LOGIN_GAME_HTTP_TOKEN_AUTH && !_SessionRequested)
+		{
+			CreateSession();
+		}
+	}
+
+	/// <summary>
+	/// Forgets the logged-in player before a new login.
+	/// </summary>
+	public void ClearLocalData_bw()
+	{
+		ClientNetWork.SocketClose();
+		SocketState = EState.CLOSE;
+		EnterGameServerState = false;
+		EnterGameState = false;
+		CheckSocketServerIp = false;
+		ClientRoleInfo = new PBRoleInfo();
+		ays_EnterGame = new S2CEnterGame();
+		RoleData.Clear();
+		RolePower.Clear();
+		isLoadingFirst = true;
+		isNeedInitEnterGame = false;
+		CInfo = new ClientInfo();
+	}
+
+	public void HavaRoleSave(List<PBIntLongKeyValue> roles)
+	{
+		HavaRoleId = new Dictionary<int, long>();
+		foreach (PBIntLongKeyValue role in roles)
+		{
+			HavaRoleId[role.key] = role.value;
+		}
+	}
+
+	public void SetProgress(float value, string text)
+	{
+		if (SetProgressEvent != null)
+		{
+			SetProgressEvent(value, text);
+		}
+	}
+
+	public void CheckVersionOver()
+	{
+		if (CheckVersionOverEvent != null)
+		{
+			CheckVersionOverEvent();
+		}
+	}
+
+	/// <summary>
+	/// The login server's list of game servers arrived.
+	/// </summary>
+	public static void S2C_CheckVersionLater(List<PBServerInfo> servers)
+	{
+		Instance.ServerList = servers;
+		if (Instance.CheckGetLaterEvent != null)
+		{
+			Instance.CheckGetLaterEvent();
+		}
+	}
+
+	public List<PBServerInfo> ServerList = new List<PBServerInfo>();
+
+	public static void GetServerVersion()
+	{
+		if (Instance.GetServerVersionEvent != null)
+		{
+			Instance.GetServerVersionEvent();
+		}
+	}
+
+	/// <summary>
+	/// The login server took the device login: from now on the token logs in.
+	/// </summary>
+	public static void LoginGameServerLater()
+	{
+		Instance.AuthType = GameConstant.LOGIN_GAME_HTTP_TOKEN_AUTH;
+	}
+
+	/// <summary>
+	/// The login server named the game server: leave it and open the session there.
+	/// </summary>
+	public static void GetServerIpPortLater()
+	{
+		ClientNetWork.SocketClose();
+		ClientNetWork.SocketConnect(GameIpConfig.LoginServerIp, GameIpConfig.LoginServerPort, new ConnectedHandler_bw(CreateSession));
+	}
+
+	private static void CreateSession()
+	{
+		Instance.SocketState = EState.CONNECTED;
+		Instance._SessionRequested = true;
+		GameSendMsg.C2SCreateSession(Instance._UserID, Instance._TokenStr);
+	}
+
+	public static void S2CCreatSessionSuccess_bw()
+	{
+		if (Instance.CreatSessionSuccess != null)
+		{
+			Instance.CreatSessionSuccess();
+		}
+	}
+
+	/// <summary>
+	/// Login was refused (error -10022): back to the device login.
+	/// </summary>
+	public static void S2CLoginFail()
+	{
+		Instance.AuthType = GameConstant.LOGIN_GAME_DEVICE_AUTH;
+		CallReloginInvalidToken();
+	}
+
+	public static void CallReloginInvalidToken()
+	{
+		if (Instance.ReLoginInvalidToken != null)
+		{
+			Instance.ReLoginInvalidToken();
+		}
+	}
+
+	/// <summary>
+	/// The managers are seeded from S2CAfterEnterGame: the screens refresh from them.
+	/// </summary>
+	public static void S2CAfterEnterGame()
+	{
+		Instance.EnterGameServerState = true;
+		S2CRoleDataUpdate();
+		MonitorMainCityData();
+	}
+
+	public static void OnS2CGameEnter()
+	{
+		if (Instance.OnS2CEnterGameEvt != null)
+		{
+			Instance.OnS2CEnterGameEvt();
+		}
+	}
+
+	#endregion
+
+	#region Config tables
+
+	/// <summary>
+	/// Raised by ExlDataMgr.InitBase before any table is loaded.
+	/// </summary>
+	public static void OnExlDataInitStartEvt()
+	{
+		if (Instance.ExlDataInitStartEvt != null)
+		{
+			Instance.ExlDataInitStartEvt();
+		}
+	}
+
 	#endregion
 
 	#region Events the screens listen to
@@ -133,6 +533,7 @@ public partial class Game
 	public event OnEquipmentUpdate EquipmentUpdate;
 	public event Action<S2CEventInfo> EventInfo;
 	public event Action<S2CEventRecords> EventRecord;
+	public event Action ExlDataInitStartEvt;
 	public event Action ExlDataInitEndEvt;
 	public event Action<int> FullScreenEvt;
 	public delegate void OnGamePing();

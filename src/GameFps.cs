@@ -49,6 +49,11 @@ public class GameFps : MonoBehaviour
         }
     }
 
+    public void logPost(int step)
+    {
+        logPost(step.ToString());
+    }
+
     public void logPost(string step)
     {
         GameDebug.Log(step, "GameFps=");

@@ -90,6 +90,14 @@ public class GameSendMsg
 		SendLong(C2S_ActionEnumEnum.C2S_GET_SERVER_TIME, clientTime);
 	}
 
+	/// <summary>
+	/// Asks the server's time for the events' clock; the answer (S2C 102) opens the activity list.
+	/// </summary>
+	public static void C2SActivityGetServerTime(long clientTime)
+	{
+		SendLong(C2S_ActionEnumEnum.C2S_GET_ACT_SERVER_TIME, clientTime);
+	}
+
 	public static void C2SCheckVersion(string clientVersion)
 	{
 		SendString(C2S_ActionEnumEnum.C2S_CHECK_VERSION, clientVersion);
@@ -101,6 +109,17 @@ public class GameSendMsg
 		msg.loginMode = loginMode;
 		msg.deviceCode = deviceCode;
 		Send(C2S_ActionEnumEnum.C2S_LOGIN, msg);
+	}
+
+	/// <summary>
+	/// Opens the session on the game server with the user id and token the login server gave.
+	/// </summary>
+	public static void C2SCreateSession(long userId, string token)
+	{
+		PBLongStringKeyValue msg = new PBLongStringKeyValue();
+		msg.key = userId;
+		msg.value = token;
+		Send(C2S_ActionEnumEnum.C2S_CREATE_SESSION, msg);
 	}
 
 	public static void LoginOut()
@@ -257,6 +276,22 @@ public class GameSendMsg
 		Send(C2S_ActionEnumEnum.C2S_TIME_QUEUE_OVER, msg);
 	}
 
+	/// <summary>
+	/// Finishes a queue at once with gold.
+	/// </summary>
+	public static void C2SQueueTimeSpeedUp(int type, int index)
+	{
+		SendIntKeyValue(C2S_ActionEnumEnum.C2S_TIME_QUEUE_SPEED_UP, type, index);
+	}
+
+	/// <summary>
+	/// Starts the next level of the building on a plot; useGold 1 pays gold for what is missing.
+	/// </summary>
+	public static void C2SBuildingUpgrade(int landId, int useGold)
+	{
+		SendIntKeyValue(C2S_ActionEnumEnum.C2S_BUILDING_UPGRADE, landId, useGold);
+	}
+
 	public static void C2SUnlockArmTower()
 	{
 		Send(C2S_ActionEnumEnum.C2S_UNLOCK_ARM_TOWER);
@@ -285,6 +320,14 @@ public class GameSendMsg
 	public static void C2SCureByMoney(int produceId)
 	{
 		SendInt(C2S_ActionEnumEnum.C2S_CURE, produceId);
+	}
+
+	/// <summary>
+	/// Researches the next level of an academy skill; useGold 1 finishes it at once for gold.
+	/// </summary>
+	public static void C2SAcademyResearch(int skillId, int useGold)
+	{
+		SendIntKeyValue(C2S_ActionEnumEnum.C2S_RESEARCH_SKILL_UPDATE, skillId, useGold);
 	}
 
 	#endregion
@@ -414,6 +457,42 @@ public class GameSendMsg
 		SendIntKeyValue(C2S_ActionEnumEnum.C2S_PLANE_MATERIAL_COMBINE, materialId, num);
 	}
 
+	/// <summary>
+	/// Makes the plane of a chip (PlaneMake id) in the aircraft factory queue.
+	/// </summary>
+	public static void C2SMakePlane(int chipId)
+	{
+		SendInt(C2S_ActionEnumEnum.C2S_BATTLE_PLANE_MAKE, chipId);
+	}
+
+	/// <summary>
+	/// Puts a plane (its produce id) on a deck grid of a carrier (its produce id).
+	/// </summary>
+	public static void C2SArrangePlane(int cvProduceId, int gridId, int planeProduceId)
+	{
+		PBArg3 msg = new PBArg3();
+		msg.arg1 = cvProduceId;
+		msg.arg2 = gridId;
+		msg.arg3 = planeProduceId;
+		Send(C2S_ActionEnumEnum.C2S_ARRANGE_BATTLEPLANE, msg);
+	}
+
+	/// <summary>
+	/// Takes the plane off a deck grid of a carrier.
+	/// </summary>
+	public static void C2SCancelArrangePlane(int cvProduceId, int gridId)
+	{
+		SendIntKeyValue(C2S_ActionEnumEnum.C2S_ARRANGE_BATTLEPLANE_CANCEL, cvProduceId, gridId);
+	}
+
+	/// <summary>
+	/// Spends a skill point of a carrier on one level of a skill.
+	/// </summary>
+	public static void C2SCVSkillUp(int cvProduceId, int skillId)
+	{
+		SendIntKeyValue(C2S_ActionEnumEnum.C2S_AIRCRAFTCARRIER_SKILL, cvProduceId, skillId);
+	}
+
 	#endregion
 
 	#region Mail
@@ -469,6 +548,42 @@ public class GameSendMsg
 
 	#region Chat
 
+	/// <summary>
+	/// Sends a chat message to a channel (ChatMgr.WORLD, ALLIANCE, ROOM or FRIEND); toId is the
+	/// room or the friend talked to, 0 for the world and the alliance.
+	/// </summary>
+	public static void C2SChat(int type, long toId, string content)
+	{
+		PBChatMessage msg = new PBChatMessage();
+		msg.type = type;
+		msg.chatToRole = toId;
+		msg.content = content;
+		Send(C2S_ActionEnumEnum.C2S_CHAT, msg);
+	}
+
+	/// <summary>
+	/// Takes a player off the player's block list (answered by S2C_FRIEND_UNBLOCK_RESP).
+	/// </summary>
+	public static void C2SFriendUnBlock(long roleId)
+	{
+		SendLong(C2S_ActionEnumEnum.C2S_FRIEND_UNBLOCK, roleId);
+	}
+
+	public static void C2SChatWorldInit()
+	{
+		Send(C2S_ActionEnumEnum.C2S_CHAT_WORLD_INIT);
+	}
+
+	public static void C2SChatAllianceRecord()
+	{
+		Send(C2S_ActionEnumEnum.C2S_CHAT_ALLIANCE_RECORD);
+	}
+
+	public static void C2SChatRoomInit()
+	{
+		Send(C2S_ActionEnumEnum.C2S_CHATROOM_INIT);
+	}
+
 	public static void C2STranslationText(int type, long chatId, string language)
 	{
 		C2STranslateText msg = new C2STranslateText();
@@ -492,6 +607,14 @@ public class GameSendMsg
 	#endregion
 
 	#region Alliance
+
+	/// <summary>
+	/// Asks for another player's profile (answered by S2C_SHOW_OTHER_ATTRIBUTE).
+	/// </summary>
+	public static void C2SShowOtherAttribute(long roleId, long userId)
+	{
+		SendLongKeyValue(C2S_ActionEnumEnum.C2S_SHOW_OTHER_ATTRIBUTE, roleId, userId);
+	}
 
 	public static void C2SGetAlliacnePartList(int part)
 	{
@@ -627,6 +750,89 @@ public class GameSendMsg
 	public static void C2S_Minwonder_see_Score(int wonderId)
 	{
 		SendInt(C2S_ActionEnumEnum.C2S_MINWONDER_SEE_SCORE, wonderId);
+	}
+
+	/// <summary>
+	/// Asks for the buildings and marches around a land point of the world map.
+	/// </summary>
+	public static void C2SLoadWorldRsses(int x, int y)
+	{
+		PBPoint msg = new PBPoint();
+		msg.x = x;
+		msg.y = y;
+		Send(C2S_ActionEnumEnum.C2S_LOAD_WORLD_RSSES, msg);
+	}
+
+	/// <summary>
+	/// Asks for the full info of the city or resource on a land point.
+	/// </summary>
+	public static void C2SShowWorldRssInfo(int x, int y)
+	{
+		PBPoint msg = new PBPoint();
+		msg.x = x;
+		msg.y = y;
+		Send(C2S_ActionEnumEnum.C2S_SHOW_WORLD_RSS_INFO, msg);
+	}
+
+	public static void C2SShowWonder(int x, int y)
+	{
+		PBPoint msg = new PBPoint();
+		msg.x = x;
+		msg.y = y;
+		Send(C2S_ActionEnumEnum.C2S_SHOW_WONDER, msg);
+	}
+
+	/// <summary>
+	/// Asks for the pirate camps around a land point.
+	/// </summary>
+	public static void C2SGetRangePirates(int x, int y)
+	{
+		PBPoint msg = new PBPoint();
+		msg.x = x;
+		msg.y = y;
+		Send(C2S_ActionEnumEnum.C2S_GET_RANGE_PIRATES, msg);
+	}
+
+	/// <summary>
+	/// Asks for the cooldowns of pirate camps (one answer a camp).
+	/// </summary>
+	public static void C2SPirateStateCDs(List<PBPoint> points)
+	{
+		C2SPirateStateCDs msg = new C2SPirateStateCDs();
+		msg.points.AddRange(points);
+		Send(C2S_ActionEnumEnum.C2S_GET_PIRATE_CD, msg);
+	}
+
+	/// <summary>
+	/// Sets the pirate wanted in a slot of the pirate finder (key 1 for the first slot).
+	/// </summary>
+	public static void C2SWantedPirate(int key, int pirateId)
+	{
+		SendIntKeyValue(C2S_ActionEnumEnum.C2S_PIRATE_WANTED_UPDATE, key, pirateId);
+	}
+
+	public static void C2SWorldBossRanking(int worldBossId)
+	{
+		SendInt(C2S_ActionEnumEnum.C2S_WORLD_BOSS_RANKING, worldBossId);
+	}
+
+	public static void C2SWorldBossRecords()
+	{
+		Send(C2S_ActionEnumEnum.C2S_WORLD_BOSS_RECORDS);
+	}
+
+	/// <summary>
+	/// Adds a bookmark of a land point (id 0) or renames the bookmark id.
+	/// </summary>
+	public static void C2SBookMarkSave(int id, int x, int y, string name, int type)
+	{
+		S2CBookMarkInfo msg = new S2CBookMarkInfo();
+		msg.id = id;
+		msg.x = x;
+		msg.y = y;
+		msg.name = name;
+		msg.type = type;
+		Send(id > 0 ? C2S_ActionEnumEnum.C2S_BOOKMARK_EDIT : C2S_ActionEnumEnum.C2S_BOOKMARK_ADD, msg);
 	}
 
 	#endregion

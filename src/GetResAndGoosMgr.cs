@@ -44,4 +44,37 @@ public class GetResAndGoosMgr
         }
         Object.Destroy(effect, EffectTime);
     }
+
+    /// <summary>
+    /// An item just bought or used: its icon, name and count show at pos under parent, on the
+    /// layer of the screen that asked (obj), and go away after EffectTime seconds.
+    /// </summary>
+    public void ShowItemEffect(Transform parent, Transform pos, int itemId, int count, GameObject obj)
+    {
+        GameObject prefab = GameAssetCache.LoadPrefab(GameAssetCache.ItemEffectsPrefabStr, true, true, true) as GameObject;
+        if (parent == null || prefab == null)
+        {
+            return;
+        }
+        GameObject effect = NGUITools.AddChild(parent.gameObject, prefab);
+        if (pos != null)
+        {
+            effect.transform.position = pos.position;
+        }
+        if (obj != null)
+        {
+            NGUITools.SetLayer(effect, obj.layer);
+        }
+        UITexture icon = effect.GetComponentInChildren<UITexture>();
+        if (icon != null)
+        {
+            icon.mainTexture = GameAssetCache.LoadTexture(ExlField_Item.GetItemRes(itemId));
+        }
+        UILabel label = effect.GetComponentInChildren<UILabel>();
+        if (label != null)
+        {
+            label.text = ExlField_Item.GetItemName(itemId) + " x" + count;
+        }
+        Object.Destroy(effect, EffectTime);
+    }
 }

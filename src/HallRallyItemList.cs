@@ -1,6 +1,5 @@
 using System.Collections.Generic             ;
 using net_pb                                        ;
-using RTL                              ;
 using UnityEngine                    ;
 
 public class HallRallyItemList : MonoBehaviour {

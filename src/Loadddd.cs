@@ -17,6 +17,7 @@ public class Loadddd : MonoBehaviour
 
     private BundleDownLoadControl _BundleControl;
     private bool _Checking = false;
+    private string _LanguageDir = null;
 
     void Awake()
     {
@@ -55,6 +56,30 @@ public class Loadddd : MonoBehaviour
             _Checking = false;
             InitEnterGame();
         }
+        if (_LanguageDir != null)
+        {
+            ReloadLanguage();
+        }
+    }
+
+    /// <summary>
+    /// Switches the game to a language (its folder name in lower case): on the next frame, once
+    /// the choice is saved, the texts are read again and the screens are told; then this object
+    /// goes.
+    /// </summary>
+    public void load(string languageDir)
+    {
+        _LanguageDir = languageDir;
+    }
+
+    private void ReloadLanguage()
+    {
+        GameDebug.Log("Loadddd load language : " + _LanguageDir, "MyDebug=");
+        _LanguageDir = null;
+        Singleton<ExlDataMgr>.Instance.InitText();
+        Singleton<ExlDataMgr>.Instance.InitTranslation();
+        Game.ChangeLanguage();
+        Destroy(gameObject);
     }
 
     /// <summary>

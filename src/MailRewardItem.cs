@@ -57,7 +57,7 @@ public class MailRewardItem : MonoBehaviour
     {
         if (!(_Icon == null))
         {
-            _Icon.mainTexture = GameAssetCache.LoadTexture(name, loadAssetImmediately: true, cached: true, loadFromAlliance: true, cachedByFilename: true, usingTypeCache: true);
+            _Icon.mainTexture = GameAssetCache.LoadTexture(name, true, true, true, true, true);
         }
     }
 
@@ -78,10 +78,10 @@ public class MailRewardItem : MonoBehaviour
             // A quality of -1 hides the background instead of looking up a sprite.
             if (pinzhi == -1)
             {
-                BgIcon.gameObject.SetActive(isActive: false);
+                BgIcon.gameObject.SetActive(false);
                 return;
             }
-            BgIcon.gameObject.SetActive(isActive: true);
+            BgIcon.gameObject.SetActive(true);
             BgIcon.spriteName = GameAssetCache.GetQualityBgItem(pinzhi);
         }
     }

@@ -465,7 +465,7 @@ public class MailUI : ComponentBase
             {
                 if (mInfo != null)
                 {
-                    mInfo.OnClickMailUIOperate(isOperate: true);
+                    mInfo.OnClickMailUIOperate(true);
                 }
             }
             selectAllToOpenOrGet();
@@ -490,7 +490,7 @@ public class MailUI : ComponentBase
         {
             if (mInfo2 != null)
             {
-                mInfo2.OnClickMailUIOperate(isOperate: false);
+                mInfo2.OnClickMailUIOperate(false);
             }
         }
         // Leaving select mode clears every pending id list and slides the bottom buttons 70 units
@@ -521,7 +521,7 @@ public class MailUI : ComponentBase
                 {
                     if (mInfo != null)
                     {
-                        mInfo.SetGouXuan(select: true);
+                        mInfo.SetGouXuan(true);
                         // isList false keeps the first-select reset from clearing the lists that
                         // selectAllToOpenOrGet filled.
                         SetDeleteMailIdAddList(mInfo.MailId, mInfo.MailState, mInfo.HaveReward, isList: false);
@@ -535,7 +535,7 @@ public class MailUI : ComponentBase
         {
             if (mInfo2 != null)
             {
-                mInfo2.SetGouXuan(select: false);
+                mInfo2.SetGouXuan(false);
                 SetDeleteMailIdRemoveList(mInfo2.MailId);
             }
         }

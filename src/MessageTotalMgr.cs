@@ -9,6 +9,17 @@ using System;
 public class MessageTotalMgr : Singleton<MessageTotalMgr>
 {
 	/// <summary>
+	/// Message codes some screens name instead of the number.
+	/// </summary>
+	public static class MessageStatus
+	{
+		/// <summary>The carrier has reached its highest quality.</summary>
+		public const int CVUpQuaofMaximumLevel = -127049;
+		/// <summary>The carrier base must reach level {0} first.</summary>
+		public const int CVUpQuaBuildLimitLevel = -127048;
+	}
+
+	/// <summary>
 	/// isRawText false: the text of row id, filled with args. isRawText true: args[0] is the text
 	/// itself (a server notice, under id 0), filled with the rest of args. A code with no row is
 	/// logged and not shown.

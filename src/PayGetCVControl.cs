@@ -1,5 +1,4 @@
 using UnityEngine;
-using Utils;
 using Pay;
 
 /// <summary>
@@ -26,7 +25,7 @@ public class PayGetCVControl : MonoBehaviour
     {
         net_pb.S2CAirCraftCarrier tempCVInfo  = new net_pb.S2CAirCraftCarrier();
         tempCVInfo.exp = 0;
-        tempCVInfo.infoId = (uint)infoId;
+        tempCVInfo.infoId = infoId;
         tempCVInfo.level = 1;
         CVDesObj.Init(tempCVInfo);
 

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Utils;
-using Torbedex.Net;
 
 /// <summary>
 /// Day reward slot that switches between a greyed locked look and its coloured active look.

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Utils;
-using Torbedex.Net;
 
 /// <summary>
 /// Gold reward slot that is greyed out when locked and shown at full colour when active.

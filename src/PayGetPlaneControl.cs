@@ -1,6 +1,4 @@
 using UnityEngine;
-using Utils;
-using Torbedex.Net;
 using Pay;
 
 /// <summary>
@@ -124,8 +122,8 @@ public class PayGetPlaneControl : MonoBehaviour
         net_pb.PBItem tempItem = new net_pb.PBItem();
         net_pb.PBPlaneInfo tempPlane = new net_pb.PBPlaneInfo();
         tempPlane.level = 1;
-        tempPlane.plane_id = (uint)curPlaneId;
-        tempItem.item_id = (uint)curPlaneId;
+        tempPlane.plane_id = curPlaneId;
+        tempItem.item_id = curPlaneId;
         tempItem.plane = tempPlane;
         ExlRow tempAirRow = ExlDataMgr.AirPlane.GetRowById(curPlaneId);
 		tempAirUI.InitAirInfoState(tempItem, tempAirRow, 0, false);

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Utils;
-using Torbedex.Net;
 
 public class PayGetRankItemControl : MonoBehaviour
 {

@@ -1,3 +1,4 @@
+using System;
 using net_pb;
 using UnityEngine;
 

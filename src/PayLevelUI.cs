@@ -1,6 +1,5 @@
 using net_pb;
 using UnityEngine;
-using Utils;
 public class PayLevelUI : ComponentBase
 {
     public UILabel levelCount;

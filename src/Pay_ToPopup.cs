@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using net_pb;
 using System.Collections.Generic;

@@ -118,6 +118,28 @@ public class QuestMgr
     }
 
     /// <summary>
+    /// The first main-line quest not yet finished whose Referralguide names a building (the quests
+    /// that raise the city's buildings); 0 when there is none.
+    /// </summary>
+    public int GetBuildingRecommonedQuestId()
+    {
+        for (int i = 0; i < _EmpireQuestList.Count; i++)
+        {
+            int id = _EmpireQuestList[i];
+            if (IfFinishQuestById(id))
+            {
+                continue;
+            }
+            int buildingType = 0;
+            if (int.TryParse(ExlField_EmpireQuest.GetReferralguide(id), out buildingType) && buildingType > 0)
+            {
+                return id;
+            }
+        }
+        return 0;
+    }
+
+    /// <summary>
     /// A quest is finished once rewarded; a main-line quest also when it comes before the
     /// recommended one.
     /// </summary>

@@ -219,7 +219,7 @@ public class RewardHelicopter : MonoBehaviour
 		}
 		else
 		{
-			_ResourceMgr.SetRes(moveResId);
+			_ResourceMgr.SetRes(moveResId, 0);
 		}
 		Vector3 dir = FResourceDir.RightDir;
 		// The sprite faces LeftDir when flying toward larger x.

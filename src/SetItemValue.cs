@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using net_pb;
 using UnityEngine;
-using Loading;
+
 
 
 /// <summary>

@@ -1,4 +1,4 @@
-using Data;
+using System;
 using net_pb;
 using System.Collections;
 using System.Collections.Generic;

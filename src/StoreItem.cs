@@ -1,8 +1,6 @@
-using Data;
 using UnityEngine;
 using System;
 using System.Collections;
-using Config;
 using System.Collections.Generic;
 
 using net_pb;

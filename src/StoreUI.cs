@@ -1,10 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Net;
-using XEngineActor;
 using System;
-using net_cmd;
 using net_pb;
 
 public class StoreUI : ComponentBase
@@ -793,7 +790,7 @@ public class StoreUI : ComponentBase
             {
                 PromotionAirCarrier.gameObject.SetActive(true);
             }
-            PromotionAirCarrier.SetPromotion(row);
+            PromotionAirCarrier.SetPromotion(row, true);
         }
         else
         {

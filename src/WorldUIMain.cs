@@ -1162,6 +1162,15 @@ public class WorldUIMain : MonoBehaviour
 	}
 
 	/// <summary>
+	/// CloseUIWindow's types: UIWindow1 closes with the tween, UIWindow2 at once.
+	/// </summary>
+	public enum WindowUIType
+	{
+		UIWindow1 = 0,
+		UIWindow2 = 1,
+	}
+
+	/// <summary>
 	/// type 0 goes through CloseTweenState; any other type closes at once. The march selection is
 	/// cleared in both cases, even when no window is open.
 	/// </summary>
@@ -1813,7 +1822,7 @@ public class WorldUIMain : MonoBehaviour
 
 	#endregion
 	//查看玩家信息
-	public void OnProfile(long roleId, long userId, WorldLandData landData = null)
+	public void OnProfile(long roleId, long userId = 0, WorldLandData landData = null)
 	{
 		ComponentBase go = OpenWindowsBase("Prefabs/RoleAttrbutePrefab/RoleOtherAttrbute", false);
 

@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 
 //世界城建联盟Buy

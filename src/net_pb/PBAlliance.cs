@@ -89,6 +89,20 @@ namespace net_pb
             get { return _towerPoint; }
             set { _towerPoint = value; }
         }
+        private string _desc = "";
+        [ProtoMember(13, IsRequired = false, Name = @"desc", DataFormat = global::ProtoBuf.DataFormat.Default), DefaultValue("")]
+        public string desc
+        {
+            get { return _desc; }
+            set { _desc = value; }
+        }
+        private string _color = "";
+        [ProtoMember(14, IsRequired = false, Name = @"color", DataFormat = global::ProtoBuf.DataFormat.Default), DefaultValue("")]
+        public string color
+        {
+            get { return _color; }
+            set { _color = value; }
+        }
         private IExtension extensionObject;
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)
         {

@@ -57,6 +57,27 @@ namespace net_pb
             get { return _zone; }
             set { _zone = value; }
         }
+        private bool _online;
+        [ProtoMember(8, IsRequired = false, Name = @"online", DataFormat = global::ProtoBuf.DataFormat.Default), DefaultValue(default(bool))]
+        public bool online
+        {
+            get { return _online; }
+            set { _online = value; }
+        }
+        private int _offline_time;
+        [ProtoMember(9, IsRequired = false, Name = @"offline_time", DataFormat = global::ProtoBuf.DataFormat.TwosComplement), DefaultValue(default(int))]
+        public int offline_time
+        {
+            get { return _offline_time; }
+            set { _offline_time = value; }
+        }
+        private PBPoint _point = null;
+        [ProtoMember(10, IsRequired = false, Name = @"point", DataFormat = global::ProtoBuf.DataFormat.Default), DefaultValue(null)]
+        public PBPoint point
+        {
+            get { return _point; }
+            set { _point = value; }
+        }
         private IExtension extensionObject;
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)
         {

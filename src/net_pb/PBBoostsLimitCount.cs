@@ -29,6 +29,13 @@ namespace net_pb
             get { return _show_msg; }
             set { _show_msg = value; }
         }
+        private int _value;
+        [ProtoMember(4, IsRequired = false, Name = @"value", DataFormat = global::ProtoBuf.DataFormat.TwosComplement), DefaultValue(default(int))]
+        public int value
+        {
+            get { return _value; }
+            set { _value = value; }
+        }
         private IExtension extensionObject;
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)
         {

@@ -43,6 +43,17 @@ namespace net_pb
             get { return _plane; }
             set { _plane = value; }
         }
+        private PBEquipInfo _equip = null;
+        /// <summary>
+        /// Set on an equipment item: which equipment it is, its quality and level. Null on any other
+        /// item.
+        /// </summary>
+        [ProtoMember(6, IsRequired = false, Name = @"equip", DataFormat = global::ProtoBuf.DataFormat.Default), DefaultValue(null)]
+        public PBEquipInfo equip
+        {
+            get { return _equip; }
+            set { _equip = value; }
+        }
         private IExtension extensionObject;
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)
         {

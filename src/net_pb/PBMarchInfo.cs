@@ -159,6 +159,34 @@ namespace net_pb
         {
             get { return _troop; }
         }
+        private PBPoint _origin = null;
+        [ProtoMember(23, IsRequired = false, Name = @"origin", DataFormat = global::ProtoBuf.DataFormat.Default), DefaultValue(null)]
+        public PBPoint origin
+        {
+            get { return _origin; }
+            set { _origin = value; }
+        }
+        private int _startTime;
+        [ProtoMember(24, IsRequired = false, Name = @"startTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement), DefaultValue(default(int))]
+        public int startTime
+        {
+            get { return _startTime; }
+            set { _startTime = value; }
+        }
+        private int _formationId;
+        [ProtoMember(25, IsRequired = false, Name = @"formationId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement), DefaultValue(default(int))]
+        public int formationId
+        {
+            get { return _formationId; }
+            set { _formationId = value; }
+        }
+        private int _targetRssType;
+        [ProtoMember(26, IsRequired = false, Name = @"targetRssType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement), DefaultValue(default(int))]
+        public int targetRssType
+        {
+            get { return _targetRssType; }
+            set { _targetRssType = value; }
+        }
         private IExtension extensionObject;
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)
         {

@@ -15,6 +15,13 @@ namespace net_pb
             get { return _type; }
             set { _type = value; }
         }
+        private long _value;
+        [ProtoMember(2, IsRequired = false, Name = @"value", DataFormat = global::ProtoBuf.DataFormat.TwosComplement), DefaultValue(default(long))]
+        public long value
+        {
+            get { return _value; }
+            set { _value = value; }
+        }
         private IExtension extensionObject;
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)
         {

@@ -120,6 +120,27 @@ namespace net_pb
             get { return _wonderNextOpenTime; }
             set { _wonderNextOpenTime = value; }
         }
+        private long _leftCount;
+        [ProtoMember(17, IsRequired = false, Name = @"leftCount", DataFormat = global::ProtoBuf.DataFormat.TwosComplement), DefaultValue(default(long))]
+        public long leftCount
+        {
+            get { return _leftCount; }
+            set { _leftCount = value; }
+        }
+        private string _countryFlag = "";
+        [ProtoMember(18, IsRequired = false, Name = @"countryFlag", DataFormat = global::ProtoBuf.DataFormat.Default), DefaultValue("")]
+        public string countryFlag
+        {
+            get { return _countryFlag; }
+            set { _countryFlag = value; }
+        }
+        private int _serverId;
+        [ProtoMember(19, IsRequired = false, Name = @"serverId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement), DefaultValue(default(int))]
+        public int serverId
+        {
+            get { return _serverId; }
+            set { _serverId = value; }
+        }
         private IExtension extensionObject;
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)
         {

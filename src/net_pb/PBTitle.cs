@@ -57,6 +57,13 @@ namespace net_pb
             get { return _userId; }
             set { _userId = value; }
         }
+        private string _allianceName = "";
+        [ProtoMember(8, IsRequired = false, Name = @"allianceName", DataFormat = global::ProtoBuf.DataFormat.Default), DefaultValue("")]
+        public string allianceName
+        {
+            get { return _allianceName; }
+            set { _allianceName = value; }
+        }
         private IExtension extensionObject;
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)
         {

@@ -29,6 +29,13 @@ namespace net_pb
             get { return _role_id; }
             set { _role_id = value; }
         }
+        private long _help_id;
+        [ProtoMember(4, IsRequired = false, Name = @"help_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement), DefaultValue(default(long))]
+        public long help_id
+        {
+            get { return _help_id; }
+            set { _help_id = value; }
+        }
         private IExtension extensionObject;
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)
         {

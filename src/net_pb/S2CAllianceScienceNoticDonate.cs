@@ -15,6 +15,13 @@ namespace net_pb
             get { return _scienceInfo; }
             set { _scienceInfo = value; }
         }
+        private PBAllianceScienceDonate _donate = null;
+        [ProtoMember(2, IsRequired = false, Name = @"donate", DataFormat = global::ProtoBuf.DataFormat.Default), DefaultValue(null)]
+        public PBAllianceScienceDonate donate
+        {
+            get { return _donate; }
+            set { _donate = value; }
+        }
         private IExtension extensionObject;
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)
         {

@@ -22,6 +22,20 @@ namespace net_pb
             get { return _num; }
             set { _num = value; }
         }
+        private int _endTime;
+        [ProtoMember(3, IsRequired = false, Name = @"endTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement), DefaultValue(default(int))]
+        public int endTime
+        {
+            get { return _endTime; }
+            set { _endTime = value; }
+        }
+        private int _marchId;
+        [ProtoMember(4, IsRequired = false, Name = @"marchId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement), DefaultValue(default(int))]
+        public int marchId
+        {
+            get { return _marchId; }
+            set { _marchId = value; }
+        }
         private IExtension extensionObject;
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)
         {

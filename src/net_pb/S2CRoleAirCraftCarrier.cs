@@ -8,6 +8,12 @@ namespace net_pb
     [Serializable, ProtoContract(Name = @"S2CRoleAirCraftCarrier")]
     public class S2CRoleAirCraftCarrier : IExtensible
     {
+        private readonly List<S2CAirCraftCarrier> _airCraftCarriers = new List<S2CAirCraftCarrier>();
+        [ProtoMember(1, Name = @"airCraftCarriers", DataFormat = ProtoBuf.DataFormat.Default)]
+        public List<S2CAirCraftCarrier> airCraftCarriers
+        {
+            get { return _airCraftCarriers; }
+        }
         private IExtension extensionObject;
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)
         {

@@ -15,6 +15,18 @@ namespace net_pb
             get { return _universeWarUnlokId; }
             set { _universeWarUnlokId = value; }
         }
+        private readonly List<PBRss> _rsses = new List<PBRss>();
+        [ProtoMember(2, Name = @"rsses", DataFormat = ProtoBuf.DataFormat.Default)]
+        public List<PBRss> rsses
+        {
+            get { return _rsses; }
+        }
+        private readonly List<PBMarchInfo> _marches = new List<PBMarchInfo>();
+        [ProtoMember(3, Name = @"marches", DataFormat = ProtoBuf.DataFormat.Default)]
+        public List<PBMarchInfo> marches
+        {
+            get { return _marches; }
+        }
         private IExtension extensionObject;
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)
         {

@@ -15,6 +15,13 @@ namespace net_pb
             get { return _rss; }
             set { _rss = value; }
         }
+        private PBPoint _oldPoint = null;
+        [ProtoMember(2, IsRequired = false, Name = @"oldPoint", DataFormat = global::ProtoBuf.DataFormat.Default), DefaultValue(null)]
+        public PBPoint oldPoint
+        {
+            get { return _oldPoint; }
+            set { _oldPoint = value; }
+        }
         private IExtension extensionObject;
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)
         {

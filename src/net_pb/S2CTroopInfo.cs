@@ -15,6 +15,13 @@ namespace net_pb
             get { return _id; }
             set { _id = value; }
         }
+        private int _count;
+        [ProtoMember(2, IsRequired = false, Name = @"count", DataFormat = global::ProtoBuf.DataFormat.TwosComplement), DefaultValue(default(int))]
+        public int count
+        {
+            get { return _count; }
+            set { _count = value; }
+        }
         private IExtension extensionObject;
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)
         {

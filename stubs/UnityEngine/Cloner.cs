@@ -109,6 +109,8 @@ namespace UnityEngine
 		// Copies an asset that is not part of a hierarchy (Material, ScriptableObject, Texture...).
 		static Object CloneAsset(Object original)
 		{
+			if (original is Material)
+				return new Material((Material)original);
 			Object copy;
 			try
 			{
@@ -142,7 +144,7 @@ namespace UnityEngine
 					bool standIn = IsStandIn(t);
 					foreach (FieldInfo f in t.GetFields(FieldFlags))
 					{
-						if (f.IsLiteral || (f.Attributes & FieldAttributes.NotSerialized) != 0) continue;
+						if (f.IsLiteral || f.IsDefined(typeof(NonSerializedAttribute), false)) continue;
 						if (typeof(Delegate).IsAssignableFrom(f.FieldType)) continue;
 						if (!standIn && !IsSerializedField(f)) continue;
 						list.Add(f);
@@ -156,7 +158,7 @@ namespace UnityEngine
 
 		internal static bool IsSerializedField(FieldInfo f)
 		{
-			if (f.IsStatic || f.IsLiteral || f.IsInitOnly || (f.Attributes & FieldAttributes.NotSerialized) != 0) return false;
+			if (f.IsStatic || f.IsLiteral || f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false)) return false;
 			return f.IsPublic || f.IsDefined(typeof(SerializeField), true);
 		}
 
@@ -260,7 +262,7 @@ namespace UnityEngine
 				bool standIn = IsStandIn(t);
 				foreach (FieldInfo f in t.GetFields(FieldFlags))
 				{
-					if (f.IsLiteral || (f.Attributes & FieldAttributes.NotSerialized) != 0 || typeof(Delegate).IsAssignableFrom(f.FieldType)) continue;
+					if (f.IsLiteral || f.IsDefined(typeof(NonSerializedAttribute), false) || typeof(Delegate).IsAssignableFrom(f.FieldType)) continue;
 					if (!standIn && !t.IsValueType && !IsSerializedField(f)) continue;
 					bool ok;
 					object copy = CopyValue(f.GetValue(from), map, depth + 1, out ok);

@@ -13,6 +13,8 @@
 //       (Debug.LogException) and added to Engine.Exceptions; the frame goes on, as in Unity.
 //   public static void RunFrames(int count)
 //       RunFrame() count times.
+//   Outside SceneLoader, AddComponent on an active object runs Awake/OnEnable at once, as in
+//   Unity; Start runs at the next frame.
 //   public static Action<string> SceneLoader
 //       Registered by the host. SceneManager.LoadScene / Application.LoadLevel (next frame) and
 //       LoadSceneAsync / LoadLevelAsync (a later frame; the AsyncOperation completes then) destroy
@@ -39,12 +41,16 @@
 //       Destroys every object (scene, DontDestroyOnLoad and loaded assets), clears pending
 //       invokes, coroutines, destroys and scene loads, resets Time, Input, the Resources cache,
 //       the PlayerPrefs cache (reloaded from its file), QuitRequested and Exceptions.
+// Useful Unity API beside it: Application.logMessageReceived (every Debug.Log*),
+// Debug.unityLogger.logEnabled = false (silences the console), Screen.SetResolution,
+// Time.timeScale, SceneManager.GetActiveScene().
 //
 // Placeholders: Resources.Load of an asset with no file returns a placeholder (see Resources.cs).
 // On a placeholder object, its placeholder children and their Instantiate copies, Transform.Find
 // creates missing children and GetComponent<T> / GetComponentInChildren<T> add a missing concrete
 // T; a component added to one gets its null serialized Component/GameObject fields filled with
-// placeholder children named after the fields. Objects made with new GameObject() act as in Unity.
+// placeholder children named after the fields (project scripts only; not [HideInInspector] or
+// [NonSerialized]; arrays and lists stay empty). Objects made with new GameObject() act as in Unity.
 using System;
 using System.Collections.Generic;
 using System.Reflection;

@@ -70,4 +70,12 @@ namespace UnityEngine
 	public sealed class GUILayoutOption
 	{
 	}
+
+	/// <summary>
+	/// The system clipboard, held in memory.
+	/// </summary>
+	public class GUIUtility
+	{
+		public static string systemCopyBuffer { get; set; }
+	}
 }

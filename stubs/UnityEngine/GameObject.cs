@@ -78,11 +78,10 @@ namespace UnityEngine
 			set { SetActive(value); }
 		}
 
-		// The parameter is named as the project's calls name it (SetActive(isActive: false)).
-		public void SetActive(bool isActive)
+		public void SetActive(bool value)
 		{
-			if (m_Destroyed || m_ActiveSelf == isActive) return;
-			m_ActiveSelf = isActive;
+			if (m_Destroyed || m_ActiveSelf == value) return;
+			m_ActiveSelf = value;
 			Engine.SyncTree(this);
 		}
 
@@ -119,6 +118,7 @@ namespace UnityEngine
 			}
 			Component c = Engine.CreateComponent(componentType);
 			c.m_GameObject = this;
+			Placeholders.InitSerializedCollections(c);
 			m_Components.Add(c);
 			Engine.Register(c);
 			if (m_Placeholder)

@@ -177,6 +177,25 @@ namespace UnityEngine
 			}
 		}
 
+		// As Unity's serializer does for a new script: serialized array and List fields left null
+		// become empty.
+		internal static void InitSerializedCollections(Component c)
+		{
+			for (Type t = c.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(Component); t = t.BaseType)
+			{
+				if (t.Assembly == typeof(Component).Assembly) continue;
+				foreach (FieldInfo f in t.GetFields(FieldFlags))
+				{
+					if (f.DeclaringType != t || !Cloner.IsSerializedField(f) || f.GetValue(c) != null) continue;
+					Type ft = f.FieldType;
+					if (ft.IsArray && ft.GetArrayRank() == 1)
+						f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
+					else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(System.Collections.Generic.List<>))
+						f.SetValue(c, Activator.CreateInstance(ft));
+				}
+			}
+		}
+
 		static void FillField(Component c, FieldInfo f)
 		{
 			if (!Cloner.IsSerializedField(f) || f.IsDefined(typeof(HideInInspector), true)) return;

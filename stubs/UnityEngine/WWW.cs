@@ -209,6 +209,8 @@ namespace UnityEngine
 
 		public AudioClip GetAudioClip(bool threeD, bool stream) { return GetAudioClip(); }
 
+		public AudioClip GetAudioClip(bool threeD, bool stream, AudioType audioType) { return GetAudioClip(); }
+
 		public void Dispose()
 		{
 			if (!m_Done) m_Cancel.Cancel();

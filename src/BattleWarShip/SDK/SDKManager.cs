@@ -11,8 +11,10 @@ namespace BattleWarShip.SDK
     /// The client's bridge to the store, Facebook, Twitter and photo plugins of the phone. On
     /// Android each call goes to the plugin's Java class in the app package, which answers through
     /// Unity messages to the "Global" object (SpecialWarShips_SDK); on iOS to the native plugin.
-    /// On any other platform there is no plugin: a login reports failure at once and store calls
-    /// do nothing. The pay verification is a plain HTTP post to GameHttpUrlConfig.PayVerifyUrl.
+    /// On any other platform there is no plugin: a login reports failure at once (unless a caller
+    /// has set its answer: NextFBLoginResult, NextTwitterSession), and the store calls go to the
+    /// billing stand-in (StoreBilling), which answers through the same messages.
+    /// The pay verification is a plain HTTP post to GameHttpUrlConfig.PayVerifyUrl.
     /// </summary>
     public class SDKManager
     {
@@ -39,6 +41,19 @@ namespace BattleWarShip.SDK
         private static OnFaceBookLoginFailed _FBLoginFailed;
         private static OnFaceBookLoginCancel _FBLoginCancel;
 
+        /// <summary>
+        /// Where there is no plugin, the answer the next Facebook login gets, in the plugin's form
+        /// ("token|userId" signs in, "0" cancels); null (the default) fails it. Only a caller (a
+        /// test) sets it; one login uses it up.
+        /// </summary>
+        public static string NextFBLoginResult = null;
+
+        /// <summary>
+        /// Where there is no plugin, the session the next Twitter login signs in with; null (the
+        /// default) fails it. Only a caller (a test) sets it; one login uses it up.
+        /// </summary>
+        public static TwitterSession NextTwitterSession = null;
+
         private static bool IsAndroid
         {
             get { return Application.platform == RuntimePlatform.Android; }
@@ -48,6 +63,12 @@ namespace BattleWarShip.SDK
         {
             if (!IsAndroid)
             {
+                // Off the phone the store's billing stand-in answers in the pay plugin's place.
+                if (className == GooglePayClass)
+                {
+                    StoreBilling.CallStatic(method, args);
+                    return;
+                }
                 GameDebug.Log("SDKManager: no " + className + " plugin on this platform (" + method + ")", "MyDebug=");
                 return;
             }
@@ -149,7 +170,9 @@ namespace BattleWarShip.SDK
             _FBLoginCancel = onCancel;
             if (!IsAndroid)
             {
-                FBLoginResult("-1");
+                string answer = NextFBLoginResult;
+                NextFBLoginResult = null;
+                FBLoginResult(answer != null ? answer : "-1");
                 return;
             }
             CallAndroid(FacebookClass, "login");
@@ -199,7 +222,16 @@ namespace BattleWarShip.SDK
         {
             if (!IsAndroid)
             {
-                if (failAction != null)
+                TwitterSession session = NextTwitterSession;
+                NextTwitterSession = null;
+                if (session != null)
+                {
+                    if (successAction != null)
+                    {
+                        successAction(session);
+                    }
+                }
+                else if (failAction != null)
                 {
                     failAction(new ApiError(-1, "no Twitter plugin on this platform"));
                 }

@@ -1,0 +1,71 @@
+// The program's start: does the engine's part (builds each scene's root objects, runs frames),
+// starts the game server stand-in on 127.0.0.1 with the world file it is given, loads the first
+// scene and runs frames until the client quits or the frame limit is reached.
+//
+//   dotnet run --project example/Player -- [world.json] [--frames N]
+using System;
+using System.IO;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+namespace Player
+{
+	public class Program
+	{
+		public static int Main(string[] args)
+		{
+			string world = Path.Combine(AppContext.BaseDirectory, "world.json");
+			int frames = 600;
+			for (int i = 0; i < args.Length; i++)
+			{
+				if (args[i] == "--frames" && i + 1 < args.Length) frames = int.Parse(args[++i]);
+				else world = Path.GetFullPath(args[i]);
+			}
+			using (GameServer.GameServerStub server = Start(world))
+			{
+				int frame = 0;
+				while (frame < frames && !Engine.QuitRequested)
+				{
+					Engine.RunFrame();
+					frame++;
+					System.Threading.Thread.Sleep(1);
+				}
+				Debug.Log("Stopped after " + frame + " frames; requests seen by the server: " + server.Received.Count);
+			}
+			return 0;
+		}
+
+		/// <summary>
+		/// Reads the Player's settings (player.txt beside the world file), starts the server
+		/// stand-in at the port the client's settings name, and loads the Login scene. Frames are
+		/// the caller's to run.
+		/// </summary>
+		public static GameServer.GameServerStub Start(string world)
+		{
+			Engine.Reset();
+			ReadSettings(Path.Combine(Path.GetDirectoryName(world), "player.txt"));
+			GameServer.GameServerStub server = new GameServer.GameServerStub(GameIpConfig.LocalPort, world);
+			server.Start();
+			Engine.SceneLoader = Scenes.Build;
+			SceneManager.LoadScene("Login");
+			return server;
+		}
+
+		/// <summary>
+		/// key=value lines that point the addresses the code names at this machine.
+		/// </summary>
+		static void ReadSettings(string path)
+		{
+			if (!File.Exists(path)) return;
+			foreach (string line in File.ReadAllLines(path))
+			{
+				int i = line.IndexOf('=');
+				if (line.StartsWith("#") || i <= 0) continue;
+				string key = line.Substring(0, i).Trim();
+				string value = line.Substring(i + 1).Trim();
+				if (key == "PhotoDownloadUrl") SdkforWin.downloadPhotoUrl = value;
+				else if (key == "PhotoUploadUrl") SdkforWin.uploadPhotoUrl = value;
+			}
+		}
+	}
+}

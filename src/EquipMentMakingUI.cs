@@ -1,0 +1,55 @@
+using UnityEngine;
+
+/// <summary>
+/// The recipe screen of the forge: picking a recipe (an EquipmentMake row, whose id is also the
+/// equipment's) shows what it needs (MaterialItemList reads LineRow); Craft hands the recipe to
+/// EquipmentMgr and opens the forge (EquipmentComBinUI), which takes it.
+/// </summary>
+public class EquipMentMakingUI : ComponentBase
+{
+	public GameObject MaterialParent;
+	public UITexture EquipIcon;
+	public UILabel EquipNameLabel;
+
+	/// <summary>
+	/// The recipe row picked, read by the material list.
+	/// </summary>
+	public static ExlRow LineRow;
+	private int _EquipId;
+
+	public void SelectRecipe(int equipId)
+	{
+		ExlRow row = ExlDataMgr.EquipmentMake.GetRowById(equipId);
+		if (row == null)
+		{
+			return;
+		}
+		_EquipId = equipId;
+		LineRow = row;
+		EquipIcon.mainTexture = GameAssetCache.LoadTexture(ExlField_EquipMent.GetRes(equipId), true, true, true, true, true);
+		EquipNameLabel.text = ExlField_EquipMent.GetName(equipId);
+		NGUITools.ClearChildren(MaterialParent.transform, false);
+		// The list reads LineRow as it wakes, so LineRow is set first.
+		GameObject prefab = GameAssetCache.LoadPrefab("Prefabs/EquipMentUI/EquipMaterialItemList", false, true, true) as GameObject;
+		NGUITools.AddChild(MaterialParent, prefab).GetComponent<MaterialItemList>();
+	}
+
+	public void ClickCraft()
+	{
+		if (LineRow == null)
+		{
+			return;
+		}
+		Game.EquipmentMgr.EquipInfoID = _EquipId;
+		Game.EquipmentMgr.LineRow = LineRow;
+		Game.EquipmentMgr.IconRes = ExlField_EquipMent.GetRes(_EquipId);
+		GameObject prefab = GameAssetCache.LoadPrefab("Prefabs/EquipMentUI/EquipMentComBinUI", false, true, true) as GameObject;
+		GameObject forge = NGUITools.AddChild(WorldUIMain.Instance.CenterCityUI, prefab);
+		forge.GetComponent<EquipmentComBinUI>();
+	}
+
+	public void ClickClose()
+	{
+		WorldUIMain.Instance.CloseWindowsBase();
+	}
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+
+/// <summary>
+/// One line of a chest's contents (Prefabs/Items/ItemChestList): icon, quality, name and count of
+/// an item the chest gives.
+/// </summary>
+public class ItemChestList : MonoBehaviour
+{
+    public UITexture Icon;
+    public UISprite QualityBg;
+    public UILabel NameLab;
+    public UILabel CountLab;
+
+    private int _ItemId;
+
+    public int ItemId
+    {
+        get { return _ItemId; }
+    }
+
+    public void InitLevelUpRewardUIList(int itemId, int itemNum)
+    {
+        _ItemId = itemId;
+        Icon.mainTexture = GameAssetCache.LoadTexture(ExlField_Item.GetItemRes(itemId));
+        QualityBg.spriteName = GameAssetCache.GetQualityTipBg(ExlField_Item.GetItemQua(itemId));
+        ExlField_Item.GetSaleItemName(NameLab, CountLab, itemId, itemNum);
+    }
+}

@@ -1,0 +1,56 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+[Collection("Engine")]
+public class CoreTests
+{
+	[Fact]
+	public void PushMessageShowsTheTextOfItsCodeInTheTipBox()
+	{
+		Engine.Reset();
+		ExlDataMgr.Instance.InitBase();
+		GameObject camera = new GameObject("UICamera");
+		camera.layer = LayerMask.NameToLayer("MyUI");
+		camera.AddComponent<Camera>();
+		UIMainMgr main = Engine.CreatePlaceholder("UI Root").AddComponent<UIMainMgr>();
+		Engine.RunFrame();
+
+		Singleton<MessageTotalMgr>.Instance.PushMessage(1);
+
+		TipsMgr tip = main.GetComponentInChildren<TipsMgr>();
+		Assert.NotNull(tip);
+		Assert.Equal(ExlDataMgr.GetText(1), tip.TipLabel.text);
+		Assert.True(tip.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void MessageCaseRunsOnOKForOKAndNotForCancel()
+	{
+		Engine.Reset();
+		GameObject parent = new GameObject("Parent");
+		int okCalls = 0;
+		object okArg = null;
+
+		MessageCase box = new MessageCase();
+		box.Show("Leave?", parent, delegate (object o) { okCalls++; okArg = o; }, null, "yes");
+		UICamera.Click(parent.transform.GetChild(parent.transform.childCount - 1).Find("CancelBtn").gameObject);
+		Engine.RunFrame();
+		Assert.Equal(0, okCalls);
+		Assert.Equal(0, parent.transform.childCount);
+
+		box.Show("Leave?", parent, delegate (object o) { okCalls++; okArg = o; }, null, "yes");
+		UICamera.Click(parent.transform.GetChild(parent.transform.childCount - 1).Find("OKBtn").gameObject);
+		Assert.Equal(1, okCalls);
+		Assert.Equal("yes", okArg);
+	}
+
+	[Fact]
+	public void DateTimeExtendFormatsCountdowns()
+	{
+		Assert.Equal("01:02:05", DateTimeExtend.ToSmartTimeFormatString(3725));
+		Assert.Equal("1d 02:03:04", DateTimeExtend.ToSmartTimeFormatString(93784));
+		Assert.Equal("26:03:04", DateTimeExtend.ToHourMinuteSecondString(93784));
+		Assert.Equal("00:00:00", DateTimeExtend.ToHourMinuteSecondString(-5));
+	}
+}
