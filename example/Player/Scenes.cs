@@ -30,8 +30,16 @@ namespace Player
 			}
 			else
 			{
+				// The city and world scene: the sound, the world's root and battle objects, the
+				// city's background, and the main screen under the UI root.
+				Engine.CreatePlaceholder("BackSoundMgr");
+				Engine.CreatePlaceholder("WorldInit");
+				Engine.CreatePlaceholder("WorldBattleManager");
+				Engine.CreatePlaceholder("CityMainBackgroupMgr");
+				Engine.CreatePlaceholder("GetResourceNumEffect");
 				GameObject uiRoot = Engine.CreatePlaceholder("UI Root");
 				uiRoot.AddComponent<UIMainMgr>();
+				Engine.CreatePlaceholder("WorldUIMain").transform.parent = uiRoot.transform;
 			}
 		}
 
