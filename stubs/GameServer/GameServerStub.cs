@@ -208,9 +208,12 @@ namespace GameServer
 					List<byte[]> answers;
 					if (_Answers.TryGetValue(code, out answers))
 					{
-						foreach (byte[] frame in answers)
+						lock (client)
 						{
-							stream.Write(frame, 0, frame.Length);
+							foreach (byte[] frame in answers)
+							{
+								stream.Write(frame, 0, frame.Length);
+							}
 						}
 					}
 				}
@@ -226,6 +229,36 @@ namespace GameServer
 					_Clients.Remove(client);
 				}
 				client.Close();
+			}
+		}
+
+		/// <summary>
+		/// Sends one message to every connected client, as a server push that no request asked
+		/// for (a test's own scenario step).
+		/// </summary>
+		public void Push(int code, object message)
+		{
+			byte[] body;
+			using (MemoryStream stream = new MemoryStream())
+			{
+				ProtoBuf.Serializer.NonGeneric.Serialize(stream, message);
+				body = stream.ToArray();
+			}
+			byte[] frame = new byte[HEAD_SIZE + body.Length];
+			WriteInt(frame, 0, 4 + body.Length);
+			WriteInt(frame, 4, code);
+			Buffer.BlockCopy(body, 0, frame, HEAD_SIZE, body.Length);
+			List<TcpClient> clients;
+			lock (_Lock)
+			{
+				clients = new List<TcpClient>(_Clients);
+			}
+			foreach (TcpClient client in clients)
+			{
+				lock (client)
+				{
+					client.GetStream().Write(frame, 0, frame.Length);
+				}
 			}
 		}
 

@@ -1,0 +1,93 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text.Json.Nodes;
+using GameServer;
+using ProtoBuf;
+using UnityEngine;
+
+/// <summary>
+/// One run of the program as the Player starts it: the shipped world file plus a test's own
+/// answers, logged in and in the city scene, frames run on demand.
+/// </summary>
+public sealed class GameRun : IDisposable
+{
+	public GameServerStub Server;
+
+	/// <summary>
+	/// extraWorld: JSON object of request code -> answers, added to (and replacing codes of) the
+	/// shipped example/Player/world.json.
+	/// </summary>
+	public GameRun(string extraWorld = null)
+	{
+		JsonObject world = JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "world.json"))).AsObject();
+		if (extraWorld != null)
+		{
+			foreach (KeyValuePair<string, JsonNode> answer in JsonNode.Parse(extraWorld).AsObject())
+			{
+				world[answer.Key] = answer.Value.DeepClone();
+			}
+		}
+		string path = Path.Combine(Path.GetTempPath(), "world-" + Guid.NewGuid().ToString("N") + ".json");
+		File.WriteAllText(path, world.ToJsonString());
+		Server = Player.Program.Start(path);
+		RunUntil(() => WorldUIMain.Instance != null && Singleton<Game>.Instance.EnterGameServerState, 1500);
+		RunFrames(5);
+	}
+
+	public bool RunUntil(Func<bool> done, int maxFrames = 300)
+	{
+		for (int i = 0; i < maxFrames; i++)
+		{
+			if (done()) return true;
+			Engine.RunFrame();
+			System.Threading.Thread.Sleep(1);
+		}
+		return done();
+	}
+
+	public void RunFrames(int count)
+	{
+		for (int i = 0; i < count; i++)
+		{
+			Engine.RunFrame();
+		}
+	}
+
+	/// <summary>
+	/// Sends a server message to the client as if the server pushed it, and runs frames until it
+	/// is handled.
+	/// </summary>
+	public void Push(int code, object message)
+	{
+		Server.Push(code, message);
+		RunFrames(10);
+	}
+
+	/// <summary>
+	/// The body of the last request of that code the server received, or default.
+	/// </summary>
+	public T Request<T>(int code)
+	{
+		List<ReceivedRequest> received = Server.Received;
+		for (int i = received.Count - 1; i >= 0; i--)
+		{
+			if (received[i].Code == code)
+			{
+				return Serializer.Deserialize<T>(new MemoryStream(received[i].Body));
+			}
+		}
+		return default(T);
+	}
+
+	public bool Sent(int code)
+	{
+		return Server.Received.Exists(r => r.Code == code);
+	}
+
+	public void Dispose()
+	{
+		Game.ClientNetWork.SocketClose();
+		Server.Dispose();
+	}
+}
