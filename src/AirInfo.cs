@@ -27,7 +27,9 @@ public class AirInfo : MonoBehaviour
 		_AirItem = airItem;
 		_Plane = plane;
 		_AirRow = airRow;
-		_IsOnAC = isOnAC;
+		// The plane window's info tab passes false; whether the plane sits on a carrier is the
+		// carriers' to say.
+		_IsOnAC = isOnAC || (plane != null && Game.CVMgr.IsPlaneOnCV(plane.produce_id));
 		if (airRow == null)
 		{
 			return;
@@ -36,11 +38,11 @@ public class AirInfo : MonoBehaviour
 		SetBuffers();
 		if (RemakeBtn != null)
 		{
-			RemakeBtn.isEnabled = !isOnAC;
+			RemakeBtn.isEnabled = !_IsOnAC;
 		}
 		if (ResolveBtn != null)
 		{
-			ResolveBtn.isEnabled = !isOnAC;
+			ResolveBtn.isEnabled = !_IsOnAC;
 		}
 	}
 

@@ -40,21 +40,31 @@ public class CityMainBackgroupMgr : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// True while a move tween of the background plays.
+	/// </summary>
 	public bool IsMoving
 	{
 		get
 		{
-			TweenPosition tween = GetComponent<TweenPosition>();
-			return tween != null && tween.enabled;
+			TweenPosition[] tweens = GetComponents<TweenPosition>();
+			for (int i = 0; i < tweens.Length; i++)
+			{
+				if (tweens[i].enabled)
+				{
+					return true;
+				}
+			}
+			return false;
 		}
 	}
 
 	public void StopMove()
 	{
-		TweenPosition tween = GetComponent<TweenPosition>();
-		if (tween != null)
+		TweenPosition[] tweens = GetComponents<TweenPosition>();
+		for (int i = 0; i < tweens.Length; i++)
 		{
-			tween.enabled = false;
+			tweens[i].enabled = false;
 		}
 	}
 

@@ -83,6 +83,8 @@ public partial class Game
 			PayMsg.Update();
 			RewardMgr.Update();
 			CrossServerMgr.Update();
+			VIPMgr.Update();
+			QueTimeMgr.Update();
 		}
 		if (ClientNetWork.IsConnected())
 		{
@@ -367,6 +369,56 @@ public partial class Game
 		isLoadingFirst = true;
 		isNeedInitEnterGame = false;
 		CInfo = new ClientInfo();
+		ClearManagers();
+	}
+
+	/// <summary>
+	/// The managers hold the logged-in account's data: the next account starts with new ones.
+	/// </summary>
+	private static void ClearManagers()
+	{
+		ActivityMgr = new ActivityMgr();
+		ActiveDailyMgr = new ActiveDailyMgr();
+		LoginRewardMgr = new LoginRewardMgr();
+		RewardMgr = new RewardMgr();
+		PopupControlMgr = new PopupControlMgr();
+		LotteryMgr = new LotteryMgr();
+		CrossServerMgr = new CrossServerMgr();
+		TaskMgr = new TaskMgr();
+		CVMgr = new CVMgr();
+		AirPlaneMgr = new AirPlaneMgr();
+		EquipmentMgr = new EquipmentMgr();
+		WarshipAcademyMgr = new WarshipAcademyMgr();
+		AcademyMgr = new AcademyMgr();
+		CityMgr = new CityMgr();
+		QueTimeMgr = new QueueTimeMgr();
+		DockMgr = new DockMgr();
+		BarrackMgr = new BarrackMgr();
+		HospitalMgr = new HospitalMgr();
+		ArmTowerMgr = new ArmTowerMgr();
+		LevelUpRewardManger = new LevelUpRewardManger();
+		ClientControlMgr = new ClientControlMgr();
+		DayCountMgr = new DayCountMgr();
+		LocalResMgr = new LocalResMgr();
+		VIPMgr = new VIPMgr();
+		RoleBoostsBufferMgr = new RoleBoostsBufferMgr();
+		PayMsg = new PayMgr();
+		RoleBoostsMgr = new RoleBoostsMgr();
+		RankingMgr = new RankingMgr();
+		ChatMgr = new ChatMgr();
+		FriendMgr = new FriendMgr();
+		StoreMgr = new StoreMgr();
+		ItemsMgr = new ItemMgr();
+		MailMgr = new MailMgr();
+		AlliancesMgr = new AlliancesMgr();
+		PirateMgr = new PirateMgr();
+		MiracleMgr = new MiracleMgr();
+		MyMarchListMgr = new MyMarchListMgr();
+		WorldBossMgr = new WorldBossMgr();
+		BookMarkMgr = new BookMarkMgr();
+		BufferMgr = new BufferMgr();
+		FreshmanGuideMgr = new FreshmanGuideMgr();
+		QuestMgr = new QuestMgr();
 	}
 
 	public void HavaRoleSave(List<PBIntLongKeyValue> roles)

@@ -280,10 +280,9 @@ public partial class GameProcessMsg : IGameProcess_bw
     public void VIPTimeEnd(MessageStruct message)
     {
         PBInt vipTime = base.DeSerializeProtocol<PBInt>(message);
-        // The server sends time remaining, which is turned into an absolute expiry here. The cast
-        // to int happens before the division by 1000. Example: a value of 3600 with a server time
-        // of 5,000,000 gives 3600 + 5000 = 8600.
-        Singleton<Game>.Instance.ClientRoleInfo.vip_expire_time = vipTime.value + (int)Game.GetServerTimeSeconds() / 1000;
+        // The server sends time remaining, which is turned into an absolute expiry here. Example:
+        // a value of 3600 with a server time of 5,000,000 ms gives 3600 + 5000 = 8600.
+        Singleton<Game>.Instance.ClientRoleInfo.vip_expire_time = vipTime.value + (int)(Game.GetServerTimeSeconds() / 1000);
         Game.VIPMgr.VIPTime();
         Game.S2CVIPTime();
     }

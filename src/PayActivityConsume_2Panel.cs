@@ -81,6 +81,8 @@ public class PayActivityConsume_2Panel : ComponentBase
         // lasts as long as the object, even while it is inactive.
         Singleton<Game>.Instance.OnPromotePayEvt += this.promotePayUpdate;
         Singleton<Game>.Instance.OnPromotePaySelfCostRankEvt += myRankUpdate;
+        // The reward-item prefab of the claim block, as PayActivityContinuousPanel loads it.
+        payitemListPrefab = (GameObject)GameAssetCache.LoadPrefab("Prefabs/Pay/PayActivityItemList", false, true);
     }
 
     /// <summary>
@@ -363,8 +365,6 @@ public class PayActivityConsume_2Panel : ComponentBase
                         // In the config, 0 and -1 both mean there is no reward in this slot.
                         if (itemID1 != 0 && itemID1 != -1)
                         {
-                            // payitemListPrefab is never assigned in this class. It has to be set
-                            // before this point for reward rows to be created.
                             GameObject item1 = NGUITools.AddChild(Consume_2_ItemTable, payitemListPrefab);
                             if (item1 != null)
                             {

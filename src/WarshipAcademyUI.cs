@@ -9,7 +9,6 @@ using UnityEngine;
 public class WarshipAcademyUI : ComponentBase
 {
 	public UIGrid ShipGrid;
-	public WarshipSkillList ShipItemPrefab;
 	public ShipFactoryWarShipUnLock WeaponPanel;
 	public GameObject LockTipObj;
 
@@ -38,7 +37,8 @@ public class WarshipAcademyUI : ComponentBase
 				ships.Add(row);
 			}
 		}
-		_Items = CloneInner<WarshipSkillList>(ShipGrid, ships.Count, ShipItemPrefab);
+		GameObject shipItemPrefab = GameAssetCache.LoadPrefab(GameAssetCache.WarshipSkillListPath, false, true, true) as GameObject;
+		_Items = CloneInner<WarshipSkillList>(ShipGrid, ships.Count, shipItemPrefab);
 		for (int i = 0; i < ships.Count; i++)
 		{
 			_Items[i].InitList(this, ships[i]);

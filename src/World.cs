@@ -668,6 +668,13 @@ public class World : MonoBehaviour
 		{
 			go.AddComponent<WorldLandTouch>();
 		}
+		// The boss model stands beside the tile's picture (the picture is hidden under a boss), and
+		// a touch on it selects the tile too.
+		if (obj.LandAnim != null)
+		{
+			obj.LandAnim.transform.parent = root.transform;
+			obj.LandAnim.gameObject.AddComponent<WorldLandTouch>().Land = obj;
+		}
 		_LandObjs.Add(obj);
 		return obj;
 	}
@@ -1091,7 +1098,7 @@ public class World : MonoBehaviour
 		}
 		WorldUnit to = TransformLandToPixel(home.x, home.y);
 		WorldUnit from = TransformLandToPixel(home.x + 8, home.y - 8);
-		float remain = pirate.endTime - Game.GetServerTimeSeconds() / 1000f;
+		float remain = (float)(pirate.endTime - Game.GetServerTimeSeconds() / 1000.0);
 		if (remain <= 0f)
 		{
 			return;

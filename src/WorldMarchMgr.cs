@@ -64,8 +64,8 @@ public class WorldMarchMgr
 		}
 		MarchGotoPosition = new Vector3(to.x, to.y, -210f);
 
-		float now = Game.GetServerTimeSeconds() / 1000f;
-		float remain = info.targetTime - now;
+		// Seconds since 1970 need a double: a float of them is only exact to about two minutes.
+		float remain = (float)(info.targetTime - Game.GetServerTimeSeconds() / 1000.0);
 		bool moving = IsMoving(info.state);
 		if (moving && remain <= 0f)
 		{

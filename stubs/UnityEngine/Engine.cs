@@ -34,6 +34,11 @@
 //       SendMessage) since the last Reset.
 //   public static void PressKey(KeyCode key)
 //       Input.GetKeyDown(key) / GetKey(key) are true during the next frame (e.g. Escape = back).
+//   public static readonly Dictionary<string, string> PrefabScripts
+//       Set by the host: prefab path (as given to Resources.Load) -> name of the project's
+//       MonoBehaviour that prefab carries, for the prefabs whose file name is not their script's
+//       name (e.g. PrefabScripts["Prefabs/Miracle/MiracleRewardUI"] = "MiracleReward"). A path
+//       not listed carries the script named after its last part. Reset keeps it.
 //   public static GameObject CreatePlaceholder(string name)
 //       A scene object standing for one the project's scene file would hold: named `name`, carrying
 //       the project's MonoBehaviour of that name if one exists, placeholder rules on (see below).
@@ -68,6 +73,7 @@ namespace UnityEngine
 		public static string Identifier = "com.Company.ProductName";
 		public static SystemLanguage Language = SystemLanguage.English;
 		public static readonly List<Exception> Exceptions = new List<Exception>();
+		public static readonly Dictionary<string, string> PrefabScripts = new Dictionary<string, string>();
 
 		static readonly List<GameObject> s_GameObjects = new List<GameObject>();
 		static readonly List<MonoBehaviour> s_Behaviours = new List<MonoBehaviour>();

@@ -225,9 +225,12 @@ namespace UnityEngine
 			return GetComponentInChildren(type, false);
 		}
 
+		// As in Unity, the object itself is searched even while inactive (the shipped code clones a
+		// screen, switches it off and then finds its script this way); includeInactive is for children.
 		public Component GetComponentInChildren(Type type, bool includeInactive)
 		{
-			Component found = FindInChildren(this, type, includeInactive);
+			Component found = FindComponent(type);
+			if ((object)found == null) found = FindInChildren(this, type, includeInactive);
 			if ((object)found == null && m_Placeholder && (includeInactive || activeInHierarchy))
 				found = GetOrAddComponent(type);
 			return found;

@@ -22,12 +22,13 @@ namespace UnityEngine
 		static bool s_ReferencesLoaded;
 		static readonly List<Type> s_Filling = new List<Type>();
 
-		internal static GameObject NewObject(string name, bool asset)
+		// script: the name of the MonoBehaviour it carries when that is not its own name.
+		internal static GameObject NewObject(string name, bool asset, string script = null)
 		{
 			GameObject go = new GameObject(name);
 			go.m_Placeholder = true;
 			go.m_IsAsset = asset;
-			Type type = FindBehaviourType(name);
+			Type type = FindBehaviourType(script ?? name);
 			if (type != null)
 				go.AddComponent(type);
 			return go;
@@ -154,11 +155,9 @@ namespace UnityEngine
 		// placeholder to placeholder children named after the fields.
 		internal static void FillSerializedFields(Component c)
 		{
-			GameObject go = c.m_GameObject;
-			int depth = 0;
-			for (Transform t = go.m_Transform; (object)t != null; t = t.m_Parent)
-				depth++;
-			if (depth > MaxDepth) return;
+			// Bounds the fills nested in this one (a field's component filling its own fields), not
+			// the object's depth in the scene: a prefab cloned deep under a screen is filled as well.
+			if (s_Filling.Count >= MaxDepth) return;
 			Engine.BeginDefer();
 			s_Filling.Add(c.GetType());
 			try

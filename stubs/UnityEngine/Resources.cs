@@ -3,10 +3,12 @@
 // .csv/.html/.htm/.yaml/.fnt give a TextAsset, .png/.jpg/.jpeg a Texture2D, .mp3/.ogg/.wav an
 // AudioClip. An asset with no file (prefab, texture, atlas, clip...: the project has none) is a
 // blank placeholder: a prefab is an out-of-scene placeholder GameObject named after the path's last
-// part carrying the project's MonoBehaviour of that name (see Placeholders.cs); a component type
+// part carrying the project's MonoBehaviour of that name, or of the name Engine.PrefabScripts gives
+// for the path (see Placeholders.cs); a component type
 // gives that component on such a prefab; other asset types a blank object of the type. A missing
-// TextAsset is null. Load without a type guesses the kind from the folders of the path (music /
-// sound / audio: AudioClip; texture / icon / image: Texture2D; otherwise a prefab). The same path
+// TextAsset is null. Load without a type guesses the kind from the folders of the path (under
+// Prefabs/: a prefab; music / sound / audio: AudioClip; texture / icon / image: Texture2D;
+// otherwise a prefab). The same path
 // and type give the same asset until UnloadAsset.
 // An AssetBundle file is read as a bundle whose main asset is a TextAsset holding the file's
 // bytes; its other assets are placeholders as above.
@@ -101,7 +103,7 @@ namespace UnityEngine
 			if (kind == typeof(GameObject) || typeof(Component).IsAssignableFrom(kind))
 			{
 				// One prefab for the path; a component type gives that component on it.
-				GameObject prefab = Cached(path + "|prefab", typeof(GameObject), () => Placeholders.NewObject(LastPart(path), true)) as GameObject;
+				GameObject prefab = Cached(path + "|prefab", typeof(GameObject), () => Placeholders.NewObject(LastPart(path), true, ScriptFor(path))) as GameObject;
 				if (kind == typeof(GameObject)) return prefab;
 				return prefab.GetOrAddComponent(kind);
 			}
@@ -145,10 +147,10 @@ namespace UnityEngine
 			if (type == typeof(Object)) type = GuessKind(path);
 			if (type == typeof(TextAsset)) return null;
 			if (type == typeof(GameObject))
-				return Placeholders.NewObject(name, true);
+				return Placeholders.NewObject(name, true, ScriptFor(path));
 			if (typeof(Component).IsAssignableFrom(type))
 			{
-				GameObject prefab = Placeholders.NewObject(name, true);
+				GameObject prefab = Placeholders.NewObject(name, true, ScriptFor(path));
 				return prefab.GetOrAddComponent(type);
 			}
 			if (type == typeof(Texture)) type = typeof(Texture2D);
@@ -176,6 +178,9 @@ namespace UnityEngine
 		{
 			int slash = path.LastIndexOf('/');
 			string folders = slash < 0 ? string.Empty : path.Substring(0, slash).ToLowerInvariant();
+			// Under Prefabs/ everything is a prefab (Prefabs/MusicVolumeControl/..., Prefabs/HeadImageUI/...).
+			if (folders == "prefabs" || folders.StartsWith("prefabs/"))
+				return typeof(GameObject);
 			if (folders.Contains("music") || folders.Contains("sound") || folders.Contains("audio"))
 				return typeof(AudioClip);
 			if (folders.Contains("texture") || folders.Contains("icon") || folders.Contains("image"))
@@ -195,6 +200,13 @@ namespace UnityEngine
 				}
 			}
 			return null;
+		}
+
+		// The script the host says the prefab at path carries (Engine.PrefabScripts), or null.
+		static string ScriptFor(string path)
+		{
+			string script;
+			return Engine.PrefabScripts.TryGetValue(path, out script) ? script : null;
 		}
 
 		static string LastPart(string path)

@@ -28,11 +28,37 @@ public sealed class GameRun : IDisposable
 				world[answer.Key] = answer.Value.DeepClone();
 			}
 		}
-		string path = Path.Combine(Path.GetTempPath(), "world-" + Guid.NewGuid().ToString("N") + ".json");
-		File.WriteAllText(path, world.ToJsonString());
+		// A port of its own, so runs in other processes don't meet this one's server: the client's
+		// setting and the world's game server address name it.
+		int port = FreePort();
+		GameIpConfig.LocalPort = port;
+		GameIpConfig.LoginServerPort = (ushort)port;
+		// The Player reads its settings (player.txt: the photo addresses on 127.0.0.1) beside the
+		// world file.
+		string dir = Path.Combine(Path.GetTempPath(), "world-" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(dir);
+		File.Copy(Path.Combine(AppContext.BaseDirectory, "player.txt"), Path.Combine(dir, "player.txt"));
+		string path = Path.Combine(dir, "world.json");
+		File.WriteAllText(path, world.ToJsonString().Replace("\"19001\"", "\"" + port + "\""));
+		// A new program starts with empty asset caches: the assets the last run cached went with it.
+		GameAssetCache.UnLoadAllPrefab();
+		GameAssetCache.UnLoadAllTexture();
+		GameAssetCache.UnLoadAllAtlas();
+		GameAssetCache.UnLoadAllAudioClip();
+		// Each run is a new login: the previous run's account data goes, as on a re-login.
+		Singleton<Game>.Instance.ClearLocalData_bw();
 		Server = Player.Program.Start(path);
 		RunUntil(() => WorldUIMain.Instance != null && Singleton<Game>.Instance.EnterGameServerState, 1500);
 		RunFrames(5);
+	}
+
+	static int FreePort()
+	{
+		System.Net.Sockets.TcpListener listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+		listener.Start();
+		int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+		listener.Stop();
+		return port;
 	}
 
 	public bool RunUntil(Func<bool> done, int maxFrames = 300)
@@ -61,7 +87,12 @@ public sealed class GameRun : IDisposable
 	public void Push(int code, object message)
 	{
 		Server.Push(code, message);
-		RunFrames(10);
+		// The client's socket thread needs a moment of wall time to queue the frame.
+		for (int i = 0; i < 10; i++)
+		{
+			Engine.RunFrame();
+			System.Threading.Thread.Sleep(2);
+		}
 	}
 
 	/// <summary>

@@ -1,0 +1,377 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Threading.Tasks;
+using BattleWarShip.SDK;
+using net_pb;
+using UnityEngine;
+using Xunit;
+
+[Collection("Engine")]
+public class AccountTests
+{
+	static AccountUIPanel OpenAccount(GameRun run)
+	{
+		AccountUIPanel account = (AccountUIPanel)WorldUIMain.Instance.OpenWindowsBase("Prefabs/Account/AccountUIPanel");
+		account.Init(0);
+		run.RunFrames(3);
+		return account;
+	}
+
+	[Fact]
+	public void TheAccountIsBoundUnboundAndSwitchedThroughTheSignIn()
+	{
+		string world = @"{ ""50111"": [ { ""id"": 50111, ""type"": ""PBInt"", ""body"": { ""value"": 0 } } ],
+			""50120"": [ { ""id"": 50124, ""type"": ""S2CAccountName"", ""body"": { ""name"": ""Ann FB"" } },
+				{ ""id"": 50125, ""type"": ""S2CAccountTypeInfo"", ""body"": { ""type"": 4 } } ],
+			""50126"": [ { ""id"": 50126, ""type"": ""S2CAccountTypeInfo"", ""body"": { ""type"": 4 } } ],
+			""50123"": [ { ""id"": 50123, ""type"": ""S2CAccountChange"", ""body"": { ""result"": 1, ""serverName"": ""S2"", ""roleName"": ""Bob"", ""roleLevel"": 7 } } ] }";
+		using (GameRun run = new GameRun(world))
+		{
+			Engine.Exceptions.Clear();
+			// The bind state from the server: not bound, so the bind button is on.
+			AccountUI bindState = ((GameObject)Resources.Load(GameAssetCache.AccountUIPre)).GetComponent<AccountUI>();
+			bindState.bindBtn.isEnabled = false;
+			AccountUI state = NGUITools.AddChild(WorldUIMain.Instance.CenterCityUI, bindState.gameObject).GetComponent<AccountUI>();
+			Assert.True(run.RunUntil(() => state.bindBtn.isEnabled));
+			Assert.Equal(0, Singleton<Game>.Instance.IsBind);
+
+			AccountUIPanel account = OpenAccount(run);
+			Assert.Equal("Bind Facebook", account.FBBoundBtnLabel.text);
+			Assert.True(account.TipLabelObj.activeSelf);
+			// The sign-in answers "not signed in": nothing is bound.
+			account.OnClickTopBtn();
+			Assert.True(RoleTests.NotSent(run, C2S_ActionEnumEnum.C2S_ACCOUNT_BIND));
+
+			SDKManager.NextFBLoginResult = "fb-token|fb-user";
+			account.OnClickTopBtn();
+			Assert.True(run.RunUntil(() => account.FBBoundBtnLabel.text == "Unbind Facebook"));
+			C2SAccountAuth bind = run.Request<C2SAccountAuth>(C2S_ActionEnumEnum.C2S_ACCOUNT_BIND);
+			Assert.Equal(4, bind.type);
+			Assert.Equal("fb-user", bind.userId);
+			Assert.Equal("fb-token", bind.accountToken);
+			Assert.Equal("1", Singleton<Game>.Instance.FaceBookIsBind);
+			Assert.Equal("Ann FB", account.BindNameLabel.text);
+			Assert.False(account.TipLabelObj.activeSelf);
+			// Twitter is refused while Facebook is bound: its sign-in is not even asked.
+			SDKManager.NextTwitterSession = new TwitterKit.Unity.TwitterSession(5, null);
+			account.OnClickTop2Btn();
+			Assert.NotNull(SDKManager.NextTwitterSession);
+			SDKManager.NextTwitterSession = null;
+
+			// Switching signs in to the other account and shows the role it has.
+			((GameObject)Resources.Load("Prefabs/Account/AccountSwitchPanel")).GetComponent<AccountSwitchPanel>().WarningWindows.SetActive(false);
+			account.OnClickSwitchBtn();
+			AccountSwitchPanel switcher = WorldUIMain.Instance.CenterCityUI.GetComponentsInChildren<AccountSwitchPanel>()[0];
+			SDKManager.NextFBLoginResult = "other-token|other-user";
+			switcher.OnClickSwitchAccount();
+			Assert.True(run.RunUntil(() => switcher.WarningWindows.activeSelf));
+			Assert.Equal("other-user", run.Request<C2SAccountAuth>(C2S_ActionEnumEnum.C2S_ACCOUNT_CHANGE).userId);
+			Assert.Equal("Server S2: Bob, level 7. Switch?", switcher.WarningDesLab.text);
+			switcher.OnClickCancelBtn();
+
+			// Unbinding asks first, then the server's answer shows the bind button again.
+			account.OnClickTopBtn();
+			Assert.True(account.WarningWindows.activeSelf);
+			Assert.Equal("Unbind this account?", account.WarningDes.text);
+			Assert.True(RoleTests.NotSent(run, C2S_ActionEnumEnum.C2S_ACCOUNT_TYPE_UNBIND));
+			account.OnClickOKBtn();
+			Assert.True(run.RunUntil(() => account.FBBoundBtnLabel.text == "Bind Facebook"));
+			Assert.Equal(4, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_ACCOUNT_TYPE_UNBIND).value);
+			Assert.Equal("0", Singleton<Game>.Instance.FaceBookIsBind);
+			Assert.True(account.TipLabelObj.activeSelf);
+
+			// With nothing bound, switching only warns.
+			switcher.OnClickSwitchAccount();
+			Assert.Equal("Bind an account first", switcher.WarningDesLab.text);
+			Assert.Empty(Engine.Exceptions);
+		}
+	}
+
+	static void ClickEntry(GameRun run, MoreUI more, int id)
+	{
+		foreach (SetItemValue entry in more.table.GetComponentsInChildren<SetItemValue>())
+		{
+			if (entry.desc.text == ExlDataMgr.GetTranslation(ExlDataMgr.More.GetField(id, ExlField_More.Name).ToString()))
+			{
+				UICamera.Click(entry.gameObject);
+				run.RunFrames(3);
+				return;
+			}
+		}
+		throw new InvalidOperationException("no entry " + id);
+	}
+
+	static MoreUI OpenMore(GameRun run)
+	{
+		MoreUI more = (MoreUI)WorldUIMain.Instance.OpenCommonUIPanelBase(GameAssetCache.MorePanel, 0);
+		run.RunFrames(3);
+		return more;
+	}
+
+	[Fact]
+	public void TheMoreScreenListsItsEntriesBySortAndOpensThem()
+	{
+		using (GameRun run = new GameRun())
+		{
+			Engine.Exceptions.Clear();
+			MoreUI more = OpenMore(run);
+			List<string> names = new List<string>();
+			foreach (SetItemValue entry in more.table.GetComponentsInChildren<SetItemValue>()) names.Add(entry.desc.text);
+			// ShowType 1 and 2 are listed (customer service, 3, is not), four a row, by Sort (the
+			// table has the lottery first).
+			Assert.Equal(13, names.Count);
+			Assert.Equal("Commander", names[0]);
+			Assert.Equal("Gift code", names[10]);
+			Assert.Equal("Lottery", names[12]);
+			Assert.DoesNotContain("Customer service", names);
+			Assert.Equal(4, more.table.transform.childCount);
+			// The account entry flags an account bound to nothing.
+			S2CAccountTypeInfo unbound = new S2CAccountTypeInfo();
+			unbound.type = 4;
+			run.Push(S2C_ActionEnumEnum.S2C_ACCOUNT_TYPE_UNBIND, unbound);
+			unbound.type = 5;
+			run.Push(S2C_ActionEnumEnum.S2C_ACCOUNT_TYPE_UNBIND, unbound);
+			foreach (SetItemValue entry in more.table.GetComponentsInChildren<SetItemValue>())
+			{
+				Assert.Equal(entry.desc.text == "Account", entry.AccountBindFlagSpr.activeSelf);
+			}
+			RoleTests.RolePrefab();
+			ClickEntry(run, more, 1);
+			Assert.Single(WorldUIMain.Instance.CenterCityUI.GetComponentsInChildren<RoleAttrbute>());
+			Assert.Empty(Engine.Exceptions);
+		}
+	}
+
+	[Fact]
+	public void TheFreshmanGuideRunsItsStepsFromTheTablesAndEnds()
+	{
+		using (GameRun run = new GameRun())
+		{
+			Engine.Exceptions.Clear();
+			// A message box open under the guide's screen is closed when a guide starts.
+			new MessageCase().ShowSingleBtn("Hello", NGUITools.FindCameraForLayer(LayerMask.NameToLayer("MyUI")).gameObject);
+			Assert.Single(UIGuideMgr.Instance.GetComponentsInChildren<MessageBoxMgr>());
+			PBIntKeyValue trained = new PBIntKeyValue();
+			trained.key = 999;
+			trained.value = 5;
+			run.Push(S2C_ActionEnumEnum.S2C_TROOP_TRAINED, trained);
+			Assert.True(UIGuideMgr.gettype());
+			Assert.Equal(2, UIGuideMgr.Instance.GuideId);
+			Assert.Empty(UIGuideMgr.Instance.GetComponentsInChildren<MessageBoxMgr>());
+			FreshmanGuide speaker = UIGuideMgr.Instance.GuideMM.GetComponent<FreshmanGuide>();
+			Assert.Equal("Welcome, commander", speaker.TextLabel.text);
+			Assert.True(UIGuideMgr.Instance.Box.activeSelf);
+
+			UICamera.Click(speaker.gameObject);
+			run.RunFrames(3);
+			Assert.Equal("Train your fleet", speaker.TextLabel.text);
+			Assert.True(speaker.gameObject.activeSelf);
+			UICamera.Click(speaker.gameObject);
+			Assert.True(run.RunUntil(() => run.Request<PBIntKeyValue>(C2S_ActionEnumEnum.C2S_ADD_NEW_GUIDE).value == -1));
+			Assert.Equal(2, run.Request<PBIntKeyValue>(C2S_ActionEnumEnum.C2S_ADD_NEW_GUIDE).key);
+			Assert.False(UIGuideMgr.gettype());
+			Assert.False(UIGuideMgr.Instance.Box.activeSelf);
+			Assert.True(Game.FreshmanGuideMgr.ifHappendByID(2));
+
+			// A guide done does not start again.
+			run.Push(S2C_ActionEnumEnum.S2C_TROOP_TRAINED, trained);
+			Assert.False(UIGuideMgr.gettype());
+			Assert.Empty(Engine.Exceptions);
+		}
+	}
+
+	[Fact]
+	public void MusicAndBattleCallSettingsAreSetAndKept()
+	{
+		string world = @"{ ""10131"": [ { ""id"": 10100, ""type"": ""PBRoleData"", ""body"": { ""type"": 208, ""value"": 2 } } ] }";
+		try
+		{
+			using (GameRun run = new GameRun(world))
+			{
+				Engine.Exceptions.Clear();
+				MusicVolumeControlPanel music = (MusicVolumeControlPanel)WorldUIMain.Instance.OpenWindowsBase("Prefabs/MusicVolumeControl/MusicVolumeControlPanel");
+				run.RunFrames(2);
+				Assert.Equal("LM-zhaomukaiguan_lvdi", music.BgStateBgSpr.spriteName);
+				music.OnClickChangeBg();
+				music.OnClickChangeMusic();
+				Assert.Equal("LM-zhaomukaiguan_huidi", music.BgStateBgSpr.spriteName);
+				Assert.Equal(0f, BackSoundMgr.Instance.BackgroudSoundRes.volume);
+				Assert.Equal(0f, BackSoundMgr.Instance.SoundRes.volume);
+
+				BattleVolumeControl battle = (BattleVolumeControl)WorldUIMain.Instance.OpenWindowsBase("Prefabs/More/BattleVolumeControlPanel");
+				run.RunFrames(2);
+				Assert.Equal("Text 2000117", battle.StateLabal.text);
+				battle.OnClickChange();
+				Assert.True(run.RunUntil(() => battle.StateLabal.text == "Text 2000118"));
+				PBArg3 push = run.Request<PBArg3>(C2S_ActionEnumEnum.C2S_PUSH_NOTIFICATION);
+				Assert.Equal(208, push.arg1);
+				Assert.Equal(2, push.arg2);
+				Assert.True(Singleton<Game>.Instance.IsShowBattaleTip);
+				Assert.Empty(Engine.Exceptions);
+			}
+			// The next start keeps the sound settings.
+			using (GameRun run = new GameRun())
+			{
+				Assert.Equal(0, BackSoundMgr.Instance.BgState);
+				Assert.Equal(0f, BackSoundMgr.Instance.BackgroudSoundRes.volume);
+				Assert.Equal(0, BackSoundMgr.Instance.MusicState);
+			}
+		}
+		finally
+		{
+			PlayerPrefs.SetInt("BgSound", 1);
+			PlayerPrefs.SetInt("MusicSound", 1);
+		}
+	}
+
+	[Fact]
+	public void AnExchangeCodeIsSentAndAShortOneRefused()
+	{
+		string world = @"{ ""50100"": [ { ""id"": 50100, ""type"": ""PBRewardList"", ""body"": { ""reward"": [ { ""type"": 7, ""arg1"": 1001, ""arg2"": 2 } ] } } ] }";
+		using (GameRun run = new GameRun(world))
+		{
+			Engine.Exceptions.Clear();
+			GameObject prefab = (GameObject)Resources.Load("Prefabs/ExchangeCode/ExchangeCodeUI");
+			ExchangeCodeUI p = prefab.GetComponent<ExchangeCodeUI>();
+			p.InputUserName.onChange.Add(new EventDelegate(p, "InputChangeUpdate"));
+			p.BtnAll.onClick.Add(new EventDelegate(p, "ClickExchangeName"));
+			ExchangeCodeUI exchange = (ExchangeCodeUI)WorldUIMain.Instance.OpenWindowsBase("Prefabs/ExchangeCode/ExchangeCodeUI");
+			run.RunFrames(2);
+			Assert.False(exchange.BtnAll.isEnabled);
+			exchange.InputUserName.value = "AB";
+			Assert.False(exchange.BtnAll.isEnabled);
+			Assert.Equal("At least 3 characters", exchange.ClueOnLab.text);
+			UICamera.Click(exchange.BtnAll.gameObject);
+			Assert.True(RoleTests.NotSent(run, C2S_ActionEnumEnum.C2S_USE_SERIAL));
+
+			exchange.InputUserName.value = "GIFT 2024";
+			Assert.Equal("GIFT2024", exchange.InputUserName.value);
+			Assert.True(exchange.BtnAll.isEnabled);
+			Assert.Equal("11 characters left", exchange.ClueOnLab.text);
+			UICamera.Click(exchange.BtnAll.gameObject);
+			Assert.False(exchange.BtnAll.isEnabled);
+			Assert.True(run.RunUntil(() => !exchange.gameObject.activeInHierarchy));
+			C2SUseSerial sent = run.Request<C2SUseSerial>(C2S_ActionEnumEnum.C2S_USE_SERIAL);
+			Assert.Equal("GIFT2024", sent.code);
+			Assert.Equal(1, sent.type);
+			Transform camera = NGUITools.FindCameraForLayer(LayerMask.NameToLayer("MyUI")).transform;
+			Assert.Equal("Item 1001 name:2   ", camera.Find("DJ_huode(Clone)").GetComponent<UILabel>().text);
+
+			// Opened again, the field is empty; the button comes back after its five seconds, and
+			// an empty code is still not sent.
+			WorldUIMain.Instance.OpenWindowsBase("Prefabs/ExchangeCode/ExchangeCodeUI");
+			Assert.Equal(string.Empty, exchange.InputUserName.value);
+			Assert.False(exchange.BtnAll.isEnabled);
+			Assert.True(run.RunUntil(() => exchange.BtnAll.isEnabled, 200));
+			UICamera.Click(exchange.BtnAll.gameObject);
+			Assert.True(RoleTests.NotSent(run, C2S_ActionEnumEnum.C2S_USE_SERIAL, 1));
+			Assert.Empty(Engine.Exceptions);
+		}
+	}
+
+	static S2CResourceChange Resource(int type, int value)
+	{
+		S2CResourceChange msg = new S2CResourceChange();
+		msg.type = type;
+		msg.value = value;
+		return msg;
+	}
+
+	[Fact]
+	public void TheResourceLabelsShowThePlayersResources()
+	{
+		using (GameRun run = new GameRun())
+		{
+			Engine.Exceptions.Clear();
+			run.Push(S2C_ActionEnumEnum.S2C_ELECTRIC_RESP, Resource(1, 12345));
+			run.Push(S2C_ActionEnumEnum.S2C_OIL_RESP, Resource(2, 678));
+			run.Push(S2C_ActionEnumEnum.S2C_URANIUM_RESP, Resource(3, 9000));
+			RoleAttrbute role = RoleTests.OpenRole(run);
+			UICamera.Click(role.Buttons[2].gameObject);
+			run.RunFrames(10);
+			RoleRecourceList[] rows = role.BaseStatsParents.GetComponentsInChildren<RoleRecourceList>();
+			Assert.Equal(new[] { "12,345", "678", "9,000" }, Array.ConvertAll(rows, r => r.RecourcesNum.text));
+			Assert.Equal(new[] { "TY-electric", "TY-oil", "TY-uranium" }, Array.ConvertAll(rows, r => r.RecourceSpr.spriteName));
+			Assert.Empty(Engine.Exceptions);
+		}
+	}
+
+	[Fact]
+	public void TheRolePhotoIsUploadedAndShown()
+	{
+		byte[] png = new byte[32];
+		new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 0, 0, 0, 13, 0x49, 0x48, 0x44, 0x52, 0, 0, 0, 48, 0, 0, 0, 40 }.CopyTo(png, 0);
+		string file = Path.Combine(Path.GetTempPath(), "photo-" + Guid.NewGuid().ToString("N") + ".png");
+		File.WriteAllBytes(file, png);
+		// The photo server on this machine: it keeps what is posted and gives it back.
+		HttpListener photos = new HttpListener();
+		System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+		free.Start();
+		int port = ((IPEndPoint)free.LocalEndpoint).Port;
+		free.Stop();
+		photos.Prefixes.Add("http://127.0.0.1:" + port + "/");
+		photos.Start();
+		byte[] stored = null;
+		string auth = null;
+		Task.Run(() =>
+		{
+			while (photos.IsListening)
+			{
+				HttpListenerContext c;
+				try { c = photos.GetContext(); } catch (Exception) { return; }
+				byte[] answer;
+				if (c.Request.HttpMethod == "POST")
+				{
+					MemoryStream body = new MemoryStream();
+					c.Request.InputStream.CopyTo(body);
+					stored = body.ToArray();
+					auth = c.Request.Headers["Authorization"];
+					answer = System.Text.Encoding.UTF8.GetBytes("{\"result\":\"success\",\"auth\":\"photo-77.png\"}");
+				}
+				else
+				{
+					answer = stored;
+				}
+				c.Response.OutputStream.Write(answer, 0, answer.Length);
+				c.Response.Close();
+			}
+		});
+		string world = @"{ ""62101"": [ { ""id"": 62101, ""type"": ""S2CAvatarUploadAuth"", ""body"": { ""uploadAuth"": ""auth-5"" } } ],
+			""62102"": [ { ""id"": 62102, ""type"": ""S2CRoleAvatarInfo"", ""body"": { ""avatarCustom"": ""photo-77.png"" } } ] }";
+		try
+		{
+			using (GameRun run = new GameRun(world))
+			{
+				Engine.Exceptions.Clear();
+				SdkforWin.uploadPhotoUrl = "http://127.0.0.1:" + port + "/uploadServer/uploadHeadIcon/";
+				SdkforWin.downloadPhotoUrl = "http://127.0.0.1:" + port + "/headIcons/";
+				// The role prefab's photo panel holds the picker.
+				RoleTests.RolePrefab().RolePhotoPanel.AddComponent<RolePhotoControl>();
+				RoleAttrbute role = RoleTests.OpenRole(run);
+				role.OnClickHeadDown();
+				Assert.True(role.RolePhotoPanel.activeSelf);
+				Assert.True(role.RolePhotoNoBtns_pick.isEnabled);
+				role.OnClickOpenPick();
+				Assert.True(run.RunUntil(() => Singleton<Game>.Instance.UploadPhotoAuth == "auth-5"));
+				Assert.Equal("png", run.Request<PBString>(C2S_ActionEnumEnum.C2S_AVATAR_UPLOAD_AUTH).value);
+				// The phone's picker hands over the chosen file.
+				SpecialWarShips_SDK.Instance.ShowPhotoFilePath(file);
+				Assert.True(run.RunUntil(() => Singleton<Game>.Instance.ClientRoleInfo.avatarCustom == "photo-77.png", 600));
+				Assert.Equal(png, stored);
+				Assert.Equal("auth-5", auth);
+				Assert.Equal("photo-77.png", run.Request<PBString>(C2S_ActionEnumEnum.C2S_AVATAR_UPLOAD_NOTICE).value);
+				Assert.False(role.RolePhotoPanel.activeSelf);
+				Assert.True(run.RunUntil(() => role.RoleImg.mainTexture != null && role.RoleImg.mainTexture.width == 48, 600));
+				Assert.Equal(40, role.RoleImg.mainTexture.height);
+				Assert.Empty(Engine.Exceptions);
+			}
+		}
+		finally
+		{
+			photos.Close();
+			File.Delete(file);
+		}
+	}
+}

@@ -1,0 +1,594 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text.Json.Nodes;
+using GameServer;
+using net_pb;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// What the carrier, factory and academy tests share: the world with extra buildings, the
+/// server's pushes, a tap on a city building, and the slots a prefab holds in its arrays.
+/// </summary>
+static class CvJobs
+{
+	/// <summary>
+	/// The shipped world plus answers (JSON with ' for ") and buildings (type, level pairs; the
+	/// building id is its type) added to the login's city.
+	/// </summary>
+	public static string World(string answers, params int[] typeLevels)
+	{
+		JsonObject world = JsonNode.Parse((answers ?? "{}").Replace('\'', '"')).AsObject();
+		JsonNode enter = JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "world.json")))["10003"];
+		JsonArray buildings = enter[1]["body"]["city_info"]["building_info"].AsArray();
+		for (int i = 0; i < typeLevels.Length; i += 2)
+		{
+			buildings.Add(JsonNode.Parse("{\"id\": " + typeLevels[i] + ", \"type\": " + typeLevels[i] + ", \"level\": " + typeLevels[i + 1] + ", \"unlock\": 1}"));
+		}
+		world["10003"] = enter.DeepClone();
+		return world.ToJsonString();
+	}
+
+	/// <summary>
+	/// A tap on the building of the city, which opens its screen.
+	/// </summary>
+	public static void Tap(GameRun run, int buildingId)
+	{
+		UICamera.Click(CityMainManager.Instance.GetBuildingById(buildingId).GetComponentInChildren<UIButtonMessage>().gameObject);
+		run.RunFrames(5);
+	}
+
+	public static S2CAirCraftCarrier Carrier(int produceId, int infoId, int quality, int level)
+	{
+		S2CAirCraftCarrier cv = new S2CAirCraftCarrier();
+		cv.produceId = produceId;
+		cv.infoId = infoId;
+		cv.colorQuality = quality;
+		cv.level = level;
+		cv.maxHp = 1000;
+		cv.currentHp = 600;
+		cv.skillPoint = 2;
+		return cv;
+	}
+
+	/// <summary>
+	/// The server's carrier list (14101).
+	/// </summary>
+	public static void Carriers(GameRun run, params S2CAirCraftCarrier[] carriers)
+	{
+		S2CRoleAirCraftCarrier list = new S2CRoleAirCraftCarrier();
+		list.airCraftCarriers.AddRange(carriers);
+		run.Push(S2C_ActionEnumEnum.S2C_ROLE_AIRCRAFTCARRIER, list);
+		run.RunUntil(() => Game.CVMgr.CVInfoList.Count == carriers.Length);
+	}
+
+	public static PBItem Plane(int produceId, int planeId)
+	{
+		PBItem item = new PBItem();
+		item.item_id = produceId;
+		item.num = 1;
+		item.plane = new PBPlaneInfo();
+		item.plane.produce_id = produceId;
+		item.plane.plane_id = planeId;
+		item.plane.level = 1;
+		return item;
+	}
+
+	public static void Item(GameRun run, int itemId, int num)
+	{
+		S2CItemUpdate item = new S2CItemUpdate();
+		item.item_id = itemId;
+		item.num = num;
+		run.Push(S2C_ActionEnumEnum.S2C_ITEM_UPDATE_RESP, item);
+	}
+
+	/// <summary>
+	/// A resource push: S2C_GOLD_RESP, S2C_URANIUM_RESP, S2C_OIL_RESP, S2C_ELECTRIC_RESP.
+	/// </summary>
+	public static void Resource(GameRun run, int code, int value)
+	{
+		S2CResourceChange change = new S2CResourceChange();
+		change.value = value;
+		run.Push(code, change);
+	}
+
+	/// <summary>
+	/// The ids of the tips shown from now on.
+	/// </summary>
+	public static List<int> Tips()
+	{
+		List<int> ids = new List<int>();
+		Singleton<Game>.Instance.DisplayPromptCenterEvt += delegate(int id, string text, int color) { ids.Add(id); };
+		return ids;
+	}
+
+	public static int Count(GameRun run, int code)
+	{
+		return run.Server.Received.FindAll(delegate(ReceivedRequest r) { return r.Code == code; }).Count;
+	}
+
+	/// <summary>
+	/// count components named name0, name1... under owner, as a prefab's array holds them.
+	/// </summary>
+	public static T[] Slots<T>(Component owner, string name, int count) where T : Component
+	{
+		T[] slots = new T[count];
+		for (int i = 0; i < count; i++)
+		{
+			slots[i] = owner.transform.Find(name + i).GetComponent<T>();
+		}
+		return slots;
+	}
+
+	public static GameObject[] Objects(Component owner, string name, int count)
+	{
+		GameObject[] objects = new GameObject[count];
+		for (int i = 0; i < count; i++)
+		{
+			objects[i] = owner.transform.Find(name + i).gameObject;
+		}
+		return objects;
+	}
+
+	public static T Find<T>() where T : UnityEngine.Object
+	{
+		return UnityEngine.Object.FindObjectOfType<T>();
+	}
+}
+
+[Collection("Engine")]
+public class CarrierTests
+{
+	static CVBaseUI OpenBase(GameRun run, params S2CAirCraftCarrier[] carriers)
+	{
+		CvJobs.Carriers(run, carriers);
+		CvJobs.Tap(run, 1);
+		return CVBaseUI.Instane;
+	}
+
+	[Fact]
+	public void TheBaseListsTheCarriersTheServerSendsFormationsFirst()
+	{
+		using (GameRun run = new GameRun())
+		{
+			S2CAirCraftCarrier inFormation = CvJobs.Carrier(9, 10002, 3, 1);
+			inFormation.formationId = 2;
+			CVBaseUI ui = OpenBase(run, CvJobs.Carrier(8, 10002, 3, 1), CvJobs.Carrier(7, 10001, 2, 3), inFormation);
+
+			Assert.Equal(new[] { 9, 7, 8 }, Game.CVMgr.CVInfoList.ConvertAll(cv => cv.produceId).ToArray());
+			Assert.Equal(9, ui.CVListObj1.CVProduceId);
+			Assert.Equal("CV 10002 name", ui.CVListObj1.BasicInfo.CVBaseNameLabel.text);
+			Assert.Equal("2", ui.CVListObj1.FormationLabel.text);
+			Assert.False(ui.LeftCVBtn.activeSelf);
+			ui.OnClickRight();
+			Assert.Equal(7, ui.CVListObj2.CVProduceId);
+			Assert.Equal("Strengthen 2", ui.StrengthenBtnLabel.text);
+		}
+	}
+
+	[Fact]
+	public void ACardTapShowsTheCarriersAttributesWithTheGradeBonus()
+	{
+		using (GameRun run = new GameRun())
+		{
+			CVBaseUI ui = OpenBase(run, CvJobs.Carrier(7, 10001, 2, 3));
+			UICamera.Click(ui.CVListObj1.gameObject);
+			run.RunFrames(20);
+
+			CVDesPanel des = ui.CVDesObj;
+			Assert.True(des.gameObject.activeSelf);
+			// Level 3: 100 + 2 x 10 defence, and grade 2 adds 20; hp 1000 + 2 x 100.
+			Assert.Equal("140", des.DefValueLabel.text);
+			Assert.Equal("1,200", des.HealthAttLab.text);
+			Assert.Equal("14 speed", des.SpeedValueLabel.text);
+			Assert.Equal("0/300", des.CVDesExpLabel.text);
+			// Boost 101 (hp, battle type 4) of the grade row adds 800 of the 5000 the bar holds;
+			// boost 102 counts in percent and is left out.
+			Assert.Equal("+ 800", des.HealthAddAttLab.text);
+			Assert.Equal(string.Empty, des.DefAddValueLabel.text);
+			Assert.Equal(0.16f, des.HealthSlider.addValue, 3);
+		}
+	}
+
+	[Fact]
+	public void TheClassWindowRaisesTheCarriersGradeAndTheTopGradeIsRefused()
+	{
+		string world = CvJobs.World("{'14120': [ {'id': 14102, 'type': 'S2CAirCraftCarrier', 'body': {'produceId': 7, 'infoId': 10001, 'colorQuality': 3, 'level': 3}} ]}");
+		using (GameRun run = new GameRun(world))
+		{
+			CVBaseClassUI prefab = Resources.Load<GameObject>("Prefabs/Base/CVBaseClassUIPrefab").GetComponent<CVBaseClassUI>();
+			prefab.NeedItems = CvJobs.Slots<BaseClassMaterItemUI>(prefab, "NeedItem", 3);
+			List<int> tips = CvJobs.Tips();
+			CVBaseUI ui = OpenBase(run, CvJobs.Carrier(7, 10001, 2, 3), CvJobs.Carrier(8, 10002, 1, 1));
+			CvJobs.Item(run, 40001, 2);
+			CvJobs.Item(run, 40002, 2);
+			CvJobs.Item(run, 40003, 2);
+			CvJobs.Resource(run, S2C_ActionEnumEnum.S2C_URANIUM_RESP, 300);
+
+			ui.OnClickRight();
+			ui.OnClickUpQua();
+			Assert.Contains(-127049, tips);
+			Assert.Null(CvJobs.Find<CVBaseClassUI>());
+
+			ui.OnClickLeft();
+			ui.OnClickUpQua();
+			CVBaseClassUI cls = CvJobs.Find<CVBaseClassUI>();
+			Assert.Equal("200", cls.NeedULabel.text);
+			Assert.Equal("2/2", cls.NeedItems[0].NumDesLabel.text);
+			cls.OnClickUpQua();
+			run.RunUntil(() => Game.CVMgr.GetCVInfoByProduceId(7).colorQuality == 3);
+			run.RunFrames(2);
+
+			Assert.Equal(7, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_AIRCRAFTCARRIER_QUALITY_UP).value);
+			Assert.NotNull(CvJobs.Find<CVGetSuccessUI>());
+			Assert.Contains(222, tips);
+		}
+	}
+
+	[Fact]
+	public void ASkillPointIsSpentOnACarrierSkillUntilNoneIsLeft()
+	{
+		string world = CvJobs.World("{'14110': [ {'id': 14110, 'type': 'PBArg3', 'body': {'arg1': 7, 'arg2': 1, 'arg3': 1}}, {'id': 14109, 'type': 'PBIntKeyValue', 'body': {'key': 7, 'value': 0}} ]}");
+		using (GameRun run = new GameRun(world))
+		{
+			List<int> tips = CvJobs.Tips();
+			CVBaseUI ui = OpenBase(run, CvJobs.Carrier(7, 10001, 2, 3));
+			ui.OnClickStrengthBtn();
+			CVSkillPanel panel = CvJobs.Find<CVSkillPanel>();
+			CVSkillItem[] items = panel.SkillGrid.GetComponentsInChildren<CVSkillItem>();
+			Assert.Equal(2, items.Length);
+			Assert.Equal("0/5", items[0].LevelLabel.text);
+			Assert.Equal("CV skill 2 name", items[1].NameLabel.text);
+
+			items[0].OnClickUp();
+			run.RunUntil(() => Game.CVMgr.GetCVInfoByProduceId(7).skillPoint == 0);
+			PBIntKeyValue sent = run.Request<PBIntKeyValue>(C2S_ActionEnumEnum.C2S_AIRCRAFTCARRIER_SKILL);
+			Assert.Equal(7, sent.key);
+			Assert.Equal(1, sent.value);
+			Assert.Equal("1/5", items[0].LevelLabel.text);
+			Assert.Equal("Strengthen 0", panel.SkillPointLabel.text);
+			Assert.False(items[1].UpBtn.isEnabled);
+
+			panel.ClickSkillUp(2);
+			run.RunFrames(5);
+			Assert.Contains(-120009, tips);
+			Assert.Equal(1, CvJobs.Count(run, C2S_ActionEnumEnum.C2S_AIRCRAFTCARRIER_SKILL));
+		}
+	}
+
+	[Fact]
+	public void TheResearchTabListsTheCarrierKindsAndBuysOneWithGold()
+	{
+		string world = CvJobs.World("{'14103': [ {'id': 14103, 'type': 'S2CAirCraftCarrier', 'body': {'produceId': 9, 'infoId': 10002, 'colorQuality': 1, 'level': 1}} ]}");
+		using (GameRun run = new GameRun(world))
+		{
+			List<int> tips = CvJobs.Tips();
+			CVBaseUI ui = OpenBase(run, CvJobs.Carrier(7, 10001, 2, 3));
+			ui.OnClickResearchBtn();
+			run.RunFrames(10);
+			CVResearchList[] rows = ui.CVResearchListParent.GetComponentsInChildren<CVResearchList>();
+			Assert.Equal(new[] { "02", "01" }, Array.ConvertAll(rows, r => r.name));
+			Assert.True(rows[0].OnlyBuyObj.activeSelf);
+			Assert.True(rows[1].GetBuyObj.activeSelf);
+			CvJobs.Item(run, 30002, 20);
+			Assert.Equal("20 / 50", rows[0].CurPatchNumLabel.text);
+
+			// 10002 costs 2000 gold; 500 are held.
+			rows[0].OnClickBuyBtn();
+			Assert.Contains(-10100, tips);
+			PBRoleData confirm = new PBRoleData();
+			confirm.type = 209;
+			run.Push(S2C_ActionEnumEnum.S2C_DATA_COUNT_RESP, confirm);
+			CvJobs.Resource(run, S2C_ActionEnumEnum.S2C_GOLD_RESP, 5000);
+			rows[0].OnClickBuyBtn();
+			run.RunUntil(() => Game.CVMgr.CVInfoList.Count == 2);
+			run.RunFrames(2);
+
+			Assert.Equal(1, CvJobs.Count(run, C2S_ActionEnumEnum.C2S_ADD_AIRCRAFTCARRIER));
+			Assert.Equal(10002, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_ADD_AIRCRAFTCARRIER).value);
+			Assert.NotNull(CvJobs.Find<CVGetSuccessUI>());
+		}
+	}
+
+	[Fact]
+	public void TheGoldCarrierOfferUpgradesTheCarrier()
+	{
+		string world = CvJobs.World("{'14122': [ {'id': 14102, 'type': 'S2CAirCraftCarrier', 'body': {'produceId': 7, 'infoId': 10002, 'colorQuality': 2, 'level': 3}} ]}");
+		using (GameRun run = new GameRun(world))
+		{
+			CvJobs.Carriers(run, CvJobs.Carrier(7, 10001, 2, 3));
+			S2CQualityInfo offer = new S2CQualityInfo();
+			offer.upTime = Game.GetServerTimeSeconds() + 3600000;
+			offer.buyType = 1;
+			run.Push(S2C_ActionEnumEnum.S2C_BUY_UP_TIME_UPDATE, offer);
+			CvJobs.Resource(run, S2C_ActionEnumEnum.S2C_GOLD_RESP, 5000);
+			// The harbour's gold carrier (CityOutControl.GoldCv) opens the offer.
+			CvGoldBuyItem item = (CvGoldBuyItem)WorldUIMain.Instance.OpenWindowsBase("Prefabs/Base/CvGoldBuyItem");
+			item.CvGoldInit(10001, true, false, 0);
+			Assert.Equal("2000", item.GoldNumLa.text);
+			Assert.Equal("CV 10002 name", item.CvNameTex.text);
+
+			item.ClickBuyBt();
+			run.RunUntil(() => Game.CVMgr.GetCVInfoByProduceId(7).infoId == 10002);
+			Assert.Equal(7, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_UPGRADE_AIRCRAFTCARRIER).value);
+		}
+	}
+
+	[Fact]
+	public void ADamagedCarrierIsRepairedWithGold()
+	{
+		string world = CvJobs.World("{'10381': [ {'id': 14102, 'type': 'S2CAirCraftCarrier', 'body': {'produceId': 7, 'infoId': 10001, 'colorQuality': 2, 'level': 3, 'maxHp': 1000, 'currentHp': 1000}} ]}");
+		using (GameRun run = new GameRun(world))
+		{
+			List<int> tips = CvJobs.Tips();
+			CVBaseUI ui = OpenBase(run, CvJobs.Carrier(7, 10001, 2, 3));
+			ui.CVListObj1.OnClickCure();
+			CVCureBox box = CvJobs.Find<CVCureBox>();
+			// 400 hp lacking at the SILVER instant price of 0.01 gold.
+			Assert.Equal("4", box.NeedNumLabel.text);
+
+			box.OnClickOkBtn();
+			run.RunUntil(() => Game.CVMgr.GetCVInfoByProduceId(7).currentHp == 1000);
+			run.RunFrames(2);
+			Assert.Equal(7, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_CURE).value);
+			Assert.Contains(223, tips);
+			Assert.False(box.gameObject.activeInHierarchy);
+		}
+	}
+
+	[Fact]
+	public void ACarrierIsSoldAfterTwoConfirmations()
+	{
+		string world = CvJobs.World("{'14104': [ {'id': 14104, 'type': 'S2CAirCraftCarrier', 'body': {'produceId': 7, 'infoId': 10001}} ]}");
+		using (GameRun run = new GameRun(world))
+		{
+			// The sale box is opened as a window: its prefab carries a ComponentBase beside it.
+			Resources.Load<GameObject>("Prefabs/Base/CVSellMsgBox").AddComponent<ComponentBase>();
+			List<int> tips = CvJobs.Tips();
+			CVBaseUI ui = OpenBase(run, CvJobs.Carrier(7, 10001, 2, 3), CvJobs.Carrier(8, 10002, 3, 1));
+			ui.CVListObj1.OnClickSell();
+			CVSellMsgBox box = CvJobs.Find<CVSellMsgBox>();
+			Assert.Equal("CV 10001 name", box.TitleLabel.text);
+			Assert.Equal("+500", box.CanGetNumLabel.text);
+
+			box.OnClickOkBtn();
+			Assert.True(box.AgainOKPanel.activeSelf);
+			box.OnClickAgainOkBtn();
+			run.RunUntil(() => Game.CVMgr.CVInfoList.Count == 1);
+			run.RunFrames(2);
+			Assert.Equal(7, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_DELETE_AIRCRAFTCARRIER).value);
+			Assert.Contains(221, tips);
+			Assert.Equal(8, ui.CVListObj1.CVProduceId);
+		}
+	}
+
+	[Fact]
+	public void ASaleIsRefusedForTheLastABusyOrALoadedCarrier()
+	{
+		using (GameRun run = new GameRun())
+		{
+			Resources.Load<GameObject>("Prefabs/Base/CVSellMsgBox").AddComponent<ComponentBase>();
+			List<int> tips = CvJobs.Tips();
+			S2CAirCraftCarrier busy = CvJobs.Carrier(7, 10001, 2, 3);
+			busy.state = 1;
+			S2CAirCraftCarrier loaded = CvJobs.Carrier(8, 10002, 3, 1);
+			PBIntPlaneInfo deck = new PBIntPlaneInfo();
+			deck.gridId = 1;
+			deck.info = CvJobs.Plane(501, 2001).plane;
+			loaded.battlePlane.Add(deck);
+			CVBaseUI ui = OpenBase(run, busy, loaded);
+
+			ui.CVListObj1.OnClickSell();
+			CVSellMsgBox box = CvJobs.Find<CVSellMsgBox>();
+			box.OnClickAgainOkBtn();
+			Assert.Contains(-120008, tips);
+			box.Init(8, "CV 10002 name", 500, null, 0);
+			box.OnClickAgainOkBtn();
+			Assert.Contains(-120007, tips);
+
+			CvJobs.Carriers(run, CvJobs.Carrier(9, 10001, 2, 3));
+			box.OnClickOkBtn();
+			Assert.Contains(-120006, tips);
+			Assert.False(CvJobs.Count(run, C2S_ActionEnumEnum.C2S_DELETE_AIRCRAFTCARRIER) > 0);
+		}
+	}
+
+	[Fact]
+	public void APlaneIsDeployedOnACarriersDeck()
+	{
+		string world = CvJobs.World("{'14105': [ {'id': 14105, 'type': 'S2CBattlePlaneArrange', 'body': {'produceId': 7, 'battlePlane': [ {'gridId': 1, 'info': {'produce_id': 501, 'plane_id': 2001, 'level': 1}} ]}} ]}");
+		using (GameRun run = new GameRun(world))
+		{
+			run.Push(S2C_ActionEnumEnum.S2C_BATTLE_PLANE_ADD, CvJobs.Plane(501, 2001));
+			CVBaseUI ui = OpenBase(run, CvJobs.Carrier(7, 10001, 2, 3));
+			ui.CVListObj1.OnClickDeploy();
+			CVPlaneDeployUI deploy = CVPlaneDeployUI.Instance;
+			CVPlaneDeployList[] slots = deploy.PlaneGrid.GetComponentsInChildren<CVPlaneDeployList>();
+			// The empty choice first, then the planes owned.
+			Assert.Equal(2, slots.Length);
+			Assert.True(slots[0].NullLabel.gameObject.activeSelf);
+			UICamera.Click(slots[1].gameObject);
+			Assert.Equal("Plane 2001 name", deploy.ChooseNameLabel.text);
+
+			deploy.ClickOK();
+			run.RunUntil(() => Game.CVMgr.IsPlaneOnCV(501));
+			run.RunFrames(2);
+			PBArg3 sent = run.Request<PBArg3>(C2S_ActionEnumEnum.C2S_ARRANGE_BATTLEPLANE);
+			Assert.Equal(new[] { 7, 1, 501 }, new[] { sent.arg1, sent.arg2, sent.arg3 });
+			Assert.False(deploy.gameObject.activeInHierarchy);
+		}
+	}
+
+	static string PlaneJson(int produceId, int planeId, int level)
+	{
+		return "{'item_id': " + produceId + ", 'num': 1, 'plane': {'produce_id': " + produceId + ", 'plane_id': " + planeId + ", 'level': " + level + "}}";
+	}
+
+	[Fact]
+	public void TheFactoryMakesAPlaneFromItsChipsOnceOnly()
+	{
+		string world = CvJobs.World("{'14311': [ {'id': 14301, 'type': 'PBItem', 'body': " + PlaneJson(501, 2001, 1) + "} ]}", 9, 3);
+		using (GameRun run = new GameRun(world))
+		{
+			List<int> tips = CvJobs.Tips();
+			CvJobs.Item(run, 60001, 12);
+			CvJobs.Tap(run, 9);
+			AirPlaneUI ui = AirPlaneUI.CB;
+			Assert.True(ui.EmptyObj.activeSelf);
+			ui.ClickChipBtn();
+			AirChipItemList chip = ui.ChipGrid.GetComponentInChildren<AirChipItemList>();
+			Assert.Equal("12", chip.chipNum.text);
+			UICamera.Click(chip.gameObject);
+			AirChipMakeUI make = CvJobs.Find<AirChipMakeUI>();
+			Assert.Equal("12/10", make.ChipNumLabel.text);
+			Assert.Equal("Plane 2001 name", make.PlaneNameLabel.text);
+			Assert.True(make.MakeBtn.isEnabled);
+
+			make.ClickMake();
+			run.RunUntil(() => Game.AirPlaneMgr.AirItemList.Count == 1);
+			Assert.Equal(60001, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_BATTLE_PLANE_MAKE).value);
+			ui.ClickPlaneBtn();
+			Assert.Equal("Lv.1", ui.PlaneGrid.GetComponentInChildren<AirItemList>().Level.text);
+
+			// A plane of that kind is owned now: the chip makes no second one.
+			ui.ClickChipBtn();
+			UICamera.Click(ui.ChipGrid.GetComponentInChildren<AirChipItemList>().gameObject);
+			make = CvJobs.Find<AirChipMakeUI>();
+			Assert.False(make.MakeBtn.isEnabled);
+			make.ClickMake();
+			Assert.Contains(-19201, tips);
+			Assert.Equal(1, CvJobs.Count(run, C2S_ActionEnumEnum.C2S_BATTLE_PLANE_MAKE));
+		}
+	}
+
+	/// <summary>
+	/// The plane window (AirInfoUI) as its prefab holds it: three tab buttons, one material slot.
+	/// </summary>
+	static AirInfoUI OpenPlane(GameRun run, AirItemList tile)
+	{
+		AirInfoUI prefab = Resources.Load<GameObject>("Prefabs/Factory/AirInfoUI").GetComponent<AirInfoUI>();
+		prefab.Buttons = CvJobs.Objects(prefab, "Button", 3);
+		prefab.Airupgrade.MaterItem = CvJobs.Slots<AirUpgradeMaterItem>(prefab.Airupgrade, "MaterItem", 1);
+		tile.ClickRadioBtn();
+		run.RunFrames(3);
+		return CvJobs.Find<AirInfoUI>();
+	}
+
+	[Fact]
+	public void APlaneIsUpgradedAndRaisedInQuality()
+	{
+		string world = CvJobs.World("{'14306': [ {'id': 14303, 'type': 'PBItem', 'body': " + PlaneJson(501, 2001, 2) + "} ], '14307': [ {'id': 14303, 'type': 'PBItem', 'body': " + PlaneJson(501, 2002, 2) + "} ]}", 9, 6);
+		using (GameRun run = new GameRun(world))
+		{
+			run.Push(S2C_ActionEnumEnum.S2C_BATTLE_PLANE_ADD, CvJobs.Plane(501, 2001));
+			CvJobs.Item(run, 50001, 10);
+			CvJobs.Item(run, 50002, 10);
+			CvJobs.Resource(run, S2C_ActionEnumEnum.S2C_URANIUM_RESP, 5000);
+			CvJobs.Tap(run, 9);
+			AirPlaneUI ui = AirPlaneUI.CB;
+			AirInfoUI win = OpenPlane(run, ui.PlaneGrid.GetComponentInChildren<AirItemList>());
+			Assert.Equal("Plane 2001 name", win.Title.text);
+
+			win.ClickUpgradeBtn();
+			win.Airupgrade.ClickUPBtn();
+			run.RunUntil(() => Game.AirPlaneMgr.GetAirItemByProduceId(501).plane.level == 2);
+			Assert.Equal(501, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_BATTLE_PLANE_LEVEL_UP).value);
+			Assert.Equal("Lv.2", ui.PlaneGrid.GetComponentInChildren<AirItemList>().Level.text);
+
+			win.ClickQualityBtn();
+			win.Airquality.ClickAdvanceBtn();
+			run.RunUntil(() => Game.AirPlaneMgr.GetAirItemByProduceId(501).plane.plane_id == 2002);
+			Assert.Equal(501, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_BATTLE_PLANE_QUALITY_UP).value);
+		}
+	}
+
+	[Fact]
+	public void AFreePlaneIsRemadeAndResolvedButNotOneOnACarrier()
+	{
+		string world = CvJobs.World("{'14308': [ {'id': 14303, 'type': 'PBItem', 'body': " + PlaneJson(501, 2002, 1) + "} ], '14309': [ {'id': 14302, 'type': 'PBInt', 'body': {'value': 501}} ]}", 9, 3);
+		using (GameRun run = new GameRun(world))
+		{
+			run.Push(S2C_ActionEnumEnum.S2C_BATTLE_PLANE_ADD, CvJobs.Plane(501, 2001));
+			CvJobs.Tap(run, 9);
+			AirPlaneUI ui = AirPlaneUI.CB;
+			AirInfoUI win = OpenPlane(run, ui.PlaneGrid.GetComponentInChildren<AirItemList>());
+			win.ClickAirBtn();
+			Assert.True(win.Airinfo.ResolveBtn.isEnabled);
+			win.Airinfo.ClickRemake();
+			CvJobs.Find<AirRemakeUI>().ClickRemakeBtn();
+			run.RunUntil(() => Game.AirPlaneMgr.GetAirItemByProduceId(501).plane.plane_id == 2002);
+			Assert.Equal(501, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_BATTLE_PLANE_REMAKE).value);
+
+			win.Airinfo.ClickResolve();
+			CvJobs.Find<AirResolve>().AirResolveClick();
+			run.RunUntil(() => Game.AirPlaneMgr.AirItemList.Count == 0);
+			Assert.Equal(501, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_BATTLE_PLANE_RESOLVE).value);
+			Assert.True(ui.EmptyObj.activeSelf);
+
+			S2CAirCraftCarrier cv = CvJobs.Carrier(7, 10001, 2, 3);
+			PBIntPlaneInfo deck = new PBIntPlaneInfo();
+			deck.gridId = 1;
+			deck.info = CvJobs.Plane(502, 2001).plane;
+			cv.battlePlane.Add(deck);
+			CvJobs.Carriers(run, cv);
+			run.Push(S2C_ActionEnumEnum.S2C_BATTLE_PLANE_ADD, CvJobs.Plane(502, 2001));
+			win = OpenPlane(run, ui.PlaneGrid.GetComponentInChildren<AirItemList>());
+			win.ClickAirBtn();
+			Assert.False(win.Airinfo.ResolveBtn.isEnabled);
+			win.Airinfo.ClickResolve();
+			Assert.Equal(1, CvJobs.Count(run, C2S_ActionEnumEnum.C2S_BATTLE_PLANE_RESOLVE));
+		}
+	}
+
+	[Fact]
+	public void PlaneMaterialsAreCombinedTwoIntoOne()
+	{
+		string world = CvJobs.World("{'14310': [ {'id': 10370, 'type': 'S2CItemUpdate', 'body': {'item_id': 50001, 'num': 1}}, {'id': 10370, 'type': 'S2CItemUpdate', 'body': {'item_id': 50002, 'num': 2}} ]}", 9, 3);
+		using (GameRun run = new GameRun(world))
+		{
+			AirMaterialInfo prefab = Resources.Load<GameObject>("Prefabs/Factory/AirMaterialInfo").GetComponent<AirMaterialInfo>();
+			prefab.QualityKT = CvJobs.Slots<UISprite>(prefab, "QualityKT", 2);
+			CvJobs.Item(run, 50001, 5);
+			CvJobs.Tap(run, 9);
+			AirPlaneUI ui = AirPlaneUI.CB;
+			ui.ClickMaterialBtn();
+			UICamera.Click(ui.MaterialGrid.GetComponentInChildren<AirMaterialList>().gameObject);
+			AirMaterialInfo info = CvJobs.Find<AirMaterialInfo>();
+			Assert.Equal("Material 50002 name", info.Quality2.text);
+			// At most half of the five held: two.
+			info.ClickAddBtn();
+			info.ClickAddBtn();
+			Assert.Equal("2", info.ChooseNumLabel.text);
+			Assert.Equal("x4", info.Num1.text);
+
+			info.ClickOK();
+			run.RunUntil(() => Game.AirPlaneMgr.GetAirMaterialNum(50002) == 2);
+			run.RunFrames(70);
+			PBIntKeyValue sent = run.Request<PBIntKeyValue>(C2S_ActionEnumEnum.C2S_PLANE_MATERIAL_COMBINE);
+			Assert.Equal(50001, sent.key);
+			Assert.Equal(2, sent.value);
+			Assert.Equal(2, ui.MaterialGrid.GetComponentsInChildren<AirMaterialList>().Length);
+		}
+	}
+
+	[Fact]
+	public void EquipmentIsCombinedFromARecipe()
+	{
+		string world = CvJobs.World("{'11110': [ {'id': 11102, 'type': 'PBItem', 'body': {'item_id': 801, 'num': 1, 'equip': {'equip_id': 1001, 'level': 1, 'quality': 1}}} ]}");
+		using (GameRun run = new GameRun(world))
+		{
+			EquipMentMakingUI making = (EquipMentMakingUI)WorldUIMain.Instance.OpenWindowsBase(GameAssetCache.EquipMentMakingUI);
+			making.SelectRecipe(1001);
+			Assert.Equal("Equipment 1001 name", making.EquipNameLabel.text);
+			making.ClickCraft();
+			EquipmentComBinUI forge = CvJobs.Find<EquipmentComBinUI>();
+			forge.ClickNormalCraft();
+			run.RunUntil(() => Game.EquipmentMgr.EquipmentList.Count == 1);
+			PBIntKeyValue sent = run.Request<PBIntKeyValue>(C2S_ActionEnumEnum.C2S_EQUIP_COMBINE);
+			Assert.Equal(1001, sent.key);
+			Assert.Equal(0, sent.value);
+			Assert.Equal(1001, Game.EquipmentMgr.EquipmentList[0].equip.equip_id);
+		}
+	}
+}

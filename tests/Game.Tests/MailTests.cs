@@ -1,0 +1,284 @@
+using System;
+using System.Collections.Generic;
+using net_pb;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Issue 13: the mailbox, run from the program's start (GameRun). The group screen (MailGroupUI)
+/// is open below the mail list of one group (MailUI), which is opened as the group screen does.
+/// </summary>
+[Collection("Engine")]
+public class MailTests
+{
+	// Mails of system group 1: 11 unread, 12 unread with a reward, 13 read.
+	const string MailWorld = @"{ ""10400"": [ { ""id"": 10400, ""type"": ""S2CGroupMail"", ""body"": { ""mails"": [
+		{ ""id"": 11, ""group"": 1, ""branch_type"": 1, ""state"": 0, ""time"": 1780000000 },
+		{ ""id"": 12, ""group"": 1, ""branch_type"": 1, ""state"": 0, ""have_reward"": true, ""time"": 1779990000 },
+		{ ""id"": 13, ""group"": 1, ""branch_type"": 1, ""state"": 1, ""time"": 1779980000 } ] } } ],
+		""10404"": [ { ""id"": 10404, ""type"": ""S2CMaillInfo"", ""body"": { ""id"": 11, ""group"": 1, ""branch_type"": 1, ""state"": 1, ""content"": ""Hello"" } } ],
+		""10421"": [ { ""id"": 10421, ""type"": ""S2CRewardMailInfos"", ""body"": { ""id"": [ 12 ], ""rewards"": [ { ""type"": 1, ""arg1"": 1001, ""arg2"": 2 } ] } } ] }";
+
+	/// <summary>
+	/// The server's group counts, then the group screen and the list of group 1. The mail row
+	/// prefab's tick box reports its changes to the row, as the prefab wires it.
+	/// </summary>
+	static MailUI OpenGroup(GameRun run)
+	{
+		S2CTypeMail groups = new S2CTypeMail();
+		PBMailGroupNum system = new PBMailGroupNum();
+		system.group = 1;
+		system.num = 3;
+		system.noReadNum = 2;
+		groups.groups.Add(system);
+		run.Push(S2C_ActionEnumEnum.S2C_MAIL_GROUP, groups);
+		run.RunUntil(() => Game.MailMgr.GetGroupNotCountByType(1, 0) == 2);
+
+		MailList row = ((GameObject)Resources.Load("Prefabs/Mail/MailList")).GetComponent<MailList>();
+		row.GouXuanToggle.onChange.Add(new EventDelegate(row, "ToggleValueChange"));
+		WorldUIMain.Instance.OpenCommonUIPanelBase("Prefabs/Mail/MailGroupUI");
+		MailUI mail = (MailUI)WorldUIMain.Instance.OpenCommonUIPanelBase("Prefabs/Mail/MailUI");
+		mail.Init(1, 1, 0);
+		run.RunUntil(() => Rows(mail).Count == 3);
+		run.RunFrames(2);
+		return mail;
+	}
+
+	static List<MailList> Rows(MailUI mail)
+	{
+		List<MailList> rows = new List<MailList>(mail.MailListParents.GetComponentsInChildren<MailList>());
+		rows.Sort((a, b) => a.MailId.CompareTo(b.MailId));
+		return rows;
+	}
+
+	static GameRun Start(string world = MailWorld)
+	{
+		// A fresh program's mailbox: the static manager keeps an earlier run's groups.
+		Game.MailMgr = new MailMgr();
+		GameRun run = new GameRun(world);
+		Engine.Exceptions.Clear();
+		return run;
+	}
+
+	static void ClickOK(GameRun run)
+	{
+		UIEventListener box = Array.Find(WorldUIMain.Instance.CenterCityUI.GetComponentsInChildren<UIEventListener>(), l => l.name == "OKBtn");
+		UICamera.Click(box.gameObject);
+	}
+
+	static void WithMessages(Action<List<int>> body)
+	{
+		List<int> shown = new List<int>();
+		Game.DisplayPromptCenterDelegate onShow = delegate (int id, string text, int color) { shown.Add(id); };
+		Singleton<Game>.Instance.DisplayPromptCenterEvt += onShow;
+		try
+		{
+			body(shown);
+		}
+		finally
+		{
+			Singleton<Game>.Instance.DisplayPromptCenterEvt -= onShow;
+		}
+	}
+
+	[Fact]
+	public void TheMailScreenListsTheServersMailsByGroup()
+	{
+		using (GameRun run = Start())
+		{
+			MailUI mail = OpenGroup(run);
+			PBIntLongKeyValue asked = run.Request<PBIntLongKeyValue>(C2S_ActionEnumEnum.C2S_MAIL);
+			Assert.Equal(1, asked.key);
+			Assert.Equal(0, asked.value);
+			Assert.Equal("System mail", mail.MailGroupTypeLab.text);
+			List<MailList> rows = Rows(mail);
+			Assert.Equal(new long[] { 11, 12, 13 }, rows.ConvertAll(r => r.MailId).ToArray());
+			Assert.Equal("System notice", rows[0].LabSub.text);
+			Assert.Equal("System", rows[0].LabName.text);
+			// Unread mails carry the unread mark, the one with a reward the gift mark too.
+			Assert.True(rows[0].MailStateFlag.gameObject.activeSelf);
+			Assert.False(rows[0].MailGiftFlag.gameObject.activeSelf);
+			Assert.True(rows[1].MailGiftFlag.gameObject.activeSelf);
+			Assert.False(rows[2].MailStateFlag.gameObject.activeSelf);
+
+			// A group already received is listed again from what the client holds.
+			mail.Init(1, 1, 0);
+			run.RunFrames(10);
+			Assert.Single(run.Server.Received.FindAll(r => r.Code == C2S_ActionEnumEnum.C2S_MAIL));
+			Assert.Equal(3, Rows(mail).FindAll(r => r.gameObject.activeSelf).Count);
+			Assert.Empty(Engine.Exceptions);
+		}
+	}
+
+	[Fact]
+	public void AMailIsOpenedAndMarkedRead()
+	{
+		using (GameRun run = Start())
+		{
+			MailUI mail = OpenGroup(run);
+			MailList row = Rows(mail)[0];
+			UICamera.Click(row.gameObject);
+			Assert.True(run.RunUntil(() => row.MailState == 1));
+			Assert.Equal(11, run.Request<PBLong>(C2S_ActionEnumEnum.C2S_MAIL_OPEN).value);
+			Assert.False(row.MailStateFlag.gameObject.activeSelf);
+			Assert.Equal("Hello", Game.MailMgr.CurOpenMail.content);
+			Assert.Equal(1, Game.MailMgr.GetGroupNotCountByType(1, 0));
+			Assert.Empty(Engine.Exceptions);
+		}
+	}
+
+	[Fact]
+	public void TheRewardsOfTheMailsAreClaimed()
+	{
+		using (GameRun run = Start())
+		{
+			MailUI mail = OpenGroup(run);
+			MailList row = Rows(mail)[1];
+			mail.OnClickGetAllReward();
+			Assert.True(run.RunUntil(() => !row.HaveReward));
+			C2SMailIds asked = run.Request<C2SMailIds>(C2S_ActionEnumEnum.C2S_MAIL_MULTIPLE_REWARD);
+			Assert.Equal(new List<long> { 12 }, asked.ids);
+			Assert.Equal(1, asked.type);
+			Assert.Equal(1, row.MailState);
+			Assert.False(row.MailGiftFlag.gameObject.activeSelf);
+			Assert.False(row.MailStateFlag.gameObject.activeSelf);
+			Assert.Equal(1, Game.MailMgr.GetGroupNotCountByType(1, 0));
+			Assert.Empty(Engine.Exceptions);
+		}
+	}
+
+	[Fact]
+	public void WithoutAMailToClaimOrOpenNothingIsSent()
+	{
+		string world = @"{ ""10400"": [ { ""id"": 10400, ""type"": ""S2CGroupMail"", ""body"": { ""mails"": [
+			{ ""id"": 11, ""group"": 1, ""branch_type"": 1, ""state"": 1 },
+			{ ""id"": 12, ""group"": 1, ""branch_type"": 1, ""state"": 1 },
+			{ ""id"": 13, ""group"": 1, ""branch_type"": 1, ""state"": 1 } ] } } ] }";
+		using (GameRun run = Start(world))
+		{
+			MailUI mail = OpenGroup(run);
+			WithMessages(shown =>
+			{
+				mail.OnClickGetAllReward();
+				mail.OnClickOpenAllBtn();
+				Assert.Equal(new List<int> { -127037, -127038 }, shown);
+			});
+			run.RunFrames(10);
+			Assert.False(run.Sent(C2S_ActionEnumEnum.C2S_MAIL_MULTIPLE_REWARD));
+			Assert.False(run.Sent(C2S_ActionEnumEnum.C2S_MAIL_MULTIPLE_READ));
+		}
+	}
+
+	/// <summary>
+	/// The server's part of the count-th delete request: the ids asked for are deleted.
+	/// </summary>
+	static List<long> ServerDeletes(GameRun run, int count)
+	{
+		Assert.True(run.RunUntil(() => run.Server.Received.FindAll(r => r.Code == C2S_ActionEnumEnum.C2S_MAIL_DELETE).Count == count));
+		C2SMailIds asked = run.Request<C2SMailIds>(C2S_ActionEnumEnum.C2S_MAIL_DELETE);
+		PBLongs deleted = new PBLongs();
+		deleted.ids.AddRange(asked.ids);
+		run.Push(S2C_ActionEnumEnum.S2C_MAIL_DELETE_RESP, deleted);
+		return asked.ids;
+	}
+
+	[Fact]
+	public void MailsAreDeletedOneByOneAndAllAtOnce()
+	{
+		using (GameRun run = Start())
+		{
+			MailUI mail = OpenGroup(run);
+			List<MailList> rows = Rows(mail);
+
+			// The unread 11 and 12 are read first (opened, reward claimed).
+			UICamera.Click(rows[0].gameObject);
+			mail.OnClickGetAllReward();
+			Assert.True(run.RunUntil(() => rows[0].MailState == 1 && rows[1].MailState == 1));
+
+			// One: mail 13 is ticked and deleted once confirmed.
+			UICamera.Click(rows[2].GouXuanToggle.gameObject);
+			mail.OnClickDeleteMailBtn();
+			ClickOK(run);
+			Assert.Equal(new List<long> { 13 }, ServerDeletes(run, 1));
+			Assert.True(run.RunUntil(() => !rows[2].gameObject.activeSelf));
+			Assert.Equal(2, Game.MailMgr.GetGroupCountByType(1, 0));
+
+			// All: the other two are ticked together; the emptied group is dropped and its list
+			// closes.
+			mail.OnClickSeleteAllBtn();
+			mail.OnClickDeleteMailBtn();
+			ClickOK(run);
+			Assert.Equal(new List<long> { 11, 12 }, ServerDeletes(run, 2));
+			Assert.True(run.RunUntil(() => !Game.MailMgr.CheckGroupListContainKey(1, 0)));
+			run.RunFrames(30);
+			Assert.False(mail.gameObject.activeSelf);
+			Assert.Empty(Engine.Exceptions);
+		}
+	}
+
+	[Fact]
+	public void AnUnreadMailIsNotDeleted()
+	{
+		using (GameRun run = Start())
+		{
+			MailUI mail = OpenGroup(run);
+			UICamera.Click(Rows(mail)[0].GouXuanToggle.gameObject);
+			WithMessages(shown =>
+			{
+				mail.OnClickDeleteMailBtn();
+				Assert.Equal(new List<int> { -11215 }, shown);
+			});
+			run.RunFrames(10);
+			Assert.False(run.Sent(C2S_ActionEnumEnum.C2S_MAIL_DELETE));
+		}
+	}
+
+	[Fact]
+	public void AMailIsWrittenAndSent()
+	{
+		using (GameRun run = Start())
+		{
+			// The compose prefab's fields keep the draft and its button sends, as the prefab wires them.
+			GameObject prefab = (GameObject)Resources.Load("Prefabs/Mail/MailSend");
+			MailSend p = prefab.GetComponent<MailSend>();
+			p.AddresseeName.onChange.Add(new EventDelegate(p, "AddresseeChangeName"));
+			p.SubLab.onChange.Add(new EventDelegate(p, "SubChange"));
+			p.DecLab.onChange.Add(new EventDelegate(p, "DescChange"));
+			prefab.transform.Find("SendBtn").GetComponent<UIButton>().onClick.Add(new EventDelegate(p, "ClickMailSendBtn"));
+
+			MailSend send = (MailSend)WorldUIMain.Instance.OpenCommonUIPanelBase("Prefabs/Mail/MailSend");
+			run.RunFrames(2);
+			int requests = run.Server.Received.Count;
+			// The code has no recipient or subject check: an empty draft's send shows nothing
+			// and, like any send, no request leaves the client.
+			WithMessages(shown =>
+			{
+				UICamera.Click(send.transform.Find("SendBtn").gameObject);
+				Assert.Empty(shown);
+			});
+
+			send.AddresseeName.value = "Ally";
+			send.SubLab.value = "Hi";
+			send.DecLab.value = "Hello there";
+			Assert.Equal("Ally", Game.MailMgr.MailSendName);
+			UICamera.Click(send.transform.Find("SendBtn").gameObject);
+			run.RunFrames(30);
+			Assert.Equal(requests, run.Server.Received.Count);
+
+			// The server's answer: the mail sent is kept in its group, the recipient becomes a
+			// contact, the draft is cleared and the panel closes.
+			S2CMaillInfo sent = new S2CMaillInfo();
+			sent.id = 21;
+			sent.group = 3;
+			sent.branch_type = 9999;
+			sent.state = 1;
+			run.Push(S2C_ActionEnumEnum.S2C_MAIL_SEND_RESP, sent);
+			Assert.True(run.RunUntil(() => Game.MailMgr.MailLinkMan.Contains("Ally")));
+			Assert.Equal(1, Game.MailMgr.GetGroupCountByType(3, 0));
+			Assert.Equal(string.Empty, Game.MailMgr.MailSendSub);
+			run.RunFrames(30);
+			Assert.False(send.gameObject.activeSelf);
+			Assert.Empty(Engine.Exceptions);
+		}
+	}
+}

@@ -1,0 +1,311 @@
+using System;
+using System.Collections.Generic;
+using net_pb;
+using UnityEngine;
+using Xunit;
+
+[Collection("Engine")]
+public class RoleTests
+{
+	static readonly string[] RoleTabs = { "ClickStatistics", "ClickBoostsBtn", "ClickBase" };
+
+	// The role prefab's three tab buttons (statistics, boosts, base), each running its tab's method.
+	internal static RoleAttrbute RolePrefab()
+	{
+		GameObject prefab = (GameObject)Resources.Load("Prefabs/RoleAttrbutePrefab/RoleAttrbute");
+		RoleAttrbute p = prefab.GetComponent<RoleAttrbute>();
+		p.Buttons = new UIRadioButton[RoleTabs.Length];
+		for (int i = 0; i < RoleTabs.Length; i++)
+		{
+			GameObject tab = prefab.transform.Find("AllButtons/Tab" + i).gameObject;
+			p.Buttons[i] = tab.GetComponent<UIRadioButton>();
+			tab.GetComponent<UIButton>().onClick.Add(new EventDelegate(p, RoleTabs[i]));
+		}
+		return p;
+	}
+
+	// The screen opened as the More screen's first entry opens it.
+	internal static RoleAttrbute OpenRole(GameRun run)
+	{
+		RolePrefab();
+		RoleAttrbute role = (RoleAttrbute)WorldUIMain.Instance.OpenCommonUIPanelBase("Prefabs/RoleAttrbutePrefab/RoleAttrbute", 0);
+		run.RunFrames(3);
+		return role;
+	}
+
+	// No request of that code reaches the server within a few frames of wall time.
+	internal static bool NotSent(GameRun run, int code, int count = 0)
+	{
+		return !run.RunUntil(() => run.Server.Received.FindAll(r => r.Code == code).Count > count, 20);
+	}
+
+	static T Row<T>(GameObject parent, string name) where T : Component
+	{
+		foreach (T row in parent.GetComponentsInChildren<T>())
+		{
+			if (row.name == name) return row;
+		}
+		return null;
+	}
+
+	static S2CBoosts Boosts(int type, int id, int count)
+	{
+		S2CBoosts msg = new S2CBoosts();
+		msg.type = type;
+		PBBoostsCount boost = new PBBoostsCount();
+		boost.id = id;
+		boost.count = count;
+		msg.boosts_count.Add(boost);
+		return msg;
+	}
+
+	static PBInt Int(int value)
+	{
+		PBInt msg = new PBInt();
+		msg.value = value;
+		return msg;
+	}
+
+	const string Ranks = @"""28302"": [ { ""id"": 28302, ""type"": ""PBIntMap"", ""body"": { ""entry"": [ { ""key"": 9, ""value"": 4 }, { ""key"": 35, ""value"": 0 } ] } } ]";
+
+	[Fact]
+	public void TheRoleScreenShowsStatsRanksAndBoostsFromTheServerAndTables()
+	{
+		using (GameRun run = new GameRun("{ " + Ranks + " }"))
+		{
+			Engine.Exceptions.Clear();
+			// Boosts of one id from two sources add up.
+			run.Push(S2C_ActionEnumEnum.S2C_TYPE_BOOSTS_RESP, Boosts(4, 3, 1000));
+			run.Push(S2C_ActionEnumEnum.S2C_TYPE_BOOSTS_RESP, Boosts(1, 3, 250));
+			RoleAttrbute role = OpenRole(run);
+			Assert.Equal(5001, run.Request<PBLong>(C2S_ActionEnumEnum.C2S_USER_RANKING).value);
+			Assert.Equal("Harbour", role.roleName.text);
+			Assert.Equal("12", role.killsLab.text);
+			RoleAttrbuteList kills = Row<RoleAttrbuteList>(role.StatsParents, "Stats101");
+			Assert.Equal("Kills", kills.NameLabel.text);
+			Assert.Equal("12", kills.ValueLabel.text);
+			Assert.Equal("3,000", Row<RoleAttrbuteList>(role.StatsParents, "Stats111").ValueLabel.text);
+			// Ranks are from 0 and shown plus one; a statistic the server gave no rank reads 10000+.
+			Assert.Equal("5", Row<RoleAttrbuteList>(role.StatsParents, "Stats201").ValueLabel.text);
+			Assert.Equal("1", Row<RoleAttrbuteList>(role.StatsParents, "Stats211").ValueLabel.text);
+			Assert.Equal("10000+", Row<RoleAttrbuteList>(role.StatsParents, "Stats212").ValueLabel.text);
+			// Stats rows with If_Show_1 0 are not shown.
+			Assert.Null(Row<RoleAttrbuteList>(role.StatsParents, "Stats108"));
+
+			UICamera.Click(role.Buttons[1].gameObject);
+			run.RunFrames(2);
+			Assert.True(role.BoostAttributePanel.activeSelf);
+			Assert.False(role.AttributePanel.activeSelf);
+			RoleAttrbuteList research = null;
+			foreach (RoleAttrbuteList row in role.BootsParents.GetComponentsInChildren<RoleAttrbuteList>())
+			{
+				if (row.NameLabel.text == "Research speed") research = row;
+			}
+			Assert.Equal("12.5%", research.ValueLabel.text);
+			Assert.Empty(Engine.Exceptions);
+		}
+	}
+
+	// The title panel as the king's view of another player opens it (userId, roleId, name).
+	static RoleTitlePanel OpenTitles(GameRun run, GameObject owner, int heldTitle)
+	{
+		RoleTitlePanel panel = (RoleTitlePanel)WorldUIMain.Instance.OpenCommonUIPanelBase(GameAssetCache.RoleTitlePanelStr, 0);
+		panel.InitRoleTitlePanel(owner, heldTitle, 77, 7001, "Rival");
+		run.RunFrames(5);
+		return panel;
+	}
+
+	class TitleOwner : MonoBehaviour
+	{
+		public int Changed = -1;
+
+		void TitleChangeSuccess(int titleId)
+		{
+			Changed = titleId;
+		}
+	}
+
+	[Fact]
+	public void TitlesAreListedWithHoldersAndGivenAfterConfirmation()
+	{
+		string world = @"{ ""20009"": [ { ""id"": 20009, ""type"": ""S2CTitles"", ""body"": { ""titles"": [ { ""title"": 2, ""roleName"": ""Ann"", ""roleId"": 9 } ] } } ],
+			""20010"": [ { ""id"": 20010, ""type"": ""PBInt"", ""body"": { ""value"": 3 } } ] }";
+		using (GameRun run = new GameRun(world))
+		{
+			Engine.Exceptions.Clear();
+			TitleOwner owner = new GameObject("Owner").AddComponent<TitleOwner>();
+			RoleTitlePanel panel = OpenTitles(run, owner.gameObject, 0);
+			Assert.True(run.Sent(C2S_ActionEnumEnum.C2S_GET_TITLES));
+			Assert.Equal("Ann", Game.MiracleMgr.GetTitleHolder(2).roleName);
+			RoleTitlePanelList[] rows = panel.RoleTitleListParents.GetComponentsInChildren<RoleTitlePanelList>();
+			// The rows are read from index 1: the table's first title is not listed.
+			Assert.Equal(new[] { 2, 3 }, Array.ConvertAll(rows, r => r.TitleId));
+			Assert.Equal("Title 2 name(Ann)", rows[0].TitleName.text);
+			Assert.Equal("Title 3 name", rows[1].TitleName.text);
+			Assert.Equal("Give title", rows[1].TitleBtnLab.text);
+
+			rows[1].ClickSetTitleBtn();
+			Assert.True(NotSent(run, C2S_ActionEnumEnum.C2S_SET_TITLE));
+			Transform camera = NGUITools.FindCameraForLayer(LayerMask.NameToLayer("MyUI")).transform;
+			Transform box = camera.GetChild(camera.childCount - 1);
+			Assert.Equal("Confirm: Give title?", box.Find("ContentLabel").GetComponent<UILabel>().text);
+			UICamera.Click(box.Find("OKBtn").gameObject);
+			Assert.True(run.RunUntil(() => owner.Changed != -1));
+			C2SRoleTitle set = run.Request<C2SRoleTitle>(C2S_ActionEnumEnum.C2S_SET_TITLE);
+			Assert.Equal(3, set.titleId);
+			Assert.Equal(7001, set.roleId);
+			Assert.Equal("Rival", set.roleName);
+			Assert.Equal(3, owner.Changed);
+			Assert.False(panel.gameObject.activeSelf);
+			Assert.Empty(Engine.Exceptions);
+		}
+	}
+
+	[Fact]
+	public void ATitleAlreadyHeldIsTakenBackWithoutConfirmation()
+	{
+		using (GameRun run = new GameRun())
+		{
+			RoleTitlePanel panel = OpenTitles(run, new GameObject("Owner"), 3);
+			RoleTitlePanelList[] rows = panel.RoleTitleListParents.GetComponentsInChildren<RoleTitlePanelList>();
+			Assert.Equal("Give", rows[0].TitleBtnLab.text);
+			Assert.Equal("Remove", rows[1].TitleBtnLab.text);
+			rows[1].ClickSetTitleBtn();
+			Assert.True(run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_SET_TITLE)));
+			Assert.Equal(0, run.Request<C2SRoleTitle>(C2S_ActionEnumEnum.C2S_SET_TITLE).titleId);
+		}
+	}
+
+	[Fact]
+	public void ThePowerScreenShowsPowerWithRanksAndListsTheWaysToRaiseIt()
+	{
+		using (GameRun run = new GameRun("{ " + Ranks + " }"))
+		{
+			Engine.Exceptions.Clear();
+			// The power button of the main screen.
+			GameObject button = Engine.CreatePlaceholder("PowerBtnUI");
+			button.transform.parent = WorldUIMain.Instance.transform;
+			UICamera.Click(button);
+			PowerUI power = WorldUIMain.Instance.CenterCityUI.GetComponentsInChildren<PowerUI>()[0];
+			Assert.True(run.RunUntil(() => power.buildingPower.text != string.Empty));
+			Assert.Equal("3,000", power.buildingPower.text);
+			Assert.Equal("400", power.planePower.text);
+			Assert.Equal("1", power.buildingPowerRanking.text);
+			Assert.Equal(30, power.buildingPowerRanking.fontSize);
+			Assert.Equal("10000+", power.planePowerRanking.text);
+
+			PowerUpUI ways = (PowerUpUI)WorldUIMain.Instance.OpenCommonUIPanelBase(GameAssetCache.PowerUpUIPath, 0);
+			run.RunFrames(3);
+			PowerUpItemUI[] rows = ways.Table.GetComponentsInChildren<PowerUpItemUI>();
+			Assert.Equal(new[] { "Train planes", "Build ships", "Upgrade carriers", "Research" }, Array.ConvertAll(rows, r => r.LabelName.text));
+			Assert.Equal("clickCarrierBtn", rows[2].GetComponent<UIButtonMessage>().functionName);
+			Assert.True(rows[1].ShipShowObj.activeSelf);
+			Assert.False(rows[0].ShipShowObj.activeSelf);
+			UICamera.Click(rows[2].gameObject);
+			run.RunFrames(3);
+			Assert.True(ways == null);
+			Assert.Empty(Engine.Exceptions);
+		}
+	}
+
+	[Fact]
+	public void VipLevelPointsAndTimeUpdateAndTheEndIsReported()
+	{
+		using (GameRun run = new GameRun())
+		{
+			Engine.Exceptions.Clear();
+			int now = (int)(Game.GetServerTimeSeconds() / 1000);
+			run.Push(S2C_ActionEnumEnum.S2C_VIP_POINT_RESP, Int(1500));
+			run.Push(S2C_ActionEnumEnum.S2C_VIP_LEVEL_RESP, Int(3));
+			run.Push(S2C_ActionEnumEnum.S2C_VIP_TIME_RESP, Int(now + 3));
+			Assert.Equal(1500, Singleton<Game>.Instance.ClientRoleInfo.vip_point);
+			Assert.Equal(3, Singleton<Game>.Instance.ClientRoleInfo.vip_level);
+			Assert.True(Game.VIPMgr.GetifActive());
+
+			RoleAttrbute role = OpenRole(run);
+			Assert.Equal("VIP-3", role.VipLvOneLab.spriteName);
+			Assert.True(role.VipTimeLabel.gameObject.activeSelf);
+			Assert.False(role.VipUnActiveLab.gameObject.activeSelf);
+
+			// The countdown runs out: the server is told once, and its answer gives the time left.
+			Assert.True(run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_VIP_TIME_END), 200));
+			Assert.Equal("00:00:00", role.VipTimeLabel.text);
+			Assert.Equal(0, Game.VIPMgr.CountDown);
+			run.Push(S2C_ActionEnumEnum.S2C_VIP_TIME_END_RESP, Int(600));
+			Assert.InRange(Game.VIPMgr.CountDown, 595, 600);
+			Assert.Empty(Engine.Exceptions);
+		}
+	}
+
+	static S2CEpicMission Mission(int id, int state, int progress)
+	{
+		S2CEpicMission mission = new S2CEpicMission();
+		mission.missionId = id;
+		mission.state = state;
+		mission.progress = progress;
+		return mission;
+	}
+
+	[Fact]
+	public void EpicTasksAreListedProgressAndTheirGroupRewardIsClaimed()
+	{
+		string world = @"{ ""30802"": [ { ""id"": 30800, ""type"": ""S2CEpicMissions"", ""body"": { ""mission"": [ { ""missionId"": 8 }, { ""missionId"": 7 } ] } } ] }";
+		using (GameRun run = new GameRun(world))
+		{
+			Engine.Exceptions.Clear();
+			// A fresh login's list (the managers outlive a run).
+			Game.TaskMgr.TaskList.Clear();
+			// The task button of the main screen.
+			TaskBtn button = NGUITools.AddChild(WorldUIMain.Instance.gameObject, (GameObject)Resources.Load(GameAssetCache.TaskBtnPath)).GetComponent<TaskBtn>();
+			S2CEpicMissions all = new S2CEpicMissions();
+			all.mission.Add(Mission(1, 1, 10));
+			all.mission.Add(Mission(2, 0, 3));
+			all.mission.Add(Mission(3, 0, 0));
+			run.Push(S2C_ActionEnumEnum.S2C_EPIC_MISSIONS, all);
+			// Listed by the table's Sort: mission 2, 3, then 1.
+			Assert.Equal(new[] { 2, 3, 1 }, Game.TaskMgr.TaskList.ConvertAll(m => m.missionId).ToArray());
+			Assert.Equal("1/3", button.NumLabel.text);
+
+			run.Push(S2C_ActionEnumEnum.S2C_EPIC_MISSIONS_UP, Mission(2, 1, 5));
+			Assert.Equal(5, Game.TaskMgr.TaskList[0].progress);
+			Assert.Equal("2/3", button.NumLabel.text);
+
+			ActiveDailyReward reward = (ActiveDailyReward)WorldUIMain.Instance.OpenWindowsBase("Prefabs/ActiveDaily/ActiveDailyReward");
+			reward.InitTaskReward(Game.TaskMgr.GetFinishTast() == Game.TaskMgr.getAllTastNum());
+			Assert.False(reward.GetBtn.isEnabled);
+			run.Push(S2C_ActionEnumEnum.S2C_EPIC_MISSIONS_UP, Mission(3, 1, 1));
+			reward.InitTaskReward(Game.TaskMgr.GetFinishTast() == Game.TaskMgr.getAllTastNum());
+			Assert.True(reward.GetBtn.isEnabled);
+			ActiveDailyRewardItem[] items = reward.table.GetComponentsInChildren<ActiveDailyRewardItem>();
+			Assert.Equal(2, items.Length);
+
+			reward.GetBtn.onClick.Add(new EventDelegate(reward, "GetReward"));
+			UICamera.Click(reward.GetBtn.gameObject);
+			Assert.True(run.RunUntil(() => Game.TaskMgr.getAllTastNum() == 2));
+			// The next group replaces the finished one, whose reward (group 1) is shown.
+			Assert.Equal(new[] { 7, 8 }, Game.TaskMgr.TaskList.ConvertAll(m => m.missionId).ToArray());
+			Assert.Equal("0/2", button.NumLabel.text);
+			Transform camera = NGUITools.FindCameraForLayer(LayerMask.NameToLayer("MyUI")).transform;
+			Assert.Equal("Item 1001 name:10   Item 2001 name:20   ", camera.Find("DJ_huode(Clone)").GetComponent<UILabel>().text);
+			Assert.Empty(Engine.Exceptions);
+		}
+	}
+
+	[Fact]
+	public void AReplacedGroupPaysItsRewardsExceptItem10001()
+	{
+		using (GameRun run = new GameRun())
+		{
+			Game.TaskMgr.TaskList.Clear();
+			S2CEpicMissions group2 = new S2CEpicMissions();
+			group2.mission.Add(Mission(7, 1, 1));
+			run.Push(S2C_ActionEnumEnum.S2C_EPIC_MISSIONS, group2);
+			Transform camera = NGUITools.FindCameraForLayer(LayerMask.NameToLayer("MyUI")).transform;
+			Assert.Null(camera.Find("DJ_huode(Clone)"));
+			S2CEpicMissions next = new S2CEpicMissions();
+			next.mission.Add(Mission(1, 0, 0));
+			run.Push(S2C_ActionEnumEnum.S2C_EPIC_MISSIONS, next);
+			Assert.Equal("Item 1002 name:5   Item 2002 name:3   ", camera.Find("DJ_huode(Clone)").GetComponent<UILabel>().text);
+		}
+	}
+}

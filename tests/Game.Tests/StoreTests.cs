@@ -1,0 +1,418 @@
+using System;
+using System.Collections.Generic;
+using net_pb;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Issue 10: the store and its black market, the bag's item window and the marketplace, run from
+/// the program's start (GameRun) with the server's answers given by the world or pushed.
+/// </summary>
+[Collection("Engine")]
+public class StoreTests
+{
+	static readonly string[] TabMethods = { "ClickMarketBtn", "ClickAuctionBtn", "ClickAirCarrierBtn", "ClickAirBtn",
+		"ClickAirMaterialBtn", "ClickSpecialItemBtn", "ClickResourItemBtn", "ClickSpeedUpItemBtn", "ClickWarItemBtn", "ClickTreasuresItemBtn" };
+
+	/// <summary>
+	/// Sets up the store prefab's tab bar as the prefab holds it (ten radio buttons whose click
+	/// runs the tab's method, their name labels, red dots and stars), then opens the store as the
+	/// shop building does.
+	/// </summary>
+	static StoreUI OpenStore(GameRun run)
+	{
+		GameObject prefab = (GameObject)Resources.Load("Prefabs/Store/StoreUI");
+		StoreUI p = prefab.GetComponent<StoreUI>();
+		p.radioBtn = new UIRadioButton[TabMethods.Length];
+		p.LabName = new UILabel[TabMethods.Length];
+		p.RedPoint = new GameObject[TabMethods.Length];
+		p.Stars = new GameObject[TabMethods.Length];
+		for (int i = 0; i < TabMethods.Length; i++)
+		{
+			Transform tab = prefab.transform.Find("Tabs/Tab" + i);
+			p.radioBtn[i] = tab.GetComponent<UIRadioButton>();
+			tab.GetComponent<UIButton>().onClick.Add(new EventDelegate(p, TabMethods[i]));
+			p.LabName[i] = tab.Find("Name").GetComponent<UILabel>();
+			p.RedPoint[i] = tab.Find("RedPoint").gameObject;
+			p.Stars[i] = tab.Find("Star").gameObject;
+		}
+		StoreUI store = (StoreUI)WorldUIMain.Instance.OpenCommonUIPanelBase("Prefabs/Store/StoreUI", 0);
+		store.Init();
+		run.RunFrames(3);
+		return store;
+	}
+
+	/// <summary>
+	/// Sets up the item window prefab's three resource tabs as the prefab holds them, then opens
+	/// the window from the store's resource button, on box 12.
+	/// </summary>
+	static ItemCommon OpenItemWindow(GameRun run)
+	{
+		GameObject prefab = (GameObject)Resources.Load("Prefabs/Items/ItemCommon");
+		ItemCommon p = prefab.GetComponent<ItemCommon>();
+		p.RadionBtn = new UIRadioButton[3];
+		p.NumBg = new UISprite[3];
+		p.ResSpr = new UISprite[3];
+		for (int i = 0; i < 3; i++)
+		{
+			Transform tab = prefab.transform.Find("ResTabs/Tab" + i);
+			p.RadionBtn[i] = tab.GetComponent<UIRadioButton>();
+			p.NumBg[i] = tab.Find("NumBg").GetComponent<UISprite>();
+			p.ResSpr[i] = tab.Find("Res").GetComponent<UISprite>();
+		}
+		OpenStore(run).ClickEle();
+		run.RunFrames(3);
+		return WorldUIMain.Instance.CenterCityUI.GetComponentInChildren<ItemCommon>();
+	}
+
+	static List<int> RowIds(GameObject parent)
+	{
+		List<int> ids = new List<int>();
+		foreach (ItemInfo row in parent.GetComponentsInChildren<ItemInfo>())
+		{
+			if (row.ItemId > 0) ids.Add(row.ItemId);
+		}
+		return ids;
+	}
+
+	static ItemInfo Row(GameObject parent, int itemId)
+	{
+		return Array.Find(parent.GetComponentsInChildren<ItemInfo>(), r => r.ItemId == itemId);
+	}
+
+	static S2CBlackMarket Goods(int refNum, int secondsLeft, params int[] goods)
+	{
+		S2CBlackMarket msg = new S2CBlackMarket();
+		msg.goodId.AddRange(goods);
+		msg.refNum = refNum;
+		msg.refTime = (int)(Game.GetServerTimeSeconds() / 1000) + secondsLeft;
+		return msg;
+	}
+
+	static void PushGoods(GameRun run, S2CBlackMarket goods)
+	{
+		run.Push(S2C_ActionEnumEnum.S2C_BLACK_MARKET_GOODS, goods);
+		run.RunUntil(() => Game.StoreMgr.GetRefreshCount() == goods.refNum && Game.StoreMgr.BlackMarketItemList.Count == goods.goodId.Count);
+	}
+
+	static int Count(GameRun run, int code)
+	{
+		return run.Server.Received.FindAll(r => r.Code == code).Count;
+	}
+
+	/// <summary>
+	/// Runs body with the ids of the centre messages shown meanwhile.
+	/// </summary>
+	static void WithMessages(Action<List<int>> body)
+	{
+		List<int> shown = new List<int>();
+		Game.DisplayPromptCenterDelegate onShow = delegate (int id, string text, int color) { shown.Add(id); };
+		Singleton<Game>.Instance.DisplayPromptCenterEvt += onShow;
+		try
+		{
+			body(shown);
+		}
+		finally
+		{
+			Singleton<Game>.Instance.DisplayPromptCenterEvt -= onShow;
+		}
+	}
+
+	[Fact]
+	public void TheStoreOpensOnItsTabsAndListsGoodsWithPrices()
+	{
+		using (GameRun run = new GameRun())
+		{
+			Engine.Exceptions.Clear();
+			StoreUI store = OpenStore(run);
+			Assert.Equal("Black market", store.LabName[0].text);
+			Assert.Equal("Chests", store.LabName[9].text);
+			Assert.True(store.BlackMarketObj.activeSelf);
+
+			// Resource items: the rows of item group 2 on sale (IFSell 1), by rank, at their gold price.
+			UICamera.Click(store.radioBtn[6].gameObject);
+			run.RunFrames(2);
+			Assert.True(store.ItemsObj.activeSelf);
+			Assert.False(store.BlackMarketObj.activeSelf);
+			Assert.Equal(new List<int> { 2002, 2003, 2004 }, RowIds(store.ItemParents));
+			ItemInfo row = Row(store.ItemParents, 2002);
+			Assert.Equal("Item 2002 name", row.NameLab.text);
+			Assert.Equal("50", row.PriceLab.text);
+			Assert.True(row.PriceObj.activeSelf);
+			Assert.Empty(Engine.Exceptions);
+		}
+	}
+
+	[Fact]
+	public void AnItemIsBoughtAndTheBagUpdates()
+	{
+		string world = @"{ ""10371"": [
+			{ ""id"": 10371, ""type"": ""PBIntKeyValue"", ""body"": { ""key"": 1001, ""value"": 1001 } },
+			{ ""id"": 10370, ""type"": ""S2CItemUpdate"", ""body"": { ""item_id"": 1001, ""num"": 1 } } ] }";
+		using (GameRun run = new GameRun(world))
+		{
+			Engine.Exceptions.Clear();
+			StoreUI store = OpenStore(run);
+			UICamera.Click(store.radioBtn[5].gameObject);
+			run.RunFrames(2);
+			ItemInfo row = Row(store.ItemParents, 1001);
+			Assert.Equal("100", row.PriceLab.text);
+
+			UICamera.Click(row.ActionBtn);
+			Assert.True(run.RunUntil(() => Game.ItemsMgr.ItemOwnCount(1001) == 1));
+			PBIntKeyValue buy = run.Request<PBIntKeyValue>(C2S_ActionEnumEnum.C2S_BUY_MALL);
+			Assert.Equal(1001, buy.key);
+			Assert.Equal(1, buy.value);
+			// The row now offers the owned item for use.
+			Assert.Equal("1", row.OwnNumLab.text);
+			Assert.Equal("ClickUseItem", row.FunctionName);
+			Assert.True(row.UseObj.activeSelf);
+			Assert.False(row.PriceObj.activeSelf);
+			Assert.Empty(Engine.Exceptions);
+		}
+	}
+
+	[Fact]
+	public void TheBlackMarketShowsItsGoodsAndRefreshesForGoldAndByTime()
+	{
+		string world = @"{ ""28702"": [ { ""id"": 28700, ""type"": ""S2CBlackMarket"", ""body"": { ""goodId"": [ 5, 6 ], ""refNum"": 2, ""refTime"": 1790000000 } } ] }";
+		// A fresh program's store manager: the static one keeps an earlier run's countdown.
+		Game.StoreMgr = new StoreMgr();
+		using (GameRun run = new GameRun(world))
+		{
+			Engine.Exceptions.Clear();
+			// Once in the game, StoreMgr.Update asks for the goods.
+			Assert.True(run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_BLACK_MARKET_GOODS)));
+			PushGoods(run, Goods(1, 3600, 1, 2, 3, 4));
+			StoreUI store = OpenStore(run);
+			BlackMarketItem[] rows = store.BlackMarketParent.GetComponentsInChildren<BlackMarketItem>();
+			Assert.Equal(4, rows.Length);
+			Assert.Equal("Item 1001 name", rows[0].ItemName.text);
+			Assert.Equal("100", rows[0].OrialPrice.text);
+			Assert.Equal("80", rows[0].DiscountPrice.text);
+			Assert.Equal("5,000", rows[1].Price.text);
+			Assert.EndsWith("00:59:59", store.BlackMarketCountDownLabel.text);
+			// One refresh used: the next costs the second price of config 141.
+			Assert.Equal("20", store.GoldBtnLabel.text);
+
+			UICamera.Click(store.RefreshBlackMarketBtn.gameObject);
+			Assert.True(run.RunUntil(() => Game.StoreMgr.GetRefreshCount() == 2));
+			run.RunFrames(30);
+			Assert.Equal(new List<int> { 5, 6 }, Game.StoreMgr.BlackMarketItemList);
+			Assert.Equal("Item 1002 name", rows[0].ItemName.text);
+			Assert.Equal("Item 5001 name", rows[1].ItemName.text);
+			Assert.False(rows[2].gameObject.activeSelf);
+			Assert.Equal("50", store.GoldBtnLabel.text);
+
+			// By time: when the countdown ends the goods are asked for again.
+			int asked = Count(run, C2S_ActionEnumEnum.C2S_BLACK_MARKET_GOODS);
+			PushGoods(run, Goods(0, 2, 1));
+			Assert.True(run.RunUntil(() => Count(run, C2S_ActionEnumEnum.C2S_BLACK_MARKET_GOODS) == asked + 1, 150));
+			Assert.Empty(Engine.Exceptions);
+		}
+	}
+
+	[Fact]
+	public void TheBlackMarketRefreshIsFreeThenPricedAndRefusedWithoutGoldOrRefreshes()
+	{
+		using (GameRun run = new GameRun())
+		{
+			Engine.Exceptions.Clear();
+			PushGoods(run, Goods(0, 3600, 1));
+			StoreUI store = OpenStore(run);
+			Assert.True(store.FreeBtnLabel.gameObject.activeSelf);
+			Assert.False(store.GoldBtnLabel.gameObject.activeSelf);
+
+			PBLongKeyValue gold = new PBLongKeyValue();
+			gold.value = 10;
+			run.Push(S2C_ActionEnumEnum.S2C_GOLD_RESP, gold);
+			PushGoods(run, Goods(1, 3600, 1));
+			Assert.Equal("20", store.GoldBtnLabel.text);
+			WithMessages(shown =>
+			{
+				UICamera.Click(store.RefreshBlackMarketBtn.gameObject);
+				Assert.Equal(new List<int> { -10100 }, shown);
+			});
+
+			// Past the last price of config 141 the button is off.
+			PushGoods(run, Goods(4, 3600, 1));
+			Assert.False(store.RefreshBlackMarketBtn.isEnabled);
+			Assert.False(UICamera.Click(store.RefreshBlackMarketBtn.gameObject));
+			run.RunFrames(5);
+			Assert.False(run.Sent(C2S_ActionEnumEnum.C2S_BLACK_MARKET_REFRESH));
+		}
+	}
+
+	[Fact]
+	public void ABlackMarketSlotIsBoughtByItsNumberAndRefusedWithoutTheResource()
+	{
+		string world = @"{ ""28701"": [ { ""id"": 28701, ""type"": ""PBIntKeyValue"", ""body"": { ""key"": 1, ""value"": 6 } } ] }";
+		using (GameRun run = new GameRun(world))
+		{
+			Engine.Exceptions.Clear();
+			PushGoods(run, Goods(0, 3600, 1, 2));
+			StoreUI store = OpenStore(run);
+			BlackMarketItem[] rows = store.BlackMarketParent.GetComponentsInChildren<BlackMarketItem>();
+
+			UICamera.Click(rows[0].BuyBtn.gameObject);
+			Assert.True(run.RunUntil(() => Game.StoreMgr.BlackMarketItemList[0] == 6));
+			Assert.Equal(1, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_BUY_BLACK_MARKET_GOOD).value);
+			// The slot shows its new goods a second after the answer.
+			run.RunFrames(35);
+			Assert.Equal("Item 5001 name", rows[0].ItemName.text);
+			Assert.Equal(new List<int> { 6, 2 }, Game.StoreMgr.BlackMarketItemList);
+
+			// Goods 2 cost 5000 uranium (cost type 2), which the player lacks.
+			WithMessages(shown =>
+			{
+				UICamera.Click(rows[1].BuyBtn.gameObject);
+				Assert.Equal(new List<int> { -10101 }, shown);
+			});
+			run.RunFrames(5);
+			Assert.Equal(1, Count(run, C2S_ActionEnumEnum.C2S_BUY_BLACK_MARKET_GOOD));
+		}
+	}
+
+	[Fact]
+	public void AnItemIsUsedFromTheBag()
+	{
+		string world = @"{ ""10372"": [
+			{ ""id"": 10372, ""type"": ""PBIntKeyValue"", ""body"": { ""key"": 2001, ""value"": 1 } },
+			{ ""id"": 10370, ""type"": ""S2CItemUpdate"", ""body"": { ""item_id"": 2001, ""num"": 0 } } ] }";
+		using (GameRun run = new GameRun(world))
+		{
+			Engine.Exceptions.Clear();
+			S2CItemUpdate got = new S2CItemUpdate();
+			got.item_id = 2001;
+			got.num = 1;
+			run.Push(S2C_ActionEnumEnum.S2C_ITEM_UPDATE_RESP, got);
+			Assert.True(run.RunUntil(() => Game.ItemsMgr.ItemOwnCount(2001) == 1));
+			// The store's resource button opens the item window on box 12: the owned 2001 to use,
+			// then 2002 on sale.
+			ItemCommon window = OpenItemWindow(run);
+			Assert.Equal(new List<int> { 2001, 2002 }, RowIds(window.ItemParents));
+			ItemInfo owned = Row(window.ItemParents, 2001);
+			Assert.Equal("ClickUseItem", owned.FunctionName);
+			Assert.Equal("ClickBuyItem", Row(window.ItemParents, 2002).FunctionName);
+
+			UICamera.Click(owned.ActionBtn);
+			Assert.True(run.RunUntil(() => Game.ItemsMgr.ItemOwnCount(2001) == 0));
+			PBIntKeyValue use = run.Request<PBIntKeyValue>(C2S_ActionEnumEnum.C2S_ITEM_USE);
+			Assert.Equal(2001, use.key);
+			Assert.Equal(1, use.value);
+			Assert.Equal("0", owned.OwnNumLab.text);
+			Assert.DoesNotContain(Game.ItemsMgr.ItemAllList, i => i.item_id == 2001);
+			Assert.Empty(Engine.Exceptions);
+		}
+	}
+
+	[Fact]
+	public void TheMarketplaceSendsResourcesToAnAlly()
+	{
+		string world = @"{ ""25013"": [ { ""id"": 25013, ""type"": ""PBInt"", ""body"": { ""value"": 125 } } ] }";
+		try
+		{
+			using (GameRun run = new GameRun(world))
+			{
+				Engine.Exceptions.Clear();
+				S2CResourceChange oil = new S2CResourceChange();
+				oil.value = 5000;
+				run.Push(S2C_ActionEnumEnum.S2C_OIL_RESP, oil);
+				PBAlliance alliance = new PBAlliance();
+				alliance.id = 9;
+				alliance.tag = "ABC";
+				alliance.name = "Fleet";
+				PBAllianceMember me = new PBAllianceMember();
+				me.role_id = 5001;
+				me.user_id = 1001;
+				me.role_name = "Harbour";
+				PBAllianceMember ally = new PBAllianceMember();
+				ally.role_id = 6001;
+				ally.user_id = 1601;
+				ally.role_name = "Ally";
+				alliance.members.Add(me);
+				alliance.members.Add(ally);
+				run.Push(S2C_ActionEnumEnum.S2C_ALLIANCE_INIT_RESP, alliance);
+				Assert.True(run.RunUntil(() => Game.AlliancesMgr.AllianceState && Singleton<Game>.Instance.ClientRoleInfo.oil == 5000));
+
+				// The prefabs' buttons and sliders: the row's help button, the help panel's stone
+				// slider, its send button and its chosen amounts (0 until a slider moves).
+				GameObject rowPrefab = (GameObject)Resources.Load("Prefabs/DockArti/MarketplaceList");
+				rowPrefab.transform.Find("HelpBtn").GetComponent<UIButton>().onClick.Add(new EventDelegate(rowPrefab.GetComponent<MarketplaceList>(), "ClickMarketHelpBtn"));
+				MarketplaceHelp helpPrefab = ((GameObject)Resources.Load("Prefabs/DockArti/TrafficResouHelp")).GetComponent<TrafficResouHelp>().MarketHelp;
+				helpPrefab.StoneSlider.onChange.Add(new EventDelegate(helpPrefab, "SelectStoneSlider"));
+				helpPrefab.HelpBtn.onClick.Add(new EventDelegate(helpPrefab, "ClickHelpBtn"));
+				helpPrefab.SelectStoneNum.text = helpPrefab.SelectWoodNum.text = helpPrefab.SelectSilverNum.text = "0";
+
+				S2CBuildingInfo building = new S2CBuildingInfo();
+				building.type = (int)BuildingType.Marketplace;
+				building.level = 1;
+				MarketplaceUI market = (MarketplaceUI)WorldUIMain.Instance.OpenCommonUIPanelBase("Prefabs/Marketplace/MarketplaceUI");
+				market.InitMarketplace(building);
+				run.RunFrames(2);
+				MarketplaceList[] rows = market.MarketListParents.GetComponentsInChildren<MarketplaceList>();
+				Assert.Single(rows);
+				Assert.Equal("(ABC)Ally", rows[0].Name.text);
+
+				UICamera.Click(rows[0].transform.Find("HelpBtn").gameObject);
+				MarketplaceHelp help = WorldUIMain.Instance.CenterCityUI.GetComponentInChildren<TrafficResouHelp>().MarketHelp;
+				Assert.True(run.RunUntil(() => help.TimeLab.text == "00:02:05"));
+				PBLongKeyValue asked = run.Request<PBLongKeyValue>(C2S_ActionEnumEnum.C2S_RSSHELP_TIME);
+				Assert.Equal(1601, asked.key);
+				Assert.Equal(6001, asked.value);
+
+				// The player drags the stone slider to its end and sends.
+				help.StoneSlider.SendMessage("OnPress", true);
+				help.StoneSlider.value = 1f;
+				help.StoneSlider.SendMessage("OnPress", false);
+				string chosen = help.SelectStoneNum.text;
+				UICamera.Click(help.HelpBtn.gameObject);
+				Assert.True(run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_MARCH)));
+				C2SMarchInfo march = run.Request<C2SMarchInfo>(C2S_ActionEnumEnum.C2S_MARCH);
+				Assert.Equal((int)WorldMarchEnum.ResourceHelp, march.marchType);
+				Assert.Equal(6001, march.targetRoleId);
+				Assert.Equal(1601, march.targetUserId);
+				PBNeedResource sent = Assert.Single(march.resources);
+				Assert.Equal(4, sent.resource_id);
+				Assert.Equal(long.Parse(chosen.Replace(",", "")), sent.value);
+				Assert.Empty(Engine.Exceptions);
+			}
+		}
+		finally
+		{
+			// Later runs in this process start outside the alliance, as the world has it.
+			Game.AlliancesMgr = new AlliancesMgr();
+		}
+	}
+
+	[Fact]
+	public void InTheItemWindowAResourceItemIsBoughtAndUsedAtOnceAfterTheGoldConfirmationIfSet()
+	{
+		using (GameRun run = new GameRun())
+		{
+			Engine.Exceptions.Clear();
+			ItemCommon window = OpenItemWindow(run);
+			ItemInfo onSale = Row(window.ItemParents, 2002);
+			// Role data 209 is 0: no confirmation.
+			UICamera.Click(onSale.ActionBtn);
+			Assert.True(run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_BUY_AND_USE_ITEM)));
+			PBIntKeyValue bought = run.Request<PBIntKeyValue>(C2S_ActionEnumEnum.C2S_BUY_AND_USE_ITEM);
+			Assert.Equal(2002, bought.key);
+			Assert.Equal(0, bought.value);
+
+			PBRoleData confirm = new PBRoleData();
+			confirm.type = 209;
+			confirm.value = 1;
+			run.Push(S2C_ActionEnumEnum.S2C_DATA_COUNT_RESP, confirm);
+			Assert.True(run.RunUntil(() => Singleton<Game>.Instance.RoleData[209] == 1));
+			UICamera.Click(onSale.ActionBtn);
+			run.RunFrames(5);
+			Assert.Single(run.Server.Received.FindAll(r => r.Code == C2S_ActionEnumEnum.C2S_BUY_AND_USE_ITEM));
+			UILabel text = Array.Find(WorldUIMain.Instance.CenterCityUI.GetComponentsInChildren<UILabel>(), l => l.name == "ContentLabel");
+			Assert.Equal("Text 222 50", text.text);
+			UICamera.Click(text.transform.parent.Find("OKBtn").gameObject);
+			Assert.True(run.RunUntil(() => run.Server.Received.FindAll(r => r.Code == C2S_ActionEnumEnum.C2S_BUY_AND_USE_ITEM).Count == 2));
+			Assert.Empty(Engine.Exceptions);
+		}
+	}
+}

@@ -1,0 +1,492 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using net_pb;
+using UnityEngine;
+using Xunit;
+
+[Collection("Engine")]
+public class WorldTests
+{
+	// What the server answers on the world map: the lands and marches around the player's city
+	// (100,100) with an oil field at (102,101) where a rival's fleet is encamped, the wonder held by
+	// the Knights at (512,512) and a world boss at (104,104); the oil field's full info, the wonder's
+	// info, battle videos and titles, the boss's damage ranking and history, and three pirate camps
+	// east of the city.
+	const string WorldAnswers = @"{
+	  ""20000"": [
+	    { ""id"": 20000, ""type"": ""S2CRsses"", ""body"": { ""rsses"": [
+	        { ""point"": { ""x"": 100, ""y"": 100 }, ""type"": 5, ""level"": 5, ""roleId"": 5001, ""roleName"": ""Me"" },
+	        { ""point"": { ""x"": 102, ""y"": 101 }, ""type"": 6, ""level"": 3, ""leftCount"": 800 },
+	        { ""point"": { ""x"": 512, ""y"": 512 }, ""type"": 4, ""state"": 6 },
+	        { ""point"": { ""x"": 104, ""y"": 104 }, ""type"": 102, ""wonderId"": 3 } ] } },
+	    { ""id"": 20101, ""type"": ""S2CRsses"", ""body"": { ""marches"": [
+	        { ""marchId"": 7, ""roleId"": 6001, ""marchType"": 1, ""state"": 5,
+	          ""origin"": { ""x"": 98, ""y"": 100 }, ""target"": { ""x"": 102, ""y"": 101 } } ] } }
+	  ],
+	  ""20001"": [
+	    { ""id"": 20001, ""type"": ""PBRss"", ""body"": { ""point"": { ""x"": 102, ""y"": 101 }, ""type"": 6, ""level"": 4,
+	        ""roleId"": 6001, ""roleName"": ""Rival"", ""allianceTag"": ""AB"", ""leftCount"": 600 } }
+	  ],
+	  ""20008"": [
+	    { ""id"": 20008, ""type"": ""S2CWonderInfo"", ""body"": { ""wonder"": { ""point"": { ""x"": 512, ""y"": 512 }, ""type"": 4,
+	        ""state"": 6, ""allianceId"": 77, ""allianceTag"": ""KN"", ""allianceName"": ""Knights"", ""roleId"": 6002, ""roleName"": ""King"" } } }
+	  ],
+	  ""20202"": [
+	    { ""id"": 20202, ""type"": ""S2CVideos"", ""body"": { ""videos"": [
+	        { ""fightId"": 1, ""attacker"": ""Rival"", ""attackerTag"": ""AB"", ""defender"": ""King"", ""defenderTag"": ""KN"" },
+	        { ""fightId"": 2, ""attacker"": ""King"", ""attackerTag"": ""KN"", ""defender"": ""Rival"", ""defenderTag"": ""AB"" } ] } }
+	  ],
+	  ""20009"": [
+	    { ""id"": 20009, ""type"": ""S2CTitles"", ""body"": { ""titles"": [
+	        { ""title"": 1, ""roleId"": 5001, ""roleName"": ""Me"", ""allianceTag"": ""KN"" },
+	        { ""title"": 2, ""roleId"": 6001, ""userId"": 1002, ""roleName"": ""Rival"" } ] } }
+	  ],
+	  ""20010"": [ { ""id"": 20010, ""type"": ""PBInt"", ""body"": { ""value"": 0 } } ],
+	  ""40103"": [
+	    { ""id"": 40103, ""type"": ""S2CCommonRanking"", ""body"": { ""ranking"": [
+	        { ""role_id"": 6001, ""role_name"": ""Rival"", ""aliance_tag"": ""AB"", ""value"": 9000 },
+	        { ""role_id"": 5001, ""role_name"": ""Me"", ""value"": 4000 } ] } }
+	  ],
+	  ""40104"": [
+	    { ""id"": 40104, ""type"": ""PBAllWorldBoss"", ""body"": { ""worldBosses"": [
+	        { ""worldBossId"": 2, ""gdId"": 1, ""state"": 1, ""killerName"": ""Rival"", ""endTime"": 1779990000 } ] } }
+	  ],
+	  ""20020"": [
+	    { ""id"": 20020, ""type"": ""S2CRangePirate"", ""body"": { ""points"": [
+	        { ""x"": 103, ""y"": 100 }, { ""x"": 106, ""y"": 100 }, { ""x"": 110, ""y"": 100 } ] } }
+	  ]
+	}";
+
+	static GameRun InWorld(int wonderState = 6)
+	{
+		GameRun run = new GameRun(WorldAnswers.Replace("\"state\": 6, \"allianceId\"", "\"state\": " + wonderState + ", \"allianceId\""));
+		Engine.Exceptions.Clear();
+		WorldUIMain.Instance.MoveCloud();
+		run.RunUntil(() => Land(102, 101) != null && Land(102, 101).res != null, 200);
+		return run;
+	}
+
+	static WorldLandData Land(int x, int y)
+	{
+		WorldUnit unit = World.TransformLandToUnit(x, y);
+		return World.Instance.GetWorldLandData(unit.x, unit.y, false);
+	}
+
+	static void NoExceptions()
+	{
+		Assert.True(Engine.Exceptions.Count == 0, string.Join("\n", Engine.Exceptions));
+	}
+
+	[Fact]
+	public void TheWorldSceneShowsTheLandsAndMarchesTheServerSends()
+	{
+		using (GameRun run = InWorld())
+		{
+			Assert.True(WorldUIMain.Instance.isInWorld);
+			Assert.Equal(100, run.Request<PBPoint>(C2S_ActionEnumEnum.C2S_LOAD_WORLD_RSSES).x);
+			Assert.Equal(6, Land(102, 101).res.type);
+			Assert.NotNull(Land(100, 100).worldLandObj);
+			WorldUnit target = World.TransformLandToPixel(102, 101);
+			Assert.Equal(new Vector3(target.x, target.y, -210f), World.Instance.GetWorldMarchMgr(7).item.transform.localPosition);
+			NoExceptions();
+		}
+	}
+
+	[Fact]
+	public void ASelectedLandAsksItsInfoAndShowsIt()
+	{
+		using (GameRun run = InWorld())
+		{
+			UICamera.Click(Land(102, 101).worldLandObj.gameObject);
+			run.RunUntil(() => Land(102, 101).res.roleName == "Rival", 100);
+			UICamera.Click(World.Instance.GetComponentInChildren<WorldRseInfoObj>(true).InfoBtn);
+			run.RunFrames(5);
+
+			WorldLandResUIInfo info = WorldUIMain.Instance.GetComponentInChildren<WorldLandResUIInfo>();
+			Assert.Equal(102, run.Request<PBPoint>(C2S_ActionEnumEnum.C2S_SHOW_WORLD_RSS_INFO).x);
+			Assert.Equal("(AB)Rival", info.OwnerLabel.text);
+			Assert.Equal("(102,101)", info.PosLabel.text);
+			NoExceptions();
+		}
+	}
+
+	static PBMarchInfo March(int state, int seconds)
+	{
+		int now = (int)(Game.GetServerTimeSeconds() / 1000);
+		PBMarchInfo march = new PBMarchInfo();
+		march.marchId = 9;
+		march.roleId = 5001;
+		march.marchType = 1;
+		march.state = state;
+		march.origin = new PBPoint { x = 100, y = 100 };
+		march.target = new PBPoint { x = 102, y = 101 };
+		march.startTime = now;
+		march.targetTime = now + seconds;
+		return march;
+	}
+
+	[Fact]
+	public void AMarchIsSentMovesToItsTargetAndEndsWhenItIsHome()
+	{
+		using (GameRun run = InWorld())
+		{
+			PushFleet(run, 0);
+			UICamera.Click(Land(102, 101).worldLandObj.gameObject);
+			run.RunUntil(() => Land(102, 101).res.roleName == "Rival", 100);
+			UICamera.Click(World.Instance.GetComponentInChildren<WorldRseInfoObj>(true).AttackBtn);
+			run.RunFrames(5);
+			UICamera.Click(((DockFormationInfo)WorldUIMain.Instance.uiWindowsStack.Peek().MyComp).SendBtn);
+			run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_MARCH), 100);
+			C2SMarchInfo sent = run.Request<C2SMarchInfo>(C2S_ActionEnumEnum.C2S_MARCH);
+			Assert.Equal((int)WorldMarchEnum.Attack, sent.marchType);
+			Assert.Equal(World.TransformLandToUnit(102, 101).x, sent.x);
+			Assert.Equal(1, sent.formationIndex);
+
+			run.Push(S2C_ActionEnumEnum.S2C_PLAYER_MARCHE_CHANGE, March(1, 2));
+			run.RunUntil(() => World.Instance.GetWorldMarchMgr(9) != null);
+			WorldMarchItem item = World.Instance.GetWorldMarchMgr(9).item;
+			Vector3 start = item.transform.localPosition;
+			run.RunFrames(60);
+			WorldUnit to = World.TransformLandToPixel(102, 101);
+			Assert.NotEqual(start, item.transform.localPosition);
+			Assert.Equal(new Vector3(to.x, to.y, -210f), item.transform.localPosition);
+
+			run.Push(S2C_ActionEnumEnum.S2C_PLAYER_MARCHE_CHANGE, March(6, 2));
+			run.RunFrames(70);
+			Assert.Null(World.Instance.GetWorldMarchMgr(9));
+			Assert.True(item == null);
+			// Home: the server ends the march (state 100) and the player has no march out.
+			run.Push(S2C_ActionEnumEnum.S2C_PLAYER_MARCHE_CHANGE, March(100, 0));
+			run.RunUntil(() => Game.MyMarchListMgr.GetMarchByID(9) == null);
+			Assert.Null(Game.MyMarchListMgr.GetMarchByID(9));
+			NoExceptions();
+		}
+	}
+
+	[Fact]
+	public void AnAttackFromAShieldedCityAsksFirstAndGoesOnlyOnOK()
+	{
+		using (GameRun run = InWorld())
+		{
+			PushFleet(run, 0);
+			PBBoostsLimitCount shield = new PBBoostsLimitCount();
+			shield.id = BufferMgr.ProtectBufferId;
+			shield.end_time = (int)(Game.GetServerTimeSeconds() / 1000) + 3600;
+			run.Push(S2C_ActionEnumEnum.S2C_LIMIT_BOOSTS_RESP, shield);
+			run.RunUntil(() => Game.BufferMgr.IsMyCityInProtect());
+			UICamera.Click(Land(102, 101).worldLandObj.gameObject);
+			run.RunUntil(() => Land(102, 101).res.roleName == "Rival", 100);
+			UICamera.Click(World.Instance.GetComponentInChildren<WorldRseInfoObj>(true).AttackBtn);
+			run.RunFrames(5);
+
+			Assert.Equal(0, WorldUIMain.Instance.GetWindowCount());
+			GameObject box = null;
+			foreach (Transform child in WorldUIMain.Instance.CenterCityUI.transform)
+			{
+				Transform text = child.Find("ContentLabel");
+				if (text != null && text.GetComponent<UILabel>().text == ExlDataMgr.GetText(1225)) box = child.gameObject;
+			}
+			UICamera.Click(box.transform.Find("OKBtn").gameObject);
+			run.RunFrames(5);
+			Assert.IsType<DockFormationInfo>(WorldUIMain.Instance.uiWindowsStack.Peek().MyComp);
+			NoExceptions();
+		}
+	}
+
+	/// <summary>
+	/// Fills what the wonder panel's prefab holds: the three button layouts (3, 4 and 5 slots) and
+	/// their roots, then goes to the wonder and selects it, with the warehouse button hidden by the
+	/// server (UI 10000). Returns the panel.
+	/// </summary>
+	static WorldMiralceUI OpenWonder(GameRun run)
+	{
+		PBInts hidden = new PBInts();
+		hidden.ids.Add(10000);
+		run.Push(S2C_ActionEnumEnum.S2C_VERSION_CLOSE_ACTIVE, hidden);
+		run.RunUntil(() => !Game.HideOrShowMgr.GetIfShowByID(10000));
+		WorldMiralceUI prefab = ((GameObject)Resources.Load("Prefabs/Miracle/WorldMiralceUI")).GetComponent<WorldMiralceUI>();
+		prefab.BtContrl = new GameObject[3];
+		prefab.AllBtContrl = new BtType[3];
+		for (int i = 0; i < 3; i++)
+		{
+			prefab.BtContrl[i] = prefab.transform.Find("Layout" + i).gameObject;
+			prefab.AllBtContrl[i] = new BtType();
+			prefab.AllBtContrl[i].btType = new GameObject[3 + i];
+			for (int j = 0; j < 3 + i; j++)
+			{
+				prefab.AllBtContrl[i].btType[j] = prefab.BtContrl[i].transform.Find("Slot" + j).gameObject;
+			}
+		}
+		World.Instance.OnGotoQiji();
+		run.RunFrames(15);
+		UICamera.Click(Land(512, 512).worldLandObj.gameObject);
+		run.RunUntil(() => WorldMiralceUI.Single != null && WorldMiralceUI.Single.PlayerName.text == "King", 100);
+		return WorldMiralceUI.Single;
+	}
+
+	// The button in a slot of a layout: in peace (state 6) layout 0 holds history, defense and
+	// rewards; held by the player's alliance (state 3) layout 1 holds the fight, defense, titles
+	// and rewards.
+	static MiracleBtInfo WonderButton(WorldMiralceUI panel, int layout, int slot)
+	{
+		return panel.AllBtContrl[layout].btType[slot].GetComponentInChildren<MiracleBtInfo>();
+	}
+
+	[Fact]
+	public void TheWonderPanelShowsItsHolderAndItsBattleHistory()
+	{
+		using (GameRun run = InWorld())
+		{
+			WorldMiralceUI panel = OpenWonder(run);
+			Assert.Equal(512, run.Request<PBPoint>(C2S_ActionEnumEnum.C2S_SHOW_WONDER).x);
+			Assert.Equal("(KN)Knights", panel.AllianceName.text);
+
+			WonderButton(panel, 0, 0).MirBtOnClick();
+			run.RunUntil(() => MiracleHistoryUI.Single != null && MiracleHistoryUI.Single.LastAttckVideo != null);
+			MiracleHistoryUI history = MiracleHistoryUI.Single;
+			Assert.Equal(0, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_GET_WONDER_WAR_VIDEOS).value);
+			List<MiracleHistoryItem> rows = new List<MiracleHistoryItem>(history.HistoryList.GetComponentsInChildren<MiracleHistoryItem>());
+			Assert.Equal(2, rows.Count);
+			Assert.Contains(rows, r => r.rightText.text == "(AB)Rival");
+			Assert.Equal(2, history.LastAttckVideo.fightId);
+			Assert.False(panel.gameObject.activeSelf);
+			NoExceptions();
+		}
+	}
+
+	[Fact]
+	public void TheWonderRewardsShowTheTiersOfThePlayersRow()
+	{
+		using (GameRun run = InWorld())
+		{
+			// The reward screen's prefab holds its five tiers, lowest (level 4) last.
+			MiracleReward prefab = ((GameObject)Resources.Load("Prefabs/Miracle/MiracleRewardUI")).GetComponent<MiracleReward>();
+			prefab.pointItemList = new List<MiracleReward.PoinItem>();
+			for (int i = 0; i < 5; i++)
+			{
+				MiracleReward.PoinItem tier = new MiracleReward.PoinItem();
+				Transform root = prefab.transform.Find("Tier" + i);
+				foreach (FieldInfo field in typeof(MiracleReward.PoinItem).GetFields())
+				{
+					GameObject child = root.Find(field.Name).gameObject;
+					field.SetValue(tier, field.FieldType == typeof(GameObject) ? (object)child : child.GetComponent(field.FieldType));
+				}
+				prefab.pointItemList.Add(tier);
+			}
+			WonderButton(OpenWonder(run), 0, 2).MirBtOnClick();
+			run.RunFrames(5);
+
+			MiracleReward reward = WorldUIMain.Instance.GetComponentInChildren<MiracleReward>();
+			Assert.Equal("0", reward.labelPointNum.text);
+			Assert.Equal("100", reward.pointItemList[4].labelTargetPoint.text);
+			Assert.Equal("500", reward.pointItemList[0].labelTargetPoint.text);
+			Assert.Equal("X3", reward.pointItemList[0].labelCount.text);
+			Assert.True(reward.pointItemList[0].effectObj.activeSelf);
+			Assert.Equal(0f, reward.slider.value);
+			Assert.Equal(2, reward.TablePointWay.GetComponentsInChildren<ActivityGetWayList>().Length);
+			NoExceptions();
+		}
+	}
+
+	[Fact]
+	public void TheKingTakesATitleBackOnTheWonderTitles()
+	{
+		using (GameRun run = InWorld(3))
+		{
+			run.Push(S2C_ActionEnumEnum.S2C_ALLIANCE_INIT_RESP, new PBAlliance { id = 77, tag = "KN" });
+			run.Push(S2C_ActionEnumEnum.S2C_UPDATE_TITLE, new PBInt { value = 1 });
+			run.RunUntil(() => Game.Instance.ClientRoleInfo.title == 1 && Game.AlliancesMgr.AllianceInfo.id == 77);
+			WonderButton(OpenWonder(run), 1, 2).MirBtOnClick();
+			run.RunUntil(() => Game.MiracleMgr.MiracleKingInfo != null);
+
+			MiracleNameUI titles = MiracleNameUI.Single;
+			Assert.Equal("(KN)Me", titles.King.PlayerName.text);
+			MiracleSinglePre held = null;
+			foreach (MiracleSinglePre item in titles.Grid.GetComponentsInChildren<MiracleSinglePre>())
+			{
+				if (item.miracleSingInfo.titleId == 2) held = item;
+			}
+			Assert.Equal("Rival", held.PlayerName.text);
+			held.OnClicks();
+			Assert.True(titles.PlayerInfo.Cancel.gameObject.activeSelf);
+			Predicate<GameServer.ReceivedRequest> askTitles = r => r.Code == C2S_ActionEnumEnum.C2S_GET_TITLES;
+			int asked = run.Server.Received.FindAll(askTitles).Count;
+			titles.PlayerInfo.ChangeName();
+			run.RunUntil(() => run.Server.Received.FindAll(askTitles).Count > asked);
+
+			C2SRoleTitle sent = run.Request<C2SRoleTitle>(C2S_ActionEnumEnum.C2S_SET_TITLE);
+			Assert.Equal(6001, sent.roleId);
+			Assert.Equal(0, sent.titleId);
+			Assert.Equal(asked + 1, run.Server.Received.FindAll(askTitles).Count);
+			NoExceptions();
+		}
+	}
+
+	static WorldUnit Unit(int x, int y)
+	{
+		return World.TransformLandToUnit(x, y);
+	}
+
+	static void PushFleet(GameRun run, int carrier)
+	{
+		S2CWarShipFormation fleet = new S2CWarShipFormation();
+		fleet.formationId = 1;
+		fleet.airCraft = carrier;
+		run.Push(S2C_ActionEnumEnum.S2C_FORMATION_UPDATE, fleet);
+		run.RunUntil(() => Game.DockMgr.WarShipFormation.Count == 1);
+	}
+
+	static string Distance(int x, int y)
+	{
+		return ExlDataMgr.GetText(2000231) + World.GetDistance(Unit(x, y).x, Unit(x, y).y, Unit(100, 100).x, Unit(100, 100).y);
+	}
+
+	/// <summary>
+	/// Opens the pirate finder from the world's top bar once the camps are known, with today's
+	/// pirates of the camps (each camp draws one a day) set to level 2 next door and level 1 at
+	/// both others. Returns its open slots in order.
+	/// </summary>
+	static List<PirateFindItem> OpenPirateFinder(GameRun run)
+	{
+		run.RunUntil(() => Game.PirateMgr.IsPirateCamp(Unit(110, 100).x, Unit(110, 100).y));
+		Game.PirateMgr.SavePirateInfo(Unit(103, 100).x, Unit(103, 100).y, 2, 0);
+		Game.PirateMgr.SavePirateInfo(Unit(106, 100).x, Unit(106, 100).y, 1, 0);
+		Game.PirateMgr.SavePirateInfo(Unit(110, 100).x, Unit(110, 100).y, 1, 0);
+		// The finder's prefab holds the backgrounds of its rows.
+		PirateFindUI prefab = ((GameObject)Resources.Load(GameAssetCache.PirateFindUIPath)).GetComponent<PirateFindUI>();
+		prefab.Back = new GameObject[4];
+		for (int i = 0; i < 4; i++) prefab.Back[i] = prefab.transform.Find("Back" + i).gameObject;
+
+		UICamera.Click(WorldUIMain.Instance.WorldTopUI.FindPirateBtn.gameObject);
+		run.RunFrames(3);
+		List<PirateFindItem> slots = new List<PirateFindItem>(WorldUIMain.Instance.GetComponentInChildren<PirateFindUI>().grid.GetComponentsInChildren<PirateFindItem>());
+		slots.RemoveAll(slot => slot.LockObj.activeSelf);
+		slots.Sort((a, b) => a.Index.CompareTo(b.Index));
+		return slots;
+	}
+
+	[Fact]
+	public void ThePirateFinderListsTheWantedPiratesByLevelAndSendsAnAttack()
+	{
+		using (GameRun run = InWorld())
+		{
+			PushFleet(run, 0);
+			List<PirateFindItem> slots = OpenPirateFinder(run);
+			// Base level 5: three open slots wanting the default pirates of levels 1, 2 and 3; each
+			// gets the nearest camp of its pirate.
+			Assert.Equal(3, slots.Count);
+			Assert.Equal(ExlDataMgr.GetText(2147) + 1, slots[0].Lv.text);
+			Assert.Equal(ExlDataMgr.GetText(2147) + 2, slots[1].Lv.text);
+			Assert.Equal(Distance(106, 100), slots[0].Dis.text);
+			Assert.Equal(Distance(103, 100), slots[1].Dis.text);
+			Assert.Equal(string.Empty, slots[2].Dis.text);
+
+			slots[0].GoToPirate();
+			run.RunFrames(20);
+			UICamera.Click(Land(106, 100).worldLandObj.gameObject);
+			UICamera.Click(World.Instance.GetComponentInChildren<WorldRseInfoObj>(true).AttackBtn);
+			run.RunFrames(5);
+			UICamera.Click(((DockFormationInfo)WorldUIMain.Instance.uiWindowsStack.Peek().MyComp).SendBtn);
+			run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_MARCH), 100);
+			C2SMarchInfo sent = run.Request<C2SMarchInfo>(C2S_ActionEnumEnum.C2S_MARCH);
+			Assert.Equal((int)WorldMarchEnum.PVEAttack, sent.marchType);
+			Assert.Equal(Unit(106, 100).x, sent.x);
+			Assert.Equal(Unit(106, 100).y, sent.y);
+			NoExceptions();
+		}
+	}
+
+	[Fact]
+	public void ThePirateFinderSkipsACampCoolingDownAfterAFight()
+	{
+		using (GameRun run = InWorld())
+		{
+			S2CPirateCD cd = new S2CPirateCD();
+			cd.point = new PBPoint { x = 106, y = 100 };
+			cd.endTime = (int)(Game.GetServerTimeSeconds() / 1000) + 600;
+			run.Push(S2C_ActionEnumEnum.S2C_GET_PIRATE_CD, cd);
+			run.RunUntil(() => Game.PirateMgr.GetCountDown(Unit(106, 100).x, Unit(106, 100).y) > 0);
+
+			Assert.Equal(Distance(110, 100), OpenPirateFinder(run)[0].Dis.text);
+			NoExceptions();
+		}
+	}
+
+	[Fact]
+	public void TheWorldBossScreenShowsTheBossItsCooldownRankingAndHistory()
+	{
+		using (GameRun run = InWorld())
+		{
+			int now = (int)(Game.GetServerTimeSeconds() / 1000);
+			PushFleet(run, 11);
+			PBAllWorldBoss bosses = new PBAllWorldBoss();
+			bosses.worldBosses.Add(new PBWorldBoss { worldBossId = 3, gdId = 1, state = 0, endTime = now + 3600 });
+			run.Push(S2C_ActionEnumEnum.S2C_ALL_WORLD_BOSS, bosses);
+			S2CWorldBossCDs cds = new S2CWorldBossCDs();
+			cds.worldBossCDs.Add(new PBWorldBossCD { productId = 11, worldBossId = 3, lastCD = now - 100 });
+			run.Push(S2C_ActionEnumEnum.S2C_ALL_WORLD_BOSS_CD, cds);
+			run.RunUntil(() => Game.WorldBossMgr.WorldBossCDList.Count == 1);
+
+			// The boss stands on its tile: its model takes the touch (the tile's picture is hidden).
+			UICamera.Click(Land(104, 104).worldLandObj.LandAnim.gameObject);
+			run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_WORLD_BOSS_RECORDS), 100);
+			run.RunFrames(10);
+			WorldBossUI boss = WorldUIMain.Instance.GetComponentInChildren<WorldBossUI>();
+			Assert.Equal("World boss 1", boss.NameLabel.text);
+			Assert.Equal(ExlDataMgr.GetText(2000185), boss.StateLabel.text);
+			// 600 s of cooldown (GameConfig 155) from 100 s before the pushes, less the frames since.
+			Assert.StartsWith("0d 00:08:", boss.CDLabel.text);
+			Assert.Equal(3, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_WORLD_BOSS_RANKING).value);
+			WorldBossHistroyItem[] ranks = boss.RankTable.GetComponentsInChildren<WorldBossHistroyItem>();
+			Assert.Equal("(AB)Rival", ranks[0].Dec2.text);
+			Assert.Equal("4000", ranks[1].Dec3.text);
+			WorldBossHistroyItem history = boss.HistoryTable.GetComponentInChildren<WorldBossHistroyItem>();
+			Assert.Equal("World boss 1", history.Dec1.text);
+			Assert.Equal("Rival", history.Dec2.text);
+			Assert.True(boss.AttackBtn.activeSelf);
+
+			// The boss is killed: the screen shows it over and offers no attack any more.
+			run.Push(S2C_ActionEnumEnum.S2C_UPDATE_WORLD_BOSS, new PBWorldBoss { worldBossId = 3, gdId = 1, state = 1, killerName = "Rival" });
+			run.RunUntil(() => boss.KillerLabel.text == "Rival");
+			Assert.Equal(ExlDataMgr.GetText(2000183), boss.StateLabel.text);
+			Assert.False(boss.AttackBtn.activeSelf);
+			NoExceptions();
+		}
+	}
+
+	[Fact]
+	public void TheScreenHostStacksPanelsAndKeepsOneWindow()
+	{
+		using (GameRun run = new GameRun(WorldAnswers))
+		{
+			WorldUIMain host = WorldUIMain.Instance;
+			ComponentBase first = host.OpenCommonUIPanelBase("Prefabs/WorldUI/WorldLandCityUIInfo");
+			run.RunFrames(3);
+			// A full panel hides the city behind it; a second one goes on top of the first.
+			Assert.Same(host.CenterCityUI.transform, first.transform.parent);
+			Assert.False(WorldInit.Instance.My2DCitySceneMainObj.activeSelf);
+			ComponentBase second = host.OpenCommonUIPanelBase("Prefabs/WorldUI/WorldLandResUIInfo");
+			Assert.Equal(2, host.uiPanelStack.Count);
+			Assert.False(first.gameObject.activeSelf);
+			host.CloseLastUIPanel();
+			Assert.True(first.gameObject.activeSelf);
+			Assert.False(second.gameObject.activeSelf);
+			host.CloseLastUIPanel();
+			Assert.False(first.gameObject.activeSelf);
+			Assert.False(host.getPanelOpen());
+			Assert.True(WorldInit.Instance.My2DCitySceneMainObj.activeSelf);
+
+			// One window at a time: a new one closes the last; pop-ups stack over it.
+			ComponentBase window = host.OpenUIWindowBase("Prefabs/WorldUI/WorldLandCityUIInfo");
+			host.OpenUIWindowBase("Prefabs/WorldUI/WorldLandResUIInfo");
+			Assert.False(window.gameObject.activeSelf);
+			ComponentBase popup = host.OpenWindowsBase("Prefabs/WorldUI/WorldScoutUI");
+			Assert.Equal(2, host.GetWindowCount());
+			host.CloseWindowsBase(popup);
+			Assert.False(popup.gameObject.activeSelf);
+			Assert.Equal(1, host.GetWindowCount());
+			NoExceptions();
+		}
+	}
+}
