@@ -28,6 +28,8 @@ public class ExlField_ItemInstantCost
         ExlRow row = ExlDataMgr.ItemInstantCost.GetRowById((int)type);
         if (row == null)
             return 0;
-        return (int)Math.Ceiling(amount * (double)(float)row.GetRowField(Rate));
+        // In float, as the table holds the rate: widened to double, a rate of 0.1 is 0.1000000015
+        // and 100 seconds would cost 11 gold instead of 10.
+        return (int)Math.Ceiling(amount * (float)row.GetRowField(Rate));
     }
 }

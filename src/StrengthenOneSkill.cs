@@ -99,6 +99,8 @@ public class StrengthenOneSkill : ComponentBase
 		bool queueOk = Game.QueTimeMgr.GetQueueTimeInfo(QueueTimeType.QUEUE_SCIENCE) == null;
 		if (!queueOk && index < Requires.Length)
 		{
+			// Unlike InitRequireItem, InitQueueTime leaves the row's own state alone.
+			Requires[index].gameObject.SetActive(true);
 			Requires[index].InitQueueTime();
 			index++;
 		}

@@ -18,6 +18,7 @@ namespace Player
 			Engine.PrefabScripts["Prefabs/Base/CVBaseClassUIPrefab"] = "CVBaseClassUI";
 			Engine.PrefabScripts["Prefabs/Factory/FactoryUI"] = "AirPlaneUI";
 			Engine.PrefabScripts["Prefabs/LabImproved/LabImprovedUI"] = "StrengthenAcademyUI";
+			Engine.PrefabScripts["Prefabs/Shipyard/WarShipWeaponDetailActive"] = "WarShipWeaponDetail";
 			Engine.PrefabScripts["Prefabs/TipBox/MessageBox"] = "MessageBoxMgr";
 			Engine.PrefabScripts["Prefabs/More/MorePanel"] = "MoreUI";
 			Engine.PrefabScripts["Prefabs/More/FunctionItem"] = "SetItemValue";

@@ -58,7 +58,7 @@ public class AcademyTests
 			Assert.Equal("Skill 1 name (0/3)", one.TitleLabel.text);
 			Assert.Equal("Boost 101 name 100", one.NextBonusLabel.text);
 			Assert.Equal("00:01:00", one.TimeLabel.text);
-			Assert.Equal("7", one.GoldLabel.text);
+			Assert.Equal("6", one.GoldLabel.text);
 			Assert.Equal("Building 6 name Lv.1", one.Requires[0].nameLabel.text);
 			Assert.Equal("1,000/100", one.Requires[1].nameLabel.text);
 			Assert.Equal("1,000/100", one.Requires[2].nameLabel.text);
@@ -70,7 +70,7 @@ public class AcademyTests
 	[Fact]
 	public void ASkillIsResearchedThroughTheQueueAndUnlocksTheNext()
 	{
-		string world = CvJobs.World("{'10308': [ {'id': 10309}, {'id': 10202, 'type': 'PBQueueTimeInfo', 'body': {'type': 2, 'index': 1, 'beginTime': 1, 'endTime': 99999999999999, 'args': {'values': ['1', '1']}}} ]}", 6, 3);
+		string world = CvJobs.World("{'10308': [ {'id': 10309}, {'id': 10202, 'type': 'PBQueueTimeInfo', 'body': {'type': 2, 'index': 1, 'beginTime': 1, 'endTime': 99999999999999, 'args': {'values': ['1', '1', '1']}}} ]}", 6, 3);
 		using (GameRun run = new GameRun(world))
 		{
 			StrengthenAcademyUI academy = OpenAcademy(run);

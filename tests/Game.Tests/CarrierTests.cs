@@ -383,7 +383,9 @@ public class CarrierTests
 			CVSellMsgBox box = CvJobs.Find<CVSellMsgBox>();
 			box.OnClickAgainOkBtn();
 			Assert.Contains(-120008, tips);
-			box.Init(8, "CV 10002 name", 500, null, 0);
+			ui.OnClickRight();
+			ui.CVListObj2.OnClickSell();
+			box = CvJobs.Find<CVSellMsgBox>();
 			box.OnClickAgainOkBtn();
 			Assert.Contains(-120007, tips);
 

@@ -136,6 +136,8 @@ public class RoleTests
 			TitleOwner owner = new GameObject("Owner").AddComponent<TitleOwner>();
 			RoleTitlePanel panel = OpenTitles(run, owner.gameObject, 0);
 			Assert.True(run.Sent(C2S_ActionEnumEnum.C2S_GET_TITLES));
+			Assert.True(run.RunUntil(() => Game.MiracleMgr.GetTitleHolder(2) != null));
+			run.RunFrames(2);
 			Assert.Equal("Ann", Game.MiracleMgr.GetTitleHolder(2).roleName);
 			RoleTitlePanelList[] rows = panel.RoleTitleListParents.GetComponentsInChildren<RoleTitlePanelList>();
 			// The rows are read from index 1: the table's first title is not listed.
