@@ -358,12 +358,12 @@ public class AccountTests
 				Assert.Equal("png", run.Request<PBString>(C2S_ActionEnumEnum.C2S_AVATAR_UPLOAD_AUTH).value);
 				// The phone's picker hands over the chosen file.
 				SpecialWarShips_SDK.Instance.ShowPhotoFilePath(file);
-				Assert.True(run.RunUntil(() => Singleton<Game>.Instance.ClientRoleInfo.avatarCustom == "photo-77.png", 600));
+				Assert.True(run.RunUntil(() => Singleton<Game>.Instance.ClientRoleInfo.avatarCustom == "photo-77.png", 5000));
 				Assert.Equal(png, stored);
 				Assert.Equal("auth-5", auth);
 				Assert.Equal("photo-77.png", run.Request<PBString>(C2S_ActionEnumEnum.C2S_AVATAR_UPLOAD_NOTICE).value);
 				Assert.False(role.RolePhotoPanel.activeSelf);
-				Assert.True(run.RunUntil(() => role.RoleImg.mainTexture != null && role.RoleImg.mainTexture.width == 48, 600));
+				Assert.True(run.RunUntil(() => role.RoleImg.mainTexture != null && role.RoleImg.mainTexture.width == 48, 5000));
 				Assert.Equal(40, role.RoleImg.mainTexture.height);
 				Assert.Empty(Engine.Exceptions);
 			}

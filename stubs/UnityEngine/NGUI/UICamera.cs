@@ -63,7 +63,8 @@ public class UICamera : MonoBehaviour
 	}
 
 	// A tap on go, as NGUI delivers it once the touch lands on that object's collider: the object
-	// becomes the selected one, and "OnClick" goes to every MonoBehaviour on it (UIButton runs its
+	// becomes the selected one, "OnPress" (true, then false) and then "OnClick" go to every
+	// MonoBehaviour on it (UIButton runs its
 	// onClick list, UIEventListener its onClick delegate, UIButtonMessage/UIToggle/UIPlayTween their
 	// part, the game's scripts their OnClick). An inactive object, or one whose UIButton has turned
 	// its collider off (isEnabled = false), is not hit: nothing happens and false is returned.
@@ -92,7 +93,13 @@ public class UICamera : MonoBehaviour
 		selectedObject = go;
 		try
 		{
-			go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			// A tap: pressed, released, then clicked, as NGUI sends them.
+			go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+			go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+			if (go.activeInHierarchy)
+			{
+				go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			}
 		}
 		finally
 		{

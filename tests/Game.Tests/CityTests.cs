@@ -1,0 +1,309 @@
+using System;
+using System.Collections.Generic;
+using net_pb;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Issue 9: the city's plots from the server's city data, a building's upgrade panel, the build
+/// queue, resource collection and the dock and shipyard panels, run from the program's start
+/// (GameRun) with the server's answers given by the world or pushed.
+/// </summary>
+[Collection("Engine")]
+public class CityTests
+{
+	static S2CBuildingInfo Building(int id, int type, int level)
+	{
+		S2CBuildingInfo b = new S2CBuildingInfo();
+		b.id = id;
+		b.type = type;
+		b.level = level;
+		b.unlock = 1;
+		b.state = 1;
+		return b;
+	}
+
+	/// <summary>
+	/// Taps a plot's model, as the city camera's click on it does.
+	/// </summary>
+	static void Tap(GameRun run, int landId)
+	{
+		CityBuildingMgr plot = CityMainManager.Instance.GetBuildingById(landId);
+		UIButtonMessage model = plot.GetComponentInChildren<UIButtonMessage>();
+		UICamera.Click(model.gameObject);
+		run.RunFrames(3);
+	}
+
+	/// <summary>
+	/// Queue and collect times are server times: lets the login's server time answer (101) in.
+	/// </summary>
+	static void WaitServerTime(GameRun run)
+	{
+		run.RunUntil(() => run.Sent(101));
+		run.RunFrames(10);
+	}
+
+	[Fact]
+	public void CityShowsTheServersBuildingsAndTheirChanges()
+	{
+		using (GameRun run = new GameRun())
+		{
+			Assert.Equal(5, CityMainManager.Instance.GetBuildingById(1).BuildingInfo.level);
+			Assert.NotNull(CityMainManager.Instance.GetBuildingById(2));
+			S2CMainCityInfo city = new S2CMainCityInfo();
+			city.building_info.Add(Building(1, 1, 5));
+			city.building_info.Add(Building(2, 2, 3));
+			city.building_info.Add(Building(6, 6, 2));
+			run.Push(S2C_ActionEnumEnum.S2C_MAIN_CITY_INFO, city);
+			CityBuildingMgr lab = CityMainManager.Instance.GetBuildingById(6);
+			Assert.Equal(6, lab.BuildingInfo.type);
+			run.Push(S2C_ActionEnumEnum.S2C_BUILDING_INFO, Building(6, 6, 3));
+			Assert.Equal(3, Game.CityMgr.GetBuildingInfoById(6).level);
+			Assert.Equal(3, CityMainManager.Instance.GetBuildingById(6).BuildingInfo.level);
+			Assert.Equal(3, CityMainManager.Instance.BuildingList.Count);
+		}
+	}
+
+	/// <summary>
+	/// What the role holds of the three upgrade resources, as the server's role info gives them.
+	/// </summary>
+	static void Hold(int electric, int oil, int uranium)
+	{
+		PBRoleInfo role = Singleton<Game>.Instance.ClientRoleInfo;
+		role.electric = electric;
+		role.oil = oil;
+		role.uranium = uranium;
+	}
+
+	static List<string> Rows<T>(GameObject grid, Func<T, string> text) where T : Component
+	{
+		List<string> rows = new List<string>();
+		foreach (T row in grid.GetComponentsInChildren<T>())
+		{
+			rows.Add(text(row));
+		}
+		return rows;
+	}
+
+	[Fact]
+	public void TappedDockListsTheNextLevelsRequirementsAndCosts()
+	{
+		using (GameRun run = new GameRun())
+		{
+			Hold(3000, 1000, 600);
+			Tap(run, 2);
+			DockUI dock = WorldUIMain.Instance.CenterCityUI.GetComponentInChildren<DockUI>();
+			BuildingUpItemList list = dock.GetComponentInChildren<BuildingUpItemList>();
+			// DockUP level 4: the main building at 3, 3000 electricity, 1500 oil, 600 uranium.
+			Assert.Equal(new List<string> { "Building 1 name Lv.3|", "|3,000/3,000", "|1,000/1,500", "|600/600" },
+				Rows<CityBUildingRequireItemMgr>(list.TopRequireGrid, r => r.NameLabel.text + "|" + r.NumLabel.text));
+			Assert.Equal(new List<string> { "Building 2 info 1 40", "Building 2 info 2 0.4", "Text 4840 +100" },
+				Rows<BuildingRewardItem>(list.TopRequireGrid, r => (r.TitleLabel.text + " " + r.ValueLabel.text).Trim()));
+			// 500 oil missing: gold pays for it at the InstantCost rate (0.01 a unit).
+			Assert.Equal(CityBuildNeedChecker.STATE_NEED_GOLD, list.BuildingUI.Flag);
+			Assert.Equal("5", list.BuildingUI.GoldLabel.text);
+			Assert.False(list.BuildingUI.UpgradeBtn.activeSelf);
+		}
+	}
+
+	static PBQueueTimeInfo BuildQueue(int landId, long seconds)
+	{
+		long now = Game.GetServerTimeSeconds() / 1000;
+		PBQueueTimeInfo queue = new PBQueueTimeInfo();
+		queue.type = (int)QueueTimeType.BUILDING_QUEUE;
+		queue.index = 1;
+		queue.beginTime = (int)now;
+		queue.endTime = now + seconds;
+		queue.finalTime = (int)(now + seconds);
+		queue.args = new PBStrings();
+		queue.args.values.AddRange(new[] { landId.ToString(), "2", "4", "1" });
+		return queue;
+	}
+
+	[Fact]
+	public void UpgradeIsRequestedAndItsQueueCountsDownAndFinishes()
+	{
+		using (GameRun run = new GameRun())
+		{
+			WaitServerTime(run);
+			Hold(3000, 1500, 600);
+			Tap(run, 2);
+			BuildingUpItemList list = WorldUIMain.Instance.CenterCityUI.GetComponentInChildren<BuildingUpItemList>();
+			Assert.Equal(CityBuildNeedChecker.STATE_CAN_UPGRADE, list.BuildingUI.Flag);
+			UICamera.Click(list.BuildingUI.UpgradeBtn);
+			run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_BUILDING_UPGRADE));
+			PBIntKeyValue asked = run.Request<PBIntKeyValue>(C2S_ActionEnumEnum.C2S_BUILDING_UPGRADE);
+			Assert.Equal(2, asked.key);
+			Assert.Equal(0, asked.value);
+
+			run.Push(S2C_ActionEnumEnum.S2C_TIME_QUEUE_UPDATE, BuildQueue(2, 3));
+			ComBuildingTimeList timer = CityMainManager.Instance.GetBuildingById(2).GetComponentInChildren<ComBuildingTimeList>();
+			Assert.True(timer.gameObject.activeSelf);
+			Assert.InRange(timer.GetLeftTime(), 1, 3);
+			Assert.False(run.Sent(C2S_ActionEnumEnum.C2S_TIME_QUEUE_OVER));
+			// Once the time is out the client reports the queue over, with the land id.
+			Assert.True(run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_TIME_QUEUE_OVER), 200));
+			C2SQueueTimeEnd over = run.Request<C2SQueueTimeEnd>(C2S_ActionEnumEnum.C2S_TIME_QUEUE_OVER);
+			Assert.Equal((int)QueueTimeType.BUILDING_QUEUE, over.type);
+			Assert.Equal("2", over.arg);
+
+			run.Push(S2C_ActionEnumEnum.S2C_TIME_QUEUE_DELETE, BuildQueue(2, 0));
+			run.Push(S2C_ActionEnumEnum.S2C_BUILDING_INFO, Building(2, 2, 4));
+			Assert.Empty(Game.QueTimeMgr.QueueTimeList);
+			Assert.Equal(4, CityMainManager.Instance.GetBuildingById(2).BuildingInfo.level);
+		}
+	}
+
+	/// <summary>
+	/// The state button of the overlay prefab sends its tap to the overlay, as the prefab wires it.
+	/// </summary>
+	static void WireStateButton()
+	{
+		GameObject prefab = (GameObject)GameAssetCache.LoadPrefab("Prefabs/CityPrefab/CityBuildingText", false, true, true);
+		CityBuildingText text = prefab.GetComponent<CityBuildingText>();
+		UIButtonMessage message = text.BuildingStateBtn.GetComponent<UIButtonMessage>();
+		message.target = prefab;
+		message.functionName = "OnClickStateBtn";
+	}
+
+	[Fact]
+	public void ReadyReactorIsCollectedAndShowsTheGain()
+	{
+		using (GameRun run = new GameRun())
+		{
+			WaitServerTime(run);
+			WireStateButton();
+			S2CMainCityInfo city = new S2CMainCityInfo();
+			city.building_info.Add(Building(1, 1, 5));
+			// Collected 1000 s ago: past the 300 s wait of an output of 3600 an hour.
+			S2CBuildingInfo reactor = Building(10, 10, 1);
+			reactor.summary_time = (int)(Game.GetServerTimeSeconds() / 1000) - 1000;
+			city.building_info.Add(reactor);
+			run.Push(S2C_ActionEnumEnum.S2C_MAIN_CITY_INFO, city);
+			CityBuildingText overlay = CityMainManager.Instance.GetBuildingById(10).GetComponentInChildren<CityBuildingText>();
+			Assert.True(run.RunUntil(() => overlay.BuildingStateBtn.activeSelf, 90));
+
+			// The resource fields' button fires on touch-down (OnPress), which a tap sends first.
+			UICamera.Click(overlay.BuildingStateBtn);
+			Assert.True(run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_DELIVER_RESOURCE), 60));
+			Assert.Equal(10, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_DELIVER_RESOURCE).value);
+			Assert.False(overlay.BuildingStateBtn.activeSelf);
+
+			S2CResourceChange change = new S2CResourceChange();
+			change.type = 1;
+			change.value = Singleton<Game>.Instance.ClientRoleInfo.uranium + 250;
+			run.Push(S2C_ActionEnumEnum.S2C_URANIUM_RESP, change);
+			Assert.Equal("+250", GetResourceNumEffect.Instance.NumLabel.text);
+		}
+	}
+
+	[Fact]
+	public void DockAndShipyardShowTheirFormationsWoundedAndShips()
+	{
+		using (GameRun run = new GameRun())
+		{
+			S2CTroop wounded = new S2CTroop();
+			wounded.troops.Add(new S2CTroopInfo { id = 2, count = 7 });
+			run.Push(S2C_ActionEnumEnum.S2C_WOUND, wounded);
+			Tap(run, 2);
+			DockUI dock = WorldUIMain.Instance.CenterCityUI.GetComponentInChildren<DockUI>();
+			S2CWarShipFormation formation = new S2CWarShipFormation();
+			formation.formationId = 1;
+			formation.ship.Add(new S2CGridWarShip { gridId = 1, warShipId = 1, num = 30 });
+			formation.ship.Add(new S2CGridWarShip { gridId = 2, warShipId = 4, num = 0 });
+			run.Push(S2C_ActionEnumEnum.S2C_FORMATION_UPDATE, formation);
+			Assert.Equal(new List<string> { "Text 6052 1 Ship 1 name x30" }, dock.FormationTexts);
+			Assert.Equal(new List<string> { "Ship 2 name x7" }, dock.RepairTexts);
+
+			S2CMainCityInfo city = new S2CMainCityInfo();
+			city.building_info.Add(Building(1, 1, 5));
+			city.building_info.Add(Building(31, 31, 2));
+			run.Push(S2C_ActionEnumEnum.S2C_MAIN_CITY_INFO, city);
+			S2CTroop troops = new S2CTroop();
+			troops.troops.Add(new S2CTroopInfo { id = 1, count = 1200 });
+			troops.troops.Add(new S2CTroopInfo { id = 2, count = 50 });
+			run.Push(S2C_ActionEnumEnum.S2C_TROOP, troops);
+			Tap(run, 31);
+			ShipFactoryUI yard = WorldUIMain.Instance.CenterCityUI.GetComponentInChildren<ShipFactoryUI>();
+			Func<List<string>> shown = () => Rows<BarracksBonuses>(yard.ShipGrid, r => r.Des.text + " " + r.Num.text).GetRange(0, 3);
+			// Class 1 ships only (Ship table ShipType 1), in table order.
+			Assert.Equal(new List<string> { "Ship 101 name 0", "Ship 1 name 1,200", "Ship 4 name 0" }, shown());
+			run.Push(S2C_ActionEnumEnum.S2C_TROOP_INFO, new S2CTroopInfo { id = 4, count = 9 });
+			Assert.Equal(new List<string> { "Ship 101 name 0", "Ship 1 name 1,200", "Ship 4 name 9" }, shown());
+		}
+	}
+
+	static CommonBuildingUpUIMgr OpenDockUpgrade(GameRun run)
+	{
+		Tap(run, 2);
+		return WorldUIMain.Instance.CenterCityUI.GetComponentInChildren<BuildingUpItemList>().BuildingUI;
+	}
+
+	[Fact]
+	public void UpgradeButtonsFollowTheRequirementsAndTheGold()
+	{
+		using (GameRun run = new GameRun())
+		{
+			// The main building below the level DockUP 4 needs: locked, no button sends.
+			S2CMainCityInfo city = new S2CMainCityInfo();
+			city.building_info.Add(Building(1, 1, 2));
+			city.building_info.Add(Building(2, 2, 3));
+			run.Push(S2C_ActionEnumEnum.S2C_MAIN_CITY_INFO, city);
+			Hold(3000, 1500, 600);
+			CommonBuildingUpUIMgr panel = OpenDockUpgrade(run);
+			Assert.Equal(CityBuildNeedChecker.STATE_LOCKED, panel.Flag);
+			Assert.False(panel.UpgradeBtn.activeSelf);
+			Assert.False(panel.GoldUpgradeBtn.activeSelf);
+			WorldUIMain.Instance.CloseAllUIPanel();
+			run.RunFrames(2);
+
+			// Resources missing: only the gold button, and it asks for gold the role has.
+			run.Push(S2C_ActionEnumEnum.S2C_BUILDING_INFO, Building(1, 1, 5));
+			Hold(0, 1500, 600);
+			panel = OpenDockUpgrade(run);
+			Assert.Equal(30, panel.Gold);
+			Singleton<Game>.Instance.ClientRoleInfo.gold = 29;
+			UICamera.Click(panel.GoldUpgradeBtn);
+			run.RunFrames(5);
+			Assert.False(run.Sent(C2S_ActionEnumEnum.C2S_BUILDING_UPGRADE));
+			Singleton<Game>.Instance.ClientRoleInfo.gold = 30;
+			UICamera.Click(panel.GoldUpgradeBtn);
+			Assert.True(run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_BUILDING_UPGRADE)));
+			Assert.Equal(1, run.Request<PBIntKeyValue>(C2S_ActionEnumEnum.C2S_BUILDING_UPGRADE).value);
+		}
+	}
+
+	[Fact]
+	public void BusyBuildQueueIsPaidForByItsTimeLeft()
+	{
+		using (GameRun run = new GameRun())
+		{
+			WaitServerTime(run);
+			run.Push(S2C_ActionEnumEnum.S2C_TIME_QUEUE_UPDATE, BuildQueue(1, 100));
+			Hold(3000, 1500, 600);
+			CommonBuildingUpUIMgr panel = OpenDockUpgrade(run);
+			// The only build queue is busy for 100 s more: 0.1 gold a second.
+			Assert.Equal(CityBuildNeedChecker.STATE_NEED_GOLD, panel.Flag);
+			Assert.Equal(10, panel.Gold);
+			Assert.False(panel.UpgradeBtn.activeSelf);
+		}
+	}
+
+	[Fact]
+	public void ReactorCollectedRecentlyShowsNoCollectButton()
+	{
+		using (GameRun run = new GameRun())
+		{
+			WaitServerTime(run);
+			S2CMainCityInfo city = new S2CMainCityInfo();
+			city.building_info.Add(Building(1, 1, 5));
+			S2CBuildingInfo reactor = Building(10, 10, 1);
+			reactor.summary_time = (int)(Game.GetServerTimeSeconds() / 1000) - 200;
+			city.building_info.Add(reactor);
+			run.Push(S2C_ActionEnumEnum.S2C_MAIN_CITY_INFO, city);
+			run.RunFrames(30);
+			// 200 s of the 300 s wait have passed.
+			Assert.False(CityMainManager.Instance.GetBuildingById(10).GetComponentInChildren<CityBuildingText>().BuildingStateBtn.activeSelf);
+		}
+	}
+}
