@@ -25,7 +25,6 @@ public partial class Game
 		public const int NONE = 0;
 		public const int CONNECTING = 1;
 		public const int CONNECTED = 2;
-		public const int ERROR = 3;
 		public const int CLOSE = 4;
 	}
 
