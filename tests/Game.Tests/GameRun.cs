@@ -48,7 +48,7 @@ public sealed class GameRun : IDisposable
 		// Each run is a new login: the previous run's account data goes, as on a re-login.
 		Singleton<Game>.Instance.ClearLocalData_bw();
 		Server = Player.Program.Start(path);
-		RunUntil(() => WorldUIMain.Instance != null && Singleton<Game>.Instance.EnterGameServerState && Singleton<Game>.Instance.CInfo.ServerTime.LastServerTime != 0, 1500);
+		RunUntil(() => WorldUIMain.Instance != null && Singleton<Game>.Instance.EnterGameServerState && Singleton<Game>.Instance.CInfo.ServerTime.LastServerTime != 0 && Singleton<Game>.Instance.RoleData.Count > 0, 1500);
 		RunFrames(5);
 	}
 
