@@ -116,7 +116,7 @@ public class ActivityTests
 		{
 			ActivityNewUI list = OpenActivityList(run);
 
-			Assert.True(run.Sent(C2S_ActionEnumEnum.C2S_GET_ACT_SERVER_TIME));
+			Assert.True(run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_GET_ACT_SERVER_TIME)));
 			// The bosses the server reports open, the three events and the war.
 			Assert.Equal(Game.WorldBossMgr.WorldBossActivityList.Count + 4, list.BlockParent.GetComponentsInChildren<ActivityBlock>().Length);
 			// Hour 1: the first half-week rows of the three events run until hour 84.
@@ -362,7 +362,7 @@ public class ActivityTests
 
 			gift.GetReward();
 			run.RunUntil(() => Find<RewardGet>() != null);
-			Assert.True(run.Sent(C2S_ActionEnumEnum.C2S_ONLINE_REWARD_DELIVER));
+			Assert.True(run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_ONLINE_REWARD_DELIVER)));
 			Assert.Equal("Item 1001 name:5", Find<RewardGet>().RewardLabel.text.Trim());
 			Assert.Empty(Engine.Exceptions);
 		}

@@ -100,6 +100,8 @@ public sealed class GameRun : IDisposable
 	/// </summary>
 	public T Request<T>(int code)
 	{
+		// A request the client has just sent gets a moment to cross the socket.
+		Server.WaitForRequest(code, 1000);
 		List<ReceivedRequest> received = Server.Received;
 		for (int i = received.Count - 1; i >= 0; i--)
 		{

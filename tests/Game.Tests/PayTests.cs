@@ -501,7 +501,7 @@ public class PayTests
 			Push(run, S2C_ActionEnumEnum.S2C_DATA_COUNT_RESP, noConfirm, () => Singleton<Game>.Instance.RoleData.ContainsKey(209));
 			Tap(buy, invest, "OnClickInvestBtn");
 			Assert.True(run.RunUntil(() => !invest.FunBtn.activeSelf));
-			Assert.True(run.Sent(C2S_ActionEnumEnum.C2S_BUY_INVEST_PROMOTE));
+			Assert.True(run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_BUY_INVEST_PROMOTE)));
 			Assert.Equal("Text 211", funds[0].FunBtnLabel.text);
 			Assert.Equal("Text 211", funds[1].FunBtnLabel.text);
 			Assert.Empty(Engine.Exceptions);

@@ -135,7 +135,7 @@ public class RoleTests
 			Engine.Exceptions.Clear();
 			TitleOwner owner = new GameObject("Owner").AddComponent<TitleOwner>();
 			RoleTitlePanel panel = OpenTitles(run, owner.gameObject, 0);
-			Assert.True(run.Sent(C2S_ActionEnumEnum.C2S_GET_TITLES));
+			Assert.True(run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_GET_TITLES)));
 			Assert.True(run.RunUntil(() => Game.MiracleMgr.GetTitleHolder(2) != null));
 			run.RunFrames(2);
 			Assert.Equal("Ann", Game.MiracleMgr.GetTitleHolder(2).roleName);
