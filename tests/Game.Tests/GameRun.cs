@@ -91,7 +91,7 @@ public sealed class GameRun : IDisposable
 		for (int i = 0; i < 10; i++)
 		{
 			Engine.RunFrame();
-			System.Threading.Thread.Sleep(2);
+			System.Threading.Thread.Sleep(5);
 		}
 	}
 
