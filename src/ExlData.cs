@@ -124,4 +124,31 @@ public class ExlData
 			return null;
 		return row.GetRowField(fieldIndex);
 	}
+
+	/// <summary>
+	/// The rows whose int column field holds value, in file order.
+	/// </summary>
+	public List<ExlRow> GetRowsByField(int field, long value)
+	{
+		List<ExlRow> list = new List<ExlRow>();
+		foreach (ExlRow row in _Rows)
+		{
+			if ((int)row.GetRowField(field) == value)
+				list.Add(row);
+		}
+		return list;
+	}
+
+	/// <summary>
+	/// The first row whose int columns field1 and field2 hold value1 and value2, or null.
+	/// </summary>
+	public ExlRow GetRowByFields(int field1, long value1, int field2, long value2)
+	{
+		foreach (ExlRow row in _Rows)
+		{
+			if ((int)row.GetRowField(field1) == value1 && (int)row.GetRowField(field2) == value2)
+				return row;
+		}
+		return null;
+	}
 }

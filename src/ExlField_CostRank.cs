@@ -47,15 +47,7 @@ public class ExlField_CostRank
     /// </summary>
     public static List<ExlRow> GetEntryListsByType(long type)
     {
-        List<ExlRow> list = new List<ExlRow>();
-        ExlData data = ExlDataMgr.CostRank;
-        for (int i = 0; i < data.GetRowCount(); i++)
-        {
-            ExlRow row = data.GetRowByIndex(i);
-            if ((int)row.GetRowField(PromotePayID) == type)
-                list.Add(row);
-        }
-        return list;
+        return ExlDataMgr.CostRank.GetRowsByField(PromotePayID, type);
     }
 
     /// <summary>
@@ -63,14 +55,7 @@ public class ExlField_CostRank
     /// </summary>
     public static ExlRow GetRowByTypeAndId(long type, long id)
     {
-        ExlData data = ExlDataMgr.CostRank;
-        for (int i = 0; i < data.GetRowCount(); i++)
-        {
-            ExlRow row = data.GetRowByIndex(i);
-            if ((int)row.GetRowField(PromotePayID) == type && (int)row.GetRowField(ID) == id)
-                return row;
-        }
-        return null;
+        return ExlDataMgr.CostRank.GetRowByFields(PromotePayID, type, ID, id);
     }
 
     /// <summary>
@@ -79,24 +64,10 @@ public class ExlField_CostRank
     /// </summary>
     public static List<PBReward> GetRewardByTypeAndId(long type, long id)
     {
-        List<PBReward> list = new List<PBReward>();
         ExlRow row = GetRowByTypeAndId(type, id);
         if (row == null)
-            return list;
-        int[] ids = { RewardID_1, RewardID_2, RewardID_3 };
-        int[] nums = { RewardNUM_1, RewardNUM_2, RewardNUM_3 };
-        for (int i = 0; i < ids.Length; i++)
-        {
-            int itemId = (int)row.GetRowField(ids[i]);
-            if (itemId == 0 || itemId == -1)
-                continue;
-            PBReward reward = new PBReward();
-            reward.type = 7;
-            reward.arg1 = itemId;
-            reward.arg2 = (int)row.GetRowField(nums[i]);
-            list.Add(reward);
-        }
-        return list;
+            return new List<PBReward>();
+        return row.GetItemRewards(new int[] { RewardID_1, RewardID_2, RewardID_3 }, new int[] { RewardNUM_1, RewardNUM_2, RewardNUM_3 });
     }
 
     /// <summary>

@@ -28,15 +28,7 @@ public class ExlField_GrowthFund
     /// </summary>
     public static List<ExlRow> GetEntryListsByType(long type)
     {
-        List<ExlRow> list = new List<ExlRow>();
-        ExlData data = ExlDataMgr.GrowthFund;
-        for (int i = 0; i < data.GetRowCount(); i++)
-        {
-            ExlRow row = data.GetRowByIndex(i);
-            if ((int)row.GetRowField(Type) == type)
-                list.Add(row);
-        }
-        return list;
+        return ExlDataMgr.GrowthFund.GetRowsByField(Type, type);
     }
 
     /// <summary>
@@ -44,13 +36,6 @@ public class ExlField_GrowthFund
     /// </summary>
     public static ExlRow GetRowByTypeAndId(long type, long id)
     {
-        ExlData data = ExlDataMgr.GrowthFund;
-        for (int i = 0; i < data.GetRowCount(); i++)
-        {
-            ExlRow row = data.GetRowByIndex(i);
-            if ((int)row.GetRowField(Type) == type && (int)row.GetRowField(ID) == id)
-                return row;
-        }
-        return null;
+        return ExlDataMgr.GrowthFund.GetRowByFields(Type, type, ID, id);
     }
 }

@@ -41,15 +41,7 @@ public class ExlField_TotalCost
     /// </summary>
     public static List<ExlRow> GetEntryListsByType(long type)
     {
-        List<ExlRow> list = new List<ExlRow>();
-        ExlData data = ExlDataMgr.TotalCost;
-        for (int i = 0; i < data.GetRowCount(); i++)
-        {
-            ExlRow row = data.GetRowByIndex(i);
-            if ((int)row.GetRowField(Type) == type)
-                list.Add(row);
-        }
-        return list;
+        return ExlDataMgr.TotalCost.GetRowsByField(Type, type);
     }
 
     /// <summary>
@@ -57,14 +49,7 @@ public class ExlField_TotalCost
     /// </summary>
     public static ExlRow GetRowByTypeAndId(long type, long id)
     {
-        ExlData data = ExlDataMgr.TotalCost;
-        for (int i = 0; i < data.GetRowCount(); i++)
-        {
-            ExlRow row = data.GetRowByIndex(i);
-            if ((int)row.GetRowField(Type) == type && (int)row.GetRowField(ID) == id)
-                return row;
-        }
-        return null;
+        return ExlDataMgr.TotalCost.GetRowByFields(Type, type, ID, id);
     }
 
     /// <summary>
@@ -73,23 +58,9 @@ public class ExlField_TotalCost
     /// </summary>
     public static List<PBReward> GetRewardByTypeAndId(long type, long id)
     {
-        List<PBReward> list = new List<PBReward>();
         ExlRow row = GetRowByTypeAndId(type, id);
         if (row == null)
-            return list;
-        int[] ids = { RewardID_1, RewardID_2, RewardID_3 };
-        int[] nums = { RewardNUM_1, RewardNUM_2, RewardNUM_3 };
-        for (int i = 0; i < ids.Length; i++)
-        {
-            int itemId = (int)row.GetRowField(ids[i]);
-            if (itemId == 0 || itemId == -1)
-                continue;
-            PBReward reward = new PBReward();
-            reward.type = 7;
-            reward.arg1 = itemId;
-            reward.arg2 = (int)row.GetRowField(nums[i]);
-            list.Add(reward);
-        }
-        return list;
+            return new List<PBReward>();
+        return row.GetItemRewards(new int[] { RewardID_1, RewardID_2, RewardID_3 }, new int[] { RewardNUM_1, RewardNUM_2, RewardNUM_3 });
     }
 }
