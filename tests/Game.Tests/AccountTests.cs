@@ -363,7 +363,8 @@ public class AccountTests
 				Assert.Equal("auth-5", auth);
 				Assert.Equal("photo-77.png", run.Request<PBString>(C2S_ActionEnumEnum.C2S_AVATAR_UPLOAD_NOTICE).value);
 				Assert.False(role.RolePhotoPanel.activeSelf);
-				Assert.True(run.RunUntil(() => role.RoleImg.mainTexture != null && role.RoleImg.mainTexture.width == 48, 5000));
+				// The download gives up after 15 s of frame time without progress.
+				Assert.True(run.RunUntil(() => role.RoleImg.mainTexture != null && role.RoleImg.mainTexture.width == 48, 400, 10));
 				Assert.Equal(40, role.RoleImg.mainTexture.height);
 				Assert.Empty(Engine.Exceptions);
 			}

@@ -61,13 +61,17 @@ public sealed class GameRun : IDisposable
 		return port;
 	}
 
-	public bool RunUntil(Func<bool> done, int maxFrames = 300)
+	/// <summary>
+	/// frameMs: wall time a frame takes at least; more where the game counts a transfer's timeout
+	/// in frame time.
+	/// </summary>
+	public bool RunUntil(Func<bool> done, int maxFrames = 300, int frameMs = 1)
 	{
 		for (int i = 0; i < maxFrames; i++)
 		{
 			if (done()) return true;
 			Engine.RunFrame();
-			System.Threading.Thread.Sleep(1);
+			System.Threading.Thread.Sleep(frameMs);
 		}
 		return done();
 	}
@@ -91,7 +95,7 @@ public sealed class GameRun : IDisposable
 		for (int i = 0; i < 10; i++)
 		{
 			Engine.RunFrame();
-			System.Threading.Thread.Sleep(5);
+			System.Threading.Thread.Sleep(10);
 		}
 	}
 

@@ -86,6 +86,7 @@ public class RoleTests
 			Assert.Equal("12", kills.ValueLabel.text);
 			Assert.Equal("3,000", Row<RoleAttrbuteList>(role.StatsParents, "Stats111").ValueLabel.text);
 			// Ranks are from 0 and shown plus one; a statistic the server gave no rank reads 10000+.
+			Assert.True(run.RunUntil(() => Row<RoleAttrbuteList>(role.StatsParents, "Stats201") != null));
 			Assert.Equal("5", Row<RoleAttrbuteList>(role.StatsParents, "Stats201").ValueLabel.text);
 			Assert.Equal("1", Row<RoleAttrbuteList>(role.StatsParents, "Stats211").ValueLabel.text);
 			Assert.Equal("10000+", Row<RoleAttrbuteList>(role.StatsParents, "Stats212").ValueLabel.text);
