@@ -83,16 +83,7 @@ public class AirPlaneMgr
 	/// </summary>
 	public void AirItemChanged(PBItem item)
 	{
-		int index = IndexOf(_AirItemList, item.item_id);
-		if (index >= 0)
-		{
-			_AirItemList[index] = item;
-		}
-		else
-		{
-			_AirItemList.Add(item);
-		}
-		Game.S2CAirItemAdd(item);
+		AirItemAdd(item);
 	}
 
 	/// <summary>

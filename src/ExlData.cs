@@ -140,6 +140,14 @@ public class ExlData
 	}
 
 	/// <summary>
+	/// The first row that matches, in file order, or null.
+	/// </summary>
+	public ExlRow Find(System.Predicate<ExlRow> match)
+	{
+		return _Rows.Find(match);
+	}
+
+	/// <summary>
 	/// The first row whose int columns field1 and field2 hold value1 and value2, or null.
 	/// </summary>
 	public ExlRow GetRowByFields(int field1, long value1, int field2, long value2)

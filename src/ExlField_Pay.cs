@@ -40,14 +40,7 @@ public class ExlField_Pay
     /// </summary>
     static ExlRow GetRowByGoodId(string goodsId)
     {
-        ExlData data = ExlDataMgr.Pay;
-        for (int i = 0; i < data.GetRowCount(); i++)
-        {
-            ExlRow row = data.GetRowByIndex(i);
-            if (row.GetRowField(Goods_ID).ToString() == goodsId)
-                return row;
-        }
-        return null;
+        return ExlDataMgr.Pay.Find(row => row.GetRowField(Goods_ID).ToString() == goodsId);
     }
 
     /// <summary>
@@ -55,14 +48,7 @@ public class ExlField_Pay
     /// </summary>
     public static ExlRow GetRowByGoodId(string goodsId, int platform)
     {
-        ExlData data = ExlDataMgr.Pay;
-        for (int i = 0; i < data.GetRowCount(); i++)
-        {
-            ExlRow row = data.GetRowByIndex(i);
-            if (row.GetRowField(Goods_ID).ToString() == goodsId && (int)row.GetRowField(DealType) == platform)
-                return row;
-        }
-        return null;
+        return ExlDataMgr.Pay.Find(row => row.GetRowField(Goods_ID).ToString() == goodsId && (int)row.GetRowField(DealType) == platform);
     }
 
     /// <summary>

@@ -26,14 +26,7 @@ public class ExlField_PayReward
     /// </summary>
     static ExlRow GetRowByGoodId(string goodsId)
     {
-        ExlData data = ExlDataMgr.PayReward;
-        for (int i = 0; i < data.GetRowCount(); i++)
-        {
-            ExlRow row = data.GetRowByIndex(i);
-            if (row.GetRowField(Goods_ID).ToString() == goodsId)
-                return row;
-        }
-        return null;
+        return ExlDataMgr.PayReward.Find(row => row.GetRowField(Goods_ID).ToString() == goodsId);
     }
 
     /// <summary>
@@ -41,14 +34,7 @@ public class ExlField_PayReward
     /// </summary>
     public static ExlRow GetRowByGoodId(string goodsId, int platform)
     {
-        ExlData data = ExlDataMgr.PayReward;
-        for (int i = 0; i < data.GetRowCount(); i++)
-        {
-            ExlRow row = data.GetRowByIndex(i);
-            if (row.GetRowField(Goods_ID).ToString() == goodsId && (int)row.GetRowField(DealType) == platform)
-                return row;
-        }
-        return null;
+        return ExlDataMgr.PayReward.Find(row => row.GetRowField(Goods_ID).ToString() == goodsId && (int)row.GetRowField(DealType) == platform);
     }
 
     /// <summary>

@@ -1,19 +1,6 @@
 public class ExlField_VIPLimit
 {
     /// <summary>
-    /// Column indexes resolved once in the static constructor; if ExlDataMgr.VIPLimit is null they all
-    /// stay 0.
-    /// </summary>
-
-    static ExlField_VIPLimit()
-    {
-        ExlData exlData = ExlDataMgr.VIPLimit;
-        if(exlData != null)
-        {
-        }
-    }
-
-    /// <summary>
     /// A VIP level's limit of one kind: rows are keyed by VIP level, with one column per VIPEnum
     /// name. 0 when the level or the column is missing.
     /// </summary>

@@ -61,14 +61,6 @@ public class FreshmanGuide : MonoBehaviour
 		ExlRow line = _Line;
 		_Line = null;
 		Hide(false);
-		UIGuideMgr.Instance.isShowMM = false;
-		if ((int)line.GetRowField(ExlField_GuideDetail.Next) == -1)
-		{
-			Game.FreshmanGuideMgr.EndGuide((int)line.GetRowField(ExlField_GuideDetail.Guide));
-		}
-		else
-		{
-			Game.C2CGuide();
-		}
+		Game.FreshmanGuideMgr.LineDone(line);
 	}
 }

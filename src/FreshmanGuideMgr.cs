@@ -174,6 +174,23 @@ public class FreshmanGuideMgr
 	}
 
 	/// <summary>
+	/// A guide line the player has tapped away: its guide ends when it is the last line (Next -1),
+	/// else the guide goes on.
+	/// </summary>
+	public void LineDone(ExlRow line)
+	{
+		UIGuideMgr.Instance.isShowMM = false;
+		if ((int)line.GetRowField(ExlField_GuideDetail.Next) == -1)
+		{
+			EndGuide((int)line.GetRowField(ExlField_GuideDetail.Guide));
+		}
+		else
+		{
+			Game.C2CGuide();
+		}
+	}
+
+	/// <summary>
 	/// The command base's level-up reward waits while the guide leads the player away; it shows
 	/// once the guide has sent the player to the carrier.
 	/// </summary>

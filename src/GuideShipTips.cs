@@ -28,14 +28,6 @@ public class GuideShipTips : MonoBehaviour
 		ExlRow line = _Line;
 		_Line = null;
 		Destroy(gameObject);
-		UIGuideMgr.Instance.isShowMM = false;
-		if ((int)line.GetRowField(ExlField_GuideDetail.Next) == -1)
-		{
-			Game.FreshmanGuideMgr.EndGuide((int)line.GetRowField(ExlField_GuideDetail.Guide));
-		}
-		else
-		{
-			Game.C2CGuide();
-		}
+		Game.FreshmanGuideMgr.LineDone(line);
 	}
 }

@@ -843,33 +843,30 @@ public class World : MonoBehaviour
 
 	public WorldCrossServerScoreAndRank GetCatchScoreAndRank()
 	{
-		for (int i = 0; i < _ScoreAndRanks.Count; i++)
-		{
-			if (!_ScoreAndRanks[i].gameObject.activeSelf)
-			{
-				_ScoreAndRanks[i].gameObject.SetActive(true);
-				return _ScoreAndRanks[i];
-			}
-		}
-		GameObject prefab = GameAssetCache.LoadPrefab(GameAssetCache.WorldCrossServerScoreAndRankPath, false, true, true) as GameObject;
-		WorldCrossServerScoreAndRank item = NGUITools.AddChild(_CacheRoot, prefab).GetComponent<WorldCrossServerScoreAndRank>();
-		_ScoreAndRanks.Add(item);
-		return item;
+		return GetPooled(_ScoreAndRanks, GameAssetCache.WorldCrossServerScoreAndRankPath);
 	}
 
 	public LockLandPrefab GetLockLand()
 	{
-		for (int i = 0; i < _LockLands.Count; i++)
+		return GetPooled(_LockLands, GameAssetCache.LockLandPrefabPath);
+	}
+
+	/// <summary>
+	/// A hidden item of the pool, shown again, or a new one from the prefab at path.
+	/// </summary>
+	private T GetPooled<T>(List<T> pool, string path) where T : Component
+	{
+		for (int i = 0; i < pool.Count; i++)
 		{
-			if (!_LockLands[i].gameObject.activeSelf)
+			if (!pool[i].gameObject.activeSelf)
 			{
-				_LockLands[i].gameObject.SetActive(true);
-				return _LockLands[i];
+				pool[i].gameObject.SetActive(true);
+				return pool[i];
 			}
 		}
-		GameObject prefab = GameAssetCache.LoadPrefab(GameAssetCache.LockLandPrefabPath, false, true, true) as GameObject;
-		LockLandPrefab item = NGUITools.AddChild(_CacheRoot, prefab).GetComponent<LockLandPrefab>();
-		_LockLands.Add(item);
+		GameObject prefab = GameAssetCache.LoadPrefab(path, false, true, true) as GameObject;
+		T item = NGUITools.AddChild(_CacheRoot, prefab).GetComponent<T>();
+		pool.Add(item);
 		return item;
 	}
 
@@ -1056,22 +1053,21 @@ public class World : MonoBehaviour
 	/// </summary>
 	public void AddMarchInfoObj(GameObject marchObj, PBMarchInfo march, float offsetY)
 	{
-		CloseRseInfoObj();
-		if (_MarchInfoObj == null)
-		{
-			GameObject prefab = GameAssetCache.LoadPrefab(WorldMarchItemUIPath, false, true, true) as GameObject;
-			_MarchInfoObj = NGUITools.AddChild(_CacheRoot, prefab).GetComponent<WorldMarchItemUI>();
-		}
-		_MarchInfoObj.gameObject.SetActive(true);
-		Vector3 pos = marchObj.transform.localPosition;
-		_MarchInfoObj.transform.localPosition = new Vector3(pos.x, pos.y + offsetY, -330f);
-		_MarchInfoObj.Init(march);
+		ShowMarchInfoObj(marchObj, offsetY).Init(march);
 	}
 
 	/// <summary>
 	/// Shows the info of a pirate fleet attacking the player's city.
 	/// </summary>
 	public void AddPVEAttackInfo(GameObject marchObj, S2CPirate pirate, float offsetY)
+	{
+		ShowMarchInfoObj(marchObj, offsetY).InitPVE(pirate);
+	}
+
+	/// <summary>
+	/// The one march info box, shown over marchObj.
+	/// </summary>
+	private WorldMarchItemUI ShowMarchInfoObj(GameObject marchObj, float offsetY)
 	{
 		CloseRseInfoObj();
 		if (_MarchInfoObj == null)
@@ -1082,7 +1078,7 @@ public class World : MonoBehaviour
 		_MarchInfoObj.gameObject.SetActive(true);
 		Vector3 pos = marchObj.transform.localPosition;
 		_MarchInfoObj.transform.localPosition = new Vector3(pos.x, pos.y + offsetY, -330f);
-		_MarchInfoObj.InitPVE(pirate);
+		return _MarchInfoObj;
 	}
 
 	/// <summary>

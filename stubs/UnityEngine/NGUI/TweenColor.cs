@@ -36,11 +36,7 @@ public class TweenColor : UITweener
 		TweenColor comp = UITweener.Begin<TweenColor>(go, duration);
 		comp.from = comp.value;
 		comp.to = color;
-		if (duration <= 0f)
-		{
-			comp.Sample(1f, true);
-			comp.enabled = false;
-		}
+		comp.EndIfInstant(duration);
 		return comp;
 	}
 

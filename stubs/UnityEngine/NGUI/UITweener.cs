@@ -265,6 +265,18 @@ public abstract class UITweener : MonoBehaviour
 		return comp;
 	}
 
+	/// <summary>
+	/// A tween begun with no duration jumps to its end at once.
+	/// </summary>
+	protected void EndIfInstant(float duration)
+	{
+		if (duration <= 0f)
+		{
+			Sample(1f, true);
+			enabled = false;
+		}
+	}
+
 	public virtual void SetStartToCurrentValue() { }
 
 	public virtual void SetEndToCurrentValue() { }
