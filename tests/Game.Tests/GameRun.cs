@@ -117,6 +117,24 @@ public sealed class GameRun : IDisposable
 		return default(T);
 	}
 
+	/// <summary>
+	/// Runs body with the ids of the centre messages shown meanwhile.
+	/// </summary>
+	public static void WithMessages(Action<List<int>> body)
+	{
+		List<int> shown = new List<int>();
+		Game.DisplayPromptCenterDelegate onShow = delegate (int id, string text, int color) { shown.Add(id); };
+		Singleton<Game>.Instance.DisplayPromptCenterEvt += onShow;
+		try
+		{
+			body(shown);
+		}
+		finally
+		{
+			Singleton<Game>.Instance.DisplayPromptCenterEvt -= onShow;
+		}
+	}
+
 	public bool Sent(int code)
 	{
 		return Server.Received.Exists(r => r.Code == code);

@@ -66,21 +66,6 @@ public class MailTests
 		UICamera.Click(box.gameObject);
 	}
 
-	static void WithMessages(Action<List<int>> body)
-	{
-		List<int> shown = new List<int>();
-		Game.DisplayPromptCenterDelegate onShow = delegate (int id, string text, int color) { shown.Add(id); };
-		Singleton<Game>.Instance.DisplayPromptCenterEvt += onShow;
-		try
-		{
-			body(shown);
-		}
-		finally
-		{
-			Singleton<Game>.Instance.DisplayPromptCenterEvt -= onShow;
-		}
-	}
-
 	[Fact]
 	public void TheMailScreenListsTheServersMailsByGroup()
 	{
@@ -157,7 +142,7 @@ public class MailTests
 		using (GameRun run = Start(world))
 		{
 			MailUI mail = OpenGroup(run);
-			WithMessages(shown =>
+			GameRun.WithMessages(shown =>
 			{
 				mail.OnClickGetAllReward();
 				mail.OnClickOpenAllBtn();
@@ -223,7 +208,7 @@ public class MailTests
 		{
 			MailUI mail = OpenGroup(run);
 			UICamera.Click(Rows(mail)[0].GouXuanToggle.gameObject);
-			WithMessages(shown =>
+			GameRun.WithMessages(shown =>
 			{
 				mail.OnClickDeleteMailBtn();
 				Assert.Equal(new List<int> { -11215 }, shown);
@@ -251,7 +236,7 @@ public class MailTests
 			int requests = run.Server.Received.Count;
 			// The code has no recipient or subject check: an empty draft's send shows nothing
 			// and, like any send, no request leaves the client.
-			WithMessages(shown =>
+			GameRun.WithMessages(shown =>
 			{
 				UICamera.Click(send.transform.Find("SendBtn").gameObject);
 				Assert.Empty(shown);

@@ -100,24 +100,6 @@ public class StoreTests
 		return run.Server.Received.FindAll(r => r.Code == code).Count;
 	}
 
-	/// <summary>
-	/// Runs body with the ids of the centre messages shown meanwhile.
-	/// </summary>
-	static void WithMessages(Action<List<int>> body)
-	{
-		List<int> shown = new List<int>();
-		Game.DisplayPromptCenterDelegate onShow = delegate (int id, string text, int color) { shown.Add(id); };
-		Singleton<Game>.Instance.DisplayPromptCenterEvt += onShow;
-		try
-		{
-			body(shown);
-		}
-		finally
-		{
-			Singleton<Game>.Instance.DisplayPromptCenterEvt -= onShow;
-		}
-	}
-
 	[Fact]
 	public void TheStoreOpensOnItsTabsAndListsGoodsWithPrices()
 	{
@@ -228,7 +210,7 @@ public class StoreTests
 			run.Push(S2C_ActionEnumEnum.S2C_GOLD_RESP, gold);
 			PushGoods(run, Goods(1, 3600, 1));
 			Assert.Equal("20", store.GoldBtnLabel.text);
-			WithMessages(shown =>
+			GameRun.WithMessages(shown =>
 			{
 				UICamera.Click(store.RefreshBlackMarketBtn.gameObject);
 				Assert.Equal(new List<int> { -10100 }, shown);
@@ -263,7 +245,7 @@ public class StoreTests
 			Assert.Equal(new List<int> { 6, 2 }, Game.StoreMgr.BlackMarketItemList);
 
 			// Goods 2 cost 5000 uranium (cost type 2), which the player lacks.
-			WithMessages(shown =>
+			GameRun.WithMessages(shown =>
 			{
 				UICamera.Click(rows[1].BuyBtn.gameObject);
 				Assert.Equal(new List<int> { -10101 }, shown);
