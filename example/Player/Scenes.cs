@@ -28,6 +28,7 @@ namespace Player
 			Engine.PrefabScripts["Prefabs/FreshmanGuide/GuideFreshman"] = "FreshmanGuide";
 			Engine.PrefabScripts["Prefabs/Activity/ActivityHistroyDetail"] = "ActivityHistroyDetai";
 			Engine.PrefabScripts["Prefabs/Pay/PayPopupPayUIFullScreen"] = "FullScreenPop";
+			// What the prefabs hold beyond their placeholders: filled arrays, wired buttons and fields.
 		}
 
 		/// <summary>

@@ -39,6 +39,10 @@
 //       MonoBehaviour that prefab carries, for the prefabs whose file name is not their script's
 //       name (e.g. PrefabScripts["Prefabs/Miracle/MiracleRewardUI"] = "MiracleReward"). A path
 //       not listed carries the script named after its last part. Reset keeps it.
+//   public static readonly Dictionary<string, Action<GameObject>> PrefabSetups
+//       Set by the host: prefab path -> what that prefab holds beyond its placeholder (filled
+//       arrays, wired buttons and fields), applied to the placeholder prefab when Resources.Load
+//       makes it. Reset keeps it.
 //   public static GameObject CreatePlaceholder(string name)
 //       A scene object standing for one the project's scene file would hold: named `name`, carrying
 //       the project's MonoBehaviour of that name if one exists, placeholder rules on (see below).
@@ -74,6 +78,7 @@ namespace UnityEngine
 		public static SystemLanguage Language = SystemLanguage.English;
 		public static readonly List<Exception> Exceptions = new List<Exception>();
 		public static readonly Dictionary<string, string> PrefabScripts = new Dictionary<string, string>();
+		public static readonly Dictionary<string, Action<GameObject>> PrefabSetups = new Dictionary<string, Action<GameObject>>();
 
 		static readonly List<GameObject> s_GameObjects = new List<GameObject>();
 		static readonly List<MonoBehaviour> s_Behaviours = new List<MonoBehaviour>();

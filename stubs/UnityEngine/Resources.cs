@@ -103,7 +103,7 @@ namespace UnityEngine
 			if (kind == typeof(GameObject) || typeof(Component).IsAssignableFrom(kind))
 			{
 				// One prefab for the path; a component type gives that component on it.
-				GameObject prefab = Cached(path + "|prefab", typeof(GameObject), () => Placeholders.NewObject(LastPart(path), true, ScriptFor(path))) as GameObject;
+				GameObject prefab = Cached(path + "|prefab", typeof(GameObject), () => NewPrefab(path)) as GameObject;
 				if (kind == typeof(GameObject)) return prefab;
 				return prefab.GetOrAddComponent(kind);
 			}
@@ -147,10 +147,10 @@ namespace UnityEngine
 			if (type == typeof(Object)) type = GuessKind(path);
 			if (type == typeof(TextAsset)) return null;
 			if (type == typeof(GameObject))
-				return Placeholders.NewObject(name, true, ScriptFor(path));
+				return NewPrefab(path);
 			if (typeof(Component).IsAssignableFrom(type))
 			{
-				GameObject prefab = Placeholders.NewObject(name, true, ScriptFor(path));
+				GameObject prefab = NewPrefab(path);
 				return prefab.GetOrAddComponent(type);
 			}
 			if (type == typeof(Texture)) type = typeof(Texture2D);
@@ -200,6 +200,15 @@ namespace UnityEngine
 				}
 			}
 			return null;
+		}
+
+		// A placeholder prefab for path, with the content the host says it holds (Engine.PrefabSetups).
+		static GameObject NewPrefab(string path)
+		{
+			GameObject prefab = Placeholders.NewObject(LastPart(path), true, ScriptFor(path));
+			Action<GameObject> setup;
+			if (Engine.PrefabSetups.TryGetValue(path, out setup)) setup(prefab);
+			return prefab;
 		}
 
 		// The script the host says the prefab at path carries (Engine.PrefabScripts), or null.
