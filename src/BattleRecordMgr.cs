@@ -3,7 +3,7 @@ using net_pb;
 /// <summary>
 /// What the battle replay returns to: a wonder replay remembers the wonder and where it was
 /// opened from, so the main screen opens the wonder panels again after the battle scene; a
-/// battle tip opens the mail with the reports.
+/// battle tip opens the mailbox.
 /// </summary>
 public class BattleRecordMgr
 {
@@ -42,7 +42,7 @@ public class BattleRecordMgr
 	{
 		if (WorldUIMain.Instance != null)
 		{
-			WorldUIMain.Instance.OpenCommonUIPanelBase("Prefabs/Mail/MailUI");
+			WorldUIMain.Instance.OpenCommonUIPanelBase(GameAssetCache.MailGroupUIStr);
 		}
 	}
 }

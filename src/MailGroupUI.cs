@@ -1,8 +1,10 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The mailbox's group screen (Prefabs/Mail/MailGroupUI), below the mail list of one group
-/// (MailUI). The mail list asks it to drop a group that its deletes emptied.
+/// The mailbox's group screen (Prefabs/Mail/MailGroupUI): one row a group of MailMgr, with its
+/// unread count; a tap on a row opens the mail list of that group (MailUI) above it. The mail list
+/// asks it to drop a group that its deletes emptied.
 /// </summary>
 public class MailGroupUI : ComponentBase
 {
@@ -12,6 +14,12 @@ public class MailGroupUI : ComponentBase
     {
         get { return _instance; }
     }
+
+    public UIGrid GroupGrid;
+
+    private GameObject _groupListPrefab;
+
+    private List<MailGroupList> _groupLists = new List<MailGroupList>();
 
     /// <summary>
     /// The group whose mails the player is deleting, -1 for none.
@@ -23,6 +31,12 @@ public class MailGroupUI : ComponentBase
     {
         _instance = this;
         Singleton<Game>.Instance.MailInGroupCountEvent += GroupCountUpdate;
+        _groupListPrefab = (GameObject)GameAssetCache.LoadPrefab(GameAssetCache.MailGroupListStr);
+    }
+
+    void OnEnable()
+    {
+        InitGroupList();
     }
 
     void OnDestroy()
@@ -58,14 +72,34 @@ public class MailGroupUI : ComponentBase
 
     private void GroupCountUpdate()
     {
-        if (_deleteGroupId == -1)
-        {
-            return;
-        }
-        if (Game.MailMgr.CheckGroupListContainKey(_deleteGroupId, _deleteArgId)
+        if (_deleteGroupId != -1 && Game.MailMgr.CheckGroupListContainKey(_deleteGroupId, _deleteArgId)
             && Game.MailMgr.GetGroupCountByType(_deleteGroupId, _deleteArgId) <= 0)
         {
             DeleteMailInfo(_deleteGroupId, _deleteArgId);
         }
+        InitGroupList();
+    }
+
+    /// <summary>
+    /// One row a group held, rows reused; the rows left over are hidden.
+    /// </summary>
+    private void InitGroupList()
+    {
+        int index = 0;
+        foreach (MailGroupInfo group in Game.MailMgr.MailGroupList.Values)
+        {
+            if (index == _groupLists.Count)
+            {
+                _groupLists.Add(NGUITools.AddChild(GroupGrid.gameObject, _groupListPrefab).GetComponent<MailGroupList>());
+            }
+            _groupLists[index].gameObject.SetActive(true);
+            _groupLists[index].InitMailGroupList(group);
+            index++;
+        }
+        for (; index < _groupLists.Count; index++)
+        {
+            _groupLists[index].gameObject.SetActive(false);
+        }
+        GroupGrid.Reposition();
     }
 }
