@@ -39,6 +39,7 @@ public class C2S_ActionEnumEnum
 	public static readonly int C2S_CURE = 10381;
 	public static readonly int C2S_TRACK_LOCAL = 10392;
 	public static readonly int C2S_MAIL = 10400;
+	public static readonly int C2S_MAIL_SEND = 10403;
 	public static readonly int C2S_MAIL_OPEN = 10404;
 	public static readonly int C2S_MAIL_DELETE = 10405;
 	public static readonly int C2S_MAIL_LOAD_MORE = 10410;

@@ -514,6 +514,18 @@ public class GameSendMsg
 		Send(C2S_ActionEnumEnum.C2S_MAIL_LOAD_MORE, msg);
 	}
 
+	/// <summary>
+	/// The compose panel's mail: its recipient, subject and body.
+	/// </summary>
+	public static void MailSend(string to, string title, string content)
+	{
+		C2SMailSend msg = new C2SMailSend();
+		msg.to = to;
+		msg.title = title;
+		msg.content = content;
+		Send(C2S_ActionEnumEnum.C2S_MAIL_SEND, msg);
+	}
+
 	public static void MailOpen(long mailId)
 	{
 		SendLong(C2S_ActionEnumEnum.C2S_MAIL_OPEN, mailId);

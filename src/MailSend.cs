@@ -135,6 +135,7 @@ public class MailSend : ComponentBase
     private void ClickMailSendBtn()
     {
         LittleLoading.Open();
+        GameSendMsg.MailSend(Game.MailMgr.MailSendName, Game.MailMgr.MailSendSub, Game.MailMgr.MailSendDesc);
     }
 
     private void ChangeName(string name)
