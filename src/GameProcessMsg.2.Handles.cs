@@ -17,6 +17,7 @@ public partial class GameProcessMsg
 		_MsgHandles[S2C_ActionEnumEnum.S2C_MAIL_INIT] = new GameProcessHandler(S2CMailInitCount);
 		_MsgHandles[S2C_ActionEnumEnum.S2C_MAIL_SAVE_RESP] = new GameProcessHandler(S2CMailSaveOpt);
 		_MsgHandles[S2C_ActionEnumEnum.S2C_MAIL_OPENALL_RESP] = new GameProcessHandler(S2CMailOpenAll);
+		_MsgHandles[S2C_ActionEnumEnum.S2C_MAIL_DElETEALL_RESP] = new GameProcessHandler(S2CMailDeleteAll);
 		_MsgHandles[S2C_ActionEnumEnum.S2C_MAIL_LOAD_MORE_RESP] = new GameProcessHandler(S2CMailListLoadMore);
 		_MsgHandles[S2C_ActionEnumEnum.S2C_MAIL_LINKMAN] = new GameProcessHandler(S2CMailLinkMan);
 		_MsgHandles[S2C_ActionEnumEnum.S2C_MAIL_GROUP] = new GameProcessHandler(S2CMailGroupList);
