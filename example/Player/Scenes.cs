@@ -29,6 +29,28 @@ namespace Player
 			Engine.PrefabScripts["Prefabs/Activity/ActivityHistroyDetail"] = "ActivityHistroyDetai";
 			Engine.PrefabScripts["Prefabs/Pay/PayPopupPayUIFullScreen"] = "FullScreenPop";
 			// What the prefabs hold beyond their placeholders: filled arrays, wired buttons and fields.
+			MailPrefabs();
+		}
+
+		/// <summary>
+		/// The mail row's tick box reports to the row; the compose panel's fields keep the draft
+		/// and its send button sends it.
+		/// </summary>
+		static void MailPrefabs()
+		{
+			Engine.PrefabSetups["Prefabs/Mail/MailList"] = delegate (GameObject prefab)
+			{
+				MailList row = prefab.GetComponent<MailList>();
+				row.GouXuanToggle.onChange.Add(new EventDelegate(row, "ToggleValueChange"));
+			};
+			Engine.PrefabSetups["Prefabs/Mail/MailSend"] = delegate (GameObject prefab)
+			{
+				MailSend send = prefab.GetComponent<MailSend>();
+				send.AddresseeName.onChange.Add(new EventDelegate(send, "AddresseeChangeName"));
+				send.SubLab.onChange.Add(new EventDelegate(send, "SubChange"));
+				send.DecLab.onChange.Add(new EventDelegate(send, "DescChange"));
+				prefab.transform.Find("SendBtn").GetComponent<UIButton>().onClick.Add(new EventDelegate(send, "ClickMailSendBtn"));
+			};
 		}
 
 		/// <summary>

@@ -5,40 +5,39 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 13: the mailbox, run from the program's start (GameRun). The group screen (MailGroupUI)
-/// is open below the mail list of one group (MailUI), which is opened as the group screen does.
+/// Issues 13 and 24: the mailbox, run from the program's start (GameRun). The shipped world gives
+/// the counts of groups 1 (3 mails, 2 unread) and 3 (1 unread) on entering the game, and the mails
+/// of system group 1: 11 unread, 12 unread with a reward, 13 read. The group screen (MailGroupUI)
+/// lists the groups; a tap on one opens its mail list (MailUI) above it.
 /// </summary>
 [Collection("Engine")]
 public class MailTests
 {
-	// Mails of system group 1: 11 unread, 12 unread with a reward, 13 read.
-	const string MailWorld = @"{ ""10400"": [ { ""id"": 10400, ""type"": ""S2CGroupMail"", ""body"": { ""mails"": [
-		{ ""id"": 11, ""group"": 1, ""branch_type"": 1, ""state"": 0, ""time"": 1780000000 },
-		{ ""id"": 12, ""group"": 1, ""branch_type"": 1, ""state"": 0, ""have_reward"": true, ""time"": 1779990000 },
-		{ ""id"": 13, ""group"": 1, ""branch_type"": 1, ""state"": 1, ""time"": 1779980000 } ] } } ],
-		""10404"": [ { ""id"": 10404, ""type"": ""S2CMaillInfo"", ""body"": { ""id"": 11, ""group"": 1, ""branch_type"": 1, ""state"": 1, ""content"": ""Hello"" } } ],
+	const string MailWorld = @"{ ""10404"": [ { ""id"": 10404, ""type"": ""S2CMaillInfo"", ""body"": { ""id"": 11, ""group"": 1, ""branch_type"": 1, ""state"": 1, ""content"": ""Hello"" } } ],
 		""10421"": [ { ""id"": 10421, ""type"": ""S2CRewardMailInfos"", ""body"": { ""id"": [ 12 ], ""rewards"": [ { ""type"": 1, ""arg1"": 1001, ""arg2"": 2 } ] } } ] }";
 
 	/// <summary>
-	/// The server's group counts, then the group screen and the list of group 1. The mail row
-	/// prefab's tick box reports its changes to the row, as the prefab wires it.
+	/// The rows the group screen shows.
+	/// </summary>
+	static List<MailGroupList> GroupRows(MailGroupUI groups)
+	{
+		return new List<MailGroupList>(groups.GroupGrid.GetComponentsInChildren<MailGroupList>()).FindAll(r => r.gameObject.activeSelf);
+	}
+
+	/// <summary>
+	/// The group screen, then a tap on the row of group 1.
 	/// </summary>
 	static MailUI OpenGroup(GameRun run)
 	{
-		S2CTypeMail groups = new S2CTypeMail();
-		PBMailGroupNum system = new PBMailGroupNum();
-		system.group = 1;
-		system.num = 3;
-		system.noReadNum = 2;
-		groups.groups.Add(system);
-		run.Push(S2C_ActionEnumEnum.S2C_MAIL_GROUP, groups);
-		run.RunUntil(() => Game.MailMgr.GetGroupNotCountByType(1, 0) == 2);
+		WorldUIMain.Instance.OpenCommonUIPanelBase(GameAssetCache.MailGroupUIStr);
+		run.RunFrames(10);
+		return TapSystemGroup(run);
+	}
 
-		MailList row = ((GameObject)Resources.Load("Prefabs/Mail/MailList")).GetComponent<MailList>();
-		row.GouXuanToggle.onChange.Add(new EventDelegate(row, "ToggleValueChange"));
-		WorldUIMain.Instance.OpenCommonUIPanelBase("Prefabs/Mail/MailGroupUI");
-		MailUI mail = (MailUI)WorldUIMain.Instance.OpenCommonUIPanelBase("Prefabs/Mail/MailUI");
-		mail.Init(1, 1, 0);
+	static MailUI TapSystemGroup(GameRun run)
+	{
+		UICamera.Click(GroupRows(MailGroupUI.Instance).Find(r => r.GroupNameLab.text == "System mail").gameObject);
+		MailUI mail = MailUI.Instance;
 		run.RunUntil(() => Rows(mail).Count == 3);
 		run.RunFrames(2);
 		return mail;
@@ -67,6 +66,46 @@ public class MailTests
 	}
 
 	[Fact]
+	public void TheGroupScreenListsTheGroupsWithTheirUnreadCounts()
+	{
+		using (GameRun run = Start())
+		{
+			MailGroupUI groups = (MailGroupUI)WorldUIMain.Instance.OpenCommonUIPanelBase(GameAssetCache.MailGroupUIStr);
+			run.RunFrames(10);
+			List<MailGroupList> rows = GroupRows(groups);
+			Assert.Equal(new[] { "System mail", "Player mail" }, rows.ConvertAll(r => r.GroupNameLab.text).ToArray());
+			Assert.Equal(new[] { "2", "1" }, rows.ConvertAll(r => r.NotCountLab.text).ToArray());
+			Assert.Empty(Engine.Exceptions);
+		}
+	}
+
+	[Fact]
+	public void TheBattleTipOpensTheMailbox()
+	{
+		using (GameRun run = Start())
+		{
+			run.Push(S2C_ActionEnumEnum.S2C_FIGHT_SCRIPT_ID, new PBArg3());
+			UICamera.Click(WorldUIMain.Instance.BattleTips[0].gameObject);
+			Assert.True(run.RunUntil(() => MailGroupUI.Instance != null && MailGroupUI.Instance.gameObject.activeInHierarchy));
+			Assert.Equal(2, GroupRows(MailGroupUI.Instance).Count);
+			Assert.Empty(Engine.Exceptions);
+		}
+	}
+
+	[Fact]
+	public void TheDeleteAllAnswerShowsItsNotice()
+	{
+		using (GameRun run = Start())
+		{
+			GameRun.WithMessages(shown =>
+			{
+				run.Push(S2C_ActionEnumEnum.S2C_MAIL_DElETEALL_RESP, new PBLongs());
+				Assert.Equal(new List<int> { 76 }, shown);
+			});
+		}
+	}
+
+	[Fact]
 	public void TheMailScreenListsTheServersMailsByGroup()
 	{
 		using (GameRun run = Start())
@@ -86,9 +125,11 @@ public class MailTests
 			Assert.True(rows[1].MailGiftFlag.gameObject.activeSelf);
 			Assert.False(rows[2].MailStateFlag.gameObject.activeSelf);
 
-			// A group already received is listed again from what the client holds.
-			mail.Init(1, 1, 0);
+			// Back on the group screen, a group already received is listed again from what the
+			// client holds.
+			WorldUIMain.Instance.CloseLastUIPanel();
 			run.RunFrames(10);
+			Assert.Same(mail, TapSystemGroup(run));
 			Assert.Single(run.Server.Received.FindAll(r => r.Code == C2S_ActionEnumEnum.C2S_MAIL));
 			Assert.Equal(3, Rows(mail).FindAll(r => r.gameObject.activeSelf).Count);
 			Assert.Empty(Engine.Exceptions);
@@ -223,32 +264,14 @@ public class MailTests
 	{
 		using (GameRun run = Start())
 		{
-			// The compose prefab's fields keep the draft and its button sends, as the prefab wires them.
-			GameObject prefab = (GameObject)Resources.Load("Prefabs/Mail/MailSend");
-			MailSend p = prefab.GetComponent<MailSend>();
-			p.AddresseeName.onChange.Add(new EventDelegate(p, "AddresseeChangeName"));
-			p.SubLab.onChange.Add(new EventDelegate(p, "SubChange"));
-			p.DecLab.onChange.Add(new EventDelegate(p, "DescChange"));
-			prefab.transform.Find("SendBtn").GetComponent<UIButton>().onClick.Add(new EventDelegate(p, "ClickMailSendBtn"));
-
-			MailSend send = (MailSend)WorldUIMain.Instance.OpenCommonUIPanelBase("Prefabs/Mail/MailSend");
+			MailSend send = (MailSend)WorldUIMain.Instance.OpenCommonUIPanelBase(GameAssetCache.MailSendStr);
 			run.RunFrames(2);
-			int requests = run.Server.Received.Count;
-			// The code has no recipient or subject check: an empty draft's send shows nothing
-			// and, like any send, no request leaves the client.
-			GameRun.WithMessages(shown =>
-			{
-				UICamera.Click(send.transform.Find("SendBtn").gameObject);
-				Assert.Empty(shown);
-			});
-
 			send.AddresseeName.value = "Ally";
 			send.SubLab.value = "Hi";
 			send.DecLab.value = "Hello there";
-			Assert.Equal("Ally", Game.MailMgr.MailSendName);
 			UICamera.Click(send.transform.Find("SendBtn").gameObject);
-			run.RunFrames(30);
-			Assert.Equal(requests, run.Server.Received.Count);
+			C2SMailSend asked = run.Request<C2SMailSend>(C2S_ActionEnumEnum.C2S_MAIL_SEND);
+			Assert.Equal(new[] { "Ally", "Hi", "Hello there" }, new[] { asked.to, asked.title, asked.content });
 
 			// The server's answer: the mail sent is kept in its group, the recipient becomes a
 			// contact, the draft is cleared and the panel closes.
@@ -259,7 +282,7 @@ public class MailTests
 			sent.state = 1;
 			run.Push(S2C_ActionEnumEnum.S2C_MAIL_SEND_RESP, sent);
 			Assert.True(run.RunUntil(() => Game.MailMgr.MailLinkMan.Contains("Ally")));
-			Assert.Equal(1, Game.MailMgr.GetGroupCountByType(3, 0));
+			Assert.Equal(2, Game.MailMgr.GetGroupCountByType(3, 0));
 			Assert.Equal(string.Empty, Game.MailMgr.MailSendSub);
 			run.RunFrames(30);
 			Assert.False(send.gameObject.activeSelf);
