@@ -6,6 +6,7 @@ public class ExlField_EpicQuest
     /// </summary>
     public static readonly int EpicGroup;
     public static readonly int Sort;
+    public static readonly int Name;
 
     static ExlField_EpicQuest()
     {
@@ -14,6 +15,7 @@ public class ExlField_EpicQuest
         {
             exlData.GetFieldByName("EpicGroup", out EpicGroup);
             exlData.GetFieldByName("Sort", out Sort);
+            exlData.GetFieldByName("Name", out Name);
         }
     }
 }

@@ -29,6 +29,30 @@ namespace Player
 			Engine.PrefabScripts["Prefabs/Activity/ActivityHistroyDetail"] = "ActivityHistroyDetai";
 			Engine.PrefabScripts["Prefabs/Pay/PayPopupPayUIFullScreen"] = "FullScreenPop";
 			// What the prefabs hold beyond their placeholders: filled arrays, wired buttons and fields.
+			TaskPrefabs();
+		}
+
+		/// <summary>
+		/// The task button holds the task list (hidden until the button is clicked), whose reward
+		/// button opens the group's claim box; the claim box's button claims.
+		/// </summary>
+		static void TaskPrefabs()
+		{
+			Engine.PrefabSetups[GameAssetCache.TaskBtnPath] = delegate (GameObject prefab)
+			{
+				TaskBtn button = prefab.GetComponent<TaskBtn>();
+				button.TaskUI = (GameObject)Object.Instantiate(Resources.Load(GameAssetCache.TaskUIPath), prefab.transform);
+				button.TaskUI.SetActive(false);
+			};
+			Engine.PrefabSetups[GameAssetCache.TaskUIPath] = delegate (GameObject prefab)
+			{
+				prefab.transform.Find("RewardBtn").GetComponent<UIButton>().onClick.Add(new EventDelegate(prefab.GetComponent<TaskUI>(), "OpenReward"));
+			};
+			Engine.PrefabSetups["Prefabs/ActiveDaily/ActiveDailyReward"] = delegate (GameObject prefab)
+			{
+				ActiveDailyReward reward = prefab.GetComponent<ActiveDailyReward>();
+				reward.GetBtn.onClick.Add(new EventDelegate(reward, "GetReward"));
+			};
 		}
 
 		/// <summary>
@@ -65,7 +89,10 @@ namespace Player
 				Engine.CreatePlaceholder("GetResourceNumEffect");
 				GameObject uiRoot = Engine.CreatePlaceholder("UI Root");
 				uiRoot.AddComponent<UIMainMgr>();
-				Engine.CreatePlaceholder("WorldUIMain").transform.parent = uiRoot.transform;
+				GameObject main = Engine.CreatePlaceholder("WorldUIMain");
+				main.transform.parent = uiRoot.transform;
+				// The main screen's task button.
+				NGUITools.AddChild(main, (GameObject)Resources.Load(GameAssetCache.TaskBtnPath));
 				BuildGuide(camera);
 			}
 		}

@@ -240,7 +240,7 @@ public class RoleTests
 		}
 	}
 
-	static S2CEpicMission Mission(int id, int state, int progress)
+	internal static S2CEpicMission Mission(int id, int state, int progress)
 	{
 		S2CEpicMission mission = new S2CEpicMission();
 		mission.missionId = id;
@@ -259,7 +259,7 @@ public class RoleTests
 			// A fresh login's list (the managers outlive a run).
 			Game.TaskMgr.TaskList.Clear();
 			// The task button of the main screen.
-			TaskBtn button = NGUITools.AddChild(WorldUIMain.Instance.gameObject, (GameObject)Resources.Load(GameAssetCache.TaskBtnPath)).GetComponent<TaskBtn>();
+			TaskBtn button = TaskBtn.Instance;
 			S2CEpicMissions all = new S2CEpicMissions();
 			all.mission.Add(Mission(1, 1, 10));
 			all.mission.Add(Mission(2, 0, 3));
@@ -282,7 +282,6 @@ public class RoleTests
 			ActiveDailyRewardItem[] items = reward.table.GetComponentsInChildren<ActiveDailyRewardItem>();
 			Assert.Equal(2, items.Length);
 
-			reward.GetBtn.onClick.Add(new EventDelegate(reward, "GetReward"));
 			UICamera.Click(reward.GetBtn.gameObject);
 			Assert.True(run.RunUntil(() => Game.TaskMgr.getAllTastNum() == 2));
 			// The next group replaces the finished one, whose reward (group 1) is shown.
