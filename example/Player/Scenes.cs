@@ -30,6 +30,7 @@ namespace Player
 			Engine.PrefabScripts["Prefabs/Pay/PayPopupPayUIFullScreen"] = "FullScreenPop";
 			// What the prefabs hold beyond their placeholders: filled arrays, wired buttons and fields.
 			TaskPrefabs();
+			HeroPrefabs();
 		}
 
 		/// <summary>
@@ -52,6 +53,22 @@ namespace Player
 			{
 				ActiveDailyReward reward = prefab.GetComponent<ActiveDailyReward>();
 				reward.GetBtn.onClick.Add(new EventDelegate(reward, "GetReward"));
+			};
+		}
+
+		/// <summary>
+		/// The role screen's hero button opens the hero screen, whose skill button opens the
+		/// hero's skill panel.
+		/// </summary>
+		static void HeroPrefabs()
+		{
+			Engine.PrefabSetups["Prefabs/RoleAttrbutePrefab/RoleAttrbute"] = delegate (GameObject prefab)
+			{
+				prefab.transform.Find("MyHeroBtn").GetComponent<UIButton>().onClick.Add(new EventDelegate(prefab.GetComponent<RoleAttrbute>(), "ClickMyHeroBtn"));
+			};
+			Engine.PrefabSetups["Prefabs/Hero/HeroUI"] = delegate (GameObject prefab)
+			{
+				prefab.transform.Find("SkillPointBtn").GetComponent<UIButton>().onClick.Add(new EventDelegate(prefab.GetComponent<HeroUI>(), "ClickSkillPointBtn"));
 			};
 		}
 
