@@ -1181,6 +1181,19 @@ public class ExlDataMgr : Singleton<ExlDataMgr>
 		Exl_Text = InitExlData("Data/Texts");
 	}
 
+	/// <summary>
+	/// The texts of a language (its folder name in lower case): its own table
+	/// "Data/&lt;folder&gt;/Texts" where the language has one, otherwise Data/Texts.
+	/// </summary>
+	public void InitText(string languageDir)
+	{
+		Exl_Text = InitExlData("Data/" + languageDir + "/Texts");
+		if (Exl_Text == null)
+		{
+			InitText();
+		}
+	}
+
 	public void InitTranslation()
 	{
 		Exl_Translation = InitExlData ("Data/Translation");

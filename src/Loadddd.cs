@@ -64,8 +64,8 @@ public class Loadddd : MonoBehaviour
 
     /// <summary>
     /// Switches the game to a language (its folder name in lower case): on the next frame, once
-    /// the choice is saved, the texts are read again and the screens are told; then this object
-    /// goes.
+    /// the choice is saved, the texts of that language are read (its own table where it has one)
+    /// and the screens are told; then this object goes.
     /// </summary>
     public void load(string languageDir)
     {
@@ -75,8 +75,9 @@ public class Loadddd : MonoBehaviour
     private void ReloadLanguage()
     {
         GameDebug.Log("Loadddd load language : " + _LanguageDir, "MyDebug=");
+        string languageDir = _LanguageDir;
         _LanguageDir = null;
-        Singleton<ExlDataMgr>.Instance.InitText();
+        Singleton<ExlDataMgr>.Instance.InitText(languageDir);
         Singleton<ExlDataMgr>.Instance.InitTranslation();
         Game.ChangeLanguage();
         Destroy(gameObject);

@@ -28,9 +28,11 @@ namespace Player
 			Engine.PrefabScripts["Prefabs/FreshmanGuide/GuideFreshman"] = "FreshmanGuide";
 			Engine.PrefabScripts["Prefabs/Activity/ActivityHistroyDetail"] = "ActivityHistroyDetai";
 			Engine.PrefabScripts["Prefabs/Pay/PayPopupPayUIFullScreen"] = "FullScreenPop";
+			Engine.PrefabScripts["Prefabs/Language/Language"] = "LanguageUI";
 			// What the prefabs hold beyond their placeholders: filled arrays, wired buttons and fields.
 			TaskPrefabs();
 			HeroPrefabs();
+			LanguagePrefabs();
 		}
 
 		/// <summary>
@@ -69,6 +71,18 @@ namespace Player
 			Engine.PrefabSetups["Prefabs/Hero/HeroUI"] = delegate (GameObject prefab)
 			{
 				prefab.transform.Find("SkillPointBtn").GetComponent<UIButton>().onClick.Add(new EventDelegate(prefab.GetComponent<HeroUI>(), "ClickSkillPointBtn"));
+			};
+		}
+
+		/// <summary>
+		/// The language screen's title is a text of the Texts table, set again when the language
+		/// changes.
+		/// </summary>
+		static void LanguagePrefabs()
+		{
+			Engine.PrefabSetups["Prefabs/Language/Language"] = delegate (GameObject prefab)
+			{
+				prefab.GetComponentInChildren<CommonUITitleSmall>().TitleLabel.gameObject.AddComponent<AutoText>().index = 3301;
 			};
 		}
 
