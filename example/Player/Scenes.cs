@@ -28,8 +28,12 @@ namespace Player
 			Engine.PrefabScripts["Prefabs/FreshmanGuide/GuideFreshman"] = "FreshmanGuide";
 			Engine.PrefabScripts["Prefabs/Activity/ActivityHistroyDetail"] = "ActivityHistroyDetai";
 			Engine.PrefabScripts["Prefabs/Pay/PayPopupPayUIFullScreen"] = "FullScreenPop";
+			Engine.PrefabScripts["Prefabs/Language/Language"] = "LanguageUI";
 			// What the prefabs hold beyond their placeholders: filled arrays, wired buttons and fields.
 			MailPrefabs();
+			TaskPrefabs();
+			HeroPrefabs();
+			LanguagePrefabs();
 		}
 
 		/// <summary>
@@ -50,6 +54,57 @@ namespace Player
 				send.SubLab.onChange.Add(new EventDelegate(send, "SubChange"));
 				send.DecLab.onChange.Add(new EventDelegate(send, "DescChange"));
 				prefab.transform.Find("SendBtn").GetComponent<UIButton>().onClick.Add(new EventDelegate(send, "ClickMailSendBtn"));
+			};
+		}
+
+		/// <summary>
+		/// The task button holds the task list (hidden until the button is clicked), whose reward
+		/// button opens the group's claim box; the claim box's button claims.
+		/// </summary>
+		static void TaskPrefabs()
+		{
+			Engine.PrefabSetups[GameAssetCache.TaskBtnPath] = delegate (GameObject prefab)
+			{
+				TaskBtn button = prefab.GetComponent<TaskBtn>();
+				button.TaskUI = (GameObject)Object.Instantiate(Resources.Load(GameAssetCache.TaskUIPath), prefab.transform);
+				button.TaskUI.SetActive(false);
+			};
+			Engine.PrefabSetups[GameAssetCache.TaskUIPath] = delegate (GameObject prefab)
+			{
+				prefab.transform.Find("RewardBtn").GetComponent<UIButton>().onClick.Add(new EventDelegate(prefab.GetComponent<TaskUI>(), "OpenReward"));
+			};
+			Engine.PrefabSetups["Prefabs/ActiveDaily/ActiveDailyReward"] = delegate (GameObject prefab)
+			{
+				ActiveDailyReward reward = prefab.GetComponent<ActiveDailyReward>();
+				reward.GetBtn.onClick.Add(new EventDelegate(reward, "GetReward"));
+			};
+		}
+
+		/// <summary>
+		/// The role screen's hero button opens the hero screen, whose skill button opens the
+		/// hero's skill panel.
+		/// </summary>
+		static void HeroPrefabs()
+		{
+			Engine.PrefabSetups["Prefabs/RoleAttrbutePrefab/RoleAttrbute"] = delegate (GameObject prefab)
+			{
+				prefab.transform.Find("MyHeroBtn").GetComponent<UIButton>().onClick.Add(new EventDelegate(prefab.GetComponent<RoleAttrbute>(), "ClickMyHeroBtn"));
+			};
+			Engine.PrefabSetups["Prefabs/Hero/HeroUI"] = delegate (GameObject prefab)
+			{
+				prefab.transform.Find("SkillPointBtn").GetComponent<UIButton>().onClick.Add(new EventDelegate(prefab.GetComponent<HeroUI>(), "ClickSkillPointBtn"));
+			};
+		}
+
+		/// <summary>
+		/// The language screen's title is a text of the Texts table, set again when the language
+		/// changes.
+		/// </summary>
+		static void LanguagePrefabs()
+		{
+			Engine.PrefabSetups["Prefabs/Language/Language"] = delegate (GameObject prefab)
+			{
+				prefab.GetComponentInChildren<CommonUITitleSmall>().TitleLabel.gameObject.AddComponent<AutoText>().index = 3301;
 			};
 		}
 
@@ -87,7 +142,10 @@ namespace Player
 				Engine.CreatePlaceholder("GetResourceNumEffect");
 				GameObject uiRoot = Engine.CreatePlaceholder("UI Root");
 				uiRoot.AddComponent<UIMainMgr>();
-				Engine.CreatePlaceholder("WorldUIMain").transform.parent = uiRoot.transform;
+				GameObject main = Engine.CreatePlaceholder("WorldUIMain");
+				main.transform.parent = uiRoot.transform;
+				// The main screen's task button.
+				NGUITools.AddChild(main, (GameObject)Resources.Load(GameAssetCache.TaskBtnPath));
 				BuildGuide(camera);
 			}
 		}
