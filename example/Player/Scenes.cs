@@ -1,6 +1,7 @@
 // The host's part of the scenes: in Unity each scene file holds these root objects and the engine
 // creates them; here they are built from the project's own classes, as placeholders that stand
 // for what the scene's prefabs held.
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace Player
@@ -29,6 +30,232 @@ namespace Player
 			Engine.PrefabScripts["Prefabs/Activity/ActivityHistroyDetail"] = "ActivityHistroyDetai";
 			Engine.PrefabScripts["Prefabs/Pay/PayPopupPayUIFullScreen"] = "FullScreenPop";
 			// What the prefabs hold beyond their placeholders: filled arrays, wired buttons and fields.
+			ActivityPrefabs();
+			CarrierPrefabs();
+			WorldPrefabs();
+			PayPrefabs();
+		}
+
+		/// <summary>
+		/// The login reward tile's four digit sprites and claim button, and the daily activity's
+		/// three rows of tasks.
+		/// </summary>
+		static void ActivityPrefabs()
+		{
+			Engine.PrefabSetups["Prefabs/LoginReward/LoginRewardItem"] = delegate (GameObject prefab)
+			{
+				LoginRewardItem item = prefab.GetComponent<LoginRewardItem>();
+				item.ItemNumSpr = Slots<UISprite>(item, "Num", 4);
+				Wire(item.CanGetBtn, item, "ClickFreeGetBtn");
+			};
+			Engine.PrefabSetups["Prefabs/ActiveDaily/ActiveDailyUI"] = delegate (GameObject prefab)
+			{
+				ActiveDailyUI ui = prefab.GetComponent<ActiveDailyUI>();
+				ui.Rows = Objects(ui, "Row", 3);
+			};
+		}
+
+		/// <summary>
+		/// The carrier class window's three material slots, the sale box (opened as a window) and
+		/// its two confirm buttons, the plane window's three tabs and material slot, the material
+		/// window's two quality frames, and the academy's three tabs and five condition rows.
+		/// </summary>
+		static void CarrierPrefabs()
+		{
+			Engine.PrefabSetups["Prefabs/Base/CVBaseClassUIPrefab"] = delegate (GameObject prefab)
+			{
+				CVBaseClassUI ui = prefab.GetComponent<CVBaseClassUI>();
+				ui.NeedItems = Slots<BaseClassMaterItemUI>(ui, "NeedItem", 3);
+			};
+			Engine.PrefabSetups["Prefabs/Base/CVSellMsgBox"] = delegate (GameObject prefab)
+			{
+				prefab.AddComponent<ComponentBase>();
+				CVSellMsgBox box = prefab.GetComponent<CVSellMsgBox>();
+				Wire(box.OKPanel.transform.Find("OKBtn").gameObject, box, "OnClickOkBtn");
+				Wire(box.AgainOKPanel.transform.Find("OKBtn").gameObject, box, "OnClickAgainOkBtn");
+			};
+			Engine.PrefabSetups["Prefabs/Factory/AirInfoUI"] = delegate (GameObject prefab)
+			{
+				AirInfoUI ui = prefab.GetComponent<AirInfoUI>();
+				ui.Buttons = Objects(ui, "Button", 3);
+				Wire(ui.Buttons[0], ui, "ClickAirBtn");
+				Wire(ui.Buttons[1], ui, "ClickUpgradeBtn");
+				Wire(ui.Buttons[2], ui, "ClickQualityBtn");
+				ui.Airupgrade.MaterItem = Slots<AirUpgradeMaterItem>(ui.Airupgrade, "MaterItem", 1);
+			};
+			Engine.PrefabSetups["Prefabs/Factory/AirMaterialInfo"] = delegate (GameObject prefab)
+			{
+				AirMaterialInfo info = prefab.GetComponent<AirMaterialInfo>();
+				info.QualityKT = Slots<UISprite>(info, "QualityKT", 2);
+			};
+			Engine.PrefabSetups["Prefabs/LabImproved/LabImprovedUI"] = delegate (GameObject prefab)
+			{
+				StrengthenAcademyUI ui = prefab.GetComponent<StrengthenAcademyUI>();
+				ui.Buttons = Objects(ui, "Button", 3);
+			};
+			Engine.PrefabSetups["Prefabs/LabImproved/StrengthenOneSkill"] = delegate (GameObject prefab)
+			{
+				StrengthenOneSkill one = prefab.GetComponent<StrengthenOneSkill>();
+				one.Requires = Slots<LabRequireitem>(one, "Require", 5);
+			};
+		}
+
+		/// <summary>
+		/// The pirate finder's four row backgrounds; the wonder panel's three button layouts (3, 4
+		/// and 5 slots) and its button prefab, whose tap opens the button's screen; the wonder
+		/// reward screen's five tiers; the cross-server screen's three zone buttons and join
+		/// button, and its detail's three rows of the player's neighbourhood.
+		/// </summary>
+		static void WorldPrefabs()
+		{
+			Engine.PrefabSetups["Prefabs/Pirate/PirateFindUI"] = delegate (GameObject prefab)
+			{
+				PirateFindUI ui = prefab.GetComponent<PirateFindUI>();
+				ui.Back = Objects(ui, "Back", 4);
+			};
+			Engine.PrefabSetups["Prefabs/Miracle/WorldMiralceUI"] = delegate (GameObject prefab)
+			{
+				WorldMiralceUI ui = prefab.GetComponent<WorldMiralceUI>();
+				ui.BtContrl = Objects(ui, "Layout", 3);
+				ui.AllBtContrl = new BtType[3];
+				for (int i = 0; i < 3; i++)
+				{
+					ui.AllBtContrl[i] = new BtType();
+					ui.AllBtContrl[i].btType = Objects(ui.BtContrl[i].transform, "Slot", 3 + i);
+				}
+				ui.miracleBtInfo = Resources.Load<GameObject>("Prefabs/Miracle/MiracleBtInfo");
+			};
+			Engine.PrefabSetups["Prefabs/Miracle/MiracleBtInfo"] = delegate (GameObject prefab)
+			{
+				Wire(prefab, prefab.GetComponent<MiracleBtInfo>(), "MirBtOnClick");
+			};
+			Engine.PrefabSetups["Prefabs/Miracle/MiracleRewardUI"] = delegate (GameObject prefab)
+			{
+				MiracleReward reward = prefab.GetComponent<MiracleReward>();
+				reward.pointItemList = new List<MiracleReward.PoinItem>();
+				for (int i = 0; i < 5; i++)
+				{
+					reward.pointItemList.Add(Tier(prefab.transform.Find("Tier" + i)));
+				}
+			};
+			Engine.PrefabSetups["Prefabs/CrossServer/CrossServerUI"] = delegate (GameObject prefab)
+			{
+				CrossServerUI ui = prefab.GetComponent<CrossServerUI>();
+				ui.CompetitionAreaBtns = Slots<UIRadioButton>(ui, "Zone", 3);
+				Wire(ui.CompetitionAreaBtns[0].gameObject, ui, "ClickT1Btn");
+				Wire(ui.CompetitionAreaBtns[1].gameObject, ui, "ClickT2Btn");
+				Wire(ui.CompetitionAreaBtns[2].gameObject, ui, "ClickT3Btn");
+				ui.TransFerBtnBgs = Slots<UISprite>(ui.TransFerBtn, "Bg", 1);
+				Wire(ui.TransFerBtn.gameObject, ui, "ClickTransferBtn");
+			};
+			Engine.PrefabSetups["Prefabs/CrossServer/CrossServerDetail"] = delegate (GameObject prefab)
+			{
+				CrossServerDetail detail = prefab.GetComponent<CrossServerDetail>();
+				detail.MyRanks = Slots<WorldBossHistroyItem>(detail, "MyRank", 3);
+			};
+		}
+
+		/// <summary>
+		/// A wonder reward tier: its labels, icons and panels, each a child named after its field.
+		/// </summary>
+		static MiracleReward.PoinItem Tier(Transform root)
+		{
+			MiracleReward.PoinItem tier = new MiracleReward.PoinItem();
+			tier.labelTargetPoint = root.Find("labelTargetPoint").GetComponent<UILabel>();
+			tier.spriteTargetPoint = root.Find("spriteTargetPoint").GetComponent<UISprite>();
+			tier.itemObj = root.Find("itemObj").gameObject;
+			tier.lableTitle = root.Find("lableTitle").GetComponent<UILabel>();
+			tier.labelContent = root.Find("labelContent").GetComponent<UILabel>();
+			tier.labelCount = root.Find("labelCount").GetComponent<UILabel>();
+			tier.spItemBg = root.Find("spItemBg").GetComponent<UISprite>();
+			tier.spItemIcon = root.Find("spItemIcon").GetComponent<UITexture>();
+			tier.spriteBg = root.Find("spriteBg").GetComponent<UISprite>();
+			tier.effectObj = root.Find("effectObj").gameObject;
+			tier.cvObj = root.Find("cvObj").gameObject;
+			tier.cvIcon = root.Find("cvIcon").GetComponent<UITexture>();
+			tier.cvName = root.Find("cvName").GetComponent<UILabel>();
+			tier.planeObj = root.Find("planeObj").gameObject;
+			tier.planeIcon = root.Find("planeIcon").GetComponent<UITexture>();
+			tier.plabeName = root.Find("plabeName").GetComponent<UILabel>();
+			return tier;
+		}
+
+		/// <summary>
+		/// The pay buttons: a gold package's, a charge activity's, a promotion row's; the promotion
+		/// panel's four tabs, its invest plan's buy button and its cost rank's rank button; and the
+		/// cost ranking's list, a vertical scroll view with four rows to wrap.
+		/// </summary>
+		static void PayPrefabs()
+		{
+			Engine.PrefabSetups["Prefabs/Pay/payList"] = delegate (GameObject prefab)
+			{
+				payInfo info = prefab.GetComponent<payInfo>();
+				Wire(info.button.gameObject, info, "Btn_Pay");
+			};
+			Engine.PrefabSetups["Prefabs/Pay/PayActivity"] = delegate (GameObject prefab)
+			{
+				PayActivity pay = prefab.GetComponent<PayActivity>();
+				Wire(pay.PayBtn.gameObject, pay, "Btn_Pay");
+			};
+			Engine.PrefabSetups["Prefabs/Pay/PayActivityPanelEntry"] = delegate (GameObject prefab)
+			{
+				PayActivityPanelEntry entry = prefab.GetComponent<PayActivityPanelEntry>();
+				Wire(entry.FunBtn.gameObject, entry, "OnClickBtn");
+			};
+			Engine.PrefabSetups["Prefabs/Pay/PayActivityPanel"] = delegate (GameObject prefab)
+			{
+				PayActivityPanel panel = prefab.GetComponent<PayActivityPanel>();
+				Wire(panel.Btn1, panel, "OnClickBtn1");
+				Wire(panel.Btn2, panel, "OnClickBtn2");
+				Wire(panel.Btn3, panel, "OnClickBtn3");
+				Wire(panel.Btn4, panel, "OnClickBtn4");
+				Wire(panel.investPlanPanel.FunBtn, panel.investPlanPanel, "OnClickInvestBtn");
+				Wire(panel.consumePanel_2.ClickRankLab.gameObject, panel.consumePanel_2, "OnClickRank");
+			};
+			Engine.PrefabSetups["Prefabs/Pay/PayActivityCostRankPanel"] = delegate (GameObject prefab)
+			{
+				prefab.AddComponent<UIPanel>();
+				prefab.AddComponent<UIScrollView>().movement = UIScrollView.Movement.Vertical;
+				PayActivityCostRankPanel panel = prefab.GetComponent<PayActivityCostRankPanel>();
+				for (int i = 0; i < 4; i++)
+				{
+					panel.ListTable.transform.Find("Row" + i).gameObject.AddComponent<PayActivityCostRankItem>();
+				}
+			};
+		}
+
+		/// <summary>
+		/// count components named name0, name1... under owner, as a prefab's array holds them.
+		/// </summary>
+		static T[] Slots<T>(Component owner, string name, int count) where T : Component
+		{
+			T[] slots = new T[count];
+			for (int i = 0; i < count; i++)
+			{
+				slots[i] = owner.transform.Find(name + i).GetComponent<T>();
+			}
+			return slots;
+		}
+
+		/// <summary>
+		/// count objects named name0, name1... under owner, as a prefab's array holds them.
+		/// </summary>
+		static GameObject[] Objects(Component owner, string name, int count)
+		{
+			GameObject[] objects = new GameObject[count];
+			for (int i = 0; i < count; i++)
+			{
+				objects[i] = owner.transform.Find(name + i).gameObject;
+			}
+			return objects;
+		}
+
+		/// <summary>
+		/// A button whose click calls target's method, as the prefab wires its onClick.
+		/// </summary>
+		static void Wire(GameObject button, MonoBehaviour target, string method)
+		{
+			button.GetComponent<UIButton>().onClick.Add(new EventDelegate(target, method));
 		}
 
 		/// <summary>
@@ -60,14 +287,45 @@ namespace Player
 				Engine.CreatePlaceholder("WorldInit");
 				Engine.CreatePlaceholder("WorldBattleManager");
 				GameObject background = Engine.CreatePlaceholder("CityMainBackgroupMgr");
-				Engine.CreatePlaceholder("CityMainManager").transform.parent = background.transform;
+				GameObject city = Engine.CreatePlaceholder("CityMainManager");
+				city.transform.parent = background.transform;
+				BuildCity(city.GetComponent<CityMainManager>());
 				Engine.CreatePlaceholder("CityOutSortMgr");
 				Engine.CreatePlaceholder("GetResourceNumEffect");
 				GameObject uiRoot = Engine.CreatePlaceholder("UI Root");
 				uiRoot.AddComponent<UIMainMgr>();
-				Engine.CreatePlaceholder("WorldUIMain").transform.parent = uiRoot.transform;
+				GameObject main = Engine.CreatePlaceholder("WorldUIMain");
+				main.transform.parent = uiRoot.transform;
+				BuildMainScreen(main);
 				BuildGuide(camera);
 			}
+		}
+
+		/// <summary>
+		/// The city's fixed plots among its buildings: the activity entry and the online gift, each
+		/// tapped as a button; and the helicopter's gift, whose drop tween ends in GiftTweenFinish.
+		/// </summary>
+		static void BuildCity(CityMainManager city)
+		{
+			ActivityEnter enter = city.BuildingParent.transform.Find("ActivityPlot/ActivityEnter").gameObject.AddComponent<ActivityEnter>();
+			Wire(enter.gameObject, enter, "EnterEvent");
+			RewardUI gift = city.BuildingParent.transform.Find("GiftPlot/RewardUI").gameObject.AddComponent<RewardUI>();
+			Wire(gift.gameObject, gift, "GetReward");
+			RewardHelicopter helicopter = city.rewardHelicopter;
+			helicopter.GiftObject.GetComponent<TweenPosition>().onFinished.Add(new EventDelegate(helicopter, "GiftTweenFinish"));
+		}
+
+		/// <summary>
+		/// The main screen's buttons: the login reward, the promotions and the timed pay offer.
+		/// </summary>
+		static void BuildMainScreen(GameObject main)
+		{
+			LoginRewardBtn login = main.transform.Find("LoginRewardBtn").gameObject.AddComponent<LoginRewardBtn>();
+			Wire(login.gameObject, login, "ClickLoginReward");
+			PromotePay promote = main.transform.Find("PromotePay").gameObject.AddComponent<PromotePay>();
+			Wire(promote.Btn, promote, "OnClickBtn");
+			FullScreenReward offer = main.transform.Find("FullScreenReward").gameObject.AddComponent<FullScreenReward>();
+			Wire(offer.rewardBtn, offer, "OnClickRewardBtn");
 		}
 
 		/// <summary>

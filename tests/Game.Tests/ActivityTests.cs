@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Text.Json.Nodes;
 using net_pb;
 using UnityEngine;
 using Xunit;
@@ -51,15 +53,12 @@ public class ActivityTests
 	}
 
 	/// <summary>
-	/// A click on the activity building: its entry (a child of the plot prefab, under the city's
-	/// plots) asks the server's time and the list opens on the answer.
+	/// A tap on the activity building's entry (on its plot among the city's buildings) asks the
+	/// server's time and the list opens on the answer.
 	/// </summary>
 	internal static ActivityNewUI OpenActivityList(GameRun run)
 	{
-		Transform plot = CityMainManager.Instance.BuildingParent.transform.Find("ActivityPlot");
-		ActivityEnter enter = plot.Find("ActivityEnter").gameObject.AddComponent<ActivityEnter>();
-		run.RunFrames(2);
-		enter.EnterEvent();
+		UICamera.Click(Find<ActivityEnter>().gameObject);
 		run.RunUntil(() => Find<ActivityNewUI>() != null);
 		run.RunFrames(2);
 		return Find<ActivityNewUI>();
@@ -79,24 +78,13 @@ public class ActivityTests
 	}
 
 	/// <summary>
-	/// The login reward tile prefab with its four digit sprites.
+	/// The shipped enter-game answers (10003) with the online reward's seconds left until the gift.
 	/// </summary>
-	static void LoginRewardItemPrefab()
+	static string EnterWithOnlineReward(int seconds)
 	{
-		LoginRewardItem item = ((GameObject)Resources.Load("Prefabs/LoginReward/LoginRewardItem")).GetComponent<LoginRewardItem>();
-		item.ItemNumSpr = new UISprite[4];
-		for (int i = 0; i < 4; i++)
-		{
-			item.ItemNumSpr[i] = item.transform.Find("Num" + i).GetComponent<UISprite>();
-		}
-	}
-
-	/// <summary>
-	/// The city screen's login reward button.
-	/// </summary>
-	static LoginRewardBtn LoginButton()
-	{
-		return WorldUIMain.Instance.transform.Find("LoginRewardBtn").gameObject.AddComponent<LoginRewardBtn>();
+		JsonNode enter = JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "world.json")))["10003"];
+		enter[1]["body"]["onlineReward"] = JsonNode.Parse("{ \"lef_time\": " + seconds + " }");
+		return ", \"10003\": " + enter.ToJsonString();
 	}
 
 	/// <summary>
@@ -214,7 +202,6 @@ public class ActivityTests
 		using (GameRun run = Start(MondayOne, Answer(30601, "PBInt", "{ \"value\": 1 }")))
 		{
 			ActiveDailyUI ui = (ActiveDailyUI)WorldUIMain.Instance.OpenCommonUIPanelBase("Prefabs/ActiveDaily/ActiveDailyUI");
-			ui.Rows = new GameObject[] { new GameObject("Row0"), new GameObject("Row1"), new GameObject("Row2") };
 			S2CAnimateInfo info = new S2CAnimateInfo { lef_time = 3600 };
 			info.scores.AddRange(new[] { Kv(1, 30), Kv(2, 15), Kv(3, 4), Kv(4, 1) });
 			info.boxes.AddRange(new[] { Kv(1, 0), Kv(2, 0), Kv(3, 0), Kv(4, 0) });
@@ -266,15 +253,14 @@ public class ActivityTests
 		Game.LoginRewardMgr = new LoginRewardMgr();
 		using (GameRun run = Start(MondayOne, Answer(30201, "PBReward", "{ \"type\": 7, \"arg1\": 1002, \"arg2\": 2 }")))
 		{
-			LoginRewardItemPrefab();
-			LoginRewardBtn button = LoginButton();
-			run.RunFrames(2);
+			// The city screen's login reward button.
+			LoginRewardBtn button = LoginRewardBtn.Instance;
 			run.Push(30200, DayTwoDue());
 			run.RunUntil(() => Game.LoginRewardMgr.HaveMsgCount == 1);
 			Assert.True(button.gameObject.activeSelf);
 			Assert.True(button.Effectobj.activeSelf);
 
-			button.ClickLoginReward();
+			UICamera.Click(button.gameObject);
 			run.RunFrames(1);
 			LoginRewardUI ui = Find<LoginRewardUI>();
 			LoginRewardItem day2 = ui.ItemParent.transform.Find("LoginReward02").GetComponent<LoginRewardItem>();
@@ -286,7 +272,7 @@ public class ActivityTests
 			ui.ItemParent.transform.Find("LoginReward03").GetComponent<LoginRewardItem>().ClickFreeGetBtn();
 			Assert.False(run.Sent(C2S_ActionEnumEnum.C2S_CONTINUE_REWARD_REWARD));
 
-			day2.ClickFreeGetBtn();
+			UICamera.Click(day2.CanGetBtn);
 			run.RunUntil(() => Game.LoginRewardMgr.LastRewardDay == 2);
 
 			Assert.Equal(2, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_CONTINUE_REWARD_REWARD).value);
@@ -328,24 +314,20 @@ public class ActivityTests
 	public void OnlineRewardArrivesByHelicopterAndIsShownWhenClaimed()
 	{
 		Game.RewardMgr = new RewardMgr();
-		using (GameRun run = Start(MondayOne, Answer(10701, "PBRewardList", "{ \"reward\": [ { \"type\": 7, \"arg1\": 1001, \"arg2\": 5 } ] }")))
+		using (GameRun run = Start(MondayOne, Answer(10701, "PBRewardList", "{ \"reward\": [ { \"type\": 7, \"arg1\": 1001, \"arg2\": 5 } ] }") + EnterWithOnlineReward(20)))
 		{
 			RewardHelicopter heli = CityMainManager.Instance.rewardHelicopter;
-			// The gift's drop tween ends in GiftTweenFinish, as wired in the prefab.
-			heli.GiftObject.GetComponent<TweenPosition>().AddOnFinished(heli.GiftTweenFinish);
-			run.Push(10700, new S2COnlineRewardInfo { can_deliver = false, lef_time = 14 });
-			run.RunUntil(() => Game.RewardMgr.CountDown > 0);
-			RewardUI gift = CityMainManager.Instance.BuildingParent.transform.Find("GiftPlot/RewardUI").gameObject.AddComponent<RewardUI>();
-			run.RunFrames(2);
+			// The gift on its plot among the city's buildings.
+			RewardUI gift = Find<RewardUI>();
 
 			// Too early: the pop-up tells the time left and nothing is claimed.
-			gift.GetReward();
+			UICamera.Click(gift.gameObject);
 			Assert.True(Find<RewardGet>().CountDownLabel.gameObject.activeSelf);
 			Assert.False(run.Sent(C2S_ActionEnumEnum.C2S_ONLINE_REWARD_DELIVER));
 			UnityEngine.Object.Destroy(Find<RewardGet>().gameObject);
 
 			// 11 seconds before the end the helicopter sets off.
-			run.RunUntil(() => heli.gameObject.activeSelf, 200);
+			run.RunUntil(() => heli.gameObject.activeSelf, 400);
 			Assert.True(Game.RewardMgr.CountDown <= 11f && Game.RewardMgr.CountDown > 10f);
 			Assert.True(CityMainManager.Instance.CanGetGift);
 
@@ -360,7 +342,7 @@ public class ActivityTests
 			// It stands over the drop spot.
 			Assert.True((heli.transform.localPosition - new Vector3(0, 100, 100)).magnitude < 1f);
 
-			gift.GetReward();
+			UICamera.Click(gift.gameObject);
 			run.RunUntil(() => Find<RewardGet>() != null);
 			Assert.True(run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_ONLINE_REWARD_DELIVER)));
 			Assert.Equal("Item 1001 name:5", Find<RewardGet>().RewardLabel.text.Trim());
@@ -376,9 +358,6 @@ public class ActivityTests
 		using (GameRun run = Start(MondayOne))
 		{
 			PlayerPrefs.DeleteKey("SevenDayLogin");
-			LoginRewardItemPrefab();
-			LoginButton();
-			run.RunFrames(2);
 			// A full-screen pay offer waits (FullScreenReward queues it); then the login reward info
 			// comes and the button queues its panel and starts the queue.
 			Game.PopupControlMgr.SetPopInfo(new object[] { 4, 1001 });

@@ -197,8 +197,6 @@ public class CarrierTests
 		string world = CvJobs.World("{'14120': [ {'id': 14102, 'type': 'S2CAirCraftCarrier', 'body': {'produceId': 7, 'infoId': 10001, 'colorQuality': 3, 'level': 3}} ]}");
 		using (GameRun run = new GameRun(world))
 		{
-			CVBaseClassUI prefab = Resources.Load<GameObject>("Prefabs/Base/CVBaseClassUIPrefab").GetComponent<CVBaseClassUI>();
-			prefab.NeedItems = CvJobs.Slots<BaseClassMaterItemUI>(prefab, "NeedItem", 3);
 			List<int> tips = CvJobs.Tips();
 			CVBaseUI ui = OpenBase(run, CvJobs.Carrier(7, 10001, 2, 3), CvJobs.Carrier(8, 10002, 1, 1));
 			CvJobs.Item(run, 40001, 2);
@@ -343,8 +341,6 @@ public class CarrierTests
 		string world = CvJobs.World("{'14104': [ {'id': 14104, 'type': 'S2CAirCraftCarrier', 'body': {'produceId': 7, 'infoId': 10001}} ]}");
 		using (GameRun run = new GameRun(world))
 		{
-			// The sale box is opened as a window: its prefab carries a ComponentBase beside it.
-			Resources.Load<GameObject>("Prefabs/Base/CVSellMsgBox").AddComponent<ComponentBase>();
 			List<int> tips = CvJobs.Tips();
 			CVBaseUI ui = OpenBase(run, CvJobs.Carrier(7, 10001, 2, 3), CvJobs.Carrier(8, 10002, 3, 1));
 			ui.CVListObj1.OnClickSell();
@@ -352,9 +348,9 @@ public class CarrierTests
 			Assert.Equal("CV 10001 name", box.TitleLabel.text);
 			Assert.Equal("+500", box.CanGetNumLabel.text);
 
-			box.OnClickOkBtn();
+			UICamera.Click(box.OKPanel.transform.Find("OKBtn").gameObject);
 			Assert.True(box.AgainOKPanel.activeSelf);
-			box.OnClickAgainOkBtn();
+			UICamera.Click(box.AgainOKPanel.transform.Find("OKBtn").gameObject);
 			run.RunUntil(() => Game.CVMgr.CVInfoList.Count == 1);
 			run.RunFrames(2);
 			Assert.Equal(7, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_DELETE_AIRCRAFTCARRIER).value);
@@ -368,7 +364,6 @@ public class CarrierTests
 	{
 		using (GameRun run = new GameRun())
 		{
-			Resources.Load<GameObject>("Prefabs/Base/CVSellMsgBox").AddComponent<ComponentBase>();
 			List<int> tips = CvJobs.Tips();
 			S2CAirCraftCarrier busy = CvJobs.Carrier(7, 10001, 2, 3);
 			busy.state = 1;
@@ -465,13 +460,10 @@ public class CarrierTests
 	}
 
 	/// <summary>
-	/// The plane window (AirInfoUI) as its prefab holds it: three tab buttons, one material slot.
+	/// The plane window (AirInfoUI) opened from a plane's tile.
 	/// </summary>
 	static AirInfoUI OpenPlane(GameRun run, AirItemList tile)
 	{
-		AirInfoUI prefab = Resources.Load<GameObject>("Prefabs/Factory/AirInfoUI").GetComponent<AirInfoUI>();
-		prefab.Buttons = CvJobs.Objects(prefab, "Button", 3);
-		prefab.Airupgrade.MaterItem = CvJobs.Slots<AirUpgradeMaterItem>(prefab.Airupgrade, "MaterItem", 1);
 		tile.ClickRadioBtn();
 		run.RunFrames(3);
 		return CvJobs.Find<AirInfoUI>();
@@ -492,13 +484,13 @@ public class CarrierTests
 			AirInfoUI win = OpenPlane(run, ui.PlaneGrid.GetComponentInChildren<AirItemList>());
 			Assert.Equal("Plane 2001 name", win.Title.text);
 
-			win.ClickUpgradeBtn();
+			UICamera.Click(win.Buttons[1]);
 			win.Airupgrade.ClickUPBtn();
 			run.RunUntil(() => Game.AirPlaneMgr.GetAirItemByProduceId(501).plane.level == 2);
 			Assert.Equal(501, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_BATTLE_PLANE_LEVEL_UP).value);
 			Assert.Equal("Lv.2", ui.PlaneGrid.GetComponentInChildren<AirItemList>().Level.text);
 
-			win.ClickQualityBtn();
+			UICamera.Click(win.Buttons[2]);
 			win.Airquality.ClickAdvanceBtn();
 			run.RunUntil(() => Game.AirPlaneMgr.GetAirItemByProduceId(501).plane.plane_id == 2002);
 			Assert.Equal(501, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_BATTLE_PLANE_QUALITY_UP).value);
@@ -515,7 +507,7 @@ public class CarrierTests
 			CvJobs.Tap(run, 9);
 			AirPlaneUI ui = AirPlaneUI.CB;
 			AirInfoUI win = OpenPlane(run, ui.PlaneGrid.GetComponentInChildren<AirItemList>());
-			win.ClickAirBtn();
+			UICamera.Click(win.Buttons[0]);
 			Assert.True(win.Airinfo.ResolveBtn.isEnabled);
 			win.Airinfo.ClickRemake();
 			CvJobs.Find<AirRemakeUI>().ClickRemakeBtn();
@@ -536,7 +528,7 @@ public class CarrierTests
 			CvJobs.Carriers(run, cv);
 			run.Push(S2C_ActionEnumEnum.S2C_BATTLE_PLANE_ADD, CvJobs.Plane(502, 2001));
 			win = OpenPlane(run, ui.PlaneGrid.GetComponentInChildren<AirItemList>());
-			win.ClickAirBtn();
+			UICamera.Click(win.Buttons[0]);
 			Assert.False(win.Airinfo.ResolveBtn.isEnabled);
 			win.Airinfo.ClickResolve();
 			Assert.Equal(1, CvJobs.Count(run, C2S_ActionEnumEnum.C2S_BATTLE_PLANE_RESOLVE));
@@ -549,8 +541,6 @@ public class CarrierTests
 		string world = CvJobs.World("{'14310': [ {'id': 10370, 'type': 'S2CItemUpdate', 'body': {'item_id': 50001, 'num': 1}}, {'id': 10370, 'type': 'S2CItemUpdate', 'body': {'item_id': 50002, 'num': 2}} ]}", 9, 3);
 		using (GameRun run = new GameRun(world))
 		{
-			AirMaterialInfo prefab = Resources.Load<GameObject>("Prefabs/Factory/AirMaterialInfo").GetComponent<AirMaterialInfo>();
-			prefab.QualityKT = CvJobs.Slots<UISprite>(prefab, "QualityKT", 2);
 			CvJobs.Item(run, 50001, 5);
 			CvJobs.Tap(run, 9);
 			AirPlaneUI ui = AirPlaneUI.CB;

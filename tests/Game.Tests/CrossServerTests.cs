@@ -18,25 +18,10 @@ public class CrossServerTests
 		""selfRank"": 2, ""selfData"": { ""role_id"": 5001, ""role_name"": ""Me"", ""value"": 300 } }";
 
 	/// <summary>
-	/// The screen's prefab: its three zone buttons and the join button's background.
-	/// </summary>
-	static void CrossServerUIPrefab()
-	{
-		CrossServerUI ui = ((GameObject)Resources.Load("Prefabs/CrossServer/CrossServerUI")).GetComponent<CrossServerUI>();
-		ui.CompetitionAreaBtns = new UIRadioButton[3];
-		for (int i = 0; i < 3; i++)
-		{
-			ui.CompetitionAreaBtns[i] = ui.transform.Find("T" + (i + 1) + "Btn").GetComponent<UIRadioButton>();
-		}
-		ui.TransFerBtnBgs = new UISprite[] { ui.TransFerBtn.transform.Find("Bg").GetComponent<UISprite>() };
-	}
-
-	/// <summary>
 	/// The war's card of the activity list opens the screen.
 	/// </summary>
 	static CrossServerUI OpenFromActivityList(GameRun run)
 	{
-		CrossServerUIPrefab();
 		ActivityNewUI list = ActivityTests.OpenActivityList(run);
 		UICamera.Click(ActivityTests.Card(list, "Text 2703").gameObject);
 		run.RunFrames(3);
@@ -93,7 +78,7 @@ public class CrossServerTests
 			run.RunUntil(() => Game.MyMarchListMgr.MyBattleMarchInfoList.Count == 0);
 			CrossServerUI ui = OpenFromActivityList(run);
 			// Joining uses an item: its window's button sends the request.
-			ui.ClickTransferBtn();
+			UICamera.Click(ui.TransFerBtn.gameObject);
 			ActivityTests.Find<ItemSingle>().OnUse();
 			run.RunUntil(() => Game.CrossServerMgr.IsCrossServer);
 
@@ -106,7 +91,7 @@ public class CrossServerTests
 			Game.CrossServerMgr.OpenCrossServerUI(false);
 			run.RunFrames(3);
 			Assert.Equal("Text 2000427", ui.TransFerBtnLabel.text);
-			ui.ClickTransferBtn();
+			UICamera.Click(ui.TransFerBtn.gameObject);
 			GameObject center = WorldUIMain.Instance.CenterCityUI;
 			UICamera.Click(center.transform.GetChild(center.transform.childCount - 1).Find("OKBtn").gameObject);
 			run.RunUntil(() => !Game.CrossServerMgr.IsCrossServer);
@@ -131,7 +116,7 @@ public class CrossServerTests
 			try
 			{
 				int boxes = WorldUIMain.Instance.CenterCityUI.transform.childCount;
-				ui.ClickTransferBtn();
+				Assert.True(UICamera.Click(ui.TransFerBtn.gameObject));
 				run.RunFrames(2);
 
 				Assert.Equal(boxes, WorldUIMain.Instance.CenterCityUI.transform.childCount);
@@ -155,13 +140,6 @@ public class CrossServerTests
 			+ ActivityTests.Answer(50334, "S2CUniverseWarRankingTop", @"{ ""ranking"": [ { ""role_id"": 7, ""role_name"": ""Ann"", ""value"": 800 } ] }");
 		using (GameRun run = ActivityTests.Start(TuesdayOne, answers))
 		{
-			// The detail prefab's three rows of the player's neighbourhood.
-			CrossServerDetail prefab = ((GameObject)Resources.Load("Prefabs/CrossServer/CrossServerDetail")).GetComponent<CrossServerDetail>();
-			prefab.MyRanks = new WorldBossHistroyItem[3];
-			for (int i = 0; i < 3; i++)
-			{
-				prefab.MyRanks[i] = prefab.transform.Find("MyRank" + i).GetComponent<WorldBossHistroyItem>();
-			}
 			CrossServerUI ui = OpenFromActivityList(run);
 			run.RunUntil(() => ui.ScoreObj.activeSelf);
 

@@ -89,13 +89,11 @@ public class PayTests
 	}
 
 	/// <summary>
-	/// A tap on a button whose onClick the prefab wires to target's method.
+	/// A tap on a button, which must take it.
 	/// </summary>
-	static void Tap(UIButton button, MonoBehaviour target, string method)
+	static void Tap(GameObject button)
 	{
-		button.onClick.Clear();
-		button.onClick.Add(new EventDelegate(target, method));
-		Assert.True(UICamera.Click(button.gameObject));
+		Assert.True(UICamera.Click(button));
 	}
 
 	/// <summary>
@@ -211,7 +209,7 @@ public class PayTests
 			int records = Pay.PayCheckGoogleMgr.PayCheckList.Count;
 			float charged = Singleton<Game>.Instance.ClientRoleInfo.total_charge;
 			payInfo gold = Packages(OpenPayScreen(run))["pay.gold.102.1"];
-			Tap(gold.button, gold, "Btn_Pay");
+			Tap(gold.button.gameObject);
 			Assert.True(run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_CHARGE_THROUGH_CARGO)));
 			Assert.False(run.RunUntil(() => verify.Posts.Count > 0, 200));
 
@@ -234,7 +232,7 @@ public class PayTests
 			Game.DisplayPromptCenterDelegate onPrompt = delegate (int id, string text, int color) { prompts.Add(id); };
 			Singleton<Game>.Instance.DisplayPromptCenterEvt += onPrompt;
 			payInfo gold = Packages(OpenPayScreen(run))["pay.gold.102.1"];
-			Tap(gold.button, gold, "Btn_Pay");
+			Tap(gold.button.gameObject);
 			Assert.True(run.RunUntil(() => prompts.Contains(-10017)));
 			Singleton<Game>.Instance.DisplayPromptCenterEvt -= onPrompt;
 
@@ -258,7 +256,7 @@ public class PayTests
 			PayActivity pack = OpenPayScreen(run).pal.actPranet.GetComponentsInChildren<PayActivity>()[0];
 			float charged = Singleton<Game>.Instance.ClientRoleInfo.total_charge;
 			StoreBilling.SetPaid("pay.pack.201.1");
-			Tap(pack.PayBtn, pack, "Btn_Pay");
+			Tap(pack.PayBtn.gameObject);
 			Assert.True(run.RunUntil(() => Singleton<Game>.Instance.ClientRoleInfo.total_charge != charged));
 
 			Assert.Equal(1001, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_CHARGE_CHECK).value);
@@ -304,7 +302,7 @@ public class PayTests
 			payInfo gold = Packages(OpenPayScreen(run))["pay.gold.102.1"];
 			verify.Refuse = true;
 			StoreBilling.SetPaid("pay.gold.102.1");
-			Tap(gold.button, gold, "Btn_Pay");
+			Tap(gold.button.gameObject);
 			Assert.True(run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_CHARGE_THROUGH_CARGO)));
 			PBString cargo = new PBString();
 			cargo.value = "cargo-5001-1";
@@ -318,7 +316,7 @@ public class PayTests
 			run.RunFrames(1250);
 			verify.Refuse = false;
 			StoreBilling.SetPaid("pay.gold.102.1");
-			Tap(gold.button, gold, "Btn_Pay");
+			Tap(gold.button.gameObject);
 			Assert.True(run.RunUntil(() => run.Server.Received.FindAll(r => r.Code == C2S_ActionEnumEnum.C2S_CHARGE_THROUGH_CARGO).Count == 2));
 			cargo.value = "cargo-5001-2";
 			Push(run, S2C_ActionEnumEnum.S2C_CHARGE_THROUGH_CARGO, cargo, () => verify.Posts.Count == 3 && Pay.PayCheckGoogleMgr.PayCheckList.Count == 0);
@@ -357,14 +355,11 @@ public class PayTests
 	}
 
 	/// <summary>
-	/// The main screen's promotion button (PromotePay, its button wired to OnClickBtn) opens the
-	/// pay activity panel.
+	/// The main screen's promotion button opens the pay activity panel.
 	/// </summary>
 	static PayActivityPanel OpenPromotions()
 	{
-		PromotePay promote = Engine.CreatePlaceholder("PromotePay").GetComponent<PromotePay>();
-		Assert.True(promote.Btn.activeSelf);
-		Tap(promote.Btn.GetComponent<UIButton>(), promote, "OnClickBtn");
+		Tap(PromotePay.Instance.Btn);
 		return PayActivityPanel.Instance;
 	}
 
@@ -398,7 +393,7 @@ public class PayTests
 			Push(run, S2C_ActionEnumEnum.S2C_PROMOTE_PAY_COND_CHANGE, Progress(1, "pay.gold.102.1", 0), () => days[0].NeedLabel.text == "[9BFF7C]$4.99/[9BFF7C]4.99");
 			Assert.Equal("Text 211", days[0].FunBtnLabel.text);
 
-			Tap(days[0].FunBtn, days[0], "OnClickBtn");
+			Tap(days[0].FunBtn.gameObject);
 			Assert.True(run.RunUntil(() => days[0].FinishLabel.gameObject.activeSelf));
 			PBIntKeyValue asked = run.Request<PBIntKeyValue>(C2S_ActionEnumEnum.C2S_GET_PROMOTE_PAY_REWARD);
 			Assert.Equal(101, asked.key);
@@ -428,7 +423,7 @@ public class PayTests
 			Push(run, S2C_ActionEnumEnum.S2C_PROMOTE_PAY_COND_CHANGE, Progress(2, null, 400), () => costs[1].NeedLabel.text == "[9BFF7C]550/[9BFF7C]500");
 			Assert.Equal("Text 211", costs[1].FunBtnLabel.text);
 
-			Tap(panel.Btn2.GetComponent<UIButton>(), panel, "OnClickBtn2");
+			Tap(panel.Btn2);
 			Assert.Equal("Total pay", panel.ActivityTiltleLab.text);
 			PayActivityPanelEntry[] totals = Rows(panel.totalPayPanel);
 			Assert.Equal("$0.00/[9BFF7C]4.99", totals[0].NeedLabel.text);
@@ -454,13 +449,8 @@ public class PayTests
 			Assert.True(run.RunUntil(() => panel.consumePanel_2.Consume_2_MyRankLab.text == "Text 3403：3"));
 			Assert.Equal(105, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_COST_PROMOTE_PAY_RANK).value);
 
-			Tap(panel.consumePanel_2.ClickRankLab.GetComponent<UIButton>(), panel.consumePanel_2, "OnClickRank");
+			Tap(panel.consumePanel_2.ClickRankLab.gameObject);
 			PayActivityCostRankPanel ranking = UnityEngine.Object.FindObjectOfType<PayActivityCostRankPanel>();
-			// What the prefab holds: the list in a vertical scroll view, with four rows to wrap.
-			ranking.gameObject.GetComponent<UIPanel>();
-			ranking.gameObject.GetComponent<UIScrollView>().movement = UIScrollView.Movement.Vertical;
-			for (int i = 0; i < 4; i++)
-				ranking.ListTable.transform.Find("Row" + i).GetComponent<PayActivityCostRankItem>();
 			Assert.True(run.RunUntil(() => ranking.MyRankLabel.text == "3"));
 			Assert.Equal("250", ranking.MyCostLabel.text);
 			PayActivityCostRankItem[] rows = ranking.ListTable.GetComponentsInChildren<PayActivityCostRankItem>();
@@ -488,8 +478,7 @@ public class PayTests
 			Assert.True(funds[1].FinishLabel.gameObject.activeSelf);
 
 			// 500 gold is not enough: nothing is bought.
-			UIButton buy = invest.FunBtn.GetComponent<UIButton>();
-			Tap(buy, invest, "OnClickInvestBtn");
+			Tap(invest.FunBtn);
 			Assert.False(run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_BUY_INVEST_PROMOTE), 100));
 
 			// With 1500 gold, and no confirmation asked (role data 209 is 0), the plan is bought.
@@ -499,7 +488,7 @@ public class PayTests
 			PBRoleData noConfirm = new PBRoleData();
 			noConfirm.type = 209;
 			Push(run, S2C_ActionEnumEnum.S2C_DATA_COUNT_RESP, noConfirm, () => Singleton<Game>.Instance.RoleData.ContainsKey(209));
-			Tap(buy, invest, "OnClickInvestBtn");
+			Tap(invest.FunBtn);
 			Assert.True(run.RunUntil(() => !invest.FunBtn.activeSelf));
 			Assert.True(run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_BUY_INVEST_PROMOTE)));
 			Assert.Equal("Text 211", funds[0].FunBtnLabel.text);

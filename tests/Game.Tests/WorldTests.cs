@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using net_pb;
 using UnityEngine;
 using Xunit;
@@ -195,9 +194,8 @@ public class WorldTests
 	}
 
 	/// <summary>
-	/// Fills what the wonder panel's prefab holds: the three button layouts (3, 4 and 5 slots) and
-	/// their roots, then goes to the wonder and selects it, with the warehouse button hidden by the
-	/// server (UI 10000). Returns the panel.
+	/// Goes to the wonder and selects it, with the warehouse button hidden by the server (UI
+	/// 10000). Returns the panel.
 	/// </summary>
 	static WorldMiralceUI OpenWonder(GameRun run)
 	{
@@ -205,19 +203,6 @@ public class WorldTests
 		hidden.ids.Add(10000);
 		run.Push(S2C_ActionEnumEnum.S2C_VERSION_CLOSE_ACTIVE, hidden);
 		run.RunUntil(() => !Game.HideOrShowMgr.GetIfShowByID(10000));
-		WorldMiralceUI prefab = ((GameObject)Resources.Load("Prefabs/Miracle/WorldMiralceUI")).GetComponent<WorldMiralceUI>();
-		prefab.BtContrl = new GameObject[3];
-		prefab.AllBtContrl = new BtType[3];
-		for (int i = 0; i < 3; i++)
-		{
-			prefab.BtContrl[i] = prefab.transform.Find("Layout" + i).gameObject;
-			prefab.AllBtContrl[i] = new BtType();
-			prefab.AllBtContrl[i].btType = new GameObject[3 + i];
-			for (int j = 0; j < 3 + i; j++)
-			{
-				prefab.AllBtContrl[i].btType[j] = prefab.BtContrl[i].transform.Find("Slot" + j).gameObject;
-			}
-		}
 		World.Instance.OnGotoQiji();
 		run.RunFrames(15);
 		UICamera.Click(Land(512, 512).worldLandObj.gameObject);
@@ -225,12 +210,12 @@ public class WorldTests
 		return WorldMiralceUI.Single;
 	}
 
-	// The button in a slot of a layout: in peace (state 6) layout 0 holds history, defense and
-	// rewards; held by the player's alliance (state 3) layout 1 holds the fight, defense, titles
-	// and rewards.
-	static MiracleBtInfo WonderButton(WorldMiralceUI panel, int layout, int slot)
+	// A tap on the button in a slot of a layout: in peace (state 6) layout 0 holds history,
+	// defense and rewards; held by the player's alliance (state 3) layout 1 holds the fight,
+	// defense, titles and rewards.
+	static void TapWonderButton(WorldMiralceUI panel, int layout, int slot)
 	{
-		return panel.AllBtContrl[layout].btType[slot].GetComponentInChildren<MiracleBtInfo>();
+		UICamera.Click(panel.AllBtContrl[layout].btType[slot].GetComponentInChildren<MiracleBtInfo>().gameObject);
 	}
 
 	[Fact]
@@ -242,7 +227,7 @@ public class WorldTests
 			Assert.Equal(512, run.Request<PBPoint>(C2S_ActionEnumEnum.C2S_SHOW_WONDER).x);
 			Assert.Equal("(KN)Knights", panel.AllianceName.text);
 
-			WonderButton(panel, 0, 0).MirBtOnClick();
+			TapWonderButton(panel, 0, 0);
 			run.RunUntil(() => MiracleHistoryUI.Single != null && MiracleHistoryUI.Single.LastAttckVideo != null);
 			MiracleHistoryUI history = MiracleHistoryUI.Single;
 			Assert.Equal(0, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_GET_WONDER_WAR_VIDEOS).value);
@@ -260,23 +245,10 @@ public class WorldTests
 	{
 		using (GameRun run = InWorld())
 		{
-			// The reward screen's prefab holds its five tiers, lowest (level 4) last.
-			MiracleReward prefab = ((GameObject)Resources.Load("Prefabs/Miracle/MiracleRewardUI")).GetComponent<MiracleReward>();
-			prefab.pointItemList = new List<MiracleReward.PoinItem>();
-			for (int i = 0; i < 5; i++)
-			{
-				MiracleReward.PoinItem tier = new MiracleReward.PoinItem();
-				Transform root = prefab.transform.Find("Tier" + i);
-				foreach (FieldInfo field in typeof(MiracleReward.PoinItem).GetFields())
-				{
-					GameObject child = root.Find(field.Name).gameObject;
-					field.SetValue(tier, field.FieldType == typeof(GameObject) ? (object)child : child.GetComponent(field.FieldType));
-				}
-				prefab.pointItemList.Add(tier);
-			}
-			WonderButton(OpenWonder(run), 0, 2).MirBtOnClick();
+			TapWonderButton(OpenWonder(run), 0, 2);
 			run.RunFrames(5);
 
+			// The screen's five tiers, lowest (level 4) last.
 			MiracleReward reward = WorldUIMain.Instance.GetComponentInChildren<MiracleReward>();
 			Assert.Equal("0", reward.labelPointNum.text);
 			Assert.Equal("100", reward.pointItemList[4].labelTargetPoint.text);
@@ -297,7 +269,7 @@ public class WorldTests
 			run.Push(S2C_ActionEnumEnum.S2C_ALLIANCE_INIT_RESP, new PBAlliance { id = 77, tag = "KN" });
 			run.Push(S2C_ActionEnumEnum.S2C_UPDATE_TITLE, new PBInt { value = 1 });
 			run.RunUntil(() => Game.Instance.ClientRoleInfo.title == 1 && Game.AlliancesMgr.AllianceInfo.id == 77);
-			WonderButton(OpenWonder(run), 1, 2).MirBtOnClick();
+			TapWonderButton(OpenWonder(run), 1, 2);
 			run.RunUntil(() => Game.MiracleMgr.MiracleKingInfo != null);
 
 			MiracleNameUI titles = MiracleNameUI.Single;
@@ -353,11 +325,6 @@ public class WorldTests
 		Game.PirateMgr.SavePirateInfo(Unit(103, 100).x, Unit(103, 100).y, 2, 0);
 		Game.PirateMgr.SavePirateInfo(Unit(106, 100).x, Unit(106, 100).y, 1, 0);
 		Game.PirateMgr.SavePirateInfo(Unit(110, 100).x, Unit(110, 100).y, 1, 0);
-		// The finder's prefab holds the backgrounds of its rows.
-		PirateFindUI prefab = ((GameObject)Resources.Load(GameAssetCache.PirateFindUIPath)).GetComponent<PirateFindUI>();
-		prefab.Back = new GameObject[4];
-		for (int i = 0; i < 4; i++) prefab.Back[i] = prefab.transform.Find("Back" + i).gameObject;
-
 		UICamera.Click(WorldUIMain.Instance.WorldTopUI.FindPirateBtn.gameObject);
 		run.RunFrames(3);
 		List<PirateFindItem> slots = new List<PirateFindItem>(WorldUIMain.Instance.GetComponentInChildren<PirateFindUI>().grid.GetComponentsInChildren<PirateFindItem>());
