@@ -8,20 +8,15 @@ public class CoreTests
 	[Fact]
 	public void PushMessageShowsTheTextOfItsCodeInTheTipBox()
 	{
-		Engine.Reset();
-		ExlDataMgr.Instance.InitBase();
-		GameObject camera = new GameObject("UICamera");
-		camera.layer = LayerMask.NameToLayer("MyUI");
-		camera.AddComponent<Camera>();
-		UIMainMgr main = Engine.CreatePlaceholder("UI Root").AddComponent<UIMainMgr>();
-		Engine.RunFrame();
+		using (GameRun run = new GameRun())
+		{
+			Singleton<MessageTotalMgr>.Instance.PushMessage(1);
 
-		Singleton<MessageTotalMgr>.Instance.PushMessage(1);
-
-		TipsMgr tip = main.GetComponentInChildren<TipsMgr>();
-		Assert.NotNull(tip);
-		Assert.Equal(ExlDataMgr.GetText(1), tip.TipLabel.text);
-		Assert.True(tip.gameObject.activeSelf);
+			TipsMgr tip = UnityEngine.Object.FindObjectOfType<UIMainMgr>().GetComponentInChildren<TipsMgr>();
+			Assert.NotNull(tip);
+			Assert.Equal(ExlDataMgr.GetText(1), tip.TipLabel.text);
+			Assert.True(tip.gameObject.activeSelf);
+		}
 	}
 
 	[Fact]
