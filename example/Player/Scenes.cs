@@ -29,6 +29,63 @@ namespace Player
 			Engine.PrefabScripts["Prefabs/Activity/ActivityHistroyDetail"] = "ActivityHistroyDetai";
 			Engine.PrefabScripts["Prefabs/Pay/PayPopupPayUIFullScreen"] = "FullScreenPop";
 			// What the prefabs hold beyond their placeholders: filled arrays, wired buttons and fields.
+			StorePrefabs();
+		}
+
+		/// <summary>
+		/// The store's ten tabs (radio button, name, red dot and star; a click runs the tab's
+		/// method), the item window's three resource tabs, and the marketplace's ally row and the
+		/// panel that sends resources to that ally.
+		/// </summary>
+		static void StorePrefabs()
+		{
+			Engine.PrefabSetups["Prefabs/Store/StoreUI"] = delegate (GameObject prefab)
+			{
+				string[] clicks = { "ClickMarketBtn", "ClickAuctionBtn", "ClickAirCarrierBtn", "ClickAirBtn", "ClickAirMaterialBtn",
+					"ClickSpecialItemBtn", "ClickResourItemBtn", "ClickSpeedUpItemBtn", "ClickWarItemBtn", "ClickTreasuresItemBtn" };
+				StoreUI store = prefab.GetComponent<StoreUI>();
+				store.radioBtn = new UIRadioButton[clicks.Length];
+				store.LabName = new UILabel[clicks.Length];
+				store.RedPoint = new GameObject[clicks.Length];
+				store.Stars = new GameObject[clicks.Length];
+				for (int i = 0; i < clicks.Length; i++)
+				{
+					Transform tab = prefab.transform.Find("Tabs/Tab" + i);
+					store.radioBtn[i] = tab.GetComponent<UIRadioButton>();
+					tab.GetComponent<UIButton>().onClick.Add(new EventDelegate(store, clicks[i]));
+					store.LabName[i] = tab.Find("Name").GetComponent<UILabel>();
+					store.RedPoint[i] = tab.Find("RedPoint").gameObject;
+					store.Stars[i] = tab.Find("Star").gameObject;
+				}
+			};
+			Engine.PrefabSetups["Prefabs/Items/ItemCommon"] = delegate (GameObject prefab)
+			{
+				string[] clicks = { "ClickStoneBtn", "ClickWoodBtn", "ClickSilverBtn" };
+				ItemCommon items = prefab.GetComponent<ItemCommon>();
+				items.RadionBtn = new UIRadioButton[clicks.Length];
+				items.NumBg = new UISprite[clicks.Length];
+				items.ResSpr = new UISprite[clicks.Length];
+				for (int i = 0; i < clicks.Length; i++)
+				{
+					Transform tab = prefab.transform.Find("ResTabs/Tab" + i);
+					items.RadionBtn[i] = tab.GetComponent<UIRadioButton>();
+					tab.GetComponent<UIButton>().onClick.Add(new EventDelegate(items, clicks[i]));
+					items.NumBg[i] = tab.Find("NumBg").GetComponent<UISprite>();
+					items.ResSpr[i] = tab.Find("Res").GetComponent<UISprite>();
+				}
+			};
+			Engine.PrefabSetups["Prefabs/DockArti/MarketplaceList"] = delegate (GameObject prefab)
+			{
+				prefab.transform.Find("HelpBtn").GetComponent<UIButton>().onClick.Add(new EventDelegate(prefab.GetComponent<MarketplaceList>(), "ClickMarketHelpBtn"));
+			};
+			Engine.PrefabSetups["Prefabs/DockArti/TrafficResouHelp"] = delegate (GameObject prefab)
+			{
+				// The amounts chosen read 0 until a slider moves.
+				MarketplaceHelp help = prefab.GetComponent<TrafficResouHelp>().MarketHelp;
+				help.StoneSlider.onChange.Add(new EventDelegate(help, "SelectStoneSlider"));
+				help.HelpBtn.onClick.Add(new EventDelegate(help, "ClickHelpBtn"));
+				help.SelectStoneNum.text = help.SelectWoodNum.text = help.SelectSilverNum.text = "0";
+			};
 		}
 
 		/// <summary>

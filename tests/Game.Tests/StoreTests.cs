@@ -11,31 +11,11 @@ using Xunit;
 [Collection("Engine")]
 public class StoreTests
 {
-	static readonly string[] TabMethods = { "ClickMarketBtn", "ClickAuctionBtn", "ClickAirCarrierBtn", "ClickAirBtn",
-		"ClickAirMaterialBtn", "ClickSpecialItemBtn", "ClickResourItemBtn", "ClickSpeedUpItemBtn", "ClickWarItemBtn", "ClickTreasuresItemBtn" };
-
 	/// <summary>
-	/// Sets up the store prefab's tab bar as the prefab holds it (ten radio buttons whose click
-	/// runs the tab's method, their name labels, red dots and stars), then opens the store as the
-	/// shop building does.
+	/// Opens the store as the shop building does.
 	/// </summary>
 	static StoreUI OpenStore(GameRun run)
 	{
-		GameObject prefab = (GameObject)Resources.Load("Prefabs/Store/StoreUI");
-		StoreUI p = prefab.GetComponent<StoreUI>();
-		p.radioBtn = new UIRadioButton[TabMethods.Length];
-		p.LabName = new UILabel[TabMethods.Length];
-		p.RedPoint = new GameObject[TabMethods.Length];
-		p.Stars = new GameObject[TabMethods.Length];
-		for (int i = 0; i < TabMethods.Length; i++)
-		{
-			Transform tab = prefab.transform.Find("Tabs/Tab" + i);
-			p.radioBtn[i] = tab.GetComponent<UIRadioButton>();
-			tab.GetComponent<UIButton>().onClick.Add(new EventDelegate(p, TabMethods[i]));
-			p.LabName[i] = tab.Find("Name").GetComponent<UILabel>();
-			p.RedPoint[i] = tab.Find("RedPoint").gameObject;
-			p.Stars[i] = tab.Find("Star").gameObject;
-		}
 		StoreUI store = (StoreUI)WorldUIMain.Instance.OpenCommonUIPanelBase("Prefabs/Store/StoreUI", 0);
 		store.Init();
 		run.RunFrames(3);
@@ -43,23 +23,10 @@ public class StoreTests
 	}
 
 	/// <summary>
-	/// Sets up the item window prefab's three resource tabs as the prefab holds them, then opens
-	/// the window from the store's resource button, on box 12.
+	/// Opens the item window from the store's resource button, on box 12.
 	/// </summary>
 	static ItemCommon OpenItemWindow(GameRun run)
 	{
-		GameObject prefab = (GameObject)Resources.Load("Prefabs/Items/ItemCommon");
-		ItemCommon p = prefab.GetComponent<ItemCommon>();
-		p.RadionBtn = new UIRadioButton[3];
-		p.NumBg = new UISprite[3];
-		p.ResSpr = new UISprite[3];
-		for (int i = 0; i < 3; i++)
-		{
-			Transform tab = prefab.transform.Find("ResTabs/Tab" + i);
-			p.RadionBtn[i] = tab.GetComponent<UIRadioButton>();
-			p.NumBg[i] = tab.Find("NumBg").GetComponent<UISprite>();
-			p.ResSpr[i] = tab.Find("Res").GetComponent<UISprite>();
-		}
 		OpenStore(run).ClickEle();
 		run.RunFrames(3);
 		return WorldUIMain.Instance.CenterCityUI.GetComponentInChildren<ItemCommon>();
@@ -284,6 +251,12 @@ public class StoreTests
 			Assert.Equal(1, use.value);
 			Assert.Equal("0", owned.OwnNumLab.text);
 			Assert.DoesNotContain(Game.ItemsMgr.ItemAllList, i => i.item_id == 2001);
+
+			// The window's second tab lists the electricity items (box 13).
+			UICamera.Click(window.RadionBtn[1].gameObject);
+			run.RunFrames(2);
+			Assert.Equal(new List<int> { 2003 }, RowIds(window.ItemParents));
+			Assert.Equal(Color.gray, window.NumBg[0].color);
 			Assert.Empty(Engine.Exceptions);
 		}
 	}
@@ -316,15 +289,6 @@ public class StoreTests
 				alliance.members.Add(ally);
 				run.Push(S2C_ActionEnumEnum.S2C_ALLIANCE_INIT_RESP, alliance);
 				Assert.True(run.RunUntil(() => Game.AlliancesMgr.AllianceState && Singleton<Game>.Instance.ClientRoleInfo.oil == 5000));
-
-				// The prefabs' buttons and sliders: the row's help button, the help panel's stone
-				// slider, its send button and its chosen amounts (0 until a slider moves).
-				GameObject rowPrefab = (GameObject)Resources.Load("Prefabs/DockArti/MarketplaceList");
-				rowPrefab.transform.Find("HelpBtn").GetComponent<UIButton>().onClick.Add(new EventDelegate(rowPrefab.GetComponent<MarketplaceList>(), "ClickMarketHelpBtn"));
-				MarketplaceHelp helpPrefab = ((GameObject)Resources.Load("Prefabs/DockArti/TrafficResouHelp")).GetComponent<TrafficResouHelp>().MarketHelp;
-				helpPrefab.StoneSlider.onChange.Add(new EventDelegate(helpPrefab, "SelectStoneSlider"));
-				helpPrefab.HelpBtn.onClick.Add(new EventDelegate(helpPrefab, "ClickHelpBtn"));
-				helpPrefab.SelectStoneNum.text = helpPrefab.SelectWoodNum.text = helpPrefab.SelectSilverNum.text = "0";
 
 				S2CBuildingInfo building = new S2CBuildingInfo();
 				building.type = (int)BuildingType.Marketplace;
