@@ -30,6 +30,8 @@ namespace Player
 			Engine.PrefabScripts["Prefabs/Pay/PayPopupPayUIFullScreen"] = "FullScreenPop";
 			// What the prefabs hold beyond their placeholders: filled arrays, wired buttons and fields.
 			StorePrefabs();
+			RolePrefabs();
+			AccountPrefabs();
 		}
 
 		/// <summary>
@@ -89,6 +91,55 @@ namespace Player
 		}
 
 		/// <summary>
+		/// The role screen's three tabs (statistics, boosts, base), its photo panel with the picker
+		/// and the album button, and the task reward window's claim button.
+		/// </summary>
+		static void RolePrefabs()
+		{
+			Engine.PrefabSetups["Prefabs/RoleAttrbutePrefab/RoleAttrbute"] = delegate (GameObject prefab)
+			{
+				string[] clicks = { "ClickStatistics", "ClickBoostsBtn", "ClickBase" };
+				RoleAttrbute role = prefab.GetComponent<RoleAttrbute>();
+				role.Buttons = new UIRadioButton[clicks.Length];
+				for (int i = 0; i < clicks.Length; i++)
+				{
+					GameObject tab = prefab.transform.Find("AllButtons/Tab" + i).gameObject;
+					role.Buttons[i] = tab.GetComponent<UIRadioButton>();
+					tab.GetComponent<UIButton>().onClick.Add(new EventDelegate(role, clicks[i]));
+				}
+				role.RolePhotoPanel.AddComponent<RolePhotoControl>();
+				role.RolePhotoNoBtns_pick.onClick.Add(new EventDelegate(role, "OnClickOpenPick"));
+			};
+			Engine.PrefabSetups["Prefabs/ActiveDaily/ActiveDailyReward"] = delegate (GameObject prefab)
+			{
+				ActiveDailyReward reward = prefab.GetComponent<ActiveDailyReward>();
+				reward.GetBtn.onClick.Add(new EventDelegate(reward, "GetReward"));
+			};
+		}
+
+		/// <summary>
+		/// The account window's bind button (off until the server's bind state), the account
+		/// switch's warning (hidden until shown), and the exchange code's field and button.
+		/// </summary>
+		static void AccountPrefabs()
+		{
+			Engine.PrefabSetups["Prefabs/Pay/AccountUI"] = delegate (GameObject prefab)
+			{
+				prefab.GetComponent<AccountUI>().bindBtn.isEnabled = false;
+			};
+			Engine.PrefabSetups["Prefabs/Account/AccountSwitchPanel"] = delegate (GameObject prefab)
+			{
+				prefab.GetComponent<AccountSwitchPanel>().WarningWindows.SetActive(false);
+			};
+			Engine.PrefabSetups["Prefabs/ExchangeCode/ExchangeCodeUI"] = delegate (GameObject prefab)
+			{
+				ExchangeCodeUI exchange = prefab.GetComponent<ExchangeCodeUI>();
+				exchange.InputUserName.onChange.Add(new EventDelegate(exchange, "InputChangeUpdate"));
+				exchange.BtnAll.onClick.Add(new EventDelegate(exchange, "ClickExchangeName"));
+			};
+		}
+
+		/// <summary>
 		/// Builds the root objects of the scene of that name (called by the engine on each load).
 		/// </summary>
 		public static void Build(string sceneName)
@@ -122,7 +173,11 @@ namespace Player
 				Engine.CreatePlaceholder("GetResourceNumEffect");
 				GameObject uiRoot = Engine.CreatePlaceholder("UI Root");
 				uiRoot.AddComponent<UIMainMgr>();
-				Engine.CreatePlaceholder("WorldUIMain").transform.parent = uiRoot.transform;
+				GameObject main = Engine.CreatePlaceholder("WorldUIMain");
+				main.transform.parent = uiRoot.transform;
+				// The main screen's power button (a tap opens the power screen) and task button.
+				Engine.CreatePlaceholder("PowerBtnUI").transform.parent = main.transform;
+				Engine.CreatePlaceholder("TaskBtn").transform.parent = main.transform;
 				BuildGuide(camera);
 			}
 		}

@@ -31,9 +31,7 @@ public class AccountTests
 		{
 			Engine.Exceptions.Clear();
 			// The bind state from the server: not bound, so the bind button is on.
-			AccountUI bindState = ((GameObject)Resources.Load(GameAssetCache.AccountUIPre)).GetComponent<AccountUI>();
-			bindState.bindBtn.isEnabled = false;
-			AccountUI state = NGUITools.AddChild(WorldUIMain.Instance.CenterCityUI, bindState.gameObject).GetComponent<AccountUI>();
+			AccountUI state = NGUITools.AddChild(WorldUIMain.Instance.CenterCityUI, (GameObject)Resources.Load(GameAssetCache.AccountUIPre)).GetComponent<AccountUI>();
 			Assert.True(run.RunUntil(() => state.bindBtn.isEnabled));
 			Assert.Equal(0, Singleton<Game>.Instance.IsBind);
 
@@ -61,7 +59,6 @@ public class AccountTests
 			SDKManager.NextTwitterSession = null;
 
 			// Switching signs in to the other account and shows the role it has.
-			((GameObject)Resources.Load("Prefabs/Account/AccountSwitchPanel")).GetComponent<AccountSwitchPanel>().WarningWindows.SetActive(false);
 			account.OnClickSwitchBtn();
 			AccountSwitchPanel switcher = WorldUIMain.Instance.CenterCityUI.GetComponentsInChildren<AccountSwitchPanel>()[0];
 			SDKManager.NextFBLoginResult = "other-token|other-user";
@@ -137,7 +134,6 @@ public class AccountTests
 			{
 				Assert.Equal(entry.desc.text == "Account", entry.AccountBindFlagSpr.activeSelf);
 			}
-			RoleTests.RolePrefab();
 			ClickEntry(run, more, 1);
 			Assert.Single(WorldUIMain.Instance.CenterCityUI.GetComponentsInChildren<RoleAttrbute>());
 			Assert.Empty(Engine.Exceptions);
@@ -233,10 +229,6 @@ public class AccountTests
 		using (GameRun run = new GameRun(world))
 		{
 			Engine.Exceptions.Clear();
-			GameObject prefab = (GameObject)Resources.Load("Prefabs/ExchangeCode/ExchangeCodeUI");
-			ExchangeCodeUI p = prefab.GetComponent<ExchangeCodeUI>();
-			p.InputUserName.onChange.Add(new EventDelegate(p, "InputChangeUpdate"));
-			p.BtnAll.onClick.Add(new EventDelegate(p, "ClickExchangeName"));
 			ExchangeCodeUI exchange = (ExchangeCodeUI)WorldUIMain.Instance.OpenWindowsBase("Prefabs/ExchangeCode/ExchangeCodeUI");
 			run.RunFrames(2);
 			Assert.False(exchange.BtnAll.isEnabled);
@@ -347,13 +339,11 @@ public class AccountTests
 				Engine.Exceptions.Clear();
 				SdkforWin.uploadPhotoUrl = "http://127.0.0.1:" + port + "/uploadServer/uploadHeadIcon/";
 				SdkforWin.downloadPhotoUrl = "http://127.0.0.1:" + port + "/headIcons/";
-				// The role prefab's photo panel holds the picker.
-				RoleTests.RolePrefab().RolePhotoPanel.AddComponent<RolePhotoControl>();
 				RoleAttrbute role = RoleTests.OpenRole(run);
 				role.OnClickHeadDown();
 				Assert.True(role.RolePhotoPanel.activeSelf);
 				Assert.True(role.RolePhotoNoBtns_pick.isEnabled);
-				role.OnClickOpenPick();
+				UICamera.Click(role.RolePhotoNoBtns_pick.gameObject);
 				Assert.True(run.RunUntil(() => Singleton<Game>.Instance.UploadPhotoAuth == "auth-5"));
 				Assert.Equal("png", run.Request<PBString>(C2S_ActionEnumEnum.C2S_AVATAR_UPLOAD_AUTH).value);
 				// The phone's picker hands over the chosen file.

@@ -7,27 +7,9 @@ using Xunit;
 [Collection("Engine")]
 public class RoleTests
 {
-	static readonly string[] RoleTabs = { "ClickStatistics", "ClickBoostsBtn", "ClickBase" };
-
-	// The role prefab's three tab buttons (statistics, boosts, base), each running its tab's method.
-	internal static RoleAttrbute RolePrefab()
-	{
-		GameObject prefab = (GameObject)Resources.Load("Prefabs/RoleAttrbutePrefab/RoleAttrbute");
-		RoleAttrbute p = prefab.GetComponent<RoleAttrbute>();
-		p.Buttons = new UIRadioButton[RoleTabs.Length];
-		for (int i = 0; i < RoleTabs.Length; i++)
-		{
-			GameObject tab = prefab.transform.Find("AllButtons/Tab" + i).gameObject;
-			p.Buttons[i] = tab.GetComponent<UIRadioButton>();
-			tab.GetComponent<UIButton>().onClick.Add(new EventDelegate(p, RoleTabs[i]));
-		}
-		return p;
-	}
-
 	// The screen opened as the More screen's first entry opens it.
 	internal static RoleAttrbute OpenRole(GameRun run)
 	{
-		RolePrefab();
 		RoleAttrbute role = (RoleAttrbute)WorldUIMain.Instance.OpenCommonUIPanelBase("Prefabs/RoleAttrbutePrefab/RoleAttrbute", 0);
 		run.RunFrames(3);
 		return role;
@@ -186,9 +168,7 @@ public class RoleTests
 		{
 			Engine.Exceptions.Clear();
 			// The power button of the main screen.
-			GameObject button = Engine.CreatePlaceholder("PowerBtnUI");
-			button.transform.parent = WorldUIMain.Instance.transform;
-			UICamera.Click(button);
+			UICamera.Click(PowerBtnUI.Instance.gameObject);
 			PowerUI power = WorldUIMain.Instance.CenterCityUI.GetComponentsInChildren<PowerUI>()[0];
 			Assert.True(run.RunUntil(() => power.buildingPower.text != string.Empty));
 			Assert.Equal("3,000", power.buildingPower.text);
@@ -259,7 +239,7 @@ public class RoleTests
 			// A fresh login's list (the managers outlive a run).
 			Game.TaskMgr.TaskList.Clear();
 			// The task button of the main screen.
-			TaskBtn button = NGUITools.AddChild(WorldUIMain.Instance.gameObject, (GameObject)Resources.Load(GameAssetCache.TaskBtnPath)).GetComponent<TaskBtn>();
+			TaskBtn button = TaskBtn.Instance;
 			S2CEpicMissions all = new S2CEpicMissions();
 			all.mission.Add(Mission(1, 1, 10));
 			all.mission.Add(Mission(2, 0, 3));
@@ -282,7 +262,6 @@ public class RoleTests
 			ActiveDailyRewardItem[] items = reward.table.GetComponentsInChildren<ActiveDailyRewardItem>();
 			Assert.Equal(2, items.Length);
 
-			reward.GetBtn.onClick.Add(new EventDelegate(reward, "GetReward"));
 			UICamera.Click(reward.GetBtn.gameObject);
 			Assert.True(run.RunUntil(() => Game.TaskMgr.getAllTastNum() == 2));
 			// The next group replaces the finished one, whose reward (group 1) is shown.
