@@ -32,6 +32,7 @@ namespace Player
 			StorePrefabs();
 			RolePrefabs();
 			AccountPrefabs();
+			AcademyPrefabs();
 		}
 
 		/// <summary>
@@ -136,6 +137,31 @@ namespace Player
 				ExchangeCodeUI exchange = prefab.GetComponent<ExchangeCodeUI>();
 				exchange.InputUserName.onChange.Add(new EventDelegate(exchange, "InputChangeUpdate"));
 				exchange.BtnAll.onClick.Add(new EventDelegate(exchange, "ClickExchangeName"));
+			};
+		}
+
+		/// <summary>
+		/// The academy's three tab buttons and the research window's five condition rows.
+		/// </summary>
+		static void AcademyPrefabs()
+		{
+			Engine.PrefabSetups["Prefabs/LabImproved/LabImprovedUI"] = delegate (GameObject prefab)
+			{
+				StrengthenAcademyUI academy = prefab.GetComponent<StrengthenAcademyUI>();
+				academy.Buttons = new GameObject[3];
+				for (int i = 0; i < academy.Buttons.Length; i++)
+				{
+					academy.Buttons[i] = prefab.transform.Find("Button" + i).gameObject;
+				}
+			};
+			Engine.PrefabSetups["Prefabs/LabImproved/StrengthenOneSkill"] = delegate (GameObject prefab)
+			{
+				StrengthenOneSkill skill = prefab.GetComponent<StrengthenOneSkill>();
+				skill.Requires = new LabRequireitem[5];
+				for (int i = 0; i < skill.Requires.Length; i++)
+				{
+					skill.Requires[i] = prefab.transform.Find("Require" + i).GetComponent<LabRequireitem>();
+				}
 			};
 		}
 

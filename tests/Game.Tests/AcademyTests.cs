@@ -7,15 +7,10 @@ using Xunit;
 public class AcademyTests
 {
 	/// <summary>
-	/// The academy (building 6, level 3) opened by a tap, its prefabs as they hold their arrays:
-	/// three tab buttons, five condition rows in the research window.
+	/// The academy (building 6, level 3) opened by a tap.
 	/// </summary>
 	static StrengthenAcademyUI OpenAcademy(GameRun run)
 	{
-		StrengthenAcademyUI prefab = Resources.Load<GameObject>("Prefabs/LabImproved/LabImprovedUI").GetComponent<StrengthenAcademyUI>();
-		prefab.Buttons = CvJobs.Objects(prefab, "Button", 3);
-		StrengthenOneSkill one = Resources.Load<GameObject>("Prefabs/LabImproved/StrengthenOneSkill").GetComponent<StrengthenOneSkill>();
-		one.Requires = CvJobs.Slots<LabRequireitem>(one, "Require", 5);
 		CvJobs.Resource(run, S2C_ActionEnumEnum.S2C_OIL_RESP, 1000);
 		CvJobs.Resource(run, S2C_ActionEnumEnum.S2C_ELECTRIC_RESP, 1000);
 		CvJobs.Tap(run, 6);
