@@ -39,6 +39,9 @@ namespace Player
 			TaskPrefabs();
 			HeroPrefabs();
 			LanguagePrefabs();
+			StorePrefabs();
+			RolePrefabs();
+			AccountPrefabs();
 		}
 
 		/// <summary>
@@ -274,15 +277,10 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The role screen's hero button opens the hero screen, whose skill button opens the
-		/// hero's skill panel.
+		/// The hero screen's skill button opens the hero's skill panel.
 		/// </summary>
 		static void HeroPrefabs()
 		{
-			Engine.PrefabSetups["Prefabs/RoleAttrbutePrefab/RoleAttrbute"] = delegate (GameObject prefab)
-			{
-				prefab.transform.Find("MyHeroBtn").GetComponent<UIButton>().onClick.Add(new EventDelegate(prefab.GetComponent<RoleAttrbute>(), "ClickMyHeroBtn"));
-			};
 			Engine.PrefabSetups["Prefabs/Hero/HeroUI"] = delegate (GameObject prefab)
 			{
 				prefab.transform.Find("SkillPointBtn").GetComponent<UIButton>().onClick.Add(new EventDelegate(prefab.GetComponent<HeroUI>(), "ClickSkillPointBtn"));
@@ -298,6 +296,107 @@ namespace Player
 			Engine.PrefabSetups["Prefabs/Language/Language"] = delegate (GameObject prefab)
 			{
 				prefab.GetComponentInChildren<CommonUITitleSmall>().TitleLabel.gameObject.AddComponent<AutoText>().index = 3301;
+			};
+		}
+
+		/// <summary>
+		/// The store's ten tabs (radio button, name, red dot and star; a click runs the tab's
+		/// method), the item window's three resource tabs, and the marketplace's ally row and the
+		/// panel that sends resources to that ally.
+		/// </summary>
+		static void StorePrefabs()
+		{
+			Engine.PrefabSetups["Prefabs/Store/StoreUI"] = delegate (GameObject prefab)
+			{
+				string[] clicks = { "ClickMarketBtn", "ClickAuctionBtn", "ClickAirCarrierBtn", "ClickAirBtn", "ClickAirMaterialBtn",
+					"ClickSpecialItemBtn", "ClickResourItemBtn", "ClickSpeedUpItemBtn", "ClickWarItemBtn", "ClickTreasuresItemBtn" };
+				StoreUI store = prefab.GetComponent<StoreUI>();
+				store.radioBtn = new UIRadioButton[clicks.Length];
+				store.LabName = new UILabel[clicks.Length];
+				store.RedPoint = new GameObject[clicks.Length];
+				store.Stars = new GameObject[clicks.Length];
+				for (int i = 0; i < clicks.Length; i++)
+				{
+					Transform tab = prefab.transform.Find("Tabs/Tab" + i);
+					store.radioBtn[i] = tab.GetComponent<UIRadioButton>();
+					tab.GetComponent<UIButton>().onClick.Add(new EventDelegate(store, clicks[i]));
+					store.LabName[i] = tab.Find("Name").GetComponent<UILabel>();
+					store.RedPoint[i] = tab.Find("RedPoint").gameObject;
+					store.Stars[i] = tab.Find("Star").gameObject;
+				}
+			};
+			Engine.PrefabSetups["Prefabs/Items/ItemCommon"] = delegate (GameObject prefab)
+			{
+				string[] clicks = { "ClickStoneBtn", "ClickWoodBtn", "ClickSilverBtn" };
+				ItemCommon items = prefab.GetComponent<ItemCommon>();
+				items.RadionBtn = new UIRadioButton[clicks.Length];
+				items.NumBg = new UISprite[clicks.Length];
+				items.ResSpr = new UISprite[clicks.Length];
+				for (int i = 0; i < clicks.Length; i++)
+				{
+					Transform tab = prefab.transform.Find("ResTabs/Tab" + i);
+					items.RadionBtn[i] = tab.GetComponent<UIRadioButton>();
+					tab.GetComponent<UIButton>().onClick.Add(new EventDelegate(items, clicks[i]));
+					items.NumBg[i] = tab.Find("NumBg").GetComponent<UISprite>();
+					items.ResSpr[i] = tab.Find("Res").GetComponent<UISprite>();
+				}
+			};
+			Engine.PrefabSetups["Prefabs/DockArti/MarketplaceList"] = delegate (GameObject prefab)
+			{
+				prefab.transform.Find("HelpBtn").GetComponent<UIButton>().onClick.Add(new EventDelegate(prefab.GetComponent<MarketplaceList>(), "ClickMarketHelpBtn"));
+			};
+			Engine.PrefabSetups["Prefabs/DockArti/TrafficResouHelp"] = delegate (GameObject prefab)
+			{
+				// The amounts chosen read 0 until a slider moves.
+				MarketplaceHelp help = prefab.GetComponent<TrafficResouHelp>().MarketHelp;
+				help.StoneSlider.onChange.Add(new EventDelegate(help, "SelectStoneSlider"));
+				help.HelpBtn.onClick.Add(new EventDelegate(help, "ClickHelpBtn"));
+				help.SelectStoneNum.text = help.SelectWoodNum.text = help.SelectSilverNum.text = "0";
+			};
+		}
+
+		/// <summary>
+		/// The role screen's three tabs (statistics, boosts, base), its photo panel with the picker
+		/// and the album button, and its hero button.
+		/// </summary>
+		static void RolePrefabs()
+		{
+			Engine.PrefabSetups["Prefabs/RoleAttrbutePrefab/RoleAttrbute"] = delegate (GameObject prefab)
+			{
+				string[] clicks = { "ClickStatistics", "ClickBoostsBtn", "ClickBase" };
+				RoleAttrbute role = prefab.GetComponent<RoleAttrbute>();
+				role.Buttons = new UIRadioButton[clicks.Length];
+				for (int i = 0; i < clicks.Length; i++)
+				{
+					GameObject tab = prefab.transform.Find("AllButtons/Tab" + i).gameObject;
+					role.Buttons[i] = tab.GetComponent<UIRadioButton>();
+					tab.GetComponent<UIButton>().onClick.Add(new EventDelegate(role, clicks[i]));
+				}
+				role.RolePhotoPanel.AddComponent<RolePhotoControl>();
+				role.RolePhotoNoBtns_pick.onClick.Add(new EventDelegate(role, "OnClickOpenPick"));
+				prefab.transform.Find("MyHeroBtn").GetComponent<UIButton>().onClick.Add(new EventDelegate(role, "ClickMyHeroBtn"));
+			};
+		}
+
+		/// <summary>
+		/// The account window's bind button (off until the server's bind state), the account
+		/// switch's warning (hidden until shown), and the exchange code's field and button.
+		/// </summary>
+		static void AccountPrefabs()
+		{
+			Engine.PrefabSetups["Prefabs/Pay/AccountUI"] = delegate (GameObject prefab)
+			{
+				prefab.GetComponent<AccountUI>().bindBtn.isEnabled = false;
+			};
+			Engine.PrefabSetups["Prefabs/Account/AccountSwitchPanel"] = delegate (GameObject prefab)
+			{
+				prefab.GetComponent<AccountSwitchPanel>().WarningWindows.SetActive(false);
+			};
+			Engine.PrefabSetups["Prefabs/ExchangeCode/ExchangeCodeUI"] = delegate (GameObject prefab)
+			{
+				ExchangeCodeUI exchange = prefab.GetComponent<ExchangeCodeUI>();
+				exchange.InputUserName.onChange.Add(new EventDelegate(exchange, "InputChangeUpdate"));
+				exchange.BtnAll.onClick.Add(new EventDelegate(exchange, "ClickExchangeName"));
 			};
 		}
 
@@ -393,8 +492,8 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The main screen's buttons: the login reward, the promotions, the timed pay offer and the
-		/// tasks.
+		/// The main screen's buttons: the login reward, the promotions, the timed pay offer, the
+		/// tasks and the power (a tap opens the power screen).
 		/// </summary>
 		static void BuildMainScreen(GameObject main)
 		{
@@ -405,6 +504,7 @@ namespace Player
 			FullScreenReward offer = main.transform.Find("FullScreenReward").gameObject.AddComponent<FullScreenReward>();
 			Wire(offer.rewardBtn, offer, "OnClickRewardBtn");
 			NGUITools.AddChild(main, (GameObject)Resources.Load(GameAssetCache.TaskBtnPath));
+			Engine.CreatePlaceholder("PowerBtnUI").transform.parent = main.transform;
 		}
 
 		/// <summary>
