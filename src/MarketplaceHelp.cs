@@ -528,6 +528,7 @@ public class MarketplaceHelp : MonoBehaviour
         // by TaxRateResLodUpdate.
         int num = Game.RoleBoostsBufferMgr.CommonBufferBoosts(50);
         ResourcesHelpCapacity = num;
+        MaxResourcesLoad = num;
         ResourcesLoadNum.text = "0/" + ((int)ResourcesHelpCapacity).ToQianFenHaoString();
     }
 

@@ -298,8 +298,13 @@ public class StoreTests
 			{
 				Engine.Exceptions.Clear();
 				S2CResourceChange oil = new S2CResourceChange();
-				oil.value = 5000;
+				oil.value = 8000;
 				run.Push(S2C_ActionEnumEnum.S2C_OIL_RESP, oil);
+				// A help capacity boost (50) of 5,000.
+				S2CBoosts capacity = new S2CBoosts();
+				capacity.type = (int)ExlField_Boosts_tType.COMMON;
+				capacity.boosts_count.Add(new PBBoostsCount { id = 50, count = 5000 });
+				run.Push(S2C_ActionEnumEnum.S2C_TYPE_BOOSTS_RESP, capacity);
 				PBAlliance alliance = new PBAlliance();
 				alliance.id = 9;
 				alliance.tag = "ABC";
@@ -315,7 +320,7 @@ public class StoreTests
 				alliance.members.Add(me);
 				alliance.members.Add(ally);
 				run.Push(S2C_ActionEnumEnum.S2C_ALLIANCE_INIT_RESP, alliance);
-				Assert.True(run.RunUntil(() => Game.AlliancesMgr.AllianceState && Singleton<Game>.Instance.ClientRoleInfo.oil == 5000));
+				Assert.True(run.RunUntil(() => Game.AlliancesMgr.AllianceState && Singleton<Game>.Instance.ClientRoleInfo.oil == 8000));
 
 				// The prefabs' buttons and sliders: the row's help button, the help panel's stone
 				// slider, its send button and its chosen amounts (0 until a slider moves).
@@ -347,7 +352,7 @@ public class StoreTests
 				help.StoneSlider.SendMessage("OnPress", true);
 				help.StoneSlider.value = 1f;
 				help.StoneSlider.SendMessage("OnPress", false);
-				string chosen = help.SelectStoneNum.text;
+				Assert.Equal("5,000", help.SelectStoneNum.text);
 				UICamera.Click(help.HelpBtn.gameObject);
 				Assert.True(run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_MARCH)));
 				C2SMarchInfo march = run.Request<C2SMarchInfo>(C2S_ActionEnumEnum.C2S_MARCH);
@@ -356,7 +361,7 @@ public class StoreTests
 				Assert.Equal(1601, march.targetUserId);
 				PBNeedResource sent = Assert.Single(march.resources);
 				Assert.Equal(4, sent.resource_id);
-				Assert.Equal(long.Parse(chosen.Replace(",", "")), sent.value);
+				Assert.Equal(5000, sent.value);
 				Assert.Empty(Engine.Exceptions);
 			}
 		}
