@@ -294,7 +294,8 @@ public class PirateMgr
 	}
 
 	/// <summary>
-	/// A camp near the player when no camp has the pirate asked for: one of the three nearest free ones.
+	/// A camp near the player when no camp has the pirate asked for: one of the three nearest free
+	/// ones, which then holds that pirate (level and variant) for today.
 	/// </summary>
 	public WorldUnit GetRandomPriate(int level, int num)
 	{
@@ -310,7 +311,9 @@ public class PirateMgr
 		{
 			return null;
 		}
-		return free[Random.Range(0, free.Count)];
+		WorldUnit unit = free[Random.Range(0, free.Count)];
+		SavePirateInfo(unit.x, unit.y, level, num);
+		return unit;
 	}
 
 	/// <summary>
@@ -342,8 +345,8 @@ public class PirateMgr
 
 	/// <summary>
 	/// Gives each slot the nearest camp holding its pirate (level and variant), skipping camps on
-	/// cooldown and camps already given to another slot. A slot's count skips that many matching
-	/// camps, so two slots wanting the same pirate get two camps.
+	/// cooldown and camps already given to another slot, so two slots wanting the same pirate get
+	/// two camps.
 	/// </summary>
 	public void FindPirateTarget()
 	{
@@ -364,7 +367,6 @@ public class PirateMgr
 			{
 				continue;
 			}
-			int skip = slot.count;
 			for (int j = 0; j < _Camps.Count; j++)
 			{
 				WorldUnit unit = _Camps[j];
@@ -379,11 +381,6 @@ public class PirateMgr
 				PirateSaveInfo pirate = GetPirateOnTile(unit.x, unit.y);
 				if (pirate.Level != slot.FindPirateLevel || pirate.num != slot.num)
 				{
-					continue;
-				}
-				if (skip > 0)
-				{
-					skip--;
 					continue;
 				}
 				slot.unit = new WorldUnit(unit.x, unit.y);

@@ -29,6 +29,18 @@ namespace Player
 			Engine.PrefabScripts["Prefabs/Activity/ActivityHistroyDetail"] = "ActivityHistroyDetai";
 			Engine.PrefabScripts["Prefabs/Pay/PayPopupPayUIFullScreen"] = "FullScreenPop";
 			// What the prefabs hold beyond their placeholders: filled arrays, wired buttons and fields.
+			FactoryPrefabs();
+		}
+
+		/// <summary>
+		/// The factory: the material tip's button that goes to a pirate dropping the material.
+		/// </summary>
+		static void FactoryPrefabs()
+		{
+			Engine.PrefabSetups["Prefabs/Factory/AirTipsUI"] = delegate (GameObject prefab)
+			{
+				prefab.transform.Find("GoToPirateBtn").GetComponent<UIButton>().onClick.Add(new EventDelegate(prefab.GetComponent<AirTipsUI>(), "ClickGoToPirate"));
+			};
 		}
 
 		/// <summary>

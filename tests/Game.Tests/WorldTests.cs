@@ -489,4 +489,45 @@ public class WorldTests
 			NoExceptions();
 		}
 	}
+
+	[Fact]
+	public void ThePirateFinderGivesTwoSlotsWantingOnePirateTwoCamps()
+	{
+		using (GameRun run = InWorld())
+		{
+			// Base level 8 (GameConfig 75): the slots want the server's wanted pirates, the first two
+			// both pirate 1 (level 1), as the camps at 106 and 110 hold.
+			run.Push(S2C_ActionEnumEnum.S2C_BUILDING_INFO, new S2CBuildingInfo { id = 1, type = 1, level = 8, unlock = 1, state = 1 });
+			PBIntMap wanted = new PBIntMap();
+			wanted.entry.Add(new PBIntKeyValue { key = 1, value = 1 });
+			wanted.entry.Add(new PBIntKeyValue { key = 2, value = 1 });
+			run.Push(S2C_ActionEnumEnum.S2C_PIRATE_WANTED_ALL, wanted);
+			List<PirateFindItem> slots = OpenPirateFinder(run);
+			Assert.Equal(Distance(106, 100), slots[0].Dis.text);
+			Assert.Equal(Distance(110, 100), slots[1].Dis.text);
+			NoExceptions();
+		}
+	}
+
+	[Fact]
+	public void AMaterialsGoToPirateWithNoCampOfItsPirateTakesANearCampThatThenHoldsIt()
+	{
+		using (GameRun run = InWorld())
+		{
+			run.RunUntil(() => Game.PirateMgr.IsPirateCamp(Unit(110, 100).x, Unit(110, 100).y));
+			// Today no camp has material 50001's pirate (id 1: level 1, variant 0).
+			Game.PirateMgr.SavePirateInfo(Unit(103, 100).x, Unit(103, 100).y, 2, 0);
+			Game.PirateMgr.SavePirateInfo(Unit(106, 100).x, Unit(106, 100).y, 2, 0);
+			Game.PirateMgr.SavePirateInfo(Unit(110, 100).x, Unit(110, 100).y, 2, 0);
+			AirTipsUI.AddAirTips(50001);
+			UICamera.Click(WorldUIMain.Instance.CenterCityUI.GetComponentInChildren<AirTipsUI>().transform.Find("GoToPirateBtn").gameObject);
+			run.RunFrames(5);
+			int x = World.Instance.GetCurrentUnitX();
+			int y = World.Instance.GetCurrentUnitY();
+			Assert.True(Game.PirateMgr.IsPirateCamp(x, y));
+			Assert.Equal(1, Game.PirateMgr.GetPirateOnTile(x, y).Level);
+			Assert.Equal(0, Game.PirateMgr.GetPirateOnTile(x, y).num);
+			NoExceptions();
+		}
+	}
 }
