@@ -74,7 +74,11 @@ public partial class GameProcessMsg : IGameProcess_bw
     }
     public void S2CEquipRoleInfo(MessageStruct message)
     {
-
+        PBAllBags temp = DeSerializeProtocol<PBAllBags>(message);
+        foreach (PBItem equip in temp.items)
+        {
+            Game.EquipmentMgr.EquipmentUpdate(equip);
+        }
     }
     public void S2CEquipAdd(MessageStruct message)
     {

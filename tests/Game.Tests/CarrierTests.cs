@@ -593,4 +593,19 @@ public class CarrierTests
 			Assert.Equal(1001, Game.EquipmentMgr.EquipmentList[0].equip.equip_id);
 		}
 	}
+
+	[Fact]
+	public void TheEquipmentHeldAtLoginIsListedByTheForge()
+	{
+		using (GameRun run = new GameRun())
+		{
+			PBAllBags held = new PBAllBags();
+			held.items.Add(new PBItem { item_id = 801, num = 1, equip = new PBEquipInfo { equip_id = 1001, level = 1, quality = 1 } });
+			run.Push(S2C_ActionEnumEnum.S2C_ROLE_EQUIP, held);
+			EquipMentMakingUI making = (EquipMentMakingUI)WorldUIMain.Instance.OpenWindowsBase(GameAssetCache.EquipMentMakingUI);
+			making.SelectRecipe(1001);
+			making.ClickCraft();
+			Assert.Single(CvJobs.Find<EquipmentComBinUI>().grid.GetComponentsInChildren<EquipItemList>());
+		}
+	}
 }
