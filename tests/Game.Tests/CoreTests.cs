@@ -53,4 +53,24 @@ public class CoreTests
 		Assert.Equal("26:03:04", DateTimeExtend.ToHourMinuteSecondString(93784));
 		Assert.Equal("00:00:00", DateTimeExtend.ToHourMinuteSecondString(-5));
 	}
+
+	[Fact]
+	public void ATimedBoostOpeningAndEndingIsToldInTheTipBox()
+	{
+		using (GameRun run = new GameRun())
+		{
+			GameRun.WithMessages(shown =>
+			{
+				net_pb.PBBoostsLimitCount boost = new net_pb.PBBoostsLimitCount();
+				boost.id = 7;
+				boost.show_msg = 1;
+				boost.end_time = (int)(Game.GetServerTimeSeconds() / 1000) + 600;
+				run.Push(S2C_ActionEnumEnum.S2C_LIMIT_BOOSTS_RESP, boost);
+				boost.end_time = 0;
+				run.Push(S2C_ActionEnumEnum.S2C_LIMIT_BOOSTS_RESP, boost);
+				Assert.Equal(new System.Collections.Generic.List<int> { 315, 316 }, shown);
+			});
+			Assert.Equal("Boost ended", WorldUIMain.Instance.transform.parent.GetComponentInChildren<TipsMgr>().TipLabel.text);
+		}
+	}
 }
