@@ -4,8 +4,8 @@ using net_pb;
 
 /// <summary>
 /// One row of a building's upgrade requirements: the required building, item, resource or a free
-/// build queue, with what the role has, a tick or a cross, and the button to get more; or a plain
-/// reward line.
+/// build queue, with what the role has, a tick or a cross, and for a resource the button to get
+/// more; or a plain reward line.
 /// </summary>
 public class CityBUildingRequireItemMgr : MonoBehaviour
 {
@@ -28,6 +28,11 @@ public class CityBUildingRequireItemMgr : MonoBehaviour
 	public bool Satisfy;
 
 	/// <summary>
+	/// The item window (resource box) GetMoreBtn opens on a resource row.
+	/// </summary>
+	private ItemBox _MoreBox;
+
+	/// <summary>
 	/// The building type must be at least at level.
 	/// </summary>
 	public void InitBuildingRequire(int buildingType, int level)
@@ -48,7 +53,7 @@ public class CityBUildingRequireItemMgr : MonoBehaviour
 		NameLabel.text = ExlField_Item.GetItemName(itemId);
 		int have = Game.ItemsMgr.ItemOwnCount(itemId);
 		NumLabel.text = GameCoinUtil.ToQianFenHaoString(have) + "/" + GameCoinUtil.ToQianFenHaoString(num);
-		SetSatisfy(have >= num, true);
+		SetSatisfy(have >= num, false);
 	}
 
 	/// <summary>
@@ -60,7 +65,16 @@ public class CityBUildingRequireItemMgr : MonoBehaviour
 		long have = CityBuildNeedChecker.GetLocalRes(type);
 		NameLabel.text = string.Empty;
 		NumLabel.text = GameCoinUtil.ToQianFenHaoString(have) + "/" + GameCoinUtil.ToQianFenHaoString(num);
+		_MoreBox = type == ResourceType.EWood ? ItemBox.ResourcesWood : (type == ResourceType.EStone ? ItemBox.ResourcesStone : ItemBox.ResourcesSilver);
 		SetSatisfy(have >= num, true);
+	}
+
+	/// <summary>
+	/// GetMoreBtn: the item window of the row's resource, as the store's resource buttons open it.
+	/// </summary>
+	public void ClickGetMore()
+	{
+		((ItemCommon)WorldUIMain.Instance.OpenUIWindowBase("Prefabs/Items/ItemCommon", 0)).InitItemResources(_MoreBox);
 	}
 
 	/// <summary>
@@ -81,7 +95,7 @@ public class CityBUildingRequireItemMgr : MonoBehaviour
 			left = info.endTime - Game.GetServerTimeSeconds() / 1000;
 		}
 		NumLabel.text = DateTimeExtend.ToSmartTimeFormatString(left);
-		SetSatisfy(false, true);
+		SetSatisfy(false, false);
 	}
 
 	/// <summary>

@@ -29,7 +29,20 @@ namespace Player
 			Engine.PrefabScripts["Prefabs/Activity/ActivityHistroyDetail"] = "ActivityHistroyDetai";
 			Engine.PrefabScripts["Prefabs/Pay/PayPopupPayUIFullScreen"] = "FullScreenPop";
 			// What the prefabs hold beyond their placeholders: filled arrays, wired buttons and fields.
+			CityPrefabs();
 			FactoryPrefabs();
+		}
+
+		/// <summary>
+		/// The city: an upgrade requirement row's get-more button.
+		/// </summary>
+		static void CityPrefabs()
+		{
+			Engine.PrefabSetups["Prefabs/CityUI/BuildingRequirementItem"] = delegate (GameObject prefab)
+			{
+				CityBUildingRequireItemMgr row = prefab.GetComponent<CityBUildingRequireItemMgr>();
+				row.GetMoreBtn.GetComponent<UIButton>().onClick.Add(new EventDelegate(row, "ClickGetMore"));
+			};
 		}
 
 		/// <summary>

@@ -402,4 +402,32 @@ public class StoreTests
 			Assert.Empty(Engine.Exceptions);
 		}
 	}
+
+	[Fact]
+	public void TheGetMoreButtonOfAShortUpgradeResourceOpensThatResourcesItemWindow()
+	{
+		using (GameRun run = new GameRun())
+		{
+			Engine.Exceptions.Clear();
+			// The item window's tabs, as the store's helper sets them up.
+			OpenItemWindow(run);
+			WorldUIMain.Instance.CloseAllUIPanel();
+			run.RunFrames(2);
+			// DockUP level 4 needs 3,000 electricity: 1,000 is held.
+			PBRoleInfo role = Singleton<Game>.Instance.ClientRoleInfo;
+			role.electric = 1000;
+			role.oil = 1500;
+			role.uranium = 600;
+			UICamera.Click(CityMainManager.Instance.GetBuildingById(2).GetComponentInChildren<UIButtonMessage>().gameObject);
+			run.RunFrames(3);
+			BuildingUpItemList list = WorldUIMain.Instance.CenterCityUI.GetComponentInChildren<BuildingUpItemList>();
+			CityBUildingRequireItemMgr electricity = Array.Find(list.TopRequireGrid.GetComponentsInChildren<CityBUildingRequireItemMgr>(), r => r.GetMoreBtn.activeSelf);
+			Assert.Equal("1,000/3,000", electricity.NumLabel.text);
+			UICamera.Click(electricity.GetMoreBtn);
+			run.RunFrames(3);
+			ItemCommon window = WorldUIMain.Instance.CenterCityUI.GetComponentInChildren<ItemCommon>();
+			Assert.Equal(new List<int> { 2003 }, RowIds(window.ItemParents));
+			Assert.Empty(Engine.Exceptions);
+		}
+	}
 }
