@@ -37,7 +37,7 @@ public class GamePlayerConfig
     /// <summary>
     /// Store platform; 0 and -1 buy with test data through the server.
     /// </summary>
-    public static int Platform = _Config.GetInteger("Platform", 0);
+    public static int Platform = _Config.GetInteger("Platform", 1);
 
     /// <summary>
     /// Deal type of the pay table rows this client sells.
