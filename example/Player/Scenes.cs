@@ -42,6 +42,38 @@ namespace Player
 			StorePrefabs();
 			RolePrefabs();
 			AccountPrefabs();
+			CityPrefabs();
+			FactoryPrefabs();
+		}
+
+		/// <summary>
+		/// The city: an upgrade requirement row's get-more button, and the building overlay's state
+		/// button, whose tap goes to the overlay.
+		/// </summary>
+		static void CityPrefabs()
+		{
+			Engine.PrefabSetups["Prefabs/CityUI/BuildingRequirementItem"] = delegate (GameObject prefab)
+			{
+				CityBUildingRequireItemMgr row = prefab.GetComponent<CityBUildingRequireItemMgr>();
+				row.GetMoreBtn.GetComponent<UIButton>().onClick.Add(new EventDelegate(row, "ClickGetMore"));
+			};
+			Engine.PrefabSetups["Prefabs/CityPrefab/CityBuildingText"] = delegate (GameObject prefab)
+			{
+				UIButtonMessage message = prefab.GetComponent<CityBuildingText>().BuildingStateBtn.GetComponent<UIButtonMessage>();
+				message.target = prefab;
+				message.functionName = "OnClickStateBtn";
+			};
+		}
+
+		/// <summary>
+		/// The factory: the material tip's button that goes to a pirate dropping the material.
+		/// </summary>
+		static void FactoryPrefabs()
+		{
+			Engine.PrefabSetups["Prefabs/Factory/AirTipsUI"] = delegate (GameObject prefab)
+			{
+				prefab.transform.Find("GoToPirateBtn").GetComponent<UIButton>().onClick.Add(new EventDelegate(prefab.GetComponent<AirTipsUI>(), "ClickGoToPirate"));
+			};
 		}
 
 		/// <summary>

@@ -35,7 +35,8 @@ static class CvJobs
 	/// </summary>
 	public static void Tap(GameRun run, int buildingId)
 	{
-		UICamera.Click(CityMainManager.Instance.GetBuildingById(buildingId).GetComponentInChildren<UIButtonMessage>().gameObject);
+		GameObject building = CityMainManager.Instance.GetBuildingById(buildingId).gameObject;
+		UICamera.Click(Array.Find(building.GetComponentsInChildren<UIButtonMessage>(), m => m.target == building).gameObject);
 		run.RunFrames(5);
 	}
 
@@ -106,29 +107,6 @@ static class CvJobs
 	public static int Count(GameRun run, int code)
 	{
 		return run.Server.Received.FindAll(delegate(ReceivedRequest r) { return r.Code == code; }).Count;
-	}
-
-	/// <summary>
-	/// count components named name0, name1... under owner, as a prefab's array holds them.
-	/// </summary>
-	public static T[] Slots<T>(Component owner, string name, int count) where T : Component
-	{
-		T[] slots = new T[count];
-		for (int i = 0; i < count; i++)
-		{
-			slots[i] = owner.transform.Find(name + i).GetComponent<T>();
-		}
-		return slots;
-	}
-
-	public static GameObject[] Objects(Component owner, string name, int count)
-	{
-		GameObject[] objects = new GameObject[count];
-		for (int i = 0; i < count; i++)
-		{
-			objects[i] = owner.transform.Find(name + i).gameObject;
-		}
-		return objects;
 	}
 
 	public static T Find<T>() where T : UnityEngine.Object
@@ -581,6 +559,21 @@ public class CarrierTests
 			Assert.Equal(1001, sent.key);
 			Assert.Equal(0, sent.value);
 			Assert.Equal(1001, Game.EquipmentMgr.EquipmentList[0].equip.equip_id);
+		}
+	}
+
+	[Fact]
+	public void TheEquipmentHeldAtLoginIsListedByTheForge()
+	{
+		using (GameRun run = new GameRun())
+		{
+			PBAllBags held = new PBAllBags();
+			held.items.Add(new PBItem { item_id = 801, num = 1, equip = new PBEquipInfo { equip_id = 1001, level = 1, quality = 1 } });
+			run.Push(S2C_ActionEnumEnum.S2C_ROLE_EQUIP, held);
+			EquipMentMakingUI making = (EquipMentMakingUI)WorldUIMain.Instance.OpenWindowsBase(GameAssetCache.EquipMentMakingUI);
+			making.SelectRecipe(1001);
+			making.ClickCraft();
+			Assert.Single(CvJobs.Find<EquipmentComBinUI>().grid.GetComponentsInChildren<EquipItemList>());
 		}
 	}
 }

@@ -154,25 +154,12 @@ public class CityTests
 		}
 	}
 
-	/// <summary>
-	/// The state button of the overlay prefab sends its tap to the overlay, as the prefab wires it.
-	/// </summary>
-	static void WireStateButton()
-	{
-		GameObject prefab = (GameObject)GameAssetCache.LoadPrefab("Prefabs/CityPrefab/CityBuildingText", false, true, true);
-		CityBuildingText text = prefab.GetComponent<CityBuildingText>();
-		UIButtonMessage message = text.BuildingStateBtn.GetComponent<UIButtonMessage>();
-		message.target = prefab;
-		message.functionName = "OnClickStateBtn";
-	}
-
 	[Fact]
 	public void ReadyReactorIsCollectedAndShowsTheGain()
 	{
 		using (GameRun run = new GameRun())
 		{
 			WaitServerTime(run);
-			WireStateButton();
 			S2CMainCityInfo city = new S2CMainCityInfo();
 			city.building_info.Add(Building(1, 1, 5));
 			// Collected 1000 s ago: past the 300 s wait of an output of 3600 an hour.

@@ -271,8 +271,13 @@ public class StoreTests
 			{
 				Engine.Exceptions.Clear();
 				S2CResourceChange oil = new S2CResourceChange();
-				oil.value = 5000;
+				oil.value = 8000;
 				run.Push(S2C_ActionEnumEnum.S2C_OIL_RESP, oil);
+				// A help capacity boost (50) of 5,000.
+				S2CBoosts capacity = new S2CBoosts();
+				capacity.type = (int)ExlField_Boosts_tType.COMMON;
+				capacity.boosts_count.Add(new PBBoostsCount { id = 50, count = 5000 });
+				run.Push(S2C_ActionEnumEnum.S2C_TYPE_BOOSTS_RESP, capacity);
 				PBAlliance alliance = new PBAlliance();
 				alliance.id = 9;
 				alliance.tag = "ABC";
@@ -288,7 +293,7 @@ public class StoreTests
 				alliance.members.Add(me);
 				alliance.members.Add(ally);
 				run.Push(S2C_ActionEnumEnum.S2C_ALLIANCE_INIT_RESP, alliance);
-				Assert.True(run.RunUntil(() => Game.AlliancesMgr.AllianceState && Singleton<Game>.Instance.ClientRoleInfo.oil == 5000));
+				Assert.True(run.RunUntil(() => Game.AlliancesMgr.AllianceState && Singleton<Game>.Instance.ClientRoleInfo.oil == 8000));
 
 				S2CBuildingInfo building = new S2CBuildingInfo();
 				building.type = (int)BuildingType.Marketplace;
@@ -311,7 +316,7 @@ public class StoreTests
 				help.StoneSlider.SendMessage("OnPress", true);
 				help.StoneSlider.value = 1f;
 				help.StoneSlider.SendMessage("OnPress", false);
-				string chosen = help.SelectStoneNum.text;
+				Assert.Equal("5,000", help.SelectStoneNum.text);
 				UICamera.Click(help.HelpBtn.gameObject);
 				Assert.True(run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_MARCH)));
 				C2SMarchInfo march = run.Request<C2SMarchInfo>(C2S_ActionEnumEnum.C2S_MARCH);
@@ -320,7 +325,7 @@ public class StoreTests
 				Assert.Equal(1601, march.targetUserId);
 				PBNeedResource sent = Assert.Single(march.resources);
 				Assert.Equal(4, sent.resource_id);
-				Assert.Equal(long.Parse(chosen.Replace(",", "")), sent.value);
+				Assert.Equal(5000, sent.value);
 				Assert.Empty(Engine.Exceptions);
 			}
 		}
@@ -358,6 +363,34 @@ public class StoreTests
 			Assert.Equal("Text 222 50", text.text);
 			UICamera.Click(text.transform.parent.Find("OKBtn").gameObject);
 			Assert.True(run.RunUntil(() => run.Server.Received.FindAll(r => r.Code == C2S_ActionEnumEnum.C2S_BUY_AND_USE_ITEM).Count == 2));
+			Assert.Empty(Engine.Exceptions);
+		}
+	}
+
+	[Fact]
+	public void TheGetMoreButtonOfAShortUpgradeResourceOpensThatResourcesItemWindow()
+	{
+		using (GameRun run = new GameRun())
+		{
+			Engine.Exceptions.Clear();
+			// The item window's tabs, as the store's helper sets them up.
+			OpenItemWindow(run);
+			WorldUIMain.Instance.CloseAllUIPanel();
+			run.RunFrames(2);
+			// DockUP level 4 needs 3,000 electricity: 1,000 is held.
+			PBRoleInfo role = Singleton<Game>.Instance.ClientRoleInfo;
+			role.electric = 1000;
+			role.oil = 1500;
+			role.uranium = 600;
+			UICamera.Click(CityMainManager.Instance.GetBuildingById(2).GetComponentInChildren<UIButtonMessage>().gameObject);
+			run.RunFrames(3);
+			BuildingUpItemList list = WorldUIMain.Instance.CenterCityUI.GetComponentInChildren<BuildingUpItemList>();
+			CityBUildingRequireItemMgr electricity = Array.Find(list.TopRequireGrid.GetComponentsInChildren<CityBUildingRequireItemMgr>(), r => r.GetMoreBtn.activeSelf);
+			Assert.Equal("1,000/3,000", electricity.NumLabel.text);
+			UICamera.Click(electricity.GetMoreBtn);
+			run.RunFrames(3);
+			ItemCommon window = WorldUIMain.Instance.CenterCityUI.GetComponentInChildren<ItemCommon>();
+			Assert.Equal(new List<int> { 2003 }, RowIds(window.ItemParents));
 			Assert.Empty(Engine.Exceptions);
 		}
 	}
