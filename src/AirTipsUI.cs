@@ -103,8 +103,8 @@ public class AirTipsUI : MonoBehaviour
 	void GoToPirateDetail()
 	{
 		WorldUnit pirateTarget = new WorldUnit();
-		// Pirate ids are '|'-separated PirateData ids in blocks of 21 levels, so id 43 gives level
-		// 43 % 21 = 1 and variant 42 / 21 = 2.
+		// Pirate ids are '|'-separated map cells numbered on a grid 21 wide, so cell 43 gives x =
+		// 43 % 21 = 1 and y = 42 / 21 = 2.
 		string[] str = PirateIds.Split('|');
 		int xFirstTopOne = 0;
 		int yFirstTopOne = 0;

@@ -294,13 +294,13 @@ public class PirateMgr
 	}
 
 	/// <summary>
-	/// A camp near the player when no camp has the pirate asked for: one of the three nearest free
-	/// ones, which then holds that pirate (level and variant) for today.
+	/// A camp near the map cell x, y when no camp has the pirate asked for: one of the three free
+	/// ones nearest to it.
 	/// </summary>
-	public WorldUnit GetRandomPriate(int level, int num)
+	public WorldUnit GetRandomPriate(int x, int y)
 	{
 		List<WorldUnit> free = new List<WorldUnit>();
-		for (int i = 0; i < _Camps.Count && free.Count < 3; i++)
+		for (int i = 0; i < _Camps.Count; i++)
 		{
 			if (GetCountDown(_Camps[i].x, _Camps[i].y) <= 0)
 			{
@@ -311,9 +311,11 @@ public class PirateMgr
 		{
 			return null;
 		}
-		WorldUnit unit = free[Random.Range(0, free.Count)];
-		SavePirateInfo(unit.x, unit.y, level, num);
-		return unit;
+		free.Sort(delegate (WorldUnit a, WorldUnit b)
+		{
+			return World.GetDistance(a.x, a.y, x, y).CompareTo(World.GetDistance(b.x, b.y, x, y));
+		});
+		return free[Random.Range(0, Mathf.Min(3, free.Count))];
 	}
 
 	/// <summary>

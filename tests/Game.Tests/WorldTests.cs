@@ -477,23 +477,25 @@ public class WorldTests
 	}
 
 	[Fact]
-	public void AMaterialsGoToPirateWithNoCampOfItsPirateTakesANearCampThatThenHoldsIt()
+	public void AMaterialsGoToPirateWithNoCampOfItsPirateTakesOneOfTheThreeCampsNearestItsCell()
 	{
 		using (GameRun run = InWorld())
 		{
-			run.RunUntil(() => Game.PirateMgr.IsPirateCamp(Unit(110, 100).x, Unit(110, 100).y));
-			// Today no camp has material 50001's pirate (id 1: level 1, variant 0).
-			Game.PirateMgr.SavePirateInfo(Unit(103, 100).x, Unit(103, 100).y, 2, 0);
-			Game.PirateMgr.SavePirateInfo(Unit(106, 100).x, Unit(106, 100).y, 2, 0);
-			Game.PirateMgr.SavePirateInfo(Unit(110, 100).x, Unit(110, 100).y, 2, 0);
+			// Three camps next door and three far off toward material 50001's pirate cell 1 (x 1,
+			// y 0); none has today the pirate of that id.
+			S2CRangePirate camps = new S2CRangePirate();
+			int[] lands = { 103, 100, 106, 100, 110, 100, 50, 150, 52, 150, 50, 152 };
+			for (int i = 0; i < lands.Length; i += 2)
+			{
+				camps.points.Add(new PBPoint { x = lands[i], y = lands[i + 1] });
+				Game.PirateMgr.SavePirateInfo(Unit(lands[i], lands[i + 1]).x, Unit(lands[i], lands[i + 1]).y, 2, 0);
+			}
+			run.Push(S2C_ActionEnumEnum.S2C_GET_RANGE_PIRATES, camps);
 			AirTipsUI.AddAirTips(50001);
 			UICamera.Click(WorldUIMain.Instance.CenterCityUI.GetComponentInChildren<AirTipsUI>().transform.Find("GoToPirateBtn").gameObject);
 			run.RunFrames(5);
-			int x = World.Instance.GetCurrentUnitX();
-			int y = World.Instance.GetCurrentUnitY();
-			Assert.True(Game.PirateMgr.IsPirateCamp(x, y));
-			Assert.Equal(1, Game.PirateMgr.GetPirateOnTile(x, y).Level);
-			Assert.Equal(0, Game.PirateMgr.GetPirateOnTile(x, y).num);
+			WorldUnit land = World.TransformUnitToLand(World.Instance.GetCurrentUnitX(), World.Instance.GetCurrentUnitY());
+			Assert.True(land.x <= 52 && land.y >= 150, land.x + "," + land.y);
 			NoExceptions();
 		}
 	}
