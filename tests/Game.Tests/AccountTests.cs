@@ -44,7 +44,7 @@ public class AccountTests
 			account.OnClickTopBtn();
 			Assert.True(RoleTests.NotSent(run, C2S_ActionEnumEnum.C2S_ACCOUNT_BIND));
 
-			SDKManager.NextFBLoginResult = "fb-token|fb-user";
+			SignInService.SetFacebookUser("fb-token", "fb-user");
 			account.OnClickTopBtn();
 			Assert.True(run.RunUntil(() => account.FBBoundBtnLabel.text == "Unbind Facebook"));
 			C2SAccountAuth bind = run.Request<C2SAccountAuth>(C2S_ActionEnumEnum.C2S_ACCOUNT_BIND);
@@ -55,16 +55,15 @@ public class AccountTests
 			Assert.Equal("Ann FB", account.BindNameLabel.text);
 			Assert.False(account.TipLabelObj.activeSelf);
 			// Twitter is refused while Facebook is bound: its sign-in is not even asked.
-			SDKManager.NextTwitterSession = new TwitterKit.Unity.TwitterSession(5, null);
+			SignInService.SetTwitterSession(new TwitterKit.Unity.TwitterSession(5, null));
 			account.OnClickTop2Btn();
-			Assert.NotNull(SDKManager.NextTwitterSession);
-			SDKManager.NextTwitterSession = null;
+			Assert.NotNull(SignInService.TwitterLogin());
 
 			// Switching signs in to the other account and shows the role it has.
 			((GameObject)Resources.Load("Prefabs/Account/AccountSwitchPanel")).GetComponent<AccountSwitchPanel>().WarningWindows.SetActive(false);
 			account.OnClickSwitchBtn();
 			AccountSwitchPanel switcher = WorldUIMain.Instance.CenterCityUI.GetComponentsInChildren<AccountSwitchPanel>()[0];
-			SDKManager.NextFBLoginResult = "other-token|other-user";
+			SignInService.SetFacebookUser("other-token", "other-user");
 			switcher.OnClickSwitchAccount();
 			Assert.True(run.RunUntil(() => switcher.WarningWindows.activeSelf));
 			Assert.Equal("other-user", run.Request<C2SAccountAuth>(C2S_ActionEnumEnum.C2S_ACCOUNT_CHANGE).userId);

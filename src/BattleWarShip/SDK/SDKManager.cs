@@ -11,9 +11,9 @@ namespace BattleWarShip.SDK
     /// The client's bridge to the store, Facebook, Twitter and photo plugins of the phone. On
     /// Android each call goes to the plugin's Java class in the app package, which answers through
     /// Unity messages to the "Global" object (SpecialWarShips_SDK); on iOS to the native plugin.
-    /// On any other platform there is no plugin: a login reports failure at once (unless a caller
-    /// has set its answer: NextFBLoginResult, NextTwitterSession), and the store calls go to the
-    /// billing stand-in (StoreBilling), which answers through the same messages.
+    /// On any other platform there is no plugin: a login asks the sign-in stand-in (SignInService),
+    /// and the store calls go to the billing stand-in (StoreBilling), which answers through the
+    /// same messages.
     /// The pay verification is a plain HTTP post to GameHttpUrlConfig.PayVerifyUrl.
     /// </summary>
     public class SDKManager
@@ -40,19 +40,6 @@ namespace BattleWarShip.SDK
         private static OnFaceBookLoginInSuccess _FBLoginSuccess;
         private static OnFaceBookLoginFailed _FBLoginFailed;
         private static OnFaceBookLoginCancel _FBLoginCancel;
-
-        /// <summary>
-        /// Where there is no plugin, the answer the next Facebook login gets, in the plugin's form
-        /// ("token|userId" signs in, "0" cancels); null (the default) fails it. Only a caller (a
-        /// test) sets it; one login uses it up.
-        /// </summary>
-        public static string NextFBLoginResult = null;
-
-        /// <summary>
-        /// Where there is no plugin, the session the next Twitter login signs in with; null (the
-        /// default) fails it. Only a caller (a test) sets it; one login uses it up.
-        /// </summary>
-        public static TwitterSession NextTwitterSession = null;
 
         private static bool IsAndroid
         {
@@ -161,7 +148,7 @@ namespace BattleWarShip.SDK
         }
 
         /// <summary>
-        /// The plugin answers through FBLoginResult; without a plugin the login fails at once.
+        /// The plugin answers through FBLoginResult; without a plugin the sign-in stand-in answers.
         /// </summary>
         public static void LoginFB(OnFaceBookLoginInSuccess onSuccess, OnFaceBookLoginFailed onFailed, OnFaceBookLoginCancel onCancel)
         {
@@ -170,9 +157,7 @@ namespace BattleWarShip.SDK
             _FBLoginCancel = onCancel;
             if (!IsAndroid)
             {
-                string answer = NextFBLoginResult;
-                NextFBLoginResult = null;
-                FBLoginResult(answer != null ? answer : "-1");
+                FBLoginResult(SignInService.FacebookLogin());
                 return;
             }
             CallAndroid(FacebookClass, "login");
@@ -216,14 +201,13 @@ namespace BattleWarShip.SDK
         }
 
         /// <summary>
-        /// Without a plugin the login fails at once.
+        /// Without a plugin the sign-in stand-in answers.
         /// </summary>
         public static void StartTwitterLogin(OnTwitterLoginSuccess successAction, OnTwitterLoginFail failAction)
         {
             if (!IsAndroid)
             {
-                TwitterSession session = NextTwitterSession;
-                NextTwitterSession = null;
+                TwitterSession session = SignInService.TwitterLogin();
                 if (session != null)
                 {
                     if (successAction != null)
@@ -233,7 +217,7 @@ namespace BattleWarShip.SDK
                 }
                 else if (failAction != null)
                 {
-                    failAction(new ApiError(-1, "no Twitter plugin on this platform"));
+                    failAction(new ApiError(-1, "not signed in"));
                 }
                 return;
             }
