@@ -21,7 +21,9 @@ namespace Player
 				if (args[i] == "--frames" && i + 1 < args.Length) frames = int.Parse(args[++i]);
 				else world = Path.GetFullPath(args[i]);
 			}
-			using (GameServer.GameServerStub server = Start(world))
+			GameServer.GameServerStub server = Start(world);
+			if (server == null) return 1;
+			using (server)
 			{
 				int frame = 0;
 				while (frame < frames && !Engine.QuitRequested)
@@ -38,12 +40,18 @@ namespace Player
 		/// <summary>
 		/// Reads the Player's settings (player.txt beside the world file), starts the server
 		/// stand-in at the port the client's settings name, and loads the Login scene. Frames are
-		/// the caller's to run.
+		/// the caller's to run. Without the settings nothing starts (null): the code's own photo
+		/// addresses are not this machine's.
 		/// </summary>
 		public static GameServer.GameServerStub Start(string world)
 		{
 			Engine.Reset();
-			ReadSettings(Path.Combine(Path.GetDirectoryName(world), "player.txt"));
+			string settings = Path.Combine(Path.GetDirectoryName(world), "player.txt");
+			if (!ReadSettings(settings))
+			{
+				Console.Error.WriteLine(settings + " must give PhotoDownloadUrl and PhotoUploadUrl; no run started.");
+				return null;
+			}
 			GameServer.GameServerStub server = new GameServer.GameServerStub(GameIpConfig.LocalPort, world);
 			server.Start();
 			Engine.SceneLoader = Scenes.Build;
@@ -52,20 +60,23 @@ namespace Player
 		}
 
 		/// <summary>
-		/// key=value lines that point the addresses the code names at this machine.
+		/// key=value lines that point the addresses the code names at this machine; true when both
+		/// photo addresses are given.
 		/// </summary>
-		static void ReadSettings(string path)
+		static bool ReadSettings(string path)
 		{
-			if (!File.Exists(path)) return;
+			if (!File.Exists(path)) return false;
+			int found = 0;
 			foreach (string line in File.ReadAllLines(path))
 			{
 				int i = line.IndexOf('=');
 				if (line.StartsWith("#") || i <= 0) continue;
 				string key = line.Substring(0, i).Trim();
 				string value = line.Substring(i + 1).Trim();
-				if (key == "PhotoDownloadUrl") SdkforWin.downloadPhotoUrl = value;
-				else if (key == "PhotoUploadUrl") SdkforWin.uploadPhotoUrl = value;
+				if (key == "PhotoDownloadUrl") { SdkforWin.downloadPhotoUrl = value; found |= 1; }
+				else if (key == "PhotoUploadUrl") { SdkforWin.uploadPhotoUrl = value; found |= 2; }
 			}
+			return found == 3;
 		}
 	}
 }
