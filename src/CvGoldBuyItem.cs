@@ -1087,7 +1087,7 @@ public class CvGoldBuyItem : ComponentBase
 			}
 			else
 			{
-				timeRes = DateTimeExtend.ToDayHourMinuteSecondString((int)ResTime);
+				timeRes = ((int)ResTime).ToDayHourMinuteSecondString();
 			}
 			if (TimeCountLa != null)
 			{
