@@ -19,11 +19,6 @@ public class AcademyMgr
 	/// </summary>
 	public int ResearchingSkillId = 0;
 
-	public Dictionary<int, int> AcademyList
-	{
-		get { return _AcademyList; }
-	}
-
 	/// <summary>
 	/// key: skill id, value: level.
 	/// </summary>

@@ -19,16 +19,6 @@ public class AirPlaneMgr
 		get { return _AirItemList; }
 	}
 
-	public List<PBItem> AirMaterialList
-	{
-		get { return _AirMaterialList; }
-	}
-
-	public List<PBItem> AirChipList
-	{
-		get { return _AirChipList; }
-	}
-
 	/// <summary>
 	/// Sorts the bag of the login into planes, materials and chips; other items are left to ItemMgr.
 	/// </summary>
@@ -257,12 +247,6 @@ public class AirPlaneMgr
 	{
 		int index = IndexOf(_AirMaterialList, materialId);
 		return index >= 0 ? _AirMaterialList[index].num : 0;
-	}
-
-	public int GetAirChipNum(int chipId)
-	{
-		int index = IndexOf(_AirChipList, chipId);
-		return index >= 0 ? _AirChipList[index].num : 0;
 	}
 
 	#endregion

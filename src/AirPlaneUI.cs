@@ -252,9 +252,4 @@ public class AirPlaneUI : ComponentBase
 			Refresh();
 		}
 	}
-
-	public void ClickClose()
-	{
-		WorldUIMain.Instance.CloseLastUIPanel();
-	}
 }

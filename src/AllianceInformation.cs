@@ -16,11 +16,6 @@ public class AllianceInformation : ComponentBase
     private PBAlliance alliance;
     private int type;
 
-    public PBAlliance Alliance
-    {
-        get { return alliance; }
-    }
-
     void OnEnable()
     {
         Singleton<Game>.Instance.AllianceJoinOrCreate += Refresh;
@@ -68,10 +63,5 @@ public class AllianceInformation : ComponentBase
                 break;
             }
         }
-    }
-
-    public void CloseUIWindow()
-    {
-        WorldUIMain.Instance.CloseWindowsBase(this);
     }
 }

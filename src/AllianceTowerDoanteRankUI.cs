@@ -47,9 +47,4 @@ public class AllianceTowerDoanteRankUI : ComponentBase
         totalLabel.Add(label);
         return label;
     }
-
-    public void CloseUIWindow()
-    {
-        WorldUIMain.Instance.CloseWindowsBase(this);
-    }
 }

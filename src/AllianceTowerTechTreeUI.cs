@@ -60,9 +60,4 @@ public class AllianceTowerTechTreeUI : ComponentBase
         totalLabel.Add(label);
         return label;
     }
-
-    public void CloseUIWindow()
-    {
-        WorldUIMain.Instance.CloseWindowsBase(this);
-    }
 }

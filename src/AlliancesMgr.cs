@@ -91,16 +91,6 @@ public class AlliancesMgr
     public int MinMiracleAttack = 0;
 
     #region 属性
-    public List<PBAlliance> AllianceList
-    {
-        get { return _AllianceList; }
-    }
-
-    public List<PBTowerStore> TowerResList
-    {
-        get { return _TowerResList; }
-    }
-
     public List<PBAllianceScienceDonate> DonateRecordList
     {
         get { return _DonateRecordList; }
@@ -109,19 +99,6 @@ public class AlliancesMgr
     public List<PBAllianceScienceDonate> DonateRankList
     {
         get { return _DonateRankList; }
-    }
-
-    /// <summary>
-    /// The carrier attributes the alliance research gives, by attribute id.
-    /// </summary>
-    public Dictionary<int, int> CVPAttrs
-    {
-        get { return _CVPAttrs; }
-    }
-
-    public Dictionary<int, int> EventNoReadCount
-    {
-        get { return _EventNoReadCount; }
     }
     #endregion
 

@@ -17,11 +17,6 @@ public class AndroidBackBtnMgr
 
 	private List<BackEntry> _Stack = new List<BackEntry>();
 
-	public int Count
-	{
-		get { return _Stack.Count; }
-	}
-
 	public void PushUI(MonoBehaviour ui, Action close)
 	{
 		BackEntry entry = new BackEntry();

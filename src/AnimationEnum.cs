@@ -4,8 +4,6 @@
 public enum AnimationEnum
 {
 	Idle = 0,
-	Attack = 1,
 	Crit = 2,
 	Transmit = 3,
-	Die = 4,
 }

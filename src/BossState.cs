@@ -7,5 +7,4 @@ public enum BossState
 {
 	UnStart = -1,
 	BossState_open = 0,
-	BossState_over = 1,
 }

@@ -10,17 +10,10 @@ public class BuildRequirementUI : ComponentBase
 	public UILabel TitleLabel;
 	public GameObject RequirementPanel;
 
-	private BuildingInfo _Building;
 	private BuildingUpItemList _RequireList;
-
-	public BuildingInfo Building
-	{
-		get { return _Building; }
-	}
 
 	public void Init(S2CBuildingInfo info, BuildingCreateOrUpgradeState state, BuildingInfo building)
 	{
-		_Building = building;
 		TitleLabel.text = building.BuildingName;
 		_RequireList = CityBuildingUIMgr.ShowUpgradePanel(RequirementPanel, _RequireList, info, state);
 	}

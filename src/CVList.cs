@@ -28,11 +28,6 @@ public class CVList : MonoBehaviour
 	private S2CAirCraftCarrier _Info;
 	private int _Type;
 
-	public S2CAirCraftCarrier Info
-	{
-		get { return _Info; }
-	}
-
 	public void Init(S2CAirCraftCarrier info, int index, int type)
 	{
 		if (info == null)

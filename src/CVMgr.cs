@@ -54,11 +54,6 @@ public class CVMgr
 		get { return _CVPieceList; }
 	}
 
-	public Dictionary<int, int> HeroSkillList
-	{
-		get { return _HeroSkillList; }
-	}
-
 	public GoldCvStrctInfo GoldCvStrctInfoC
 	{
 		get { return _GoldCvStrctInfo; }
@@ -273,19 +268,6 @@ public class CVMgr
 			return level;
 		}
 		return 0;
-	}
-
-	/// <summary>
-	/// The skills a carrier has learnt (skill id -> level); empty when none.
-	/// </summary>
-	public Dictionary<int, int> GetCVSkills(int produceId)
-	{
-		Dictionary<int, int> skills;
-		if (_CVSkillList.TryGetValue(produceId, out skills))
-		{
-			return skills;
-		}
-		return new Dictionary<int, int>();
 	}
 
 	public void CVStateUpdate(S2CAirCraftCarrierState info)

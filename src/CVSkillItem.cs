@@ -14,11 +14,6 @@ public class CVSkillItem : MonoBehaviour
 	private CVSkillPanel _Panel;
 	private int _SkillId;
 
-	public int SkillId
-	{
-		get { return _SkillId; }
-	}
-
 	/// <summary>
 	/// canUp: the carrier has a point left and the skill is below its top level.
 	/// </summary>

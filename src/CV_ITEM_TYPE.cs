@@ -4,7 +4,6 @@
 /// </summary>
 public enum CV_ITEM_TYPE
 {
-	Gold = 1,
 	Crystal = 2,
 	GoldTimeSell = 3,
 	GoldTimeSell1 = 4,

@@ -89,9 +89,4 @@ public class ChatBlockManage : ComponentBase
 		LittleLoading.Close();
 		Init();
 	}
-
-	public void CloseUIWindow()
-	{
-		WorldUIMain.Instance.CloseWindowsBase(this);
-	}
 }

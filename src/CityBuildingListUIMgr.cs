@@ -11,7 +11,6 @@ public class CityBuildingListUIMgr : ComponentBase
 	public GameObject BuildingGrid;
 
 	private int _SpaceType;
-	private int _LandId;
 
 	/// <summary>
 	/// The building types listed, in row order.
@@ -19,15 +18,9 @@ public class CityBuildingListUIMgr : ComponentBase
 	[HideInInspector]
 	public List<int> BuildingTypes = new List<int>();
 
-	public int LandId
-	{
-		get { return _LandId; }
-	}
-
 	public void Initial(int spaceType, int landId)
 	{
 		_SpaceType = spaceType;
-		_LandId = landId;
 		BuildingTypes.Clear();
 		NGUITools.DestroyChildren(BuildingGrid.transform);
 		if (Game.CityMgr.MainCityInfo == null)

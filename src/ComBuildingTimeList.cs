@@ -21,11 +21,6 @@ public class ComBuildingTimeList : MonoBehaviour
 	private PBQueueTimeInfo _Info;
 	private float _NextTime;
 
-	public PBQueueTimeInfo CurInfo
-	{
-		get { return _Info; }
-	}
-
 	public void InitTimeInfo(PBQueueTimeInfo info)
 	{
 		bool found = false;

@@ -19,11 +19,6 @@ public class CommonBuildingUpUIMgr : MonoBehaviour
 	private int _Flag = CityBuildNeedChecker.STATE_LOCKED;
 	private int _Gold;
 
-	public S2CBuildingInfo Info
-	{
-		get { return _Info; }
-	}
-
 	public int Flag
 	{
 		get { return _Flag; }

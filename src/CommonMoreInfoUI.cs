@@ -20,9 +20,4 @@ public class CommonMoreInfoUI : ComponentBase
 		}
 		return ui;
 	}
-
-	public void ClickClose()
-	{
-		WorldUIMain.Instance.CloseUIWindow();
-	}
 }

@@ -61,10 +61,4 @@ public class DockFormationInfo : ComponentBase
 		LittleLoading.Open(3);
 		WorldUIMain.Instance.CloseWindowsBase(this);
 	}
-
-	public void Close()
-	{
-		_SendArmy = false;
-		WorldUIMain.Instance.CloseWindowsBase(this);
-	}
 }

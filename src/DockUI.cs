@@ -29,7 +29,6 @@ public class DockUI : ComponentBase
 	public GameObject RepairGrid;
 	public GameObject UpgradePanel;
 
-	private S2CBuildingInfo _Info;
 	private bool _OpenRepair;
 	private BuildingUpItemList _UpgradeList;
 
@@ -40,11 +39,6 @@ public class DockUI : ComponentBase
 	public List<string> FormationTexts = new List<string>();
 	[HideInInspector]
 	public List<string> RepairTexts = new List<string>();
-
-	public S2CBuildingInfo Info
-	{
-		get { return _Info; }
-	}
 
 	void Awake()
 	{
@@ -73,7 +67,6 @@ public class DockUI : ComponentBase
 
 	public void Init(S2CBuildingInfo info)
 	{
-		_Info = info;
 		IsFristInDock = false;
 		ISAccepSupports = true;
 		TitleLabel.text = ExlField_Building.GetBuildingName(info.type) + " " + ExlDataMgr.GetText(2000173) + info.level;

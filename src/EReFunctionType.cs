@@ -4,5 +4,4 @@
 /// </summary>
 public enum EReFunctionType
 {
-	None = 0,
 }

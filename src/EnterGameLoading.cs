@@ -39,9 +39,4 @@ public class EnterGameLoading : MonoBehaviour
 			_Instance.gameObject.SetActive(false);
 		}
 	}
-
-	public static bool IsOpen
-	{
-		get { return _Instance != null && _Instance.gameObject.activeSelf; }
-	}
 }

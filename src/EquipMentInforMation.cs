@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The detail pop-up of the equipment in the forge: its picture, name, level and quality. A tap on
-/// close destroys it.
+/// The detail pop-up of the equipment in the forge: its picture, name, level and quality.
 /// </summary>
 public class EquipMentInforMation : MonoBehaviour
 {
@@ -17,10 +16,5 @@ public class EquipMentInforMation : MonoBehaviour
 		NameLabel.text = ExlField_EquipMent.GetName(equipId);
 		LevelLabel.text = ExlDataMgr.GetText(2000173) + level;
 		QualityBg.spriteName = Game.CVMgr.ShowQualityItemBackgroundSpr(quality);
-	}
-
-	public void ClickClose()
-	{
-		Destroy(gameObject);
 	}
 }

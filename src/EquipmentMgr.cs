@@ -72,16 +72,6 @@ public class EquipmentMgr
 		}
 	}
 
-	public Dictionary<int, int> PutOnList
-	{
-		get { return _PutOnList; }
-	}
-
-	public List<int> OpenGridList
-	{
-		get { return _OpenGridList; }
-	}
-
 	public void EquipmentAdd(PBItem equip)
 	{
 		int index = IndexOf(equip.item_id);

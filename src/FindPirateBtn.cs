@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// The pirate finder button of the world's top bar: it opens the wanted pirate list
-/// (PirateFindUI). A guide can point its finger and effect at it.
+/// (PirateFindUI).
 /// </summary>
 public class FindPirateBtn : MonoBehaviour
 {
@@ -18,12 +18,6 @@ public class FindPirateBtn : MonoBehaviour
 		{
 			findUI.InitPirateFindUI();
 		}
-	}
-
-	public void ShowFingerAndEffect()
-	{
-		Finger.SetActive(true);
-		Effect.SetActive(true);
 	}
 
 	public void HideFingerAndEffect()

@@ -49,13 +49,4 @@ public class HospitalMgr
 	{
 		CutDownTime = time;
 	}
-
-	/// <summary>
-	/// Seconds left of the repair cool-down; 0 once it is over.
-	/// </summary>
-	public int GetCutDownSeconds()
-	{
-		long left = CutDownTime - Game.GetServerTimeSeconds() / 1000;
-		return left > 0 ? (int)left : 0;
-	}
 }

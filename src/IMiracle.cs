@@ -6,10 +6,4 @@ using net_pb;
 /// </summary>
 public interface IMiracle
 {
-	PBMarchInfo MriacleMarch { get; set; }
-	int AddOrDel { get; set; }
-	int NextId { get; set; }
-	int LastId { get; set; }
-	int Fight { get; set; }
-	int Index { get; set; }
 }

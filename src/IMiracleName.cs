@@ -6,8 +6,4 @@ using net_pb;
 /// </summary>
 public interface IMiracleName
 {
-	S2COtherAttbrInfo OtherInfo { get; set; }
-	PBTitle MiracleNameInfo { get; set; }
-	PBTitle MiracleKingInfo { get; set; }
-	long MiracleSingleTime { get; set; }
 }

@@ -11,16 +11,8 @@ public class ItemChestList : MonoBehaviour
     public UILabel NameLab;
     public UILabel CountLab;
 
-    private int _ItemId;
-
-    public int ItemId
-    {
-        get { return _ItemId; }
-    }
-
     public void InitLevelUpRewardUIList(int itemId, int itemNum)
     {
-        _ItemId = itemId;
         Icon.mainTexture = GameAssetCache.LoadTexture(ExlField_Item.GetItemRes(itemId));
         QualityBg.spriteName = GameAssetCache.GetQualityTipBg(ExlField_Item.GetItemQua(itemId));
         ExlField_Item.GetSaleItemName(NameLab, CountLab, itemId, itemNum);

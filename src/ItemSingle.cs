@@ -51,9 +51,4 @@ public class ItemSingle : ComponentBase
 			_OnUse(_Data);
 		}
 	}
-
-	public void Close()
-	{
-		WorldUIMain.Instance.CloseUIWindow();
-	}
 }

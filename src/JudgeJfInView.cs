@@ -10,11 +10,6 @@ public class JudgeJfInView : MonoBehaviour
 	private bool _IsInView = true;
 	private bool _Registered;
 
-	public bool IsInView
-	{
-		get { return _IsInView; }
-	}
-
 	void Start()
 	{
 		if (CityMainManager.Instance != null)

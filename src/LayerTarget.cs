@@ -5,6 +5,5 @@
 /// </summary>
 public enum LayerTarget
 {
-	None = 0,
 	ScreenEffect = 1,
 }

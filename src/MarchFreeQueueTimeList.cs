@@ -10,16 +10,8 @@ public class MarchFreeQueueTimeList : MonoBehaviour
 	public UILabel StateLabel;
 	public UILabel NumLabel;
 
-	private S2CWarShipFormation _Formation;
-
-	public S2CWarShipFormation Formation
-	{
-		get { return _Formation; }
-	}
-
 	public void Init(S2CWarShipFormation formation)
 	{
-		_Formation = formation;
 		NameLabel.text = string.Format(ExlDataMgr.GetText(6052), formation.formationId);
 		Game.DockMgr.GetState(formation.state, formation.formationId, StateLabel);
 		int num = 0;

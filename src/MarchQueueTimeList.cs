@@ -16,11 +16,6 @@ public class MarchQueueTimeList : MonoBehaviour
 	private PBMarchInfo _March;
 	private float _NextTime;
 
-	public PBMarchInfo March
-	{
-		get { return _March; }
-	}
-
 	/// <summary>
 	/// key is the march's key in MyMarchListMgr, type what the march does and index the formation
 	/// slot of the row; the row shows the march and, when it has one, its formation.

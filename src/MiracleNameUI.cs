@@ -5,7 +5,7 @@ using UnityEngine;
 /// <summary>
 /// The titles the wonder's holder gives out (Prefabs/Miracle/MiracleDesNameUI): the king's title
 /// (King) and one entry per other title of the Title table, with the player holding it. The king
-/// gives a title to the player he came from (SetTarget) or takes it back; the detail cards
+/// gives a title to the player he came from (Target) or takes it back; the detail cards
 /// (noPlayerInfo for a free title, PlayerInfo for a held one) open from the entries.
 /// </summary>
 public class MiracleNameUI : ComponentBase
@@ -39,18 +39,6 @@ public class MiracleNameUI : ComponentBase
 	{
 		Game.Instance.GetTitleInfo -= OnTitles;
 		Game.Instance.SetTitleSuccess -= OnSetTitle;
-	}
-
-	/// <summary>
-	/// The king gives titles to this player (from the player's profile).
-	/// </summary>
-	public void SetTarget(long userId, long roleId, string roleName)
-	{
-		Target = new PBTitle();
-		Target.userId = userId;
-		Target.roleId = roleId;
-		Target.roleName = roleName;
-		Game.MiracleMgr.IsOtherInfo = 1;
 	}
 
 	private void OnTitles(S2CTitles titles)
@@ -143,12 +131,5 @@ public class MiracleNameUI : ComponentBase
 		Target = null;
 		Game.MiracleMgr.IsOtherInfo = 0;
 		GameSendMsg.C2SGetTitles();
-	}
-
-	public void Close()
-	{
-		Target = null;
-		Game.MiracleMgr.IsOtherInfo = 0;
-		WorldUIMain.Instance.CloseLastUIPanel();
 	}
 }

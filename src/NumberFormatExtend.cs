@@ -18,12 +18,6 @@ public static class NumberFormatExtend
 		return GameCoinUtil.ToQianFenHaoString(num);
 	}
 
-	/// <summary>Countdown of a number of seconds: 3725 gives "01:02:05".</summary>
-	public static string ToSmartTimeFormatString(this long seconds)
-	{
-		return DateTimeExtend.ToSmartTimeFormatString(seconds);
-	}
-
 	public static string ToSmartTimeFormatString(this int seconds)
 	{
 		return DateTimeExtend.ToSmartTimeFormatString(seconds);

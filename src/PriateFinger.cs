@@ -51,9 +51,4 @@ public class PriateFinger : MonoBehaviour
 			_Instance.gameObject.SetActive(false);
 		}
 	}
-
-	public static bool IsOpen
-	{
-		get { return _Instance != null && _Instance.gameObject.activeSelf; }
-	}
 }

@@ -9,15 +9,14 @@ using net_pb;
 public class QueueTimeBattleButtonUI : MonoBehaviour
 {
 	/// <summary>
-	/// What the march of the button is: gathering for a rally, out on a march, a special march
-	/// (scouting, support, transport), or idle at home.
+	/// What the march of the button is: gathering for a rally, out on a march, or a special march
+	/// (scouting, support, transport).
 	/// </summary>
 	public enum QueueType
 	{
 		Rally = 1,
 		GoOut = 2,
 		Special = 3,
-		Free = 4,
 	}
 
 	public UILabel _FormationText;
@@ -26,7 +25,6 @@ public class QueueTimeBattleButtonUI : MonoBehaviour
 
 	private bool _IsShow;
 	private PBMarchInfo _March;
-	private QueueType _Type = QueueType.Free;
 	private float _NextTime;
 
 	public bool IsShow
@@ -39,20 +37,9 @@ public class QueueTimeBattleButtonUI : MonoBehaviour
 		}
 	}
 
-	public PBMarchInfo March
-	{
-		get { return _March; }
-	}
-
-	public QueueType Type
-	{
-		get { return _Type; }
-	}
-
 	public void SetTime(PBMarchInfo march, QueueType type)
 	{
 		_March = march;
-		_Type = type;
 		RefreshTime();
 	}
 

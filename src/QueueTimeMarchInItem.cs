@@ -15,11 +15,6 @@ public class QueueTimeMarchInItem : MonoBehaviour
 	private PBMarchInfo _March;
 	private float _NextTime;
 
-	public PBMarchInfo March
-	{
-		get { return _March; }
-	}
-
 	public void InitPBMarchInfo(PBMarchInfo march)
 	{
 		_March = march;

@@ -6,7 +6,6 @@ public enum RoleBoostsType
 {
 	HERO = 1,           //英雄
 	SEXY_GIRL = 2,      //特案
-	EQUIP = 3,          //装备
 	COMMON = 4,         //建筑周边
 	ALLIANCE = 5,       //联盟科技
 }

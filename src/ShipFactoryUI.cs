@@ -24,11 +24,6 @@ public class ShipFactoryUI : ComponentBase
 	[HideInInspector]
 	public List<int> ShipIds = new List<int>();
 
-	public int ShipType
-	{
-		get { return _ShipType; }
-	}
-
 	void Awake()
 	{
 		Singleton<Game>.Instance.BarracksTroopAddUpdate += OnTroopUpdate;

@@ -19,11 +19,6 @@ public class ShipWalkControl : MonoBehaviour
 	private int _Next;
 	private bool _Walking;
 
-	public bool IsWalking
-	{
-		get { return _Walking; }
-	}
-
 	public void PlayWalk()
 	{
 		LoadPath();

@@ -28,9 +28,4 @@ public class WarShipWeaponDetail : ComponentBase
 		LockObj.SetActive(!isActive);
 		PatchNumLabel.gameObject.SetActive(!isActive);
 	}
-
-	public void ClickClose()
-	{
-		WorldUIMain.Instance.CloseWindowsBase();
-	}
 }

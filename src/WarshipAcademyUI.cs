@@ -69,9 +69,4 @@ public class WarshipAcademyUI : ComponentBase
 		_CurShipLine = shipLine;
 		WeaponPanel.SetWeaponValue(shipLine);
 	}
-
-	public void ClickClose()
-	{
-		WorldUIMain.Instance.CloseLastUIPanel();
-	}
 }

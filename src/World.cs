@@ -250,26 +250,6 @@ public class World : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The terrain tiles of one land type, nearest to a unit first (the pirate camps are type 11).
-	/// </summary>
-	public List<WorldMapLand> GetTerrainByType(int landType, int x, int y)
-	{
-		List<WorldMapLand> list = new List<WorldMapLand>();
-		foreach (WorldMapLand land in _Terrain.Values)
-		{
-			if (land.landType == landType)
-			{
-				list.Add(land);
-			}
-		}
-		list.Sort(delegate (WorldMapLand a, WorldMapLand b)
-		{
-			return GetDistance(a.xIndex, a.yIndex, x, y).CompareTo(GetDistance(b.xIndex, b.yIndex, x, y));
-		});
-		return list;
-	}
-
-	/// <summary>
 	/// The terrain of a unit: from the map file, or a pirate camp (land type 11) the server told
 	/// PirateMgr about; null for open sea.
 	/// </summary>

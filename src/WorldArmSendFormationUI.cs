@@ -105,9 +105,4 @@ public class WorldArmSendFormationUI : ComponentBase
 		LittleLoading.Open(3);
 		WorldUIMain.Instance.CloseWindowsBase(this);
 	}
-
-	public void Close()
-	{
-		WorldUIMain.Instance.CloseWindowsBase(this);
-	}
 }

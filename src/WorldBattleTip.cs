@@ -10,16 +10,8 @@ public class WorldBattleTip : MonoBehaviour
 	public UILabel TipLabel;
 	public float ShowTime = 5f;
 
-	private int _FightId;
-
-	public int FightId
-	{
-		get { return _FightId; }
-	}
-
 	public void InitBattleTip(int arg1, int arg2, float height, int fightId)
 	{
-		_FightId = fightId;
 		transform.localPosition = new Vector3(transform.localPosition.x, height, transform.localPosition.z);
 		TipLabel.text = ExlDataMgr.GetText(arg1) + " " + ExlDataMgr.GetText(arg2);
 		CancelInvoke("Hide");

@@ -11,9 +11,4 @@ public class WorldHallofFamePanel : ComponentBase
 	{
 		InfoLabel.text = info;
 	}
-
-	public void Close()
-	{
-		WorldUIMain.Instance.CloseWindowsBase(this);
-	}
 }

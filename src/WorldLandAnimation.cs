@@ -18,11 +18,6 @@ public class WorldLandAnimation : MonoBehaviour
 	private WorldLandObj _Land;
 	private AnimationEnum _State = AnimationEnum.Idle;
 
-	public AnimationEnum State
-	{
-		get { return _State; }
-	}
-
 	/// <summary>
 	/// Loads the model res under this object. scale and rotation are the table's "x,y,z" strings
 	/// (or one number for scale); landScale multiplies the scale when it is above 0.

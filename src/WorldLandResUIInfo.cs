@@ -38,9 +38,4 @@ public class WorldLandResUIInfo : ComponentBase
 			OwnerLabel.text = string.Empty;
 		}
 	}
-
-	public void Close()
-	{
-		WorldUIMain.Instance.CloseUIWindow();
-	}
 }

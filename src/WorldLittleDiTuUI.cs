@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The mini map of the world: the player's city and the wonder on it; a click goes to the point
-/// clicked. It sits lower while the world bars are hidden.
+/// The mini map of the world: the player's city and the wonder on it. It sits lower while the
+/// world bars are hidden.
 /// </summary>
 public class WorldLittleDiTuUI : MonoBehaviour
 {
@@ -50,16 +50,6 @@ public class WorldLittleDiTuUI : MonoBehaviour
 			MyCityMark.transform.localPosition = ToMap(home.x, home.y);
 		}
 		WonderMark.transform.localPosition = ToMap(World.MapSize / 2, World.MapSize / 2);
-	}
-
-	/// <summary>
-	/// Goes to a land point of the mini map and closes it.
-	/// </summary>
-	public void GotoLand(int x, int y)
-	{
-		WorldUnit unit = World.TransformLandToViewUnit(x, y);
-		Destroy();
-		WorldUIMain.Instance.GotoPositionByUnit(unit.x, unit.y);
 	}
 
 	public void UpdatePosByWorldView(bool worldView)

@@ -1162,11 +1162,10 @@ public class WorldUIMain : MonoBehaviour
 	}
 
 	/// <summary>
-	/// CloseUIWindow's types: UIWindow1 closes with the tween, UIWindow2 at once.
+	/// CloseUIWindow's types: UIWindow2 closes at once (0, the default, closes with the tween).
 	/// </summary>
 	public enum WindowUIType
 	{
-		UIWindow1 = 0,
 		UIWindow2 = 1,
 	}
 

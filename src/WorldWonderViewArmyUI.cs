@@ -48,9 +48,4 @@ public class WorldWonderViewArmyUI : ComponentBase
 		TotalLabel.text = GameCoinUtil.ToQianFenHaoString(total);
 		Grid.Reposition();
 	}
-
-	public void Close()
-	{
-		WorldUIMain.Instance.CloseUIWindow();
-	}
 }

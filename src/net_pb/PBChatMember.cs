@@ -22,13 +22,6 @@ namespace net_pb
             get { return _role_id; }
             set { _role_id = value; }
         }
-        private string _role_name = "";
-        [ProtoMember(3, IsRequired = false, Name = @"role_name", DataFormat = global::ProtoBuf.DataFormat.Default), DefaultValue("")]
-        public string role_name
-        {
-            get { return _role_name; }
-            set { _role_name = value; }
-        }
         private IExtension extensionObject;
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)
         {

@@ -15,13 +15,6 @@ namespace net_pb
             get { return _roomId; }
             set { _roomId = value; }
         }
-        private string _name = "";
-        [ProtoMember(2, IsRequired = false, Name = @"name", DataFormat = global::ProtoBuf.DataFormat.Default), DefaultValue("")]
-        public string name
-        {
-            get { return _name; }
-            set { _name = value; }
-        }
         private readonly List<PBChatMember> _members = new List<PBChatMember>();
         [ProtoMember(3, Name = @"members", DataFormat = ProtoBuf.DataFormat.Default)]
         public List<PBChatMember> members

@@ -19,7 +19,7 @@ public class ChatTests : IDisposable
 	const string History = @"{
 		""10364"": [ { ""id"": 10364, ""type"": ""PBChatRecord"", ""body"": { ""message"": [
 			{ ""chatId"": 1, ""type"": 1, ""role_id"": 7, ""role_name"": ""Ann"", ""content"": ""hello world"", ""isfinsh"": true } ] } } ],
-		""10352"": [ { ""id"": 10352, ""type"": ""S2CChatRoom"", ""body"": { ""rooms"": [ { ""roomId"": 30, ""name"": ""Crew"" } ] } } ]
+		""10352"": [ { ""id"": 10352, ""type"": ""S2CChatRoom"", ""body"": { ""rooms"": [ { ""roomId"": 30 } ] } } ]
 	}";
 
 	static List<string> Rows(ChatUI chat)
