@@ -55,7 +55,7 @@ namespace Player
 			Engine.PrefabSetups["Prefabs/CityUI/BuildingRequirementItem"] = delegate (GameObject prefab)
 			{
 				CityBUildingRequireItemMgr row = prefab.GetComponent<CityBUildingRequireItemMgr>();
-				row.GetMoreBtn.GetComponent<UIButton>().onClick.Add(new EventDelegate(row, "ClickGetMore"));
+				Wire(row.GetMoreBtn, row, "ClickGetMore");
 			};
 			Engine.PrefabSetups["Prefabs/CityPrefab/CityBuildingText"] = delegate (GameObject prefab)
 			{
@@ -72,7 +72,7 @@ namespace Player
 		{
 			Engine.PrefabSetups["Prefabs/Factory/AirTipsUI"] = delegate (GameObject prefab)
 			{
-				prefab.transform.Find("GoToPirateBtn").GetComponent<UIButton>().onClick.Add(new EventDelegate(prefab.GetComponent<AirTipsUI>(), "ClickGoToPirate"));
+				Wire(prefab.transform.Find("GoToPirateBtn").gameObject, prefab.GetComponent<AirTipsUI>(), "ClickGoToPirate");
 			};
 		}
 
@@ -281,7 +281,7 @@ namespace Player
 				send.AddresseeName.onChange.Add(new EventDelegate(send, "AddresseeChangeName"));
 				send.SubLab.onChange.Add(new EventDelegate(send, "SubChange"));
 				send.DecLab.onChange.Add(new EventDelegate(send, "DescChange"));
-				prefab.transform.Find("SendBtn").GetComponent<UIButton>().onClick.Add(new EventDelegate(send, "ClickMailSendBtn"));
+				Wire(prefab.transform.Find("SendBtn").gameObject, send, "ClickMailSendBtn");
 			};
 		}
 
@@ -299,7 +299,7 @@ namespace Player
 			};
 			Engine.PrefabSetups[GameAssetCache.TaskUIPath] = delegate (GameObject prefab)
 			{
-				prefab.transform.Find("RewardBtn").GetComponent<UIButton>().onClick.Add(new EventDelegate(prefab.GetComponent<TaskUI>(), "OpenReward"));
+				Wire(prefab.transform.Find("RewardBtn").gameObject, prefab.GetComponent<TaskUI>(), "OpenReward");
 			};
 			Engine.PrefabSetups["Prefabs/ActiveDaily/ActiveDailyReward"] = delegate (GameObject prefab)
 			{
@@ -315,7 +315,7 @@ namespace Player
 		{
 			Engine.PrefabSetups["Prefabs/Hero/HeroUI"] = delegate (GameObject prefab)
 			{
-				prefab.transform.Find("SkillPointBtn").GetComponent<UIButton>().onClick.Add(new EventDelegate(prefab.GetComponent<HeroUI>(), "ClickSkillPointBtn"));
+				Wire(prefab.transform.Find("SkillPointBtn").gameObject, prefab.GetComponent<HeroUI>(), "ClickSkillPointBtn");
 			};
 		}
 
@@ -351,7 +351,7 @@ namespace Player
 				{
 					Transform tab = prefab.transform.Find("Tabs/Tab" + i);
 					store.radioBtn[i] = tab.GetComponent<UIRadioButton>();
-					tab.GetComponent<UIButton>().onClick.Add(new EventDelegate(store, clicks[i]));
+					Wire(tab.gameObject, store, clicks[i]);
 					store.LabName[i] = tab.Find("Name").GetComponent<UILabel>();
 					store.RedPoint[i] = tab.Find("RedPoint").gameObject;
 					store.Stars[i] = tab.Find("Star").gameObject;
@@ -368,14 +368,14 @@ namespace Player
 				{
 					Transform tab = prefab.transform.Find("ResTabs/Tab" + i);
 					items.RadionBtn[i] = tab.GetComponent<UIRadioButton>();
-					tab.GetComponent<UIButton>().onClick.Add(new EventDelegate(items, clicks[i]));
+					Wire(tab.gameObject, items, clicks[i]);
 					items.NumBg[i] = tab.Find("NumBg").GetComponent<UISprite>();
 					items.ResSpr[i] = tab.Find("Res").GetComponent<UISprite>();
 				}
 			};
 			Engine.PrefabSetups["Prefabs/DockArti/MarketplaceList"] = delegate (GameObject prefab)
 			{
-				prefab.transform.Find("HelpBtn").GetComponent<UIButton>().onClick.Add(new EventDelegate(prefab.GetComponent<MarketplaceList>(), "ClickMarketHelpBtn"));
+				Wire(prefab.transform.Find("HelpBtn").gameObject, prefab.GetComponent<MarketplaceList>(), "ClickMarketHelpBtn");
 			};
 			Engine.PrefabSetups["Prefabs/DockArti/TrafficResouHelp"] = delegate (GameObject prefab)
 			{
@@ -402,11 +402,11 @@ namespace Player
 				{
 					GameObject tab = prefab.transform.Find("AllButtons/Tab" + i).gameObject;
 					role.Buttons[i] = tab.GetComponent<UIRadioButton>();
-					tab.GetComponent<UIButton>().onClick.Add(new EventDelegate(role, clicks[i]));
+					Wire(tab, role, clicks[i]);
 				}
 				role.RolePhotoPanel.AddComponent<RolePhotoControl>();
 				role.RolePhotoNoBtns_pick.onClick.Add(new EventDelegate(role, "OnClickOpenPick"));
-				prefab.transform.Find("MyHeroBtn").GetComponent<UIButton>().onClick.Add(new EventDelegate(role, "ClickMyHeroBtn"));
+				Wire(prefab.transform.Find("MyHeroBtn").gameObject, role, "ClickMyHeroBtn");
 			};
 		}
 
