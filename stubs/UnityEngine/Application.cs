@@ -11,14 +11,9 @@ namespace UnityEngine
 	public enum RuntimePlatform
 	{
 		OSXEditor = 0,
-		OSXPlayer = 1,
 		WindowsPlayer = 2,
 		WindowsEditor = 7,
-		IPhonePlayer = 8,
-		Android = 11,
-		LinuxPlayer = 13,
-		LinuxEditor = 16,
-		WebGLPlayer = 17
+		Android = 11
 	}
 
 	public enum SystemLanguage
@@ -31,21 +26,6 @@ namespace UnityEngine
 		Slovenian = 33, Spanish = 34, Swedish = 35, Thai = 36, Turkish = 37, Ukrainian = 38,
 		Vietnamese = 39, ChineseSimplified = 40, ChineseTraditional = 41, Unknown = 42,
 		Hungarian = 18
-	}
-
-	public enum NetworkReachability
-	{
-		NotReachable = 0,
-		ReachableViaCarrierDataNetwork = 1,
-		ReachableViaLocalAreaNetwork = 2
-	}
-
-	public enum ThreadPriority
-	{
-		Low = 0,
-		BelowNormal = 1,
-		Normal = 2,
-		High = 4
 	}
 
 	public sealed class Application
@@ -66,40 +46,15 @@ namespace UnityEngine
 
 		public static RuntimePlatform platform { get { return RuntimePlatform.WindowsPlayer; } }
 
-		public static bool isEditor { get { return false; } }
-
-		public static bool isPlaying { get { return true; } }
-
-		public static bool isMobilePlatform { get { return false; } }
-
-		public static bool isFocused { get { return true; } }
-
 		public static string identifier { get { return Engine.Identifier; } }
 
-		[Obsolete("bundleIdentifier is deprecated. Please use identifier instead.")]
-		public static string bundleIdentifier { get { return Engine.Identifier; } }
-
-		public static string version { get { return "1.0"; } }
-
-		public static string unityVersion { get { return "2017.4.0f1"; } }
-
-		public static string productName { get { return "ProductName"; } }
-
-		public static string companyName { get { return "Company"; } }
-
 		public static SystemLanguage systemLanguage { get { return Engine.Language; } }
-
-		public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
 
 		public static int targetFrameRate { get; set; }
 
 		public static bool runInBackground { get; set; }
 
-		public static ThreadPriority backgroundLoadingPriority { get; set; }
-
 		public static string dataPath { get { return Engine.DataPath.TrimEnd('/', '\\'); } }
-
-		public static string streamingAssetsPath { get { return Path.Combine(dataPath, "StreamingAssets"); } }
 
 		public static string persistentDataPath
 		{
@@ -111,28 +66,9 @@ namespace UnityEngine
 			}
 		}
 
-		public static string temporaryCachePath
-		{
-			get
-			{
-				string path = Path.Combine(dataPath, "Temp");
-				Directory.CreateDirectory(path);
-				return path;
-			}
-		}
-
 		public static void Quit()
 		{
 			Engine.QuitRequested = true;
-		}
-
-		public static void Quit(int exitCode)
-		{
-			Engine.QuitRequested = true;
-		}
-
-		public static void OpenURL(string url)
-		{
 		}
 
 		[Obsolete("Use SceneManager.LoadScene")]
@@ -141,46 +77,16 @@ namespace UnityEngine
 			SceneManager.LoadScene(name);
 		}
 
-		[Obsolete("Use SceneManager.LoadScene")]
-		public static void LoadLevel(int index)
-		{
-			SceneManager.LoadScene(index);
-		}
-
 		[Obsolete("Use SceneManager.LoadSceneAsync")]
 		public static AsyncOperation LoadLevelAsync(string levelName)
 		{
 			return SceneManager.LoadSceneAsync(levelName);
 		}
-
-		[Obsolete("Use SceneManager.LoadSceneAsync")]
-		public static AsyncOperation LoadLevelAsync(int index)
-		{
-			return SceneManager.LoadSceneAsync(index);
-		}
-
-		[Obsolete("Use SceneManager.GetActiveScene")]
-		public static string loadedLevelName { get { return Engine.s_ActiveScene; } }
-
-		[Obsolete("Use SceneManager.GetActiveScene")]
-		public static int loadedLevel { get { return Engine.s_ActiveSceneIndex; } }
-	}
-
-	public enum ScreenOrientation
-	{
-		Unknown = 0,
-		Portrait = 1,
-		PortraitUpsideDown = 2,
-		LandscapeLeft = 3,
-		LandscapeRight = 4,
-		AutoRotation = 5,
-		Landscape = 3
 	}
 
 	public sealed class SleepTimeout
 	{
 		public const int NeverSleep = -1;
-		public const int SystemSetting = -2;
 	}
 
 	public sealed class Screen
@@ -192,36 +98,7 @@ namespace UnityEngine
 
 		public static int height { get { return s_Height; } }
 
-		public static float dpi { get { return 96f; } }
-
-		public static bool fullScreen { get; set; }
-
 		public static int sleepTimeout { get; set; }
-
-		public static ScreenOrientation orientation { get; set; }
-
-		public static bool autorotateToPortrait { get; set; }
-
-		public static bool autorotateToPortraitUpsideDown { get; set; }
-
-		public static bool autorotateToLandscapeLeft { get; set; }
-
-		public static bool autorotateToLandscapeRight { get; set; }
-
-		public static void SetResolution(int width, int height, bool fullscreen)
-		{
-			s_Width = width;
-			s_Height = height;
-			fullScreen = fullscreen;
-		}
-	}
-
-	public enum DeviceType
-	{
-		Unknown = 0,
-		Handheld = 1,
-		Console = 2,
-		Desktop = 3
 	}
 
 	public sealed class SystemInfo
@@ -247,20 +124,8 @@ namespace UnityEngine
 
 		public static string deviceName { get { return Environment.MachineName; } }
 
-		public static string deviceModel { get { return "PC"; } }
-
-		public static DeviceType deviceType { get { return DeviceType.Desktop; } }
-
 		public static string operatingSystem { get { return Environment.OSVersion.ToString(); } }
 
 		public static int systemMemorySize { get { return 8192; } }
-
-		public static int graphicsMemorySize { get { return 1024; } }
-
-		public static string graphicsDeviceName { get { return "Null Device"; } }
-
-		public static string processorType { get { return "CPU"; } }
-
-		public static int processorCount { get { return Environment.ProcessorCount; } }
 	}
 }

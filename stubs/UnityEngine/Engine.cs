@@ -3,13 +3,13 @@
 //
 // Engine API (namespace UnityEngine):
 //   public static float FrameTime = 1f / 30f
-//       Length of one frame. RunFrame advances Time.time / deltaTime (scaled by Time.timeScale),
-//       Time.unscaledTime, Time.realtimeSinceStartup and Time.frameCount by it.
+//       Length of one frame. RunFrame advances Time.time / deltaTime, Time.unscaledTime,
+//       Time.realtimeSinceStartup and Time.frameCount by it.
 //   public static void RunFrame()
 //       Runs one frame: pending scene load -> Start (for live, enabled scripts not started yet)
-//       -> Update -> due Invoke / InvokeRepeating -> coroutines (null, WaitForSeconds, WWW,
-//       AsyncOperation, nested Coroutine/IEnumerator) -> LateUpdate -> pending Destroy ->
-//       WaitForEndOfFrame coroutines -> pending Destroy. Exceptions thrown by scripts are logged
+//       -> Update -> due Invoke -> coroutines (null, WaitForSeconds, WWW, AsyncOperation, nested
+//       Coroutine/IEnumerator) -> LateUpdate -> pending Destroy -> WaitForEndOfFrame coroutines
+//       -> pending Destroy. Exceptions thrown by scripts are logged
 //       (Debug.LogException) and added to Engine.Exceptions; the frame goes on, as in Unity.
 //   public static void RunFrames(int count)
 //       RunFrame() count times.
@@ -22,9 +22,8 @@
 //       builds that scene's root objects there. Awake/OnEnable of the objects made inside
 //       SceneLoader run when it returns (after the host has set them up), as for a loaded scene.
 //   public static string DataPath = AppContext.BaseDirectory
-//       Root folder: Application.dataPath = DataPath, streamingAssetsPath = DataPath/StreamingAssets,
-//       persistentDataPath = DataPath/PersistentData (PlayerPrefs file inside it),
-//       temporaryCachePath = DataPath/Temp; Resources.Load reads DataPath/Resources/<path>.<ext>.
+//       Root folder: Application.dataPath = DataPath, persistentDataPath = DataPath/PersistentData
+//       (PlayerPrefs file inside it); Resources.Load reads DataPath/Resources/<path>.<ext>.
 //   public static bool QuitRequested
 //       Set by Application.Quit().
 //   public static string Identifier = "com.Company.ProductName"      Application.identifier
@@ -33,7 +32,7 @@
 //       Exceptions thrown by script code that the engine called (messages, Invoke, coroutines,
 //       SendMessage) since the last Reset.
 //   public static void PressKey(KeyCode key)
-//       Input.GetKeyDown(key) / GetKey(key) are true during the next frame (e.g. Escape = back).
+//       Input.GetKeyDown(key) is true during the next frame (e.g. Escape = back).
 //   public static readonly Dictionary<string, string> PrefabScripts
 //       Set by the host: prefab path (as given to Resources.Load) -> name of the project's
 //       MonoBehaviour that prefab carries, for the prefabs whose file name is not their script's
@@ -51,8 +50,7 @@
 //       invokes, coroutines, destroys and scene loads, resets Time, Input, the Resources cache,
 //       the PlayerPrefs cache (reloaded from its file), QuitRequested and Exceptions.
 // Useful Unity API beside it: Application.logMessageReceived (every Debug.Log*),
-// Debug.unityLogger.logEnabled = false (silences the console), Screen.SetResolution,
-// Time.timeScale, SceneManager.GetActiveScene().
+// SceneManager.GetActiveScene().
 //
 // Placeholders: Resources.Load of an asset with no file returns a placeholder (see Resources.cs).
 // On a placeholder object, its placeholder children and their Instantiate copies, Transform.Find
@@ -102,8 +100,6 @@ namespace UnityEngine
 		internal static bool s_InFrame;
 		internal static bool s_InEndOfFrame;
 		internal static string s_ActiveScene = string.Empty;
-		internal static int s_ActiveSceneIndex = -1;
-		static readonly List<string> s_SceneNames = new List<string>();
 
 		// ---- public entry points ----
 
@@ -173,7 +169,6 @@ namespace UnityEngine
 			PlayerPrefs.ClearCache();
 			s_Loading = 0;
 			s_ActiveScene = string.Empty;
-			s_ActiveSceneIndex = -1;
 			QuitRequested = false;
 			Exceptions.Clear();
 		}
@@ -210,11 +205,6 @@ namespace UnityEngine
 					result.Add(go);
 			}
 			return result;
-		}
-
-		internal static int RootIndex(GameObject go)
-		{
-			return SceneRoots().IndexOf(go);
 		}
 
 		internal static Component CreateComponent(Type type)
@@ -440,22 +430,6 @@ namespace UnityEngine
 
 		// ---- scenes ----
 
-		internal static int SceneIndex(string name)
-		{
-			int i = s_SceneNames.IndexOf(name);
-			if (i < 0)
-			{
-				s_SceneNames.Add(name);
-				i = s_SceneNames.Count - 1;
-			}
-			return i;
-		}
-
-		internal static string SceneName(int index)
-		{
-			return index >= 0 && index < s_SceneNames.Count ? s_SceneNames[index] : index.ToString();
-		}
-
 		internal static void RequestScene(string name)
 		{
 			PendingScene p = new PendingScene();
@@ -513,8 +487,6 @@ namespace UnityEngine
 					DestroyNow(go);
 			}
 			s_ActiveScene = name;
-			s_ActiveSceneIndex = SceneIndex(name);
-			Time.OnLevelLoaded();
 			if (SceneLoader != null)
 			{
 				s_Loading++;

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's GameObject: name, layer, tag, active state, its components
-// (Transform first), component lookup in itself / children / parents, SendMessage and
-// BroadcastMessage, and the static Find / FindWithTag over the active scene objects.
+// (Transform first), component lookup in itself / children / parents, SendMessage, and the static
+// Find over the active scene objects.
 // A "placeholder" object (one made by Resources.Load for an asset the project doesn't have, its
 // children and its copies) creates a missing child on Find and adds a missing concrete component
 // on GetComponent: what the prefab would have held. Objects made with new GameObject() do not.
@@ -57,8 +57,6 @@ namespace UnityEngine
 			set { m_Tag = string.IsNullOrEmpty(value) ? "Untagged" : value; }
 		}
 
-		public bool CompareTag(string tag) { return m_Tag == tag; }
-
 		public bool activeSelf { get { return m_ActiveSelf; } }
 
 		public bool activeInHierarchy
@@ -69,13 +67,6 @@ namespace UnityEngine
 				Transform p = m_Transform.m_Parent;
 				return (object)p == null || p.m_GameObject.activeInHierarchy;
 			}
-		}
-
-		[Obsolete("GameObject.active is obsolete. Use GameObject.SetActive(), GameObject.activeSelf or GameObject.activeInHierarchy.")]
-		public bool active
-		{
-			get { return activeInHierarchy; }
-			set { SetActive(value); }
 		}
 
 		public void SetActive(bool value)
@@ -106,15 +97,6 @@ namespace UnityEngine
 			{
 				Debug.LogError("AddComponent: cannot add a component of type " + componentType.Name + " to " + name);
 				return null;
-			}
-			object[] required = componentType.GetCustomAttributes(typeof(RequireComponent), true);
-			foreach (RequireComponent rc in required)
-			{
-				foreach (Type rt in new Type[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
-				{
-					if (rt != null && rt != componentType && FindComponent(rt) == null && Placeholders.IsAddable(rt))
-						AddComponent(rt);
-				}
 			}
 			Component c = Engine.CreateComponent(componentType);
 			c.m_GameObject = this;
@@ -166,22 +148,6 @@ namespace UnityEngine
 			return GetOrAddComponent(type);
 		}
 
-		public Component GetComponent(string type)
-		{
-			foreach (Component c in m_Components)
-			{
-				if (!c.m_Destroyed && c.GetType().Name == type)
-					return c;
-			}
-			return null;
-		}
-
-		public bool TryGetComponent<T>(out T component)
-		{
-			component = (T)(object)FindComponent(typeof(T));
-			return component != null;
-		}
-
 		public T[] GetComponents<T>()
 		{
 			List<T> list = new List<T>();
@@ -199,17 +165,6 @@ namespace UnityEngine
 			}
 		}
 
-		public Component[] GetComponents(Type type)
-		{
-			List<Component> list = new List<Component>();
-			foreach (Component c in m_Components)
-			{
-				if (!c.m_Destroyed && type.IsInstanceOfType(c))
-					list.Add(c);
-			}
-			return list.ToArray();
-		}
-
 		public T GetComponentInChildren<T>()
 		{
 			return (T)(object)GetComponentInChildren(typeof(T), false);
@@ -218,11 +173,6 @@ namespace UnityEngine
 		public T GetComponentInChildren<T>(bool includeInactive)
 		{
 			return (T)(object)GetComponentInChildren(typeof(T), includeInactive);
-		}
-
-		public Component GetComponentInChildren(Type type)
-		{
-			return GetComponentInChildren(type, false);
 		}
 
 		// As in Unity, the object itself is searched even while inactive (the shipped code clones a
@@ -261,33 +211,10 @@ namespace UnityEngine
 			return list.ToArray();
 		}
 
-		public void GetComponentsInChildren<T>(List<T> results)
-		{
-			GetComponentsInChildren(false, results);
-		}
-
 		public void GetComponentsInChildren<T>(bool includeInactive, List<T> results)
 		{
 			results.Clear();
 			CollectInChildren(this, includeInactive, results);
-		}
-
-		public Component[] GetComponentsInChildren(Type type)
-		{
-			return GetComponentsInChildren(type, false);
-		}
-
-		public Component[] GetComponentsInChildren(Type type, bool includeInactive)
-		{
-			List<Component> list = new List<Component>();
-			CollectInChildren(this, includeInactive, list);
-			List<Component> result = new List<Component>();
-			foreach (Component c in list)
-			{
-				if (type.IsInstanceOfType(c))
-					result.Add(c);
-			}
-			return result.ToArray();
 		}
 
 		static void CollectInChildren<T>(GameObject go, bool includeInactive, List<T> results)
@@ -307,16 +234,6 @@ namespace UnityEngine
 			return (T)(object)GetComponentInParent(typeof(T), false);
 		}
 
-		public T GetComponentInParent<T>(bool includeInactive)
-		{
-			return (T)(object)GetComponentInParent(typeof(T), includeInactive);
-		}
-
-		public Component GetComponentInParent(Type type)
-		{
-			return GetComponentInParent(type, false);
-		}
-
 		public Component GetComponentInParent(Type type, bool includeInactive)
 		{
 			for (Transform t = m_Transform; (object)t != null; t = t.m_Parent)
@@ -328,32 +245,7 @@ namespace UnityEngine
 			return null;
 		}
 
-		public T[] GetComponentsInParent<T>()
-		{
-			return GetComponentsInParent<T>(false);
-		}
-
-		public T[] GetComponentsInParent<T>(bool includeInactive)
-		{
-			List<T> list = new List<T>();
-			for (Transform t = m_Transform; (object)t != null; t = t.m_Parent)
-			{
-				if (!includeInactive && !t.m_GameObject.activeInHierarchy) continue;
-				foreach (Component c in t.m_GameObject.m_Components)
-				{
-					if (!c.m_Destroyed && c is T)
-						list.Add((T)(object)c);
-				}
-			}
-			return list.ToArray();
-		}
-
 		// ---- messages ----
-
-		public void SendMessage(string methodName)
-		{
-			SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
-		}
 
 		public void SendMessage(string methodName, object value)
 		{
@@ -369,66 +261,6 @@ namespace UnityEngine
 		{
 			if (!Messages.Send(this, methodName, value, true) && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
-		}
-
-		public void SendMessageUpwards(string methodName)
-		{
-			SendMessageUpwards(methodName, null, SendMessageOptions.RequireReceiver);
-		}
-
-		public void SendMessageUpwards(string methodName, object value)
-		{
-			SendMessageUpwards(methodName, value, SendMessageOptions.RequireReceiver);
-		}
-
-		public void SendMessageUpwards(string methodName, SendMessageOptions options)
-		{
-			SendMessageUpwards(methodName, null, options);
-		}
-
-		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
-		{
-			bool received = false;
-			for (Transform t = m_Transform; (object)t != null; t = t.m_Parent)
-			{
-				if (Messages.Send(t.m_GameObject, methodName, value, true))
-					received = true;
-			}
-			if (!received && options == SendMessageOptions.RequireReceiver)
-				Debug.LogError("SendMessage " + methodName + " has no receiver!");
-		}
-
-		public void BroadcastMessage(string methodName)
-		{
-			BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver);
-		}
-
-		public void BroadcastMessage(string methodName, object parameter)
-		{
-			BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver);
-		}
-
-		public void BroadcastMessage(string methodName, SendMessageOptions options)
-		{
-			BroadcastMessage(methodName, null, options);
-		}
-
-		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-		{
-			if (!Broadcast(this, methodName, parameter) && options == SendMessageOptions.RequireReceiver)
-				Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
-		}
-
-		static bool Broadcast(GameObject go, string methodName, object parameter)
-		{
-			if (go.m_Destroyed || !go.activeInHierarchy) return false;
-			bool received = Messages.Send(go, methodName, parameter, true);
-			foreach (Transform child in go.m_Transform.m_Children.ToArray())
-			{
-				if (Broadcast(child.m_GameObject, methodName, parameter))
-					received = true;
-			}
-			return received;
 		}
 
 		// ---- finding ----
@@ -451,30 +283,6 @@ namespace UnityEngine
 					return t.m_GameObject;
 			}
 			return null;
-		}
-
-		public static GameObject FindWithTag(string tag)
-		{
-			return FindGameObjectWithTag(tag);
-		}
-
-		public static GameObject FindGameObjectWithTag(string tag)
-		{
-			foreach (GameObject go in Engine.LiveGameObjects())
-			{
-				if (go.m_Tag == tag) return go;
-			}
-			return null;
-		}
-
-		public static GameObject[] FindGameObjectsWithTag(string tag)
-		{
-			List<GameObject> list = new List<GameObject>();
-			foreach (GameObject go in Engine.LiveGameObjects())
-			{
-				if (go.m_Tag == tag) list.Add(go);
-			}
-			return list.ToArray();
 		}
 	}
 }

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's PlayerPrefs: the keys live in memory, loaded on first use from
-// <Application.persistentDataPath>/PlayerPrefs.txt and written back there on every change and on
-// Save(). One line a key: type (i/f/s), key and value, tab-separated, with \t \n \\ escaped.
+// <Application.persistentDataPath>/PlayerPrefs.txt and written back there on every change. One
+// line a key: type (i/f/s), key and value, tab-separated, with \t \n \\ escaped.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -9,11 +9,6 @@ using System.Text;
 
 namespace UnityEngine
 {
-	public class PlayerPrefsException : Exception
-	{
-		public PlayerPrefsException(string error) : base(error) { }
-	}
-
 	public class PlayerPrefs
 	{
 		static Dictionary<string, object> s_Values;
@@ -117,15 +112,7 @@ namespace UnityEngine
 
 		public static int GetInt(string key) { return Get(key, 0); }
 
-		public static void SetFloat(string key, float value) { Set(key, value); }
-
-		public static float GetFloat(string key, float defaultValue) { return Get(key, defaultValue); }
-
-		public static float GetFloat(string key) { return Get(key, 0f); }
-
 		public static void SetString(string key, string value) { Set(key, value ?? string.Empty); }
-
-		public static string GetString(string key, string defaultValue) { return Get(key, defaultValue); }
 
 		public static string GetString(string key) { return Get(key, string.Empty); }
 
@@ -142,20 +129,6 @@ namespace UnityEngine
 			{
 				if (Values.Remove(key)) Write();
 			}
-		}
-
-		public static void DeleteAll()
-		{
-			lock (s_Lock)
-			{
-				Values.Clear();
-				Write();
-			}
-		}
-
-		public static void Save()
-		{
-			lock (s_Lock) Write();
 		}
 	}
 }

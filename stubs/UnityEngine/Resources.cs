@@ -229,44 +229,12 @@ namespace UnityEngine
 			return LoadAsync(path, typeof(Object));
 		}
 
-		public static ResourceRequest LoadAsync<T>(string path) where T : Object
-		{
-			return LoadAsync(path, typeof(T));
-		}
-
 		public static ResourceRequest LoadAsync(string path, Type type)
 		{
 			ResourceRequest request = new ResourceRequest();
 			request.m_Asset = Load(path, type);
 			request.Complete();
 			return request;
-		}
-
-		public static Object[] LoadAll(string path)
-		{
-			return LoadAll(path, typeof(Object));
-		}
-
-		public static T[] LoadAll<T>(string path) where T : Object
-		{
-			Object[] all = LoadAll(path, typeof(T));
-			T[] result = new T[all.Length];
-			for (int i = 0; i < all.Length; i++) result[i] = (T)all[i];
-			return result;
-		}
-
-		public static Object[] LoadAll(string path, Type systemTypeInstance)
-		{
-			List<Object> result = new List<Object>();
-			string dir = Path.Combine(Path.Combine(Application.dataPath, "Resources"), path.Replace('/', Path.DirectorySeparatorChar));
-			if (!Directory.Exists(dir)) return result.ToArray();
-			foreach (string file in Directory.GetFiles(dir))
-			{
-				string rel = (path.TrimEnd('/') + "/" + Path.GetFileNameWithoutExtension(file)).TrimStart('/');
-				Object o = Load(rel, systemTypeInstance);
-				if ((object)o != null && !result.Contains(o)) result.Add(o);
-			}
-			return result.ToArray();
 		}
 
 		public static void UnloadAsset(Object assetToUnload)
@@ -294,15 +262,6 @@ namespace UnityEngine
 		public AssetBundle assetBundle { get { return m_Bundle; } }
 	}
 
-	public class AssetBundleRequest : AsyncOperation
-	{
-		internal Object m_Asset;
-
-		public Object asset { get { return m_Asset; } }
-
-		public Object[] allAssets { get { return (object)m_Asset == null ? new Object[0] : new Object[] { m_Asset }; } }
-	}
-
 	public sealed class AssetBundle : Object
 	{
 		TextAsset m_Main;
@@ -314,8 +273,6 @@ namespace UnityEngine
 		}
 
 		public Object mainAsset { get { return m_Main; } }
-
-		public bool isStreamedSceneAssetBundle { get { return false; } }
 
 		public static AssetBundle LoadFromFile(string path)
 		{
@@ -331,29 +288,9 @@ namespace UnityEngine
 			return request;
 		}
 
-		public static AssetBundle LoadFromMemory(byte[] binary)
-		{
-			return binary == null ? null : new AssetBundle(binary, "bundle");
-		}
-
-		public static AssetBundleCreateRequest LoadFromMemoryAsync(byte[] binary)
-		{
-			AssetBundleCreateRequest request = new AssetBundleCreateRequest();
-			request.m_Bundle = LoadFromMemory(binary);
-			request.Complete();
-			return request;
-		}
-
-		public bool Contains(string name) { return name == this.name; }
-
 		public Object LoadAsset(string name)
 		{
 			return LoadAsset(name, typeof(Object));
-		}
-
-		public T LoadAsset<T>(string name) where T : Object
-		{
-			return LoadAsset(name, typeof(T)) as T;
 		}
 
 		public Object LoadAsset(string name, Type type)
@@ -367,23 +304,6 @@ namespace UnityEngine
 				return m_Main;
 			return Resources.Placeholder(n, type);
 		}
-
-		public AssetBundleRequest LoadAssetAsync(string name, Type type)
-		{
-			AssetBundleRequest request = new AssetBundleRequest();
-			request.m_Asset = LoadAsset(name, type);
-			request.Complete();
-			return request;
-		}
-
-		public AssetBundleRequest LoadAssetAsync(string name)
-		{
-			return LoadAssetAsync(name, typeof(Object));
-		}
-
-		public Object[] LoadAllAssets() { return new Object[] { m_Main }; }
-
-		public string[] GetAllAssetNames() { return new string[] { name }; }
 
 		public void Unload(bool unloadAllLoadedObjects)
 		{

@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine's UnityEngine.SceneManagement: LoadScene / LoadSceneAsync hand the
 // load to the frame loop (Engine.cs), which destroys the objects not marked DontDestroyOnLoad and
-// asks the host's Engine.SceneLoader to build the new scene. Scene indexes are given to scene
-// names in the order they are first loaded or asked for.
+// asks the host's Engine.SceneLoader to build the new scene.
 using System;
 using UnityEngine;
 
@@ -9,27 +8,16 @@ namespace UnityEngine.SceneManagement
 {
 	public enum LoadSceneMode
 	{
-		Single = 0,
-		Additive = 1
+		Single = 0
 	}
 
 	public struct Scene
 	{
 		internal string m_Name;
-		internal int m_Index;
 
 		public string name { get { return m_Name; } }
 
-		public int buildIndex { get { return m_Index; } }
-
-		public bool isLoaded { get { return m_Name != null && m_Name == Engine.s_ActiveScene; } }
-
 		public bool IsValid() { return m_Name != null; }
-
-		public GameObject[] GetRootGameObjects()
-		{
-			return Engine.SceneRoots().ToArray();
-		}
 
 		public static bool operator ==(Scene lhs, Scene rhs) { return lhs.m_Name == rhs.m_Name; }
 
@@ -48,13 +36,10 @@ namespace UnityEngine.SceneManagement
 
 		public static event Action<Scene, Scene> activeSceneChanged;
 
-		public static int sceneCount { get { return string.IsNullOrEmpty(Engine.s_ActiveScene) ? 0 : 1; } }
-
 		public static Scene GetActiveScene()
 		{
 			Scene s;
 			s.m_Name = Engine.s_ActiveScene;
-			s.m_Index = Engine.s_ActiveSceneIndex;
 			return s;
 		}
 
@@ -63,29 +48,9 @@ namespace UnityEngine.SceneManagement
 			Engine.RequestScene(sceneName);
 		}
 
-		public static void LoadScene(string sceneName, LoadSceneMode mode)
-		{
-			Engine.RequestScene(sceneName);
-		}
-
-		public static void LoadScene(int sceneBuildIndex)
-		{
-			Engine.RequestScene(Engine.SceneName(sceneBuildIndex));
-		}
-
 		public static AsyncOperation LoadSceneAsync(string sceneName)
 		{
 			return Engine.RequestSceneAsync(sceneName);
-		}
-
-		public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
-		{
-			return Engine.RequestSceneAsync(sceneName);
-		}
-
-		public static AsyncOperation LoadSceneAsync(int sceneBuildIndex)
-		{
-			return Engine.RequestSceneAsync(Engine.SceneName(sceneBuildIndex));
 		}
 
 		internal static void OnSceneLoaded(Scene previous)

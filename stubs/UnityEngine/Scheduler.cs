@@ -1,5 +1,5 @@
-// Stand-in for the part of the Unity engine's player loop that runs MonoBehaviour.Invoke /
-// InvokeRepeating and coroutines. Engine.RunFrame calls it: invokes and coroutines waiting on
+// Stand-in for the part of the Unity engine's player loop that runs MonoBehaviour.Invoke and
+// coroutines. Engine.RunFrame calls it: invokes and coroutines waiting on
 // null / WaitForSeconds / a nested Coroutine or IEnumerator / WWW (CustomYieldInstruction) /
 // AsyncOperation resume after Update; those waiting on WaitForEndOfFrame at the frame's end.
 using System;
@@ -23,7 +23,6 @@ namespace UnityEngine
 			public MonoBehaviour Target;
 			public string Method;
 			public float Time;
-			public float Repeat;
 			public bool Cancelled;
 		}
 
@@ -39,14 +38,13 @@ namespace UnityEngine
 
 		// ---- Invoke ----
 
-		internal static void AddInvoke(MonoBehaviour target, string method, float time, float repeat)
+		internal static void AddInvoke(MonoBehaviour target, string method, float time)
 		{
 			if (target.m_Destroyed) return;
 			InvokeEntry e = new InvokeEntry();
 			e.Target = target;
 			e.Method = method;
 			e.Time = UnityEngine.Time.time + (time < 0f ? 0f : time);
-			e.Repeat = repeat;
 			s_Invokes.Add(e);
 		}
 
@@ -57,16 +55,6 @@ namespace UnityEngine
 				if ((object)e.Target == (object)target && (method == null || e.Method == method))
 					e.Cancelled = true;
 			}
-		}
-
-		internal static bool IsInvoking(MonoBehaviour target, string method)
-		{
-			foreach (InvokeEntry e in s_Invokes)
-			{
-				if (!e.Cancelled && (object)e.Target == (object)target && (method == null || e.Method == method))
-					return true;
-			}
-			return false;
 		}
 
 		internal static void RunInvokes()
@@ -86,8 +74,7 @@ namespace UnityEngine
 					e.Cancelled = true;
 					continue;
 				}
-				if (e.Repeat > 0f) e.Time += e.Repeat;
-				else e.Cancelled = true;
+				e.Cancelled = true;
 				MethodInfo m = Messages.FindMethod(e.Target.GetType(), e.Method, 0);
 				if (m == null)
 				{
@@ -101,22 +88,21 @@ namespace UnityEngine
 
 		// ---- coroutines ----
 
-		internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine, string methodName)
+		internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine)
 		{
 			if (owner.m_Destroyed || (object)owner.m_GameObject == null || !owner.m_GameObject.IsLive)
 			{
 				Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
 				return null;
 			}
-			return StartUnchecked(owner, routine, methodName);
+			return StartUnchecked(owner, routine);
 		}
 
-		static Coroutine StartUnchecked(MonoBehaviour owner, IEnumerator routine, string methodName)
+		static Coroutine StartUnchecked(MonoBehaviour owner, IEnumerator routine)
 		{
 			Coroutine co = new Coroutine();
 			co.m_Owner = owner;
 			co.m_Routine = routine;
-			co.m_MethodName = methodName;
 			s_Coroutines.Add(co);
 			Step(co);
 			return co;
@@ -171,7 +157,7 @@ namespace UnityEngine
 			else if (y is IEnumerator)
 			{
 				co.m_WaitKind = WaitChild;
-				co.m_WaitObject = StartUnchecked(co.m_Owner, (IEnumerator)y, null);
+				co.m_WaitObject = StartUnchecked(co.m_Owner, (IEnumerator)y);
 			}
 			else if (y is AsyncOperation)
 			{
@@ -229,18 +215,6 @@ namespace UnityEngine
 				if (ready) Step(co);
 			}
 			s_Coroutines.RemoveAll(x => x.m_Done);
-		}
-
-		internal static void Stop(MonoBehaviour owner, IEnumerator routine, Coroutine coroutine, string methodName)
-		{
-			foreach (Coroutine co in s_Coroutines)
-			{
-				if ((object)co.m_Owner != (object)owner) continue;
-				if ((routine != null && co.m_Routine == routine)
-					|| ((object)coroutine != null && (object)co == (object)coroutine)
-					|| (methodName != null && co.m_MethodName == methodName))
-					co.m_Done = true;
-			}
 		}
 
 		internal static void StopAll(MonoBehaviour owner)

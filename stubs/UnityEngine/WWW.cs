@@ -23,7 +23,6 @@ namespace UnityEngine
 		byte[] m_Bytes;
 		string m_Error;
 		string m_Text;
-		Dictionary<string, string> m_ResponseHeaders = new Dictionary<string, string>();
 		Texture2D m_Texture;
 		bool m_TextureLoaded;
 		AssetBundle m_Bundle;
@@ -103,13 +102,6 @@ namespace UnityEngine
 					using (HttpResponseMessage response = await s_Client.SendAsync(request, m_Cancel.Token).ConfigureAwait(false))
 					{
 						byte[] body = await response.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
-						Dictionary<string, string> rh = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-						rh["STATUS"] = "HTTP/1.1 " + (int)response.StatusCode + " " + response.ReasonPhrase;
-						foreach (KeyValuePair<string, IEnumerable<string>> h in response.Headers)
-							rh[h.Key] = string.Join(", ", h.Value);
-						foreach (KeyValuePair<string, IEnumerable<string>> h in response.Content.Headers)
-							rh[h.Key] = string.Join(", ", h.Value);
-						m_ResponseHeaders = rh;
 						string error = response.IsSuccessStatusCode ? null : (int)response.StatusCode + " " + response.ReasonPhrase;
 						Finish(body, error);
 					}
@@ -134,21 +126,13 @@ namespace UnityEngine
 
 		public override bool keepWaiting { get { return !m_Done; } }
 
-		public string url { get { return m_Url; } }
-
 		public bool isDone { get { return m_Done; } }
 
 		public float progress { get { return m_Done ? 1f : 0f; } }
 
-		public float uploadProgress { get { return m_Done ? 1f : 0f; } }
-
-		public int bytesDownloaded { get { return m_Done ? m_Bytes.Length : 0; } }
-
 		public string error { get { return m_Done ? m_Error : null; } }
 
 		public byte[] bytes { get { return m_Done ? m_Bytes : new byte[0]; } }
-
-		public Dictionary<string, string> responseHeaders { get { return m_ResponseHeaders; } }
 
 		public string text
 		{
@@ -178,8 +162,6 @@ namespace UnityEngine
 			}
 		}
 
-		public Texture2D textureNonReadable { get { return texture; } }
-
 		public AssetBundle assetBundle
 		{
 			get
@@ -193,11 +175,6 @@ namespace UnityEngine
 			}
 		}
 
-		public void LoadImageIntoTexture(Texture2D texture)
-		{
-			if (m_Done && texture != null) texture.LoadImage(m_Bytes);
-		}
-
 		public AudioClip GetAudioClip()
 		{
 			AudioClip clip = new AudioClip();
@@ -205,25 +182,11 @@ namespace UnityEngine
 			return clip;
 		}
 
-		public AudioClip GetAudioClip(bool threeD) { return GetAudioClip(); }
-
-		public AudioClip GetAudioClip(bool threeD, bool stream) { return GetAudioClip(); }
-
 		public AudioClip GetAudioClip(bool threeD, bool stream, AudioType audioType) { return GetAudioClip(); }
 
 		public void Dispose()
 		{
 			if (!m_Done) m_Cancel.Cancel();
-		}
-
-		public static string EscapeURL(string s)
-		{
-			return Uri.EscapeDataString(s ?? string.Empty);
-		}
-
-		public static string UnEscapeURL(string s)
-		{
-			return Uri.UnescapeDataString((s ?? string.Empty).Replace('+', ' '));
 		}
 	}
 
@@ -242,27 +205,6 @@ namespace UnityEngine
 		public void AddField(string fieldName, string value, Encoding e)
 		{
 			m_Fields.Add(new KeyValuePair<string, byte[]>(fieldName, e.GetBytes(value ?? string.Empty)));
-		}
-
-		public void AddField(string fieldName, int i)
-		{
-			AddField(fieldName, i.ToString());
-		}
-
-		public void AddBinaryData(string fieldName, byte[] contents)
-		{
-			AddBinaryData(fieldName, contents, "file.dat", "application/octet-stream");
-		}
-
-		public void AddBinaryData(string fieldName, byte[] contents, string fileName)
-		{
-			AddBinaryData(fieldName, contents, fileName, "application/octet-stream");
-		}
-
-		public void AddBinaryData(string fieldName, byte[] contents, string fileName, string mimeType)
-		{
-			m_Files.Add(new string[] { fieldName, fileName ?? "file.dat", mimeType ?? "application/octet-stream" });
-			m_FileData.Add(contents ?? new byte[0]);
 		}
 
 		public Dictionary<string, string> headers

@@ -10,13 +10,6 @@ namespace AnimationOrTween
 		OnHoverFalse,
 		OnPressTrue,
 		OnPressFalse,
-		OnActivate,
-		OnActivateTrue,
-		OnActivateFalse,
-		OnDoubleClick,
-		OnSelect,
-		OnSelectTrue,
-		OnSelectFalse,
 	}
 
 	public enum Direction
@@ -30,7 +23,6 @@ namespace AnimationOrTween
 	{
 		DoNothing = 0,
 		EnableThenPlay,
-		IgnoreDisabledState,
 	}
 
 	public enum DisableCondition

@@ -21,30 +21,9 @@ public class EventDelegate
 
 	public EventDelegate(MonoBehaviour target, string methodName) { Set(target, methodName); }
 
-	public MonoBehaviour target
-	{
-		get { return mTarget; }
-		set { mTarget = value; mCachedCallback = null; }
-	}
-
-	public string methodName
-	{
-		get { return mMethodName; }
-		set { mMethodName = value; mCachedCallback = null; }
-	}
-
 	public bool isValid
 	{
 		get { return mCachedCallback != null || (mTarget != null && !string.IsNullOrEmpty(mMethodName)); }
-	}
-
-	public bool isEnabled
-	{
-		get
-		{
-			if (mCachedCallback != null) return true;
-			return mTarget != null && mTarget.enabled;
-		}
 	}
 
 	public void Clear()
@@ -153,15 +132,6 @@ public class EventDelegate
 		return false;
 	}
 
-	public static EventDelegate Set(List<EventDelegate> list, Callback callback)
-	{
-		if (list == null) return null;
-		EventDelegate del = new EventDelegate(callback);
-		list.Clear();
-		list.Add(del);
-		return del;
-	}
-
 	public static void Set(List<EventDelegate> list, EventDelegate del)
 	{
 		if (list == null) return;
@@ -184,8 +154,6 @@ public class EventDelegate
 		list.Add(ed);
 		return ed;
 	}
-
-	public static void Add(List<EventDelegate> list, EventDelegate ev) { Add(list, ev, ev.oneShot); }
 
 	public static void Add(List<EventDelegate> list, EventDelegate ev, bool oneShot)
 	{
@@ -210,21 +178,6 @@ public class EventDelegate
 		{
 			EventDelegate del = list[i];
 			if (del != null && del.Equals(callback))
-			{
-				list.RemoveAt(i);
-				return true;
-			}
-		}
-		return false;
-	}
-
-	public static bool Remove(List<EventDelegate> list, EventDelegate ev)
-	{
-		if (list == null) return false;
-		for (int i = 0; i < list.Count; ++i)
-		{
-			EventDelegate del = list[i];
-			if (del != null && del.Equals(ev))
 			{
 				list.RemoveAt(i);
 				return true;

@@ -1,4 +1,4 @@
-// Stand-in for NGUI's RealTime: time that ignores Time.timeScale, read from the engine's frame clock.
+// Stand-in for NGUI's RealTime: the unscaled time, read from the engine's frame clock.
 using UnityEngine;
 
 public static class RealTime

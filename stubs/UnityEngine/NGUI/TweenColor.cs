@@ -39,8 +39,4 @@ public class TweenColor : UITweener
 		comp.EndIfInstant(duration);
 		return comp;
 	}
-
-	public override void SetStartToCurrentValue() { from = value; }
-
-	public override void SetEndToCurrentValue() { to = value; }
 }

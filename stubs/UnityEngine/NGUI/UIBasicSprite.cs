@@ -1,4 +1,4 @@
-// Stand-in for NGUI's UIBasicSprite: the base of UISprite and UITexture (draw type, fill, flip).
+// Stand-in for NGUI's UIBasicSprite: the base of UISprite and UITexture (draw type, fill).
 using UnityEngine;
 
 public abstract class UIBasicSprite : UIWidget
@@ -9,31 +9,10 @@ public abstract class UIBasicSprite : UIWidget
 		Sliced,
 		Tiled,
 		Filled,
-		Advanced,
-	}
-
-	public enum FillDirection
-	{
-		Horizontal,
-		Vertical,
-		Radial90,
-		Radial180,
-		Radial360,
-	}
-
-	public enum Flip
-	{
-		Nothing,
-		Horizontally,
-		Vertically,
-		Both,
 	}
 
 	[SerializeField] protected Type mType = Type.Simple;
-	[SerializeField] protected FillDirection mFillDirection = FillDirection.Radial360;
 	[SerializeField] protected float mFillAmount = 1.0f;
-	[SerializeField] protected bool mInvert = false;
-	[SerializeField] protected Flip mFlip = Flip.Nothing;
 
 	public virtual Type type
 	{
@@ -41,27 +20,9 @@ public abstract class UIBasicSprite : UIWidget
 		set { mType = value; }
 	}
 
-	public FillDirection fillDirection
-	{
-		get { return mFillDirection; }
-		set { mFillDirection = value; }
-	}
-
 	public float fillAmount
 	{
 		get { return mFillAmount; }
 		set { mFillAmount = Mathf.Clamp01(value); }
-	}
-
-	public bool invert
-	{
-		get { return mInvert; }
-		set { mInvert = value; }
-	}
-
-	public Flip flip
-	{
-		get { return mFlip; }
-		set { mFlip = value; }
 	}
 }

@@ -20,8 +20,6 @@ public class UIButton : MonoBehaviour
 	public Color hover = new Color(225f / 255f, 200f / 255f, 150f / 255f, 1f);
 	public Color pressed = new Color(183f / 255f, 163f / 255f, 123f / 255f, 1f);
 	public Color disabledColor = Color.grey;
-	public float duration = 0.2f;
-	public bool dragHighlight = false;
 	public string hoverSprite;
 	public string pressedSprite;
 	public string disabledSprite;
@@ -128,7 +126,7 @@ public class UIButton : MonoBehaviour
 		}
 	}
 
-	// Shows the state's sprite and colour (at once; NGUI fades the colour over 'duration').
+	// Shows the state's sprite and colour (at once; NGUI fades the colour).
 	public virtual void SetState(State state, bool instant)
 	{
 		if (!mInitDone) OnInit();

@@ -11,18 +11,12 @@ public class UIButtonMessage : MonoBehaviour
 		OnMouseOut,
 		OnPress,
 		OnRelease,
-		OnDoubleClick,
 	}
 
 	[HideInInspector] public GameObject target;
 	public string functionName;
 	public Trigger trigger = Trigger.OnClick;
 	public bool includeChildren = false;
-
-	public void OnHover(bool isOver)
-	{
-		if (enabled && ((isOver && trigger == Trigger.OnMouseOver) || (!isOver && trigger == Trigger.OnMouseOut))) Send();
-	}
 
 	public void OnPress(bool isPressed)
 	{
@@ -32,11 +26,6 @@ public class UIButtonMessage : MonoBehaviour
 	public void OnClick()
 	{
 		if (enabled && trigger == Trigger.OnClick) Send();
-	}
-
-	public void OnDoubleClick()
-	{
-		if (enabled && trigger == Trigger.OnDoubleClick) Send();
 	}
 
 	void Send()

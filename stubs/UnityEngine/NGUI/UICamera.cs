@@ -8,16 +8,10 @@ public class UICamera : MonoBehaviour
 	// What NGUI records about the touch being handled.
 	public class MouseOrTouch
 	{
-		public Vector2 pos;
-		public Vector2 lastPos;
-		public Vector2 delta;
-		public Vector2 totalDelta;
 		public GameObject last;
 		public GameObject current;
 		public GameObject pressed;
-		public GameObject dragged;
 		public float clickTime = 0f;
-		public bool dragStarted = false;
 	}
 
 	public static List<UICamera> list = new List<UICamera>();
@@ -28,7 +22,6 @@ public class UICamera : MonoBehaviour
 	public static MouseOrTouch currentTouch = null;
 	public static GameObject hoveredObject = null;
 	public static GameObject lastClickObject = null;
-	public static bool isDragging = false;
 
 	static GameObject mSelected = null;
 

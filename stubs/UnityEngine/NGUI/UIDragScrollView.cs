@@ -1,5 +1,5 @@
-// Stand-in for NGUI's UIDragScrollView: lets a drag on this object move a scroll view (the one set,
-// or the first one among its parents).
+// Stand-in for NGUI's UIDragScrollView: the scroll view a drag on this object would move (the one
+// set, or the first one among its parents); the stand-in sends no drags.
 using UnityEngine;
 
 public class UIDragScrollView : MonoBehaviour
@@ -9,10 +9,5 @@ public class UIDragScrollView : MonoBehaviour
 	void OnEnable()
 	{
 		if (scrollView == null) scrollView = NGUITools.FindInParents<UIScrollView>(gameObject);
-	}
-
-	void OnDrag(Vector2 delta)
-	{
-		if (scrollView != null && NGUITools.GetActive(this)) scrollView.Drag(delta);
 	}
 }

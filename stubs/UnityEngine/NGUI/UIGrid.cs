@@ -21,7 +21,6 @@ public class UIGrid : MonoBehaviour
 		Alphabetic,
 		Horizontal,
 		Vertical,
-		Custom,
 	}
 
 	public Arrangement arrangement = Arrangement.Horizontal;

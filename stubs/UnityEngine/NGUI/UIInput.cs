@@ -1,5 +1,5 @@
 // Stand-in for NGUI's UIInput: a text field holding its value (shown by its label), running onChange
-// when the value changes and onSubmit when it is submitted.
+// when the value changes.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -9,21 +9,10 @@ public class UIInput : MonoBehaviour
 
 	[HideInInspector] public UILabel label;
 	public int characterLimit = 0;
-	public List<EventDelegate> onSubmit = new List<EventDelegate>();
 	public List<EventDelegate> onChange = new List<EventDelegate>();
 
 	[HideInInspector] [SerializeField] protected string mValue = "";
 	[HideInInspector] [SerializeField] protected string mDefaultText = "";
-
-	public string defaultText
-	{
-		get { return mDefaultText; }
-		set
-		{
-			mDefaultText = value ?? "";
-			UpdateLabel();
-		}
-	}
 
 	public string value
 	{
@@ -36,23 +25,6 @@ public class UIInput : MonoBehaviour
 			mValue = value;
 			UpdateLabel();
 			ExecuteOnChange();
-		}
-	}
-
-	// The player pressing Enter: onSubmit runs with this input as UIInput.current.
-	public void Submit()
-	{
-		if (NGUITools.GetActive(this) && current == null)
-		{
-			current = this;
-			try
-			{
-				EventDelegate.Execute(onSubmit);
-			}
-			finally
-			{
-				current = null;
-			}
 		}
 	}
 

@@ -6,9 +6,6 @@ public class UILabel : UIWidget
 	public enum Effect
 	{
 		None,
-		Shadow,
-		Outline,
-		Outline8,
 	}
 
 	public enum Overflow
@@ -62,35 +59,6 @@ public class UILabel : UIWidget
 	{
 		get { return mEffectColor; }
 		set { mEffectColor = value; }
-	}
-
-	public Overflow overflowMethod
-	{
-		get { return mOverflow; }
-		set
-		{
-			if (mOverflow == value) return;
-			mOverflow = value;
-			ProcessText();
-		}
-	}
-
-	public bool supportEncoding
-	{
-		get { return mEncoding; }
-		set { mEncoding = value; }
-	}
-
-	public int spacingX
-	{
-		get { return mSpacingX; }
-		set { mSpacingX = value; }
-	}
-
-	public int spacingY
-	{
-		get { return mSpacingY; }
-		set { mSpacingY = value; }
 	}
 
 	// The size the text takes once printed with the label's settings.

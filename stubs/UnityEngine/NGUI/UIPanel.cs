@@ -10,7 +10,6 @@ public class UIPanel : UIRect
 		None,
 		TextureMask,
 		SoftClip,
-		ConstrainButDontClip,
 	}
 
 	public delegate void OnClippingMoved(UIPanel panel);

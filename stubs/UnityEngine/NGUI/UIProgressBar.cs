@@ -16,12 +16,6 @@ public class UIProgressBar : MonoBehaviour
 	[HideInInspector] [SerializeField] protected UIWidget mFG;
 	[HideInInspector] [SerializeField] protected float mValue = 1f;
 
-	public UIWidget foregroundWidget
-	{
-		get { return mFG; }
-		set { mFG = value; ForceUpdate(); }
-	}
-
 	public float value
 	{
 		get

@@ -12,12 +12,6 @@ public abstract class UIRect : MonoBehaviour
 
 		public AnchorPoint() { }
 		public AnchorPoint(float relative) { this.relative = relative; }
-
-		public void Set(float relative, float absolute)
-		{
-			this.relative = relative;
-			this.absolute = Mathf.FloorToInt(absolute + 0.5f);
-		}
 	}
 
 	public AnchorPoint leftAnchor = new AnchorPoint();
@@ -26,10 +20,6 @@ public abstract class UIRect : MonoBehaviour
 	public AnchorPoint topAnchor = new AnchorPoint(1f);
 
 	public abstract float alpha { get; set; }
-
-	public Transform cachedTransform { get { return transform; } }
-
-	public GameObject cachedGameObject { get { return gameObject; } }
 
 	public bool isAnchored
 	{

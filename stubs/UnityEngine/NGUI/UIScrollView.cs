@@ -23,11 +23,8 @@ public class UIScrollView : MonoBehaviour
 
 	public Movement movement = Movement.Horizontal;
 	public DragEffect dragEffect = DragEffect.MomentumAndSpring;
-	public bool restrictWithinPanel = true;
-	public bool disableDragIfFits = false;
 	public Vector2 customMovement = new Vector2(1f, 0f);
 	public UIWidget.Pivot contentPivot = UIWidget.Pivot.TopLeft;
-	public OnDragNotification onDragStarted;
 	public OnDragNotification onDragFinished;
 	[HideInInspector] public UICenterOnChild centerOnChild = null;
 
@@ -121,13 +118,6 @@ public class UIScrollView : MonoBehaviour
 			co.y -= relative.y;
 			mPanel.clipOffset = co;
 		}
-	}
-
-	// A drag by delta along the directions the scroll view allows.
-	public void Drag(Vector2 delta)
-	{
-		Vector3 offset = new Vector3(canMoveHorizontally ? delta.x : 0f, canMoveVertically ? delta.y : 0f, 0f);
-		if (offset != Vector3.zero) MoveRelative(offset);
 	}
 
 	// Brings content that left the clipping rect back inside it, at once or with a spring.

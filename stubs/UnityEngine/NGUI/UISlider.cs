@@ -12,9 +12,6 @@ public class UISlider : UIProgressBar
 	// The gain shown after the value, 0..1 of the bar.
 	public float addValue { get { return mAddValue; } }
 
-	// Where the gain part is drawn from, in pixels from the end of the value.
-	public float addValueOffset { get { return mAddValueOffset; } }
-
 	public void AddValue(float add)
 	{
 		mAddValue = Mathf.Clamp01(add);

@@ -18,14 +18,6 @@ public class UISprite : UIBasicSprite
 		set { mSpriteName = value; }
 	}
 
-	public bool isValid { get { return GetAtlasSprite() != null; } }
-
-	public override Texture mainTexture
-	{
-		get { return mAtlas != null ? mAtlas.texture : null; }
-		set { }
-	}
-
 	public UISpriteData GetAtlasSprite()
 	{
 		return mAtlas != null ? mAtlas.GetSprite(mSpriteName) : null;

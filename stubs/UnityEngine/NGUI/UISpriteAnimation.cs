@@ -16,15 +16,11 @@ public class UISpriteAnimation : MonoBehaviour
 	protected bool mActive = true;
 	protected List<string> mSpriteNames = new List<string>();
 
-	public int frames { get { return mSpriteNames.Count; } }
-
 	public int framesPerSecond
 	{
 		get { return mFPS; }
 		set { mFPS = value; }
 	}
-
-	public bool isPlaying { get { return mActive; } }
 
 	protected virtual void Start() { RebuildSpriteList(); }
 
@@ -64,21 +60,6 @@ public class UISpriteAnimation : MonoBehaviour
 				if (string.IsNullOrEmpty(mPrefix) || sprite.name.StartsWith(mPrefix)) mSpriteNames.Add(sprite.name);
 			}
 			mSpriteNames.Sort(string.CompareOrdinal);
-		}
-	}
-
-	public void Play() { mActive = true; }
-
-	public void Pause() { mActive = false; }
-
-	public void ResetToBeginning()
-	{
-		mActive = true;
-		mIndex = 0;
-		if (mSprite != null && mSpriteNames.Count > 0)
-		{
-			mSprite.spriteName = mSpriteNames[mIndex];
-			if (mSnap) mSprite.MakePixelPerfect();
 		}
 	}
 }

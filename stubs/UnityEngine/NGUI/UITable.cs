@@ -11,7 +11,6 @@ public class UITable : MonoBehaviour
 	public enum Direction
 	{
 		Down,
-		Up,
 	}
 
 	public enum Sorting
@@ -20,7 +19,6 @@ public class UITable : MonoBehaviour
 		Alphabetic,
 		Horizontal,
 		Vertical,
-		Custom,
 	}
 
 	public int columns = 0;

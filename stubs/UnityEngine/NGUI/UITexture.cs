@@ -5,24 +5,11 @@ public class UITexture : UIBasicSprite
 {
 	[HideInInspector] [SerializeField] Rect mRect = new Rect(0f, 0f, 1f, 1f);
 	[HideInInspector] [SerializeField] Texture mTexture;
-	[HideInInspector] [SerializeField] Material mMat;
 
 	public override Texture mainTexture
 	{
 		get { return mTexture; }
 		set { mTexture = value; }
-	}
-
-	public Material material
-	{
-		get { return mMat; }
-		set { mMat = value; }
-	}
-
-	public Rect uvRect
-	{
-		get { return mRect; }
-		set { mRect = value; }
 	}
 
 	// A simple or filled texture takes the texture's size.

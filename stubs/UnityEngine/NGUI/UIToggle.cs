@@ -27,16 +27,6 @@ public class UIToggle : MonoBehaviour
 		}
 	}
 
-	public static UIToggle GetActiveToggle(int group)
-	{
-		for (int i = 0; i < list.Count; ++i)
-		{
-			UIToggle toggle = list[i];
-			if (toggle != null && toggle.group == group && toggle.mIsActive) return toggle;
-		}
-		return null;
-	}
-
 	void OnEnable() { if (!list.Contains(this)) list.Add(this); }
 
 	void OnDisable() { list.Remove(this); }

@@ -128,13 +128,9 @@ public abstract class UITweener : MonoBehaviour
 		else Sample(mFactor, false);
 	}
 
-	public void SetOnFinished(EventDelegate.Callback del) { EventDelegate.Set(onFinished, del); }
-
 	public void SetOnFinished(EventDelegate del) { EventDelegate.Set(onFinished, del); }
 
 	public void AddOnFinished(EventDelegate.Callback del) { EventDelegate.Add(onFinished, del); }
-
-	public void AddOnFinished(EventDelegate del) { EventDelegate.Add(onFinished, del); }
 
 	public void RemoveOnFinished(EventDelegate del)
 	{
@@ -191,8 +187,6 @@ public abstract class UITweener : MonoBehaviour
 	public void Play() { Play(true); }
 
 	public void PlayForward() { Play(true); }
-
-	public void PlayReverse() { Play(false); }
 
 	public void Play(bool forward)
 	{
@@ -276,8 +270,4 @@ public abstract class UITweener : MonoBehaviour
 			enabled = false;
 		}
 	}
-
-	public virtual void SetStartToCurrentValue() { }
-
-	public virtual void SetEndToCurrentValue() { }
 }
