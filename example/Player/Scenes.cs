@@ -294,7 +294,7 @@ namespace Player
 			Engine.PrefabSetups[GameAssetCache.TaskBtnPath] = delegate (GameObject prefab)
 			{
 				TaskBtn button = prefab.GetComponent<TaskBtn>();
-				button.TaskUI = (GameObject)Object.Instantiate(Resources.Load(GameAssetCache.TaskUIPath), prefab.transform);
+				button.TaskUI = NGUITools.AddChild(prefab, (GameObject)Resources.Load(GameAssetCache.TaskUIPath));
 				button.TaskUI.SetActive(false);
 			};
 			Engine.PrefabSetups[GameAssetCache.TaskUIPath] = delegate (GameObject prefab)
