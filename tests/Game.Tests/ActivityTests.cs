@@ -166,7 +166,7 @@ public class ActivityTests
 			Assert.Equal("Text 3403:2", detail.MyRankLab.text);
 
 			detail.OnClickHistroyBtn();
-			run.RunUntil(() => Find<ActivityHistroyDetai>() != null);
+			run.RunUntil(() => Find<ActivityHistroyDetai>() != null && Find<ActivityHistroyDetai>().RanktableOb.GetComponentsInChildren<ActivityHistroyItem>().Length > 1);
 			ActivityHistroyItem[] history = Find<ActivityHistroyDetai>().RanktableOb.GetComponentsInChildren<ActivityHistroyItem>();
 			Assert.Equal("Event 1 name", history[0].TypeNameLab.text);
 			Assert.Equal("Ann", history[1].PlayerNameLab.text);

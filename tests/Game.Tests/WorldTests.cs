@@ -398,8 +398,8 @@ public class WorldTests
 			// The boss stands on its tile: its model takes the touch (the tile's picture is hidden).
 			UICamera.Click(Land(104, 104).worldLandObj.LandAnim.gameObject);
 			run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_WORLD_BOSS_RECORDS), 100);
-			run.RunFrames(10);
 			WorldBossUI boss = WorldUIMain.Instance.GetComponentInChildren<WorldBossUI>();
+			run.RunUntil(() => boss.RankTable.GetComponentsInChildren<WorldBossHistroyItem>().Length > 1 && boss.HistoryTable.GetComponentInChildren<WorldBossHistroyItem>() != null, 100, 5);
 			Assert.Equal("World boss 1", boss.NameLabel.text);
 			Assert.Equal(ExlDataMgr.GetText(2000185), boss.StateLabel.text);
 			// 600 s of cooldown (GameConfig 155) from 100 s before the pushes, less the frames since.
