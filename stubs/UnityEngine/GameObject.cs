@@ -143,11 +143,6 @@ namespace UnityEngine
 			return (T)(object)GetOrAddComponent(typeof(T));
 		}
 
-		public Component GetComponent(Type type)
-		{
-			return GetOrAddComponent(type);
-		}
-
 		public T[] GetComponents<T>()
 		{
 			List<T> list = new List<T>();
