@@ -1,10 +1,7 @@
 /// <summary>
-/// How the player logged in (Game.LoginMode); the numbers are the account types the server uses
-/// (4 and 5 are the bind types of AccountUIPanel).
+/// How the player logged in (Game.LoginMode); the number is the account type the server uses.
 /// </summary>
 public enum ELoginMode
 {
     EDevice = 1,
-    EFacebook = 4,
-    ETwitter = 5,
 }
