@@ -96,6 +96,11 @@ public class ActivityRewardInformation : ComponentBase
 		Table.Reposition();
 	}
 
+	public void Close()
+	{
+		WorldUIMain.Instance.CloseWindowsBase(null);
+	}
+
 	private void AddItemReward(int itemId, int count)
 	{
 		if (itemId <= 0)

@@ -4,8 +4,8 @@ using net_pb;
 /// <summary>
 /// The making window of a plane chip: the chip, the plane it makes, the chips held out of those
 /// needed, and the make button (a plane of that kind not owned yet, enough chips, no making queue
-/// running). Opened from the shop (isShop 1) it shows the buy button and the chip's price instead,
-/// the sale price when one is given.
+/// running). Opened from the shop (isShop 1) it sells the chip instead, at the sale price when one
+/// is given.
 /// </summary>
 public class AirChipMakeUI : ComponentBase
 {
@@ -24,6 +24,8 @@ public class AirChipMakeUI : ComponentBase
 	private int _ChipId;
 	private int _ChipNum;
 	private bool _IsShop;
+	private int _SaleId;
+	private int _SaleCost;
 
 	/// <summary>
 	/// Enough of the chip are held to make its plane.
@@ -44,6 +46,8 @@ public class AirChipMakeUI : ComponentBase
 		_ChipId = item != null ? item.item_id : itemId;
 		_ChipNum = chipNum;
 		_IsShop = isShop == 1;
+		_SaleId = 0;
+		_SaleCost = 0;
 
 		int planeId = ExlField_AirPlaneMake.GetMakePlaneID(_ChipId);
 		ChipIcon.mainTexture = GameAssetCache.LoadTexture(ExlField_AirPlaneMake.GetRes(_ChipId), true);
@@ -80,6 +84,8 @@ public class AirChipMakeUI : ComponentBase
 	/// </summary>
 	public void SetSale(int saleId, int cost, int oldCost, int costType)
 	{
+		_SaleId = saleId;
+		_SaleCost = cost;
 		PriceLabel.text = GameCoinUtil.ToQianFenHaoString(cost);
 		OldPriceLabel.gameObject.SetActive(oldCost > cost);
 		OldPriceLabel.text = GameCoinUtil.ToQianFenHaoString(oldCost);
@@ -115,6 +121,25 @@ public class AirChipMakeUI : ComponentBase
 		if (AirPlaneUI.CB != null)
 		{
 			AirPlaneUI.CB.cancelChipItem = _ChipId;
+		}
+		ClickClose();
+	}
+
+	public void ClickBuy()
+	{
+		int price = _SaleCost > 0 ? _SaleCost : ExlField_Item.GetItemCost(_ChipId);
+		if (price > Game.Instance.ClientRoleInfo.gold)
+		{
+			Singleton<MessageTotalMgr>.Instance.PushMessage(-10100, false);
+			return;
+		}
+		if (_SaleId > 0)
+		{
+			GameSendMsg.SendC2SPromotionBuy(_SaleId);
+		}
+		else
+		{
+			GameSendMsg.C2SItemBuy(_ChipId, 1);
 		}
 		ClickClose();
 	}

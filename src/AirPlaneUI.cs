@@ -252,4 +252,9 @@ public class AirPlaneUI : ComponentBase
 			Refresh();
 		}
 	}
+
+	public void ClickClose()
+	{
+		WorldUIMain.Instance.CloseLastUIPanel();
+	}
 }

@@ -64,4 +64,9 @@ public class AllianceInformation : ComponentBase
             }
         }
     }
+
+    public void CloseUIWindow()
+    {
+        WorldUIMain.Instance.CloseWindowsBase(this);
+    }
 }

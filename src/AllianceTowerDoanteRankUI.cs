@@ -47,4 +47,9 @@ public class AllianceTowerDoanteRankUI : ComponentBase
         totalLabel.Add(label);
         return label;
     }
+
+    public void CloseUIWindow()
+    {
+        WorldUIMain.Instance.CloseWindowsBase(this);
+    }
 }

@@ -60,4 +60,9 @@ public class AllianceTowerTechTreeUI : ComponentBase
         totalLabel.Add(label);
         return label;
     }
+
+    public void CloseUIWindow()
+    {
+        WorldUIMain.Instance.CloseWindowsBase(this);
+    }
 }

@@ -29,4 +29,19 @@ public class BookMarkMgr
 		BookMarks.Remove(id);
 		Game.S2CBookMarkUpdate();
 	}
+
+	/// <summary>
+	/// The bookmark on a land point; null when the point has none.
+	/// </summary>
+	public S2CBookMarkInfo GetByPoint(int x, int y)
+	{
+		foreach (S2CBookMarkInfo info in BookMarks.Values)
+		{
+			if (info.x == x && info.y == y)
+			{
+				return info;
+			}
+		}
+		return null;
+	}
 }

@@ -47,6 +47,8 @@ public class C2S_ActionEnumEnum
 	public static readonly int C2S_MAIL_SHARE = 10416;
 	public static readonly int C2S_MAIL_MULTIPLE_READ = 10420;
 	public static readonly int C2S_MAIL_MULTIPLE_REWARD = 10421;
+	public static readonly int C2S_BOOKMARK_ADD = 10501;
+	public static readonly int C2S_BOOKMARK_EDIT = 10502;
 	public static readonly int C2S_FRIEND_UNBLOCK = 10613;
 	public static readonly int C2S_ONLINE_REWARD_INFO = 10700;
 	public static readonly int C2S_ONLINE_REWARD_DELIVER = 10701;

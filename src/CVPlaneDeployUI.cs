@@ -17,6 +17,7 @@ public class CVPlaneDeployUI : ComponentBase
 	public UIGrid PlaneGrid;
 	public CVPlaneDeployList PlaneItemPrefab;
 	public UILabel ChooseNameLabel;
+	public UIButton OKBtn;
 
 	private static CVPlaneDeployUI _Instance;
 	public static CVPlaneDeployUI Instance
@@ -180,6 +181,11 @@ public class CVPlaneDeployUI : ComponentBase
 		{
 			GameSendMsg.C2SArrangePlane(_CVProduceId, _GridId, _ChooseProduceId);
 		}
+	}
+
+	public void ClickClose()
+	{
+		WorldUIMain.Instance.CloseWindowsBase();
 	}
 
 	private void UpdateCV(S2CAirCraftCarrier info)

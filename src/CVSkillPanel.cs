@@ -87,4 +87,9 @@ public class CVSkillPanel : ComponentBase
 		LittleLoading.Open(10f);
 		GameSendMsg.C2SCVSkillUp(_CVProduceId, skillId);
 	}
+
+	public void ClickClose()
+	{
+		WorldUIMain.Instance.CloseWindowsBase();
+	}
 }

@@ -89,4 +89,9 @@ public class ChatBlockManage : ComponentBase
 		LittleLoading.Close();
 		Init();
 	}
+
+	public void CloseUIWindow()
+	{
+		WorldUIMain.Instance.CloseWindowsBase(this);
+	}
 }

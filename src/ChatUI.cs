@@ -20,6 +20,7 @@ public class ChatUI : MonoBehaviour
 	private GameObject chatingPrefab;
 	private List<Chating> chatingList = new List<Chating>();
 	private ExpressionSelectUI selectUI;
+	private bool tipsShown = true;
 
 	void Awake()
 	{
@@ -56,6 +57,7 @@ public class ChatUI : MonoBehaviour
 	/// </summary>
 	public void setchatips(bool show)
 	{
+		tipsShown = show;
 		ChatTips.SetActive(show && !ChatPanel.activeSelf);
 		RefreshTips();
 	}
@@ -76,6 +78,21 @@ public class ChatUI : MonoBehaviour
 		ChatTips.SetActive(false);
 		Gag.gameObject.SetActive(Singleton<Game>.Instance.IsGag);
 		RefreshChat();
+	}
+
+	public void CloseChat()
+	{
+		ExpressionSelectUI.ClickSend();
+		ChatPanel.SetActive(false);
+		Game.ChatMgr.type = 0;
+		Game.ChatMgr.ID = 0;
+		ChatTips.SetActive(tipsShown);
+		RefreshTips();
+	}
+
+	public void OnClickTips()
+	{
+		OpenChat(ChatMgr.WORLD);
 	}
 
 	public void OnClickWorld()

@@ -77,4 +77,9 @@ public class CmWinMainUI : ComponentBase
 		line.GetComponent<UILabel>().text = valA + " " + valB;
 		LineGrid.Reposition();
 	}
+
+	public void Close()
+	{
+		WorldUIMain.Instance.CloseUIWindow();
+	}
 }

@@ -20,4 +20,9 @@ public class CommonMoreInfoUI : ComponentBase
 		}
 		return ui;
 	}
+
+	public void ClickClose()
+	{
+		WorldUIMain.Instance.CloseUIWindow();
+	}
 }

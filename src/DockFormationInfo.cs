@@ -61,4 +61,10 @@ public class DockFormationInfo : ComponentBase
 		LittleLoading.Open(3);
 		WorldUIMain.Instance.CloseWindowsBase(this);
 	}
+
+	public void Close()
+	{
+		_SendArmy = false;
+		WorldUIMain.Instance.CloseWindowsBase(this);
+	}
 }

@@ -24,4 +24,9 @@ public class DockRedLightAlert : ComponentBase
 		PirateLabel.text = pirates.Count.ToString();
 		MarchLabel.text = marches.ToString();
 	}
+
+	public void Close()
+	{
+		WorldUIMain.Instance.CloseWindowsBase(this);
+	}
 }

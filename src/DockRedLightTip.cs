@@ -23,4 +23,9 @@ public class DockRedLightTip : ComponentBase
 		GreenIcon.SetActive(true);
 		TipLabel.text = Game.MyMarchListMgr.WatchTowerInfoList.Count.ToString();
 	}
+
+	public void Close()
+	{
+		WorldUIMain.Instance.CloseWindowsBase(this);
+	}
 }

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The detail pop-up of the equipment in the forge: its picture, name, level and quality.
+/// The detail pop-up of the equipment in the forge: its picture, name, level and quality. A tap on
+/// close destroys it.
 /// </summary>
 public class EquipMentInforMation : MonoBehaviour
 {
@@ -16,5 +17,10 @@ public class EquipMentInforMation : MonoBehaviour
 		NameLabel.text = ExlField_EquipMent.GetName(equipId);
 		LevelLabel.text = ExlDataMgr.GetText(2000173) + level;
 		QualityBg.spriteName = Game.CVMgr.ShowQualityItemBackgroundSpr(quality);
+	}
+
+	public void ClickClose()
+	{
+		Destroy(gameObject);
 	}
 }

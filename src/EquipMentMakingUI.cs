@@ -47,4 +47,9 @@ public class EquipMentMakingUI : ComponentBase
 		GameObject forge = NGUITools.AddChild(WorldUIMain.Instance.CenterCityUI, prefab);
 		forge.GetComponent<EquipmentComBinUI>();
 	}
+
+	public void ClickClose()
+	{
+		WorldUIMain.Instance.CloseWindowsBase();
+	}
 }

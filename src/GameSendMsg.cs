@@ -833,6 +833,20 @@ public class GameSendMsg
 		Send(C2S_ActionEnumEnum.C2S_WORLD_BOSS_RECORDS);
 	}
 
+	/// <summary>
+	/// Adds a bookmark of a land point (id 0) or renames the bookmark id.
+	/// </summary>
+	public static void C2SBookMarkSave(int id, int x, int y, string name, int type)
+	{
+		S2CBookMarkInfo msg = new S2CBookMarkInfo();
+		msg.id = id;
+		msg.x = x;
+		msg.y = y;
+		msg.name = name;
+		msg.type = type;
+		Send(id > 0 ? C2S_ActionEnumEnum.C2S_BOOKMARK_EDIT : C2S_ActionEnumEnum.C2S_BOOKMARK_ADD, msg);
+	}
+
 	#endregion
 
 	#region Cross-server war

@@ -26,4 +26,9 @@ public class GemMateralInformation : ComponentBase
 		DesLabel.text = des != null ? ExlDataMgr.GetTranslation(des) : string.Empty;
 		HaveLabel.text = GameCoinUtil.ToQianFenHaoString(Game.ItemsMgr.ItemOwnCount(materialId));
 	}
+
+	public void ClickClose()
+	{
+		WorldUIMain.Instance.CloseUIWindow();
+	}
 }

@@ -51,4 +51,9 @@ public class ItemSingle : ComponentBase
 			_OnUse(_Data);
 		}
 	}
+
+	public void Close()
+	{
+		WorldUIMain.Instance.CloseUIWindow();
+	}
 }

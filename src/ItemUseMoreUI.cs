@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Picks how many of an item to use (Prefabs/Items/ItemUseMoreUI, a window over the item
-/// window): a slider from the minimum to the owned count.
+/// window): a slider from the minimum to the owned count, and an OK that hands the count and the
+/// item to the caller.
 /// </summary>
 public class ItemUseMoreUI : ComponentBase
 {
@@ -16,6 +17,8 @@ public class ItemUseMoreUI : ComponentBase
     private int _MinCount = 1;
     private int _MaxCount = 1;
     private int _Count = 1;
+    private int _ItemId;
+    private OnUseCount _Callback;
 
     void OnEnable()
     {
@@ -34,6 +37,8 @@ public class ItemUseMoreUI : ComponentBase
     {
         _MinCount = minCount;
         _MaxCount = maxCount < minCount ? minCount : maxCount;
+        _ItemId = itemId;
+        _Callback = callback;
         NameLab.text = ExlField_Item.GetItemName(itemId);
         SetCount(_MaxCount);
         CountSlider.value = 1f;
@@ -53,5 +58,45 @@ public class ItemUseMoreUI : ComponentBase
     {
         _Count = Mathf.Clamp(count, _MinCount, _MaxCount);
         CountLab.text = _Count + "/" + _MaxCount;
+    }
+
+    public void ClickAdd()
+    {
+        SetCount(_Count + 1);
+        SetSlider();
+    }
+
+    public void ClickSub()
+    {
+        SetCount(_Count - 1);
+        SetSlider();
+    }
+
+    void SetSlider()
+    {
+        if (_MaxCount > _MinCount)
+        {
+            CountSlider.value = (float)(_Count - _MinCount) / (_MaxCount - _MinCount);
+        }
+    }
+
+    /// <summary>
+    /// Closes the window, then uses the chosen count.
+    /// </summary>
+    public void ClickOK()
+    {
+        OnUseCount callback = _Callback;
+        _Callback = null;
+        WorldUIMain.Instance.CloseWindowsBase(this);
+        if (callback != null)
+        {
+            callback(_Count, _ItemId);
+        }
+    }
+
+    public void ClickClose()
+    {
+        _Callback = null;
+        WorldUIMain.Instance.CloseWindowsBase(this);
     }
 }

@@ -33,4 +33,16 @@ public class MinMiracleEnterUI : MonoBehaviour
 	{
 		MinMiracleBtn.SetActive(show && Game.MiracleMgr.MinMiracleList.Count > 0);
 	}
+
+	/// <summary>
+	/// The great wonder's button: the world map goes to the wonder.
+	/// </summary>
+	public void OnClickMiracle()
+	{
+		if (!WorldUIMain.Instance.isInWorld)
+		{
+			WorldUIMain.Instance.OnSceneChange();
+		}
+		World.Instance.OnGotoQiji();
+	}
 }

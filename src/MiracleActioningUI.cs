@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// The wonder while it is being fought for (state 3): its holder, the marches guarding it and the
-/// ones attacking it (MiracleMgr's lists).
+/// ones attacking it (MiracleMgr's lists), and the way to its battle history.
 /// </summary>
 public class MiracleActioningUI : ComponentBase
 {
@@ -90,5 +90,23 @@ public class MiracleActioningUI : ComponentBase
 			label.text = owner + " " + GameCoinUtil.ToQianFenHaoString(WorldUIMain.GetTroopsNum(march.troop));
 		}
 		grid.Reposition();
+	}
+
+	/// <summary>
+	/// The battle history of the wonder, over this panel.
+	/// </summary>
+	public void OnHistory()
+	{
+		ComponentBase comp = WorldUIMain.Instance.OpenWindowsBase(GameAssetCache.MiracleHistoryUIPre, false);
+		MiracleHistoryUI history = comp as MiracleHistoryUI;
+		if (history != null)
+		{
+			history.InitVideoRss(_Rss, this);
+		}
+	}
+
+	public void Close()
+	{
+		WorldUIMain.Instance.CloseLastUIPanel();
 	}
 }

@@ -132,4 +132,11 @@ public class MiracleNameUI : ComponentBase
 		Game.MiracleMgr.IsOtherInfo = 0;
 		GameSendMsg.C2SGetTitles();
 	}
+
+	public void Close()
+	{
+		Target = null;
+		Game.MiracleMgr.IsOtherInfo = 0;
+		WorldUIMain.Instance.CloseLastUIPanel();
+	}
 }

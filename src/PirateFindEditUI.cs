@@ -67,4 +67,9 @@ public class PirateFindEditUI : MonoBehaviour
 		GameSendMsg.C2SWantedPirate(_Key, (_Rank - 1) * 21 + level);
 		Destroy(gameObject);
 	}
+
+	public void Close()
+	{
+		Destroy(gameObject);
+	}
 }

@@ -44,4 +44,9 @@ public class RewardGet : MonoBehaviour
 		RewardLabel.text = RewardTools.RewardInfoText(Game.RewardMgr.RewardInfo);
 		CountDownLabel.text = DateTimeExtend.ToSmartTimeFormatString((int)Game.RewardMgr.CountDown);
 	}
+
+	public void Close()
+	{
+		Destroy(gameObject);
+	}
 }

@@ -159,6 +159,21 @@ public class StrengthenOneSkill : ComponentBase
 		ClickClose();
 	}
 
+	public void ClickGoldResearch()
+	{
+		if (!_BaseOk)
+		{
+			return;
+		}
+		if (_NeedGold > Game.Instance.ClientRoleInfo.gold)
+		{
+			Singleton<MessageTotalMgr>.Instance.PushMessage(-10100, false);
+			return;
+		}
+		Game.AcademyMgr.ResearchSkill(_SkillId, 1);
+		ClickClose();
+	}
+
 	public void ClickClose()
 	{
 		WorldUIMain.Instance.CloseUIWindow();

@@ -6,7 +6,8 @@ using UnityEngine;
 /// <summary>
 /// One row of the hall of war: a rally of the alliance (type 0) or an attack on one of its
 /// members (type 1). It shows who leads it, its target, how many joined and a countdown to the end
-/// of its gathering or to its arrival; a rally that is still gathering can be joined.
+/// of its gathering or to its arrival; a rally that is still gathering can be joined. Opening the
+/// row lists the troops in it.
 /// </summary>
 public class WarItemList : MonoBehaviour
 {
@@ -177,6 +178,19 @@ public class WarItemList : MonoBehaviour
 		GameSendMsg.C2SMarch(WorldMarchEnum.JoinRally, unit.x, unit.y, march.roleId, 0, useFormation, formationId, null, 0, march.rallyId);
 		LittleLoading.Open(3);
 		JoinBtn.SetActive(false);
+	}
+
+	/// <summary>
+	/// Opens or closes the list of the troops in the rally.
+	/// </summary>
+	public void ClickOpen()
+	{
+		isOpen = !isOpen;
+		TroopTable.SetActive(isOpen);
+		if (isOpen)
+		{
+			ShowTroops();
+		}
 	}
 
 	void ShowTroops()

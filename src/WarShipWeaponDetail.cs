@@ -28,4 +28,9 @@ public class WarShipWeaponDetail : ComponentBase
 		LockObj.SetActive(!isActive);
 		PatchNumLabel.gameObject.SetActive(!isActive);
 	}
+
+	public void ClickClose()
+	{
+		WorldUIMain.Instance.CloseWindowsBase();
+	}
 }

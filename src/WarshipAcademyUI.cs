@@ -69,4 +69,9 @@ public class WarshipAcademyUI : ComponentBase
 		_CurShipLine = shipLine;
 		WeaponPanel.SetWeaponValue(shipLine);
 	}
+
+	public void ClickClose()
+	{
+		WorldUIMain.Instance.CloseLastUIPanel();
+	}
 }

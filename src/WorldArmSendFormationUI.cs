@@ -105,4 +105,9 @@ public class WorldArmSendFormationUI : ComponentBase
 		LittleLoading.Open(3);
 		WorldUIMain.Instance.CloseWindowsBase(this);
 	}
+
+	public void Close()
+	{
+		WorldUIMain.Instance.CloseWindowsBase(this);
+	}
 }

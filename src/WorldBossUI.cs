@@ -5,7 +5,7 @@ using UnityEngine;
 /// <summary>
 /// The world boss window: the boss (its WorldBoss row and the server's event), whether it is up
 /// and the time to its end (or to its next appearance), the player's attack cooldown, the damage
-/// ranking and the history of past bosses.
+/// ranking and the history of past bosses; the attack button sends a march at it.
 /// </summary>
 public class WorldBossUI : ComponentBase
 {
@@ -154,5 +154,28 @@ public class WorldBossUI : ComponentBase
 		{
 			rows[i].gameObject.SetActive(false);
 		}
+	}
+
+	/// <summary>
+	/// Sends a march at the boss (the boss tile's rss, type 102).
+	/// </summary>
+	public void OnAttack()
+	{
+		if (_Point == null || _Boss == null)
+		{
+			return;
+		}
+		PBRss rss = new PBRss();
+		rss.type = 102;
+		rss.wonderId = _Boss.worldBossId;
+		rss.point = _Point;
+		WorldUnit unit = World.TransformLandToUnit(_Point.x, _Point.y);
+		WorldUIMain.Instance.CloseWindowsBase(this);
+		WorldUIMain.Instance.OnWorldAttack(rss, unit.x, unit.y);
+	}
+
+	public void Close()
+	{
+		WorldUIMain.Instance.CloseWindowsBase(this);
 	}
 }

@@ -11,4 +11,9 @@ public class WorldHallofFamePanel : ComponentBase
 	{
 		InfoLabel.text = info;
 	}
+
+	public void Close()
+	{
+		WorldUIMain.Instance.CloseWindowsBase(this);
+	}
 }

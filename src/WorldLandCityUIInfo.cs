@@ -64,4 +64,9 @@ public class WorldLandCityUIInfo : ComponentBase
 	{
 		WorldUIMain.Instance.OnWorldAttack(_Land.res, _Land.xIndex, _Land.yIndex);
 	}
+
+	public void Close()
+	{
+		WorldUIMain.Instance.CloseUIWindow();
+	}
 }

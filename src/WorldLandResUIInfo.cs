@@ -38,4 +38,9 @@ public class WorldLandResUIInfo : ComponentBase
 			OwnerLabel.text = string.Empty;
 		}
 	}
+
+	public void Close()
+	{
+		WorldUIMain.Instance.CloseUIWindow();
+	}
 }

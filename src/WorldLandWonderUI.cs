@@ -48,4 +48,9 @@ public class WorldLandWonderUI : ComponentBase
 		int left = (int)(_Wonder.wonderNextOpenTime - Game.GetServerTimeSeconds() / 1000);
 		TimeLabel.text = left > 0 ? left.ToDayHourMinuteSecondString() : string.Empty;
 	}
+
+	public void Close()
+	{
+		WorldUIMain.Instance.CloseUIWindow();
+	}
 }

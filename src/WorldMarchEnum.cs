@@ -8,6 +8,10 @@ public enum WorldMarchEnum
 	Attack = 1,
 	/// <summary>Occupy a tile or collect a resource.</summary>
 	Occupy = 2,
+	/// <summary>Reinforce an ally.</summary>
+	Reinforce = 3,
+	/// <summary>Start a rally.</summary>
+	Rally = 4,
 	/// <summary>Join a rally.</summary>
 	JoinRally = 5,
 	/// <summary>Attack a pirate camp.</summary>
@@ -18,6 +22,8 @@ public enum WorldMarchEnum
 	WonderDefend = 8,
 	/// <summary>Carry resources to an ally.</summary>
 	ResourceHelp = 10,
+	/// <summary>Scout a tile.</summary>
+	Scout = 11,
 	/// <summary>Attack the wonder.</summary>
 	WonderAttack = 15,
 	/// <summary>Carry a donation to the alliance tower.</summary>

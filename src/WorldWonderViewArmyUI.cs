@@ -48,4 +48,9 @@ public class WorldWonderViewArmyUI : ComponentBase
 		TotalLabel.text = GameCoinUtil.ToQianFenHaoString(total);
 		Grid.Reposition();
 	}
+
+	public void Close()
+	{
+		WorldUIMain.Instance.CloseUIWindow();
+	}
 }

@@ -22,6 +22,27 @@ namespace net_pb
             get { return _id; }
             set { _id = value; }
         }
+        private int _x;
+        [ProtoMember(3, IsRequired = false, Name = @"x", DataFormat = global::ProtoBuf.DataFormat.TwosComplement), DefaultValue(default(int))]
+        public int x
+        {
+            get { return _x; }
+            set { _x = value; }
+        }
+        private int _y;
+        [ProtoMember(4, IsRequired = false, Name = @"y", DataFormat = global::ProtoBuf.DataFormat.TwosComplement), DefaultValue(default(int))]
+        public int y
+        {
+            get { return _y; }
+            set { _y = value; }
+        }
+        private string _name = "";
+        [ProtoMember(5, IsRequired = false, Name = @"name", DataFormat = global::ProtoBuf.DataFormat.Default), DefaultValue("")]
+        public string name
+        {
+            get { return _name; }
+            set { _name = value; }
+        }
         private IExtension extensionObject;
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)
         {
