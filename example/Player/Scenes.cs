@@ -34,6 +34,9 @@ namespace Player
 			ActivityPrefabs();
 			CarrierPrefabs();
 			WorldPrefabs();
+			WorldWindowPrefabs();
+			AlliancePrefabs();
+			MorePrefabs();
 			PayPrefabs();
 			MailPrefabs();
 			TaskPrefabs();
@@ -192,6 +195,92 @@ namespace Player
 			{
 				CrossServerDetail detail = prefab.GetComponent<CrossServerDetail>();
 				detail.MyRanks = Slots<WorldBossHistroyItem>(detail, "MyRank", 3);
+			};
+		}
+
+		/// <summary>
+		/// The world's windows: the scout's confirm button, the search's go button, the bookmark's
+		/// save button, the boss's attack button, the wonder fight panel's history button, and each
+		/// window's close button.
+		/// </summary>
+		static void WorldWindowPrefabs()
+		{
+			Engine.PrefabSetups["Prefabs/WorldUI/WorldScoutUI"] = delegate (GameObject prefab)
+			{
+				WorldScoutUI ui = prefab.GetComponent<WorldScoutUI>();
+				Wire(prefab.transform.Find("ScoutBtn").gameObject, ui, "OnScout");
+				Wire(prefab.transform.Find("CloseBtn").gameObject, ui, "Close");
+			};
+			Engine.PrefabSetups["Prefabs/WorldUI/WorldSearchUI"] = delegate (GameObject prefab)
+			{
+				WorldSearchUI ui = prefab.GetComponent<WorldSearchUI>();
+				Wire(prefab.transform.Find("GotoBtn").gameObject, ui, "OnGoto");
+				Wire(prefab.transform.Find("CloseBtn").gameObject, ui, "Close");
+			};
+			Engine.PrefabSetups["Prefabs/WorldUI/WorldCollectEditUI"] = delegate (GameObject prefab)
+			{
+				WorldCollectEditUI ui = prefab.GetComponent<WorldCollectEditUI>();
+				Wire(prefab.transform.Find("SaveBtn").gameObject, ui, "OnSave");
+				Wire(prefab.transform.Find("CloseBtn").gameObject, ui, "Close");
+			};
+			Engine.PrefabSetups["Prefabs/WorldBoss/WorldBossUI"] = delegate (GameObject prefab)
+			{
+				WorldBossUI ui = prefab.GetComponent<WorldBossUI>();
+				Wire(ui.AttackBtn, ui, "OnAttack");
+				Wire(prefab.transform.Find("CloseBtn").gameObject, ui, "Close");
+			};
+			Engine.PrefabSetups["Prefabs/Miracle/MiracleActioningUI"] = delegate (GameObject prefab)
+			{
+				MiracleActioningUI ui = prefab.GetComponent<MiracleActioningUI>();
+				Wire(prefab.transform.Find("HistoryBtn").gameObject, ui, "OnHistory");
+				Wire(prefab.transform.Find("CloseBtn").gameObject, ui, "Close");
+			};
+			CloseButton<MiracleNameUI>("Prefabs/Miracle/MiracleDesNameUI", "Close");
+			CloseButton<WorldHallofFamePanel>("Prefabs/WorldUI/WorldHallofFamePanel", "Close");
+			CloseButton<WorldArmSendFormationUI>("Prefabs/WorldUI/WorldArmSendFormationUI", "Close");
+			CloseButton<DockFormationInfo>("Prefabs/Dock/DockFormationInfo", "Close");
+			CloseButton<DockRedLightAlert>("Prefabs/Dock/DockRedLightAlert", "Close");
+			CloseButton<DockRedLightTip>("Prefabs/Dock/DockRedLightTip", "Close");
+			CloseButton<PirateFindEditUI>("Prefabs/Pirate/PirateFindEditUI", "Close");
+			CloseButton<WorldLandCityUIInfo>("Prefabs/WorldUI/WorldLandCityUIInfo", "Close");
+			CloseButton<WorldLandResUIInfo>("Prefabs/WorldUI/WorldLandResUIInfo", "Close");
+			CloseButton<WorldLandWonderUI>("Prefabs/WorldUI/WorldLandWonderUIInfo", "Close");
+			CloseButton<WorldWonderViewArmyUI>("Prefabs/WorldUI/WorldWonderViewArmyUI", "Close");
+		}
+
+		/// <summary>
+		/// The alliance's windows' close buttons, and the hall of war's row: a tap on it lists the
+		/// rally's troops, its join button joins the rally.
+		/// </summary>
+		static void AlliancePrefabs()
+		{
+			CloseButton<AllianceInformation>("Prefabs/Alliance/AllianceInformation", "CloseUIWindow");
+			CloseButton<AllianceTowerDoanteRankUI>("Prefabs/Alliance/AllianceTowerDoanteRankUI", "CloseUIWindow");
+			CloseButton<AllianceTowerTechTreeUI>("Prefabs/Alliance/AllianceTowerTechTreeUI", "CloseUIWindow");
+			Engine.PrefabSetups["Prefabs/DockArti/WarItemList"] = delegate (GameObject prefab)
+			{
+				WarItemList row = prefab.GetComponent<WarItemList>();
+				Wire(prefab, row, "ClickOpen");
+				Wire(row.JoinBtn, row, "ClickJoin");
+			};
+		}
+
+		/// <summary>
+		/// The settings' list of blocked players: its close button.
+		/// </summary>
+		static void MorePrefabs()
+		{
+			CloseButton<ChatBlockManage>("Prefabs/Chat/ChatBlockManage", "CloseUIWindow");
+		}
+
+		/// <summary>
+		/// A window whose CloseBtn child calls its script's close method.
+		/// </summary>
+		static void CloseButton<T>(string path, string method) where T : MonoBehaviour
+		{
+			Engine.PrefabSetups[path] = delegate (GameObject prefab)
+			{
+				Wire(prefab.transform.Find("CloseBtn").gameObject, prefab.GetComponent<T>(), method);
 			};
 		}
 
@@ -525,10 +614,12 @@ namespace Player
 
 		/// <summary>
 		/// The main screen's buttons: the login reward, the promotions, the timed pay offer, the
-		/// tasks and the power (a tap opens the power screen).
+		/// tasks, the power (a tap opens the power screen) and the world's search.
 		/// </summary>
 		static void BuildMainScreen(GameObject main)
 		{
+			WorldUIMain host = main.GetComponent<WorldUIMain>();
+			Wire(host.WorldTopUI.transform.Find("SearchBtn").gameObject, host, "OnSearch");
 			LoginRewardBtn login = main.transform.Find("LoginRewardBtn").gameObject.AddComponent<LoginRewardBtn>();
 			Wire(login.gameObject, login, "ClickLoginReward");
 			PromotePay promote = main.transform.Find("PromotePay").gameObject.AddComponent<PromotePay>();
