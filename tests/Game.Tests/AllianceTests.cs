@@ -222,7 +222,7 @@ public class AllianceTests : IDisposable
 			ShowsLeft(row, row.GetLeftTime());
 			Assert.True(row.JoinBtn.activeSelf);
 
-			row.ClickJoin();
+			UICamera.Click(row.JoinBtn);
 			Wait(run, () => run.Sent(25100));
 			C2SMarchInfo march = run.Request<C2SMarchInfo>(25100);
 			Assert.Equal((int)WorldMarchEnum.JoinRally, march.marchType);
@@ -234,6 +234,23 @@ public class AllianceTests : IDisposable
 			run.RunFrames(31);
 			Assert.Equal("00:00:00", row.TimeLab.text);
 			Assert.False(row.CanJoin());
+			Assert.Empty(Engine.Exceptions);
+		}
+	}
+
+	[Fact]
+	public void ATappedHallOfWarRowListsTheRallysTroops()
+	{
+		using (GameRun run = new GameRun(World(Marches)))
+		{
+			HallOfWarUI hall = OpenHallOfWar(run);
+			Wait(run, () => hall.HallWarListParents.transform.childCount > 0);
+			WarItemList row = hall.HallWarListParents.transform.GetChild(0).GetComponent<WarItemList>();
+			UICamera.Click(row.gameObject);
+			Assert.True(row.TroopTable.activeSelf);
+			HallRallyItemList[] troops = row.TroopTable.GetComponentsInChildren<HallRallyItemList>();
+			Assert.Single(troops);
+			Assert.Equal("+ 500", troops[0].TroopNum.text);
 			Assert.Empty(Engine.Exceptions);
 		}
 	}

@@ -10,9 +10,12 @@ public class WorldTests
 	// What the server answers on the world map: the lands and marches around the player's city
 	// (100,100) with an oil field at (102,101) where a rival's fleet is encamped, the wonder held by
 	// the Knights at (512,512) and a world boss at (104,104); the oil field's full info, the wonder's
-	// info, battle videos and titles, the boss's damage ranking and history, and three pirate camps
-	// east of the city.
+	// info, battle videos and titles, the boss's damage ranking and history, three pirate camps
+	// east of the city, and a bookmark added on the oil field (id 5).
 	const string WorldAnswers = @"{
+	  ""10501"": [
+	    { ""id"": 10501, ""type"": ""S2CBookMarkInfo"", ""body"": { ""id"": 5, ""x"": 102, ""y"": 101, ""name"": ""Oil"" } }
+	  ],
 	  ""20000"": [
 	    { ""id"": 20000, ""type"": ""S2CRsses"", ""body"": { ""rsses"": [
 	        { ""point"": { ""x"": 100, ""y"": 100 }, ""type"": 5, ""level"": 5, ""roleId"": 5001, ""roleName"": ""Me"" },
@@ -380,6 +383,20 @@ public class WorldTests
 		}
 	}
 
+	/// <summary>
+	/// The boss of (104,104) is up for an hour; a tap on it opens its window.
+	/// </summary>
+	static WorldBossUI OpenWorldBoss(GameRun run)
+	{
+		PBAllWorldBoss bosses = new PBAllWorldBoss();
+		bosses.worldBosses.Add(new PBWorldBoss { worldBossId = 3, gdId = 1, state = 0, endTime = (int)(Game.GetServerTimeSeconds() / 1000) + 3600 });
+		run.Push(S2C_ActionEnumEnum.S2C_ALL_WORLD_BOSS, bosses);
+		// The boss stands on its tile: its model takes the touch (the tile's picture is hidden).
+		UICamera.Click(Land(104, 104).worldLandObj.LandAnim.gameObject);
+		run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_WORLD_BOSS_RECORDS), 100);
+		return WorldUIMain.Instance.GetComponentInChildren<WorldBossUI>();
+	}
+
 	[Fact]
 	public void TheWorldBossScreenShowsTheBossItsCooldownRankingAndHistory()
 	{
@@ -387,18 +404,12 @@ public class WorldTests
 		{
 			int now = (int)(Game.GetServerTimeSeconds() / 1000);
 			PushFleet(run, 11);
-			PBAllWorldBoss bosses = new PBAllWorldBoss();
-			bosses.worldBosses.Add(new PBWorldBoss { worldBossId = 3, gdId = 1, state = 0, endTime = now + 3600 });
-			run.Push(S2C_ActionEnumEnum.S2C_ALL_WORLD_BOSS, bosses);
 			S2CWorldBossCDs cds = new S2CWorldBossCDs();
 			cds.worldBossCDs.Add(new PBWorldBossCD { productId = 11, worldBossId = 3, lastCD = now - 100 });
 			run.Push(S2C_ActionEnumEnum.S2C_ALL_WORLD_BOSS_CD, cds);
 			run.RunUntil(() => Game.WorldBossMgr.WorldBossCDList.Count == 1);
 
-			// The boss stands on its tile: its model takes the touch (the tile's picture is hidden).
-			UICamera.Click(Land(104, 104).worldLandObj.LandAnim.gameObject);
-			run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_WORLD_BOSS_RECORDS), 100);
-			WorldBossUI boss = WorldUIMain.Instance.GetComponentInChildren<WorldBossUI>();
+			WorldBossUI boss = OpenWorldBoss(run);
 			run.RunUntil(() => boss.RankTable.GetComponentsInChildren<WorldBossHistroyItem>().Length > 1 && boss.HistoryTable.GetComponentInChildren<WorldBossHistroyItem>() != null, 100, 5);
 			Assert.Equal("World boss 1", boss.NameLabel.text);
 			Assert.Equal(ExlDataMgr.GetText(2000185), boss.StateLabel.text);
@@ -496,6 +507,148 @@ public class WorldTests
 			run.RunFrames(5);
 			WorldUnit land = World.TransformUnitToLand(World.Instance.GetCurrentUnitX(), World.Instance.GetCurrentUnitY());
 			Assert.True(land.x <= 52 && land.y >= 150, land.x + "," + land.y);
+			NoExceptions();
+		}
+	}
+
+	/// <summary>
+	/// A button of the window on top of the world's windows.
+	/// </summary>
+	static GameObject WindowButton(string name)
+	{
+		return WorldUIMain.Instance.uiWindowsStack.Peek().MyComp.transform.Find(name).gameObject;
+	}
+
+	/// <summary>
+	/// Selects the rival's oil field at (102,101) once its info is in; returns its buttons.
+	/// </summary>
+	static WorldRseInfoObj SelectOilField(GameRun run)
+	{
+		UICamera.Click(Land(102, 101).worldLandObj.gameObject);
+		run.RunUntil(() => Land(102, 101).res.roleName == "Rival", 100);
+		return World.Instance.GetComponentInChildren<WorldRseInfoObj>(true);
+	}
+
+	[Fact]
+	public void AScoutIsSentAtTheSelectedTile()
+	{
+		using (GameRun run = InWorld())
+		{
+			UICamera.Click(SelectOilField(run).ScoutBtn);
+			run.RunFrames(5);
+			UICamera.Click(WindowButton("ScoutBtn"));
+			run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_MARCH), 100);
+			C2SMarchInfo sent = run.Request<C2SMarchInfo>(C2S_ActionEnumEnum.C2S_MARCH);
+			Assert.Equal((int)WorldMarchEnum.Scout, sent.marchType);
+			Assert.Equal(Unit(102, 101).x, sent.x);
+			Assert.Equal(Unit(102, 101).y, sent.y);
+			Assert.Equal(6001, sent.targetRoleId);
+			Assert.Equal(0, WorldUIMain.Instance.GetWindowCount());
+			NoExceptions();
+		}
+	}
+
+	[Fact]
+	public void TheSearchMovesTheMapToTheTypedPoint()
+	{
+		using (GameRun run = InWorld())
+		{
+			UICamera.Click(WorldUIMain.Instance.WorldTopUI.transform.Find("SearchBtn").gameObject);
+			run.RunFrames(3);
+			WorldSearchUI search = WorldUIMain.Instance.GetComponentInChildren<WorldSearchUI>();
+			search.XInput.value = "150";
+			search.YInput.value = "160";
+			UICamera.Click(WindowButton("GotoBtn"));
+			run.RunFrames(5);
+			Assert.Equal(Unit(150, 160).x, World.Instance.GetCurrentUnitX());
+			Assert.Equal(Unit(150, 160).y, World.Instance.GetCurrentUnitY());
+			Assert.Equal(0, WorldUIMain.Instance.GetWindowCount());
+			NoExceptions();
+		}
+	}
+
+	[Fact]
+	public void AClosedWindowIsGone()
+	{
+		using (GameRun run = InWorld())
+		{
+			UICamera.Click(WorldUIMain.Instance.WorldTopUI.transform.Find("SearchBtn").gameObject);
+			run.RunFrames(3);
+			WorldSearchUI search = WorldUIMain.Instance.GetComponentInChildren<WorldSearchUI>();
+			UICamera.Click(WindowButton("CloseBtn"));
+			run.RunFrames(3);
+			Assert.False(search.gameObject.activeSelf);
+			Assert.Equal(0, WorldUIMain.Instance.GetWindowCount());
+			NoExceptions();
+		}
+	}
+
+	/// <summary>
+	/// Bookmarks the oil field under that name from its bookmark button.
+	/// </summary>
+	static void Bookmark(GameRun run, string name)
+	{
+		UICamera.Click(SelectOilField(run).CollectBtn);
+		run.RunFrames(3);
+		WorldUIMain.Instance.GetComponentInChildren<WorldCollectEditUI>().NameInput.value = name;
+		UICamera.Click(WindowButton("SaveBtn"));
+	}
+
+	[Fact]
+	public void ABookmarkIsAddedForANewPointAndRenamedOnceSaved()
+	{
+		using (GameRun run = InWorld())
+		{
+			Bookmark(run, "Oil");
+			run.RunUntil(() => Game.BookMarkMgr.GetByPoint(102, 101) != null, 100);
+			S2CBookMarkInfo added = run.Request<S2CBookMarkInfo>(C2S_ActionEnumEnum.C2S_BOOKMARK_ADD);
+			Assert.Equal(0, added.id);
+			Assert.Equal(102, added.x);
+			Assert.Equal(101, added.y);
+			Assert.Equal("Oil", added.name);
+
+			Bookmark(run, "Rig");
+			run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_BOOKMARK_EDIT), 100);
+			S2CBookMarkInfo renamed = run.Request<S2CBookMarkInfo>(C2S_ActionEnumEnum.C2S_BOOKMARK_EDIT);
+			Assert.Equal(5, renamed.id);
+			Assert.Equal("Rig", renamed.name);
+			NoExceptions();
+		}
+	}
+
+	[Fact]
+	public void TheBossAttackSendsAMarchAtTheBoss()
+	{
+		using (GameRun run = InWorld())
+		{
+			PushFleet(run, 0);
+			UICamera.Click(OpenWorldBoss(run).AttackBtn);
+			run.RunFrames(5);
+			UICamera.Click(((DockFormationInfo)WorldUIMain.Instance.uiWindowsStack.Peek().MyComp).SendBtn);
+			run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_MARCH), 100);
+			C2SMarchInfo sent = run.Request<C2SMarchInfo>(C2S_ActionEnumEnum.C2S_MARCH);
+			Assert.Equal((int)WorldMarchEnum.WorldBossAttack, sent.marchType);
+			Assert.Equal(Unit(104, 104).x, sent.x);
+			Assert.Equal(Unit(104, 104).y, sent.y);
+			NoExceptions();
+		}
+	}
+
+	[Fact]
+	public void TheWonderFightPanelOpensTheBattleHistoryOverIt()
+	{
+		using (GameRun run = InWorld(3))
+		{
+			// Fought for (state 3): the history button opens the fight panel, and its own history
+			// button the history.
+			TapWonderButton(OpenWonder(run), 1, 0);
+			run.RunFrames(5);
+			MiracleActioningUI fight = WorldUIMain.Instance.GetComponentInChildren<MiracleActioningUI>();
+			UICamera.Click(fight.transform.Find("HistoryBtn").gameObject);
+			run.RunUntil(() => MiracleHistoryUI.Single != null && MiracleHistoryUI.Single.LastAttckVideo != null);
+			Assert.Equal(0, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_GET_WONDER_WAR_VIDEOS).value);
+			Assert.Equal(2, MiracleHistoryUI.Single.HistoryList.GetComponentsInChildren<MiracleHistoryItem>().Length);
+			Assert.True(fight.gameObject.activeInHierarchy);
 			NoExceptions();
 		}
 	}
