@@ -537,6 +537,23 @@ namespace Player
 			Wire(offer.rewardBtn, offer, "OnClickRewardBtn");
 			NGUITools.AddChild(main, (GameObject)Resources.Load(GameAssetCache.TaskBtnPath));
 			Engine.CreatePlaceholder("PowerBtnUI").transform.parent = main.transform;
+			BuildChat(main.GetComponent<WorldUIMain>().chatui);
+		}
+
+		/// <summary>
+		/// The main screen's chat: its bar opens the world channel; the panel's world, alliance and
+		/// room tabs, its send and emoticon buttons and its close button.
+		/// </summary>
+		static void BuildChat(ChatUI chat)
+		{
+			Wire(chat.ChatTips, chat, "OnClickTips");
+			Transform panel = chat.ChatPanel.transform;
+			Wire(panel.Find("WorldBtn").gameObject, chat, "OnClickWorld");
+			Wire(panel.Find("AllianceBtn").gameObject, chat, "OnClickAlliance");
+			Wire(panel.Find("RoomBtn").gameObject, chat, "OnClickRoom");
+			Wire(panel.Find("SendBtn").gameObject, chat, "OnClickSend");
+			Wire(panel.Find("ExpressionBtn").gameObject, chat, "OnClickExpression");
+			Wire(panel.Find("CloseBtn").gameObject, chat, "CloseChat");
 		}
 
 		/// <summary>

@@ -53,14 +53,41 @@ public class ChatTests : IDisposable
 		Assert.True(run.RunUntil(done));
 	}
 
+	/// <summary>
+	/// A tap on one of the chat panel's buttons.
+	/// </summary>
+	static void Tap(ChatUI chat, string button)
+	{
+		UICamera.Click(chat.ChatPanel.transform.Find(button).gameObject);
+	}
+
+	[Fact]
+	public void TheChatBarOpensTheWorldChannelAndTheCloseButtonBringsTheBarBack()
+	{
+		using (GameRun run = new GameRun(History))
+		{
+			ChatUI chat = WorldUIMain.Instance.chatui;
+			UICamera.Click(chat.ChatTips);
+			Assert.True(chat.ChatPanel.activeSelf);
+			Assert.False(chat.ChatTips.activeSelf);
+			Assert.Equal(ChatMgr.WORLD, Game.ChatMgr.type);
+			Assert.Equal(new[] { "hello world" }, Rows(chat));
+
+			Tap(chat, "CloseBtn");
+			Assert.False(chat.ChatPanel.activeSelf);
+			Assert.True(chat.ChatTips.activeSelf);
+			Assert.Equal("Ann: hello world", chat.ChatTipsLabel.text);
+			Assert.Empty(Engine.Exceptions);
+		}
+	}
+
 	[Fact]
 	public void TheChatShowsWorldAllianceAndRoomMessagesAndSendsOne()
 	{
 		using (GameRun run = new GameRun(History))
 		{
 			ChatUI chat = WorldUIMain.Instance.chatui;
-			chat.OnClickWorld();
-			Assert.Equal(new[] { "hello world" }, Rows(chat));
+			UICamera.Click(chat.ChatTips);
 
 			PBAlliance alliance = new PBAlliance();
 			alliance.id = 9;
@@ -70,7 +97,7 @@ public class ChatTests : IDisposable
 			allianceRecord.message.Add(Message(2, 2, 8, 0, "hello alliance", true));
 			run.Push(10351, allianceRecord);
 			Wait(run, () => Game.ChatMgr.AllianceChatList.Count == 1);
-			chat.OnClickAlliance();
+			Tap(chat, "AllianceBtn");
 			Assert.Equal(new[] { "hello alliance" }, Rows(chat));
 
 			S2CChatRoomRecord roomRecord = new S2CChatRoomRecord();
@@ -79,20 +106,22 @@ public class ChatTests : IDisposable
 			roomRecord.record.message.Add(Message(3, 3, 8, 30, "hello room", true));
 			run.Push(10358, roomRecord);
 			Wait(run, () => Game.ChatMgr.GetChatList(ChatMgr.ROOM, 30).Count == 1);
-			chat.OnClickRoom();
+			Tap(chat, "RoomBtn");
 			Assert.Equal(new[] { "hello room" }, Rows(chat));
 			run.Push(10350, Message(4, 3, 9, 30, "a new one", true));
 			Wait(run, () => Game.ChatMgr.GetChatList(ChatMgr.ROOM, 30).Count == 2);
 			Assert.Equal(new[] { "hello room", "a new one" }, Rows(chat));
 
 			chat.ChatInput.value = "hi all";
-			chat.OnClickSend();
+			Tap(chat, "SendBtn");
 			Wait(run, () => run.Sent(10350));
 			PBChatMessage sent = run.Request<PBChatMessage>(10350);
 			Assert.Equal(3, sent.type);
 			Assert.Equal(30, sent.chatToRole);
 			Assert.Equal("hi all", sent.content);
 			Assert.Equal("", chat.ChatInput.value);
+			Tap(chat, "WorldBtn");
+			Assert.Equal(new[] { "hello world" }, Rows(chat));
 			Assert.Empty(Engine.Exceptions);
 		}
 	}
@@ -103,7 +132,7 @@ public class ChatTests : IDisposable
 		using (GameRun run = new GameRun(History))
 		{
 			ChatUI chat = WorldUIMain.Instance.chatui;
-			chat.OnClickWorld();
+			UICamera.Click(chat.ChatTips);
 			run.Push(10350, Message(40, 1, 7, 0, "slow", false));
 			run.Push(10350, Message(41, 1, 7, 0, "replaced", false));
 			run.Push(10350, Message(41, 1, 7, 0, "replaced", true));
@@ -124,15 +153,15 @@ public class ChatTests : IDisposable
 		using (GameRun run = new GameRun(History))
 		{
 			ChatUI chat = WorldUIMain.Instance.chatui;
-			chat.OnClickWorld();
+			UICamera.Click(chat.ChatTips);
 			chat.ChatInput.value = "hi";
-			chat.OnClickExpression();
+			Tap(chat, "ExpressionBtn");
 			Transform cells = ExpressionSelectUI.Instance.Parent.transform;
 			Assert.Equal(3, cells.childCount);
 			UICamera.Click(cells.GetChild(0).gameObject);
 			Assert.Equal("hi[#1#]", chat.ChatInput.value);
 
-			chat.OnClickSend();
+			Tap(chat, "SendBtn");
 			Wait(run, () => run.Sent(10350));
 			Assert.Equal("hi[#1#]", run.Request<PBChatMessage>(10350).content);
 			Assert.False(ExpressionSelectUI.Instance.gameObject.activeSelf);
@@ -232,7 +261,7 @@ public class ChatTests : IDisposable
 		using (GameRun run = new GameRun())
 		{
 			ChatUI chat = WorldUIMain.Instance.chatui;
-			chat.OnClickWorld();
+			UICamera.Click(chat.ChatTips);
 			PBInt until = new PBInt();
 			until.value = (int)(Game.GetServerTimeSeconds() / 1000) + 4;
 			run.Push(10118, until);
@@ -242,7 +271,7 @@ public class ChatTests : IDisposable
 			Assert.NotEqual("", chat.Gag.EndTimeLab.text);
 
 			chat.ChatInput.value = "let me talk";
-			chat.OnClickSend();
+			Tap(chat, "SendBtn");
 			run.RunUntil(() => run.Sent(10350), 20);
 			Assert.False(run.Sent(10350));
 			Assert.Equal("let me talk", chat.ChatInput.value);
@@ -250,7 +279,7 @@ public class ChatTests : IDisposable
 			run.RunFrames(150);
 			Assert.False(chat.Gag.gameObject.activeSelf);
 			Assert.Equal(0, Singleton<Game>.Instance.ClientRoleInfo.next_talking_time);
-			chat.OnClickSend();
+			Tap(chat, "SendBtn");
 			Wait(run, () => run.Sent(10350));
 			Assert.Empty(Engine.Exceptions);
 		}
@@ -264,12 +293,12 @@ public class ChatTests : IDisposable
 			run.Push(12013, new PBInt());
 			Wait(run, () => !Game.AlliancesMgr.AllianceState);
 			ChatUI chat = WorldUIMain.Instance.chatui;
-			chat.OnClickWorld();
+			UICamera.Click(chat.ChatTips);
 			chat.ChatInput.value = "   ";
-			chat.OnClickSend();
-			chat.OnClickAlliance();
+			Tap(chat, "SendBtn");
+			Tap(chat, "AllianceBtn");
 			chat.ChatInput.value = "anyone?";
-			chat.OnClickSend();
+			Tap(chat, "SendBtn");
 			run.RunUntil(() => run.Sent(10350), 20);
 			Assert.False(run.Sent(10350));
 			Assert.Equal("anyone?", chat.ChatInput.value);
