@@ -44,6 +44,8 @@ namespace Player
 			AccountPrefabs();
 			CityPrefabs();
 			FactoryPrefabs();
+			EquipmentPrefabs();
+			CommonPrefabs();
 		}
 
 		/// <summary>
@@ -66,7 +68,9 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The factory: the material tip's button that goes to a pirate dropping the material.
+		/// The factory: the material tip's button that goes to a pirate dropping the material, the
+		/// factory screen's three tabs (planes, chips, materials) and close button, and the chip
+		/// window's make, buy and close buttons.
 		/// </summary>
 		static void FactoryPrefabs()
 		{
@@ -74,11 +78,65 @@ namespace Player
 			{
 				Wire(prefab.transform.Find("GoToPirateBtn").gameObject, prefab.GetComponent<AirTipsUI>(), "ClickGoToPirate");
 			};
+			Engine.PrefabSetups["Prefabs/Factory/FactoryUI"] = delegate (GameObject prefab)
+			{
+				AirPlaneUI ui = prefab.GetComponent<AirPlaneUI>();
+				ui.Buttons = Objects(ui, "Button", 3);
+				Wire(ui.Buttons[0], ui, "ClickPlaneBtn");
+				Wire(ui.Buttons[1], ui, "ClickChipBtn");
+				Wire(ui.Buttons[2], ui, "ClickMaterialBtn");
+				Wire(prefab.transform.Find("CloseBtn").gameObject, ui, "ClickClose");
+			};
+			Engine.PrefabSetups["Prefabs/Factory/AirChipMakeUI"] = delegate (GameObject prefab)
+			{
+				AirChipMakeUI make = prefab.GetComponent<AirChipMakeUI>();
+				Wire(make.MakeBtn.gameObject, make, "ClickMake");
+				Wire(make.BuyBtn.gameObject, make, "ClickBuy");
+				Wire(prefab.transform.Find("CloseBtn").gameObject, make, "ClickClose");
+			};
 		}
 
 		/// <summary>
-		/// The login reward tile's four digit sprites and claim button, and the daily activity's
-		/// three rows of tasks.
+		/// The forge: the recipe screen's craft and close buttons, and the close buttons of the
+		/// equipment's and the material's detail windows.
+		/// </summary>
+		static void EquipmentPrefabs()
+		{
+			Engine.PrefabSetups[GameAssetCache.EquipMentMakingUI] = delegate (GameObject prefab)
+			{
+				EquipMentMakingUI making = prefab.GetComponent<EquipMentMakingUI>();
+				Wire(prefab.transform.Find("CraftBtn").gameObject, making, "ClickCraft");
+				Wire(prefab.transform.Find("CloseBtn").gameObject, making, "ClickClose");
+			};
+			Engine.PrefabSetups["Prefabs/EquipMentUI/EquipMentInforMation"] = delegate (GameObject prefab)
+			{
+				Wire(prefab.transform.Find("CloseBtn").gameObject, prefab.GetComponent<EquipMentInforMation>(), "ClickClose");
+			};
+			Engine.PrefabSetups["Prefabs/GemMaterial/GemMateralInformation"] = delegate (GameObject prefab)
+			{
+				Wire(prefab.transform.Find("CloseBtn").gameObject, prefab.GetComponent<GemMateralInformation>(), "ClickClose");
+			};
+		}
+
+		/// <summary>
+		/// The close buttons of the common windows: the march's troops and the more-info text.
+		/// </summary>
+		static void CommonPrefabs()
+		{
+			Engine.PrefabSetups["Prefabs/CommonWindowPrefab/CmWinMainUI"] = delegate (GameObject prefab)
+			{
+				Wire(prefab.transform.Find("CloseBtn").gameObject, prefab.GetComponent<CmWinMainUI>(), "Close");
+			};
+			Engine.PrefabSetups["Prefabs/CommonPrefab/CommonMoreInfoUI"] = delegate (GameObject prefab)
+			{
+				Wire(prefab.transform.Find("CloseBtn").gameObject, prefab.GetComponent<CommonMoreInfoUI>(), "ClickClose");
+			};
+		}
+
+		/// <summary>
+		/// The login reward tile's four digit sprites and claim button, the daily activity's three
+		/// rows of tasks, and the close buttons of the login reward panel, the reward preview and
+		/// the online reward pop-up.
 		/// </summary>
 		static void ActivityPrefabs()
 		{
@@ -93,15 +151,52 @@ namespace Player
 				ActiveDailyUI ui = prefab.GetComponent<ActiveDailyUI>();
 				ui.Rows = Objects(ui, "Row", 3);
 			};
+			Engine.PrefabSetups["Prefabs/LoginReward/LoginRewardUI"] = delegate (GameObject prefab)
+			{
+				Wire(prefab.transform.Find("CloseBtn").gameObject, prefab.GetComponent<LoginRewardUI>(), "Close");
+			};
+			Engine.PrefabSetups["Prefabs/Activity/ActivityRewardInformation"] = delegate (GameObject prefab)
+			{
+				Wire(prefab.transform.Find("CloseBtn").gameObject, prefab.GetComponent<ActivityRewardInformation>(), "Close");
+			};
+			Engine.PrefabSetups["Prefabs/OnlineReward/OnlineRewardGet"] = delegate (GameObject prefab)
+			{
+				Wire(prefab.transform.Find("CloseBtn").gameObject, prefab.GetComponent<RewardGet>(), "Close");
+			};
 		}
 
 		/// <summary>
-		/// The carrier class window's three material slots, the sale box (opened as a window) and
-		/// its two confirm buttons, the plane window's three tabs and material slot, the material
-		/// window's two quality frames, and the academy's three tabs and five condition rows.
+		/// The base's two carrier cards (sell, repair and deploy buttons), the skill panel's skill
+		/// button and close button, the deploy window's OK and close buttons, the carrier class
+		/// window's three material slots, the sale box (opened as a window) and its two confirm
+		/// buttons, the plane window's three tabs, remake and resolve buttons and material slot, the
+		/// material window's two quality frames, the academy's three tabs, five condition rows and
+		/// research, gold and close buttons, and the warship lab's and weapon detail's close buttons.
 		/// </summary>
 		static void CarrierPrefabs()
 		{
+			Engine.PrefabSetups["Prefabs/Base/CVBaseUI"] = delegate (GameObject prefab)
+			{
+				CVBaseUI ui = prefab.GetComponent<CVBaseUI>();
+				foreach (CVList card in new CVList[] { ui.CVListObj1, ui.CVListObj2 })
+				{
+					Wire(card.transform.Find("SellBtn").gameObject, card, "OnClickSell");
+					Wire(card.transform.Find("CureBtn").gameObject, card, "OnClickCure");
+					Wire(card.transform.Find("DeployBtn").gameObject, card, "OnClickDeploy");
+				}
+			};
+			Engine.PrefabSetups["Prefabs/Base/CVSkillPanel"] = delegate (GameObject prefab)
+			{
+				CVSkillPanel panel = prefab.GetComponent<CVSkillPanel>();
+				Wire(panel.SkillItemPrefab.UpBtn.gameObject, panel.SkillItemPrefab, "OnClickUp");
+				Wire(prefab.transform.Find("CloseBtn").gameObject, panel, "ClickClose");
+			};
+			Engine.PrefabSetups["Prefabs/Base/CVPlaneDeployUI"] = delegate (GameObject prefab)
+			{
+				CVPlaneDeployUI deploy = prefab.GetComponent<CVPlaneDeployUI>();
+				Wire(deploy.OKBtn.gameObject, deploy, "ClickOK");
+				Wire(prefab.transform.Find("CloseBtn").gameObject, deploy, "ClickClose");
+			};
 			Engine.PrefabSetups["Prefabs/Base/CVBaseClassUIPrefab"] = delegate (GameObject prefab)
 			{
 				CVBaseClassUI ui = prefab.GetComponent<CVBaseClassUI>();
@@ -122,6 +217,8 @@ namespace Player
 				Wire(ui.Buttons[1], ui, "ClickUpgradeBtn");
 				Wire(ui.Buttons[2], ui, "ClickQualityBtn");
 				ui.Airupgrade.MaterItem = Slots<AirUpgradeMaterItem>(ui.Airupgrade, "MaterItem", 1);
+				Wire(ui.Airinfo.RemakeBtn.gameObject, ui.Airinfo, "ClickRemake");
+				Wire(ui.Airinfo.ResolveBtn.gameObject, ui.Airinfo, "ClickResolve");
 			};
 			Engine.PrefabSetups["Prefabs/Factory/AirMaterialInfo"] = delegate (GameObject prefab)
 			{
@@ -137,7 +234,21 @@ namespace Player
 			{
 				StrengthenOneSkill one = prefab.GetComponent<StrengthenOneSkill>();
 				one.Requires = Slots<LabRequireitem>(one, "Require", 5);
+				Wire(one.ResearchBtn.gameObject, one, "ClickResearch");
+				Wire(one.GoldBtn.gameObject, one, "ClickGoldResearch");
+				Wire(prefab.transform.Find("CloseBtn").gameObject, one, "ClickClose");
 			};
+			Engine.PrefabSetups["Prefabs/LabWarship/WarshipAcademyUI"] = delegate (GameObject prefab)
+			{
+				Wire(prefab.transform.Find("CloseBtn").gameObject, prefab.GetComponent<WarshipAcademyUI>(), "ClickClose");
+			};
+			foreach (string path in new string[] { "Prefabs/Shipyard/WarShipWeaponDetail", "Prefabs/Shipyard/WarShipWeaponDetailActive" })
+			{
+				Engine.PrefabSetups[path] = delegate (GameObject prefab)
+				{
+					Wire(prefab.transform.Find("CloseBtn").gameObject, prefab.GetComponent<WarShipWeaponDetail>(), "ClickClose");
+				};
+			}
 		}
 
 		/// <summary>
@@ -333,8 +444,9 @@ namespace Player
 
 		/// <summary>
 		/// The store's ten tabs (radio button, name, red dot and star; a click runs the tab's
-		/// method), the item window's three resource tabs, and the marketplace's ally row and the
-		/// panel that sends resources to that ally.
+		/// method), the item window's three resource tabs, the count window's add, subtract, OK and
+		/// close buttons, the single item window's use and close buttons, and the marketplace's ally
+		/// row and the panel that sends resources to that ally.
 		/// </summary>
 		static void StorePrefabs()
 		{
@@ -373,6 +485,20 @@ namespace Player
 					items.ResSpr[i] = tab.Find("Res").GetComponent<UISprite>();
 				}
 			};
+			Engine.PrefabSetups["Prefabs/Items/ItemUseMoreUI"] = delegate (GameObject prefab)
+			{
+				ItemUseMoreUI more = prefab.GetComponent<ItemUseMoreUI>();
+				Wire(prefab.transform.Find("AddBtn").gameObject, more, "ClickAdd");
+				Wire(prefab.transform.Find("SubBtn").gameObject, more, "ClickSub");
+				Wire(prefab.transform.Find("OKBtn").gameObject, more, "ClickOK");
+				Wire(prefab.transform.Find("CloseBtn").gameObject, more, "ClickClose");
+			};
+			Engine.PrefabSetups["Prefabs/Items/ItemSingle"] = delegate (GameObject prefab)
+			{
+				ItemSingle single = prefab.GetComponent<ItemSingle>();
+				Wire(prefab.transform.Find("UseBtn").gameObject, single, "OnUse");
+				Wire(prefab.transform.Find("CloseBtn").gameObject, single, "Close");
+			};
 			Engine.PrefabSetups["Prefabs/DockArti/MarketplaceList"] = delegate (GameObject prefab)
 			{
 				Wire(prefab.transform.Find("HelpBtn").gameObject, prefab.GetComponent<MarketplaceList>(), "ClickMarketHelpBtn");
@@ -382,6 +508,8 @@ namespace Player
 				// The amounts chosen read 0 until a slider moves.
 				MarketplaceHelp help = prefab.GetComponent<TrafficResouHelp>().MarketHelp;
 				help.StoneSlider.onChange.Add(new EventDelegate(help, "SelectStoneSlider"));
+				help.WoodSlider.onChange.Add(new EventDelegate(help, "SelectWoodSlider"));
+				help.SilverSlider.onChange.Add(new EventDelegate(help, "SelectSilverSlider"));
 				help.HelpBtn.onClick.Add(new EventDelegate(help, "ClickHelpBtn"));
 				help.SelectStoneNum.text = help.SelectWoodNum.text = help.SelectSilverNum.text = "0";
 			};
