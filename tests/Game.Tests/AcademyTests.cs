@@ -74,7 +74,7 @@ public class AcademyTests
 			// Skill 2 asks for skill 1 at level 1 first.
 			Assert.True(Card(academy, 2).LockObj.activeSelf);
 			academy.ClickDevelopSkill();
-			OpenSkill(run, Card(academy, 1)).ClickResearch();
+			UICamera.Click(OpenSkill(run, Card(academy, 1)).ResearchBtn.gameObject);
 			run.RunUntil(() => Game.QueTimeMgr.GetQueueTimeInfo(QueueTimeType.QUEUE_SCIENCE) != null);
 			PBIntKeyValue sent = run.Request<PBIntKeyValue>(C2S_ActionEnumEnum.C2S_RESEARCH_SKILL_UPDATE);
 			Assert.Equal(1, sent.key);
@@ -85,7 +85,7 @@ public class AcademyTests
 			Assert.False(one.ResearchBtn.isEnabled);
 			Assert.True(one.Requires[3].gameObject.activeSelf);
 			Assert.True(one.GoldBtn.isEnabled);
-			one.ClickResearch();
+			Assert.False(UICamera.Click(one.ResearchBtn.gameObject));
 			Assert.Equal(1, CvJobs.Count(run, C2S_ActionEnumEnum.C2S_RESEARCH_SKILL_UPDATE));
 
 			SkillLevel(run, 1, 1);
@@ -93,6 +93,27 @@ public class AcademyTests
 			academy.ClickWarSkill();
 			run.RunFrames(3);
 			Assert.False(Card(academy, 2).LockObj.activeSelf);
+		}
+	}
+
+	[Fact]
+	public void ASkillsResearchIsFinishedForGoldAndRefusedWithoutIt()
+	{
+		using (GameRun run = new GameRun(CvJobs.World(null, 6, 3)))
+		{
+			List<int> tips = CvJobs.Tips();
+			StrengthenOneSkill one = OpenSkill(run, Card(OpenAcademy(run), 1));
+			Assert.Equal("6", one.GoldLabel.text);
+			CvJobs.Resource(run, S2C_ActionEnumEnum.S2C_GOLD_RESP, 5);
+			UICamera.Click(one.GoldBtn.gameObject);
+			Assert.Contains(-10100, tips);
+			Assert.False(run.Sent(C2S_ActionEnumEnum.C2S_RESEARCH_SKILL_UPDATE));
+
+			CvJobs.Resource(run, S2C_ActionEnumEnum.S2C_GOLD_RESP, 6);
+			UICamera.Click(one.GoldBtn.gameObject);
+			PBIntKeyValue sent = run.Request<PBIntKeyValue>(C2S_ActionEnumEnum.C2S_RESEARCH_SKILL_UPDATE);
+			Assert.Equal(1, sent.key);
+			Assert.Equal(1, sent.value);
 		}
 	}
 

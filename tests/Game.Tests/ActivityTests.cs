@@ -368,7 +368,7 @@ public class ActivityTests
 			Assert.True(login.gameObject.activeSelf);
 			Assert.Null(Find<FullScreenPop>());
 
-			login.Close();
+			UICamera.Click(login.transform.Find("CloseBtn").gameObject);
 			run.RunFrames(3);
 			FullScreenPop offer = Find<FullScreenPop>();
 			Assert.True(offer.gameObject.activeSelf);

@@ -217,7 +217,7 @@ public class CarrierTests
 			Assert.Equal("0/5", items[0].LevelLabel.text);
 			Assert.Equal("CV skill 2 name", items[1].NameLabel.text);
 
-			items[0].OnClickUp();
+			UICamera.Click(items[0].UpBtn.gameObject);
 			run.RunUntil(() => Game.CVMgr.GetCVInfoByProduceId(7).skillPoint == 0);
 			PBIntKeyValue sent = run.Request<PBIntKeyValue>(C2S_ActionEnumEnum.C2S_AIRCRAFTCARRIER_SKILL);
 			Assert.Equal(7, sent.key);
@@ -299,7 +299,7 @@ public class CarrierTests
 		{
 			List<int> tips = CvJobs.Tips();
 			CVBaseUI ui = OpenBase(run, CvJobs.Carrier(7, 10001, 2, 3));
-			ui.CVListObj1.OnClickCure();
+			UICamera.Click(ui.CVListObj1.transform.Find("CureBtn").gameObject);
 			CVCureBox box = CvJobs.Find<CVCureBox>();
 			// 400 hp lacking at the SILVER instant price of 0.01 gold.
 			Assert.Equal("4", box.NeedNumLabel.text);
@@ -321,7 +321,7 @@ public class CarrierTests
 		{
 			List<int> tips = CvJobs.Tips();
 			CVBaseUI ui = OpenBase(run, CvJobs.Carrier(7, 10001, 2, 3), CvJobs.Carrier(8, 10002, 3, 1));
-			ui.CVListObj1.OnClickSell();
+			UICamera.Click(ui.CVListObj1.transform.Find("SellBtn").gameObject);
 			CVSellMsgBox box = CvJobs.Find<CVSellMsgBox>();
 			Assert.Equal("CV 10001 name", box.TitleLabel.text);
 			Assert.Equal("+500", box.CanGetNumLabel.text);
@@ -352,12 +352,12 @@ public class CarrierTests
 			loaded.battlePlane.Add(deck);
 			CVBaseUI ui = OpenBase(run, busy, loaded);
 
-			ui.CVListObj1.OnClickSell();
+			UICamera.Click(ui.CVListObj1.transform.Find("SellBtn").gameObject);
 			CVSellMsgBox box = CvJobs.Find<CVSellMsgBox>();
 			box.OnClickAgainOkBtn();
 			Assert.Contains(-120008, tips);
 			ui.OnClickRight();
-			ui.CVListObj2.OnClickSell();
+			UICamera.Click(ui.CVListObj2.transform.Find("SellBtn").gameObject);
 			box = CvJobs.Find<CVSellMsgBox>();
 			box.OnClickAgainOkBtn();
 			Assert.Contains(-120007, tips);
@@ -377,7 +377,7 @@ public class CarrierTests
 		{
 			run.Push(S2C_ActionEnumEnum.S2C_BATTLE_PLANE_ADD, CvJobs.Plane(501, 2001));
 			CVBaseUI ui = OpenBase(run, CvJobs.Carrier(7, 10001, 2, 3));
-			ui.CVListObj1.OnClickDeploy();
+			UICamera.Click(ui.CVListObj1.transform.Find("DeployBtn").gameObject);
 			CVPlaneDeployUI deploy = CVPlaneDeployUI.Instance;
 			CVPlaneDeployList[] slots = deploy.PlaneGrid.GetComponentsInChildren<CVPlaneDeployList>();
 			// The empty choice first, then the planes owned.
@@ -386,7 +386,7 @@ public class CarrierTests
 			UICamera.Click(slots[1].gameObject);
 			Assert.Equal("Plane 2001 name", deploy.ChooseNameLabel.text);
 
-			deploy.ClickOK();
+			UICamera.Click(deploy.OKBtn.gameObject);
 			run.RunUntil(() => Game.CVMgr.IsPlaneOnCV(501));
 			run.RunFrames(2);
 			PBArg3 sent = run.Request<PBArg3>(C2S_ActionEnumEnum.C2S_ARRANGE_BATTLEPLANE);
@@ -406,12 +406,11 @@ public class CarrierTests
 		string world = CvJobs.World("{'14311': [ {'id': 14301, 'type': 'PBItem', 'body': " + PlaneJson(501, 2001, 1) + "} ]}", 9, 3);
 		using (GameRun run = new GameRun(world))
 		{
-			List<int> tips = CvJobs.Tips();
 			CvJobs.Item(run, 60001, 12);
 			CvJobs.Tap(run, 9);
 			AirPlaneUI ui = AirPlaneUI.CB;
 			Assert.True(ui.EmptyObj.activeSelf);
-			ui.ClickChipBtn();
+			UICamera.Click(ui.Buttons[1]);
 			AirChipItemList chip = ui.ChipGrid.GetComponentInChildren<AirChipItemList>();
 			Assert.Equal("12", chip.chipNum.text);
 			UICamera.Click(chip.gameObject);
@@ -420,19 +419,18 @@ public class CarrierTests
 			Assert.Equal("Plane 2001 name", make.PlaneNameLabel.text);
 			Assert.True(make.MakeBtn.isEnabled);
 
-			make.ClickMake();
+			UICamera.Click(make.MakeBtn.gameObject);
 			run.RunUntil(() => Game.AirPlaneMgr.AirItemList.Count == 1);
 			Assert.Equal(60001, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_BATTLE_PLANE_MAKE).value);
-			ui.ClickPlaneBtn();
+			UICamera.Click(ui.Buttons[0]);
 			Assert.Equal("Lv.1", ui.PlaneGrid.GetComponentInChildren<AirItemList>().Level.text);
 
 			// A plane of that kind is owned now: the chip makes no second one.
-			ui.ClickChipBtn();
+			UICamera.Click(ui.Buttons[1]);
 			UICamera.Click(ui.ChipGrid.GetComponentInChildren<AirChipItemList>().gameObject);
 			make = CvJobs.Find<AirChipMakeUI>();
 			Assert.False(make.MakeBtn.isEnabled);
-			make.ClickMake();
-			Assert.Contains(-19201, tips);
+			Assert.False(UICamera.Click(make.MakeBtn.gameObject));
 			Assert.Equal(1, CvJobs.Count(run, C2S_ActionEnumEnum.C2S_BATTLE_PLANE_MAKE));
 		}
 	}
@@ -487,12 +485,12 @@ public class CarrierTests
 			AirInfoUI win = OpenPlane(run, ui.PlaneGrid.GetComponentInChildren<AirItemList>());
 			UICamera.Click(win.Buttons[0]);
 			Assert.True(win.Airinfo.ResolveBtn.isEnabled);
-			win.Airinfo.ClickRemake();
+			UICamera.Click(win.Airinfo.RemakeBtn.gameObject);
 			CvJobs.Find<AirRemakeUI>().ClickRemakeBtn();
 			run.RunUntil(() => Game.AirPlaneMgr.GetAirItemByProduceId(501).plane.plane_id == 2002);
 			Assert.Equal(501, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_BATTLE_PLANE_REMAKE).value);
 
-			win.Airinfo.ClickResolve();
+			UICamera.Click(win.Airinfo.ResolveBtn.gameObject);
 			CvJobs.Find<AirResolve>().AirResolveClick();
 			run.RunUntil(() => Game.AirPlaneMgr.AirItemList.Count == 0);
 			Assert.Equal(501, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_BATTLE_PLANE_RESOLVE).value);
@@ -508,7 +506,7 @@ public class CarrierTests
 			win = OpenPlane(run, ui.PlaneGrid.GetComponentInChildren<AirItemList>());
 			UICamera.Click(win.Buttons[0]);
 			Assert.False(win.Airinfo.ResolveBtn.isEnabled);
-			win.Airinfo.ClickResolve();
+			Assert.False(UICamera.Click(win.Airinfo.ResolveBtn.gameObject));
 			Assert.Equal(1, CvJobs.Count(run, C2S_ActionEnumEnum.C2S_BATTLE_PLANE_RESOLVE));
 		}
 	}
@@ -522,7 +520,7 @@ public class CarrierTests
 			CvJobs.Item(run, 50001, 5);
 			CvJobs.Tap(run, 9);
 			AirPlaneUI ui = AirPlaneUI.CB;
-			ui.ClickMaterialBtn();
+			UICamera.Click(ui.Buttons[2]);
 			UICamera.Click(ui.MaterialGrid.GetComponentInChildren<AirMaterialList>().gameObject);
 			AirMaterialInfo info = CvJobs.Find<AirMaterialInfo>();
 			Assert.Equal("Material 50002 name", info.Quality2.text);
@@ -551,7 +549,7 @@ public class CarrierTests
 			EquipMentMakingUI making = (EquipMentMakingUI)WorldUIMain.Instance.OpenWindowsBase(GameAssetCache.EquipMentMakingUI);
 			making.SelectRecipe(1001);
 			Assert.Equal("Equipment 1001 name", making.EquipNameLabel.text);
-			making.ClickCraft();
+			UICamera.Click(making.transform.Find("CraftBtn").gameObject);
 			EquipmentComBinUI forge = CvJobs.Find<EquipmentComBinUI>();
 			forge.ClickNormalCraft();
 			run.RunUntil(() => Game.EquipmentMgr.EquipmentList.Count == 1);
@@ -572,7 +570,7 @@ public class CarrierTests
 			run.Push(S2C_ActionEnumEnum.S2C_ROLE_EQUIP, held);
 			EquipMentMakingUI making = (EquipMentMakingUI)WorldUIMain.Instance.OpenWindowsBase(GameAssetCache.EquipMentMakingUI);
 			making.SelectRecipe(1001);
-			making.ClickCraft();
+			UICamera.Click(making.transform.Find("CraftBtn").gameObject);
 			Assert.Single(CvJobs.Find<EquipmentComBinUI>().grid.GetComponentsInChildren<EquipItemList>());
 		}
 	}

@@ -79,7 +79,7 @@ public class CrossServerTests
 			CrossServerUI ui = OpenFromActivityList(run);
 			// Joining uses an item: its window's button sends the request.
 			UICamera.Click(ui.TransFerBtn.gameObject);
-			ActivityTests.Find<ItemSingle>().OnUse();
+			UICamera.Click(ActivityTests.Find<ItemSingle>().transform.Find("UseBtn").gameObject);
 			run.RunUntil(() => Game.CrossServerMgr.IsCrossServer);
 
 			Assert.Equal(1, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_JOIN_UNIVERSE_WAR).value);

@@ -262,6 +262,67 @@ public class StoreTests
 	}
 
 	[Fact]
+	public void SeveralOfAnItemAreUsedAtTheCountChosen()
+	{
+		using (GameRun run = new GameRun())
+		{
+			Engine.Exceptions.Clear();
+			CvJobs.Item(run, 2001, 3);
+			Assert.True(run.RunUntil(() => Game.ItemsMgr.ItemOwnCount(2001) == 3));
+			// More than one owned of a quick-use item: the count window opens at all of them.
+			UICamera.Click(Row(OpenItemWindow(run).ItemParents, 2001).ActionBtn);
+			run.RunFrames(2);
+			ItemUseMoreUI more = CvJobs.Find<ItemUseMoreUI>();
+			Assert.Equal("3/3", more.CountLab.text);
+			UICamera.Click(more.transform.Find("SubBtn").gameObject);
+			UICamera.Click(more.transform.Find("SubBtn").gameObject);
+			Assert.Equal("1/3", more.CountLab.text);
+			UICamera.Click(more.transform.Find("AddBtn").gameObject);
+			Assert.Equal("2/3", more.CountLab.text);
+
+			UICamera.Click(more.transform.Find("OKBtn").gameObject);
+			Assert.True(run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_ITEM_USE)));
+			PBIntKeyValue use = run.Request<PBIntKeyValue>(C2S_ActionEnumEnum.C2S_ITEM_USE);
+			Assert.Equal(2001, use.key);
+			Assert.Equal(2, use.value);
+			Assert.Empty(Engine.Exceptions);
+		}
+	}
+
+	[Fact]
+	public void APlaneChipIsBoughtInTheStoreForGold()
+	{
+		using (GameRun run = new GameRun())
+		{
+			Engine.Exceptions.Clear();
+			StoreUI store = OpenStore(run);
+			UICamera.Click(store.radioBtn[3].gameObject);
+			run.RunFrames(2);
+			UICamera.Click(store.AirsParent.GetComponentInChildren<AirChipItemBigList>().gameObject);
+			run.RunFrames(2);
+			AirChipMakeUI make = CvJobs.Find<AirChipMakeUI>();
+			Assert.False(make.MakeBtn.gameObject.activeSelf);
+			Assert.Equal("50", make.PriceLabel.text);
+
+			// 10 gold held: refused.
+			CvJobs.Resource(run, S2C_ActionEnumEnum.S2C_GOLD_RESP, 10);
+			GameRun.WithMessages(shown =>
+			{
+				UICamera.Click(make.BuyBtn.gameObject);
+				Assert.Equal(new List<int> { -10100 }, shown);
+			});
+			CvJobs.Resource(run, S2C_ActionEnumEnum.S2C_GOLD_RESP, 500);
+			UICamera.Click(make.BuyBtn.gameObject);
+			Assert.True(run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_BUY_MALL)));
+			PBIntKeyValue buy = run.Request<PBIntKeyValue>(C2S_ActionEnumEnum.C2S_BUY_MALL);
+			Assert.Equal(60001, buy.key);
+			Assert.Equal(1, buy.value);
+			Assert.Equal(1, Count(run, C2S_ActionEnumEnum.C2S_BUY_MALL));
+			Assert.Empty(Engine.Exceptions);
+		}
+	}
+
+	[Fact]
 	public void TheMarketplaceSendsResourcesToAnAlly()
 	{
 		string world = @"{ ""25013"": [ { ""id"": 25013, ""type"": ""PBInt"", ""body"": { ""value"": 125 } } ] }";
