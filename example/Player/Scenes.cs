@@ -30,6 +30,7 @@ namespace Player
 			Engine.PrefabScripts["Prefabs/Activity/ActivityHistroyDetail"] = "ActivityHistroyDetai";
 			Engine.PrefabScripts["Prefabs/Pay/PayPopupPayUIFullScreen"] = "FullScreenPop";
 			Engine.PrefabScripts["Prefabs/Language/Language"] = "LanguageUI";
+			Engine.PrefabScripts["Prefabs/OnlineReward/OnlineRewardGet"] = "RewardGet";
 			// What the prefabs hold beyond their placeholders: filled arrays, wired buttons and fields.
 			ActivityPrefabs();
 			CarrierPrefabs();
