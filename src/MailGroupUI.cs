@@ -70,6 +70,15 @@ public class MailGroupUI : ComponentBase
         _deleteArgId = argId;
     }
 
+    /// <summary>
+    /// The write button: the compose panel, for a new mail.
+    /// </summary>
+    public void ClickWriteMail()
+    {
+        MailSend send = (MailSend)WorldUIMain.Instance.OpenCommonUIPanelBase(GameAssetCache.MailSendStr);
+        send.InitMailSend(MailSendType.Write);
+    }
+
     private void GroupCountUpdate()
     {
         if (_deleteGroupId != -1 && Game.MailMgr.CheckGroupListContainKey(_deleteGroupId, _deleteArgId)

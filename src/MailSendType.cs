@@ -3,4 +3,6 @@
 /// </summary>
 public enum MailSendType
 {
+    /// <summary>A new mail.</summary>
+    Write = 0,
 }

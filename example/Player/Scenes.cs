@@ -266,10 +266,14 @@ namespace Player
 
 		/// <summary>
 		/// The mail row's tick box reports to the row; the compose panel's fields keep the draft
-		/// and its send button sends it.
+		/// and its send button sends it; the mailbox's write button opens the compose panel.
 		/// </summary>
 		static void MailPrefabs()
 		{
+			Engine.PrefabSetups[GameAssetCache.MailGroupUIStr] = delegate (GameObject prefab)
+			{
+				Wire(prefab.transform.Find("WriteBtn").gameObject, prefab.GetComponent<MailGroupUI>(), "ClickWriteMail");
+			};
 			Engine.PrefabSetups["Prefabs/Mail/MailList"] = delegate (GameObject prefab)
 			{
 				MailList row = prefab.GetComponent<MailList>();
@@ -537,6 +541,9 @@ namespace Player
 			Wire(offer.rewardBtn, offer, "OnClickRewardBtn");
 			NGUITools.AddChild(main, (GameObject)Resources.Load(GameAssetCache.TaskBtnPath));
 			Engine.CreatePlaceholder("PowerBtnUI").transform.parent = main.transform;
+			// The bottom bar's mail button opens the mailbox.
+			WorldUIMain ui = main.GetComponent<WorldUIMain>();
+			Wire(ui.BottomUI.transform.Find("MailBtn").gameObject, ui, "OpenMailPanel");
 		}
 
 		/// <summary>

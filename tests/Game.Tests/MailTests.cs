@@ -25,12 +25,22 @@ public class MailTests
 	}
 
 	/// <summary>
+	/// A tap on the bottom bar's mail button: the group screen.
+	/// </summary>
+	static MailGroupUI OpenMailbox(GameRun run)
+	{
+		UICamera.Click(WorldUIMain.Instance.BottomUI.transform.Find("MailBtn").gameObject);
+		Assert.True(run.RunUntil(() => MailGroupUI.Instance != null && MailGroupUI.Instance.gameObject.activeInHierarchy));
+		run.RunFrames(10);
+		return MailGroupUI.Instance;
+	}
+
+	/// <summary>
 	/// The group screen, then a tap on the row of group 1.
 	/// </summary>
 	static MailUI OpenGroup(GameRun run)
 	{
-		WorldUIMain.Instance.OpenCommonUIPanelBase(GameAssetCache.MailGroupUIStr);
-		run.RunFrames(10);
+		OpenMailbox(run);
 		return TapSystemGroup(run);
 	}
 
@@ -70,8 +80,7 @@ public class MailTests
 	{
 		using (GameRun run = Start())
 		{
-			MailGroupUI groups = (MailGroupUI)WorldUIMain.Instance.OpenCommonUIPanelBase(GameAssetCache.MailGroupUIStr);
-			run.RunFrames(10);
+			MailGroupUI groups = OpenMailbox(run);
 			List<MailGroupList> rows = GroupRows(groups);
 			Assert.Equal(new[] { "System mail", "Player mail" }, rows.ConvertAll(r => r.GroupNameLab.text).ToArray());
 			Assert.Equal(new[] { "2", "1" }, rows.ConvertAll(r => r.NotCountLab.text).ToArray());
@@ -264,8 +273,12 @@ public class MailTests
 	{
 		using (GameRun run = Start())
 		{
-			MailSend send = (MailSend)WorldUIMain.Instance.OpenCommonUIPanelBase(GameAssetCache.MailSendStr);
+			// The mailbox's write button: the compose panel, empty.
+			UICamera.Click(OpenMailbox(run).transform.Find("WriteBtn").gameObject);
 			run.RunFrames(2);
+			MailSend send = (MailSend)WorldUIMain.Instance.uiPanelStack.Peek().MyComp;
+			Assert.True(send.gameObject.activeInHierarchy);
+			Assert.Equal(new[] { "", "", "" }, new[] { send.AddresseeName.value, send.SubLab.value, send.DecLab.value });
 			send.AddresseeName.value = "Ally";
 			send.SubLab.value = "Hi";
 			send.DecLab.value = "Hello there";
