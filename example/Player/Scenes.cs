@@ -541,9 +541,11 @@ namespace Player
 			Wire(offer.rewardBtn, offer, "OnClickRewardBtn");
 			NGUITools.AddChild(main, (GameObject)Resources.Load(GameAssetCache.TaskBtnPath));
 			Engine.CreatePlaceholder("PowerBtnUI").transform.parent = main.transform;
-			// The bottom bar's mail button opens the mailbox.
+			// The bottom bar's mail button opens the mailbox; the More button opens the More screen
+			// (the prefab's onClick calls OpenCommonUIPanelBase with its path).
 			WorldUIMain ui = main.GetComponent<WorldUIMain>();
 			Wire(ui.BottomUI.transform.Find("MailBtn").gameObject, ui, "OpenMailPanel");
+			main.transform.Find("MoreBtn").GetComponent<UIButton>().onClick.Add(new EventDelegate(delegate { ui.OpenCommonUIPanelBase(GameAssetCache.MorePanel); }));
 		}
 
 		/// <summary>

@@ -99,20 +99,13 @@ public class AccountTests
 		throw new InvalidOperationException("no entry " + id);
 	}
 
-	static MoreUI OpenMore(GameRun run)
-	{
-		MoreUI more = (MoreUI)WorldUIMain.Instance.OpenCommonUIPanelBase(GameAssetCache.MorePanel, 0);
-		run.RunFrames(3);
-		return more;
-	}
-
 	[Fact]
 	public void TheMoreScreenListsItsEntriesBySortAndOpensThem()
 	{
 		using (GameRun run = new GameRun())
 		{
 			Engine.Exceptions.Clear();
-			MoreUI more = OpenMore(run);
+			MoreUI more = MoreTests.OpenMore(run);
 			List<string> names = new List<string>();
 			foreach (SetItemValue entry in more.table.GetComponentsInChildren<SetItemValue>()) names.Add(entry.desc.text);
 			// ShowType 1 and 2 are listed (customer service, 3, is not), four a row, by Sort (the

@@ -11,15 +11,27 @@ public class MoreTests
 		run.RunFrames(3);
 	}
 
+	/// <summary>
+	/// A tap on the main screen's More button: the More screen.
+	/// </summary>
+	internal static MoreUI OpenMore(GameRun run)
+	{
+		UICamera.Click(WorldUIMain.Instance.transform.Find("MoreBtn").gameObject);
+		run.RunFrames(3);
+		return (MoreUI)WorldUIMain.Instance.uiPanelStack.Peek().MyComp;
+	}
+
 	[Fact]
 	public void TheLanguageScreenListsTheLanguagesAndAClickSwitchesTheTexts()
 	{
 		using (GameRun run = new GameRun())
 		{
 			Engine.Exceptions.Clear();
-			MoreUI more = (MoreUI)WorldUIMain.Instance.OpenCommonUIPanelBase(GameAssetCache.MorePanel, 0);
-			run.RunFrames(3);
-			foreach (SetItemValue entry in more.table.GetComponentsInChildren<SetItemValue>())
+			// The main screen's More button: the More screen and its entries.
+			MoreUI more = OpenMore(run);
+			SetItemValue[] entries = more.table.GetComponentsInChildren<SetItemValue>();
+			Assert.Equal(13, entries.Length);
+			foreach (SetItemValue entry in entries)
 			{
 				if (entry.desc.text == "Language") Click(run, entry.gameObject);
 			}
