@@ -542,10 +542,13 @@ namespace Player
 			NGUITools.AddChild(main, (GameObject)Resources.Load(GameAssetCache.TaskBtnPath));
 			Engine.CreatePlaceholder("PowerBtnUI").transform.parent = main.transform;
 			// The bottom bar's mail button opens the mailbox; the More button opens the More screen
-			// (the prefab's onClick calls OpenCommonUIPanelBase with its path).
+			// (the prefab's onClick calls OpenCommonUIPanelBase with its path); the wonder entry's
+			// button goes to the wonder.
 			WorldUIMain ui = main.GetComponent<WorldUIMain>();
 			Wire(ui.BottomUI.transform.Find("MailBtn").gameObject, ui, "OpenMailPanel");
 			main.transform.Find("MoreBtn").GetComponent<UIButton>().onClick.Add(new EventDelegate(delegate { ui.OpenCommonUIPanelBase(GameAssetCache.MorePanel); }));
+			MinMiracleEnterUI wonder = main.transform.Find("MinMiracleEnterUI").gameObject.AddComponent<MinMiracleEnterUI>();
+			Wire(wonder.MiracleBtn, wonder, "OnClickMiracle");
 		}
 
 		/// <summary>

@@ -57,10 +57,16 @@ public class WorldTests
 	  ]
 	}";
 
-	static GameRun InWorld(int wonderState = 6)
+	static GameRun InCity(int wonderState = 6)
 	{
 		GameRun run = new GameRun(WorldAnswers.Replace("\"state\": 6, \"allianceId\"", "\"state\": " + wonderState + ", \"allianceId\""));
 		Engine.Exceptions.Clear();
+		return run;
+	}
+
+	static GameRun InWorld(int wonderState = 6)
+	{
+		GameRun run = InCity(wonderState);
 		WorldUIMain.Instance.MoveCloud();
 		run.RunUntil(() => Land(102, 101) != null && Land(102, 101).res != null, 200);
 		return run;
@@ -194,8 +200,32 @@ public class WorldTests
 	}
 
 	/// <summary>
-	/// Goes to the wonder and selects it, with the warehouse button hidden by the server (UI
-	/// 10000). Returns the panel.
+	/// A tap on the city's wonder entry: the world map, at the wonder, its land loaded.
+	/// </summary>
+	static void GoToWonder(GameRun run)
+	{
+		UICamera.Click(MinMiracleEnterUI.Instance.MiracleBtn);
+		run.RunUntil(() => Land(512, 512) != null && Land(512, 512).worldLandObj != null && Land(512, 512).res != null, 200);
+	}
+
+	[Fact]
+	public void TheCitysWonderEntryGoesToTheWonder()
+	{
+		using (GameRun run = InCity())
+		{
+			Assert.False(WorldUIMain.Instance.isInWorld);
+			GoToWonder(run);
+			Assert.True(WorldUIMain.Instance.isInWorld);
+			WorldUnit at = World.TransformUnitToLand(World.Instance.GetCurrentUnitX(), World.Instance.GetCurrentUnitY());
+			Assert.Equal(new[] { 512, 512 }, new[] { at.x, at.y });
+			Assert.Equal(4, Land(512, 512).res.type);
+			NoExceptions();
+		}
+	}
+
+	/// <summary>
+	/// From the city, goes to the wonder and selects it, with the warehouse button hidden by the
+	/// server (UI 10000). Returns the panel.
 	/// </summary>
 	static WorldMiralceUI OpenWonder(GameRun run)
 	{
@@ -203,8 +233,7 @@ public class WorldTests
 		hidden.ids.Add(10000);
 		run.Push(S2C_ActionEnumEnum.S2C_VERSION_CLOSE_ACTIVE, hidden);
 		run.RunUntil(() => !Game.HideOrShowMgr.GetIfShowByID(10000));
-		World.Instance.OnGotoQiji();
-		run.RunFrames(15);
+		GoToWonder(run);
 		UICamera.Click(Land(512, 512).worldLandObj.gameObject);
 		run.RunUntil(() => WorldMiralceUI.Single != null && WorldMiralceUI.Single.PlayerName.text == "King", 100);
 		return WorldMiralceUI.Single;
@@ -221,7 +250,7 @@ public class WorldTests
 	[Fact]
 	public void TheWonderPanelShowsItsHolderAndItsBattleHistory()
 	{
-		using (GameRun run = InWorld())
+		using (GameRun run = InCity())
 		{
 			WorldMiralceUI panel = OpenWonder(run);
 			Assert.Equal(512, run.Request<PBPoint>(C2S_ActionEnumEnum.C2S_SHOW_WONDER).x);
@@ -243,7 +272,7 @@ public class WorldTests
 	[Fact]
 	public void TheWonderRewardsShowTheTiersOfThePlayersRow()
 	{
-		using (GameRun run = InWorld())
+		using (GameRun run = InCity())
 		{
 			TapWonderButton(OpenWonder(run), 0, 2);
 			run.RunFrames(5);
@@ -264,7 +293,7 @@ public class WorldTests
 	[Fact]
 	public void TheKingTakesATitleBackOnTheWonderTitles()
 	{
-		using (GameRun run = InWorld(3))
+		using (GameRun run = InCity(3))
 		{
 			run.Push(S2C_ActionEnumEnum.S2C_ALLIANCE_INIT_RESP, new PBAlliance { id = 77, tag = "KN" });
 			run.Push(S2C_ActionEnumEnum.S2C_UPDATE_TITLE, new PBInt { value = 1 });
