@@ -30,6 +30,7 @@ namespace Player
 			Engine.PrefabScripts["Prefabs/Activity/ActivityHistroyDetail"] = "ActivityHistroyDetai";
 			Engine.PrefabScripts["Prefabs/Pay/PayPopupPayUIFullScreen"] = "FullScreenPop";
 			Engine.PrefabScripts["Prefabs/Language/Language"] = "LanguageUI";
+			Engine.PrefabScripts[GameAssetCache.RoleOtherAttrbuteAlliancePath] = "RoleOtherAttrbute";
 			// What the prefabs hold beyond their placeholders: filled arrays, wired buttons and fields.
 			ActivityPrefabs();
 			CarrierPrefabs();
@@ -44,6 +45,7 @@ namespace Player
 			AccountPrefabs();
 			CityPrefabs();
 			FactoryPrefabs();
+			ProfilePrefabs();
 		}
 
 		/// <summary>
@@ -411,6 +413,23 @@ namespace Player
 				role.RolePhotoPanel.AddComponent<RolePhotoControl>();
 				role.RolePhotoNoBtns_pick.onClick.Add(new EventDelegate(role, "OnClickOpenPick"));
 				Wire(prefab.transform.Find("MyHeroBtn").gameObject, role, "ClickMyHeroBtn");
+			};
+		}
+
+		/// <summary>
+		/// Another player's profile (the alliance lists' prefab carries the same script): the king's
+		/// title button opens the title panel, whose rows' button gives or takes back a title.
+		/// </summary>
+		static void ProfilePrefabs()
+		{
+			Engine.PrefabSetups[GameAssetCache.RoleOtherAttrbutePath] = Engine.PrefabSetups[GameAssetCache.RoleOtherAttrbuteAlliancePath] = delegate (GameObject prefab)
+			{
+				RoleOtherAttrbute profile = prefab.GetComponent<RoleOtherAttrbute>();
+				Wire(profile.TitleBtn, profile, "ClickTitleBtn");
+			};
+			Engine.PrefabSetups["Prefabs/RoleAttrbutePrefab/RoleTitlePanelList"] = delegate (GameObject prefab)
+			{
+				Wire(prefab.transform.Find("TitleBtn").gameObject, prefab.GetComponent<RoleTitlePanelList>(), "ClickSetTitleBtn");
 			};
 		}
 

@@ -161,6 +161,61 @@ public class RoleTests
 		}
 	}
 
+	// A tap on the city of player 6001 on the map, then on its profile button: the profile.
+	static RoleOtherAttrbute OpenProfile(GameRun run)
+	{
+		UICamera.Click(WorldTests.Land(101, 100).worldLandObj.gameObject);
+		WorldRseInfoObj buttons = null;
+		Assert.True(run.RunUntil(() => (buttons = World.Instance.GetComponentInChildren<WorldRseInfoObj>()) != null && buttons.ProfileBtn.activeInHierarchy, 100));
+		UICamera.Click(buttons.ProfileBtn);
+		run.RunFrames(5);
+		return (RoleOtherAttrbute)WorldUIMain.Instance.uiWindowsStack.Peek().MyComp;
+	}
+
+	[Fact]
+	public void AnotherPlayersProfileShowsTheServersAnswerAndTheKingGivesATitle()
+	{
+		string world = @"{ ""20000"": [ { ""id"": 20000, ""type"": ""S2CRsses"", ""body"": { ""rsses"": [
+				{ ""point"": { ""x"": 101, ""y"": 100 }, ""type"": 5, ""level"": 4, ""roleId"": 6001, ""roleName"": ""Rival"" } ] } } ],
+			""20003"": [ { ""id"": 20003, ""type"": ""S2COtherAttbrInfo"", ""body"": { ""roleName"": ""Rival"", ""allianceTag"": ""AB"", ""level"": 12, ""power"": 98765, ""title"": 2 } } ],
+			""20010"": [ { ""id"": 20010, ""type"": ""PBInt"", ""body"": { ""value"": 3 } } ] }";
+		using (GameRun run = new GameRun(world))
+		{
+			Engine.Exceptions.Clear();
+			int answers = 0;
+			Action<S2COtherAttbrInfo> answered = delegate { answers++; };
+			Singleton<Game>.Instance.OtherRoleDateInfoEvt += answered;
+			WorldUIMain.Instance.MoveCloud();
+			Assert.True(run.RunUntil(() => WorldTests.Land(101, 100) != null && WorldTests.Land(101, 100).res != null, 200));
+			RoleOtherAttrbute profile = OpenProfile(run);
+			PBLongKeyValue asked = run.Request<PBLongKeyValue>(C2S_ActionEnumEnum.C2S_SHOW_OTHER_ATTRIBUTE);
+			Assert.Equal(6001, asked.key);
+			Assert.True(run.RunUntil(() => answers == 1));
+			Assert.Equal(new[] { "Rival", "AB", "12", "98,765", "Title 2 name" }, new[] { profile.RoleName.text, profile.AllianceTag.text, profile.LevelLab.text, profile.PowerLab.text, profile.TitleLab.text });
+			// Only the king gives titles.
+			Assert.False(profile.TitleBtn.activeSelf);
+
+			run.Push(S2C_ActionEnumEnum.S2C_UPDATE_TITLE, Int(1));
+			profile = OpenProfile(run);
+			Assert.True(run.RunUntil(() => answers == 2));
+			UICamera.Click(profile.TitleBtn);
+			run.RunFrames(5);
+			RoleTitlePanel panel = (RoleTitlePanel)WorldUIMain.Instance.uiPanelStack.Peek().MyComp;
+			RoleTitlePanelList[] rows = panel.RoleTitleListParents.GetComponentsInChildren<RoleTitlePanelList>();
+			UICamera.Click(Array.Find(rows, r => r.TitleId == 3).transform.Find("TitleBtn").gameObject);
+			Transform camera = NGUITools.FindCameraForLayer(LayerMask.NameToLayer("MyUI")).transform;
+			UICamera.Click(camera.GetChild(camera.childCount - 1).Find("OKBtn").gameObject);
+			C2SRoleTitle set = run.Request<C2SRoleTitle>(C2S_ActionEnumEnum.C2S_SET_TITLE);
+			// The map gives the profile the player's role id only.
+			Assert.Equal(new long[] { 0, 6001, 3 }, new long[] { set.userId, set.roleId, set.titleId });
+			Assert.Equal("Rival", set.roleName);
+			Assert.True(run.RunUntil(() => profile.TitleLab.text == "Title 3 name"));
+			Assert.False(panel.gameObject.activeSelf);
+			Singleton<Game>.Instance.OtherRoleDateInfoEvt -= answered;
+			Assert.Empty(Engine.Exceptions);
+		}
+	}
+
 	[Fact]
 	public void ThePowerScreenShowsPowerWithRanksAndListsTheWaysToRaiseIt()
 	{

@@ -72,7 +72,7 @@ public class WorldTests
 		return run;
 	}
 
-	static WorldLandData Land(int x, int y)
+	internal static WorldLandData Land(int x, int y)
 	{
 		WorldUnit unit = World.TransformLandToUnit(x, y);
 		return World.Instance.GetWorldLandData(unit.x, unit.y, false);
