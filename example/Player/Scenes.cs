@@ -31,6 +31,7 @@ namespace Player
 			Engine.PrefabScripts["Prefabs/Pay/PayPopupPayUIFullScreen"] = "FullScreenPop";
 			Engine.PrefabScripts["Prefabs/Language/Language"] = "LanguageUI";
 			Engine.PrefabScripts["Prefabs/OnlineReward/OnlineRewardGet"] = "RewardGet";
+			Engine.PrefabScripts[GameAssetCache.RoleOtherAttrbuteAlliancePath] = "RoleOtherAttrbute";
 			// What the prefabs hold beyond their placeholders: filled arrays, wired buttons and fields.
 			ActivityPrefabs();
 			CarrierPrefabs();
@@ -50,6 +51,7 @@ namespace Player
 			FactoryPrefabs();
 			EquipmentPrefabs();
 			CommonPrefabs();
+			ProfilePrefabs();
 		}
 
 		/// <summary>
@@ -467,10 +469,14 @@ namespace Player
 
 		/// <summary>
 		/// The mail row's tick box reports to the row; the compose panel's fields keep the draft
-		/// and its send button sends it.
+		/// and its send button sends it; the mailbox's write button opens the compose panel.
 		/// </summary>
 		static void MailPrefabs()
 		{
+			Engine.PrefabSetups[GameAssetCache.MailGroupUIStr] = delegate (GameObject prefab)
+			{
+				Wire(prefab.transform.Find("WriteBtn").gameObject, prefab.GetComponent<MailGroupUI>(), "ClickWriteMail");
+			};
 			Engine.PrefabSetups["Prefabs/Mail/MailList"] = delegate (GameObject prefab)
 			{
 				MailList row = prefab.GetComponent<MailList>();
@@ -629,6 +635,23 @@ namespace Player
 		}
 
 		/// <summary>
+		/// Another player's profile (the alliance lists' prefab carries the same script): the king's
+		/// title button opens the title panel, whose rows' button gives or takes back a title.
+		/// </summary>
+		static void ProfilePrefabs()
+		{
+			Engine.PrefabSetups[GameAssetCache.RoleOtherAttrbutePath] = Engine.PrefabSetups[GameAssetCache.RoleOtherAttrbuteAlliancePath] = delegate (GameObject prefab)
+			{
+				RoleOtherAttrbute profile = prefab.GetComponent<RoleOtherAttrbute>();
+				Wire(profile.TitleBtn, profile, "ClickTitleBtn");
+			};
+			Engine.PrefabSetups["Prefabs/RoleAttrbutePrefab/RoleTitlePanelList"] = delegate (GameObject prefab)
+			{
+				Wire(prefab.transform.Find("TitleBtn").gameObject, prefab.GetComponent<RoleTitlePanelList>(), "ClickSetTitleBtn");
+			};
+		}
+
+		/// <summary>
 		/// The account window's bind button (off until the server's bind state), the account
 		/// switch's warning (hidden until shown), and the exchange code's field and button.
 		/// </summary>
@@ -743,7 +766,8 @@ namespace Player
 
 		/// <summary>
 		/// The main screen's buttons: the login reward, the promotions, the timed pay offer, the
-		/// tasks, the power (a tap opens the power screen) and the world's search.
+		/// tasks, the power (a tap opens the power screen), the world's search, the mail, More and
+		/// wonder entries, and the chat.
 		/// </summary>
 		static void BuildMainScreen(GameObject main)
 		{
@@ -757,7 +781,14 @@ namespace Player
 			Wire(offer.rewardBtn, offer, "OnClickRewardBtn");
 			NGUITools.AddChild(main, (GameObject)Resources.Load(GameAssetCache.TaskBtnPath));
 			Engine.CreatePlaceholder("PowerBtnUI").transform.parent = main.transform;
-			BuildChat(main.GetComponent<WorldUIMain>().chatui);
+			// The bottom bar's mail button opens the mailbox; the More button opens the More screen
+			// (the prefab's onClick calls OpenCommonUIPanelBase with its path); the wonder entry's
+			// button goes to the wonder.
+			Wire(host.BottomUI.transform.Find("MailBtn").gameObject, host, "OpenMailPanel");
+			main.transform.Find("MoreBtn").GetComponent<UIButton>().onClick.Add(new EventDelegate(delegate { host.OpenCommonUIPanelBase(GameAssetCache.MorePanel); }));
+			MinMiracleEnterUI wonder = main.transform.Find("MinMiracleEnterUI").gameObject.AddComponent<MinMiracleEnterUI>();
+			Wire(wonder.MiracleBtn, wonder, "OnClickMiracle");
+			BuildChat(host.chatui);
 		}
 
 		/// <summary>
