@@ -319,15 +319,26 @@ public class PirateMgr
 	}
 
 	/// <summary>
-	/// Moves the map onto a pirate camp, which blinks when the move ends.
+	/// Moves the map onto a pirate camp, which blinks when the move ends; while the map is hidden
+	/// (the tap came from the city), once it is shown.
 	/// </summary>
 	public void SetTargetPirate(WorldUnit unit)
 	{
 		_Target = unit;
-		if (unit == null || World.Instance == null)
+		ShowTargetPirate();
+	}
+
+	/// <summary>
+	/// The move to the camp SetTargetPirate chose, when the map is shown; World.DisplayWorld calls it.
+	/// </summary>
+	public void ShowTargetPirate()
+	{
+		if (_Target == null || World.Instance == null || !World.Instance.gameObject.activeInHierarchy)
 		{
 			return;
 		}
+		WorldUnit unit = _Target;
+		_Target = null;
 		World.Instance.ShowEffectWhenMoveEnd(unit);
 		World.Instance.GotoPositionByUnit(unit.x, unit.y, true, false, 0.5f);
 	}

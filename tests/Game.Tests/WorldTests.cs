@@ -476,26 +476,52 @@ public class WorldTests
 		}
 	}
 
+	/// <summary>
+	/// Taps material 50001's go-to-pirate with three camps next door and three far off toward its
+	/// pirate cell 1 (x 1, y 0); none has today the pirate of that id.
+	/// </summary>
+	static void GoToMaterialsPirate(GameRun run)
+	{
+		S2CRangePirate camps = new S2CRangePirate();
+		int[] lands = { 103, 100, 106, 100, 110, 100, 50, 150, 52, 150, 50, 152 };
+		for (int i = 0; i < lands.Length; i += 2)
+		{
+			camps.points.Add(new PBPoint { x = lands[i], y = lands[i + 1] });
+			Game.PirateMgr.SavePirateInfo(Unit(lands[i], lands[i + 1]).x, Unit(lands[i], lands[i + 1]).y, 2, 0);
+		}
+		run.Push(S2C_ActionEnumEnum.S2C_GET_RANGE_PIRATES, camps);
+		AirTipsUI.AddAirTips(50001);
+		UICamera.Click(WorldUIMain.Instance.CenterCityUI.GetComponentInChildren<AirTipsUI>().transform.Find("GoToPirateBtn").gameObject);
+	}
+
+	static void AssertOnAFarCamp()
+	{
+		WorldUnit land = World.TransformUnitToLand(World.Instance.GetCurrentUnitX(), World.Instance.GetCurrentUnitY());
+		Assert.True(land.x <= 52 && land.y >= 150, land.x + "," + land.y);
+	}
+
 	[Fact]
 	public void AMaterialsGoToPirateWithNoCampOfItsPirateTakesOneOfTheThreeCampsNearestItsCell()
 	{
 		using (GameRun run = InWorld())
 		{
-			// Three camps next door and three far off toward material 50001's pirate cell 1 (x 1,
-			// y 0); none has today the pirate of that id.
-			S2CRangePirate camps = new S2CRangePirate();
-			int[] lands = { 103, 100, 106, 100, 110, 100, 50, 150, 52, 150, 50, 152 };
-			for (int i = 0; i < lands.Length; i += 2)
-			{
-				camps.points.Add(new PBPoint { x = lands[i], y = lands[i + 1] });
-				Game.PirateMgr.SavePirateInfo(Unit(lands[i], lands[i + 1]).x, Unit(lands[i], lands[i + 1]).y, 2, 0);
-			}
-			run.Push(S2C_ActionEnumEnum.S2C_GET_RANGE_PIRATES, camps);
-			AirTipsUI.AddAirTips(50001);
-			UICamera.Click(WorldUIMain.Instance.CenterCityUI.GetComponentInChildren<AirTipsUI>().transform.Find("GoToPirateBtn").gameObject);
+			GoToMaterialsPirate(run);
 			run.RunFrames(5);
-			WorldUnit land = World.TransformUnitToLand(World.Instance.GetCurrentUnitX(), World.Instance.GetCurrentUnitY());
-			Assert.True(land.x <= 52 && land.y >= 150, land.x + "," + land.y);
+			AssertOnAFarCamp();
+			NoExceptions();
+		}
+	}
+
+	[Fact]
+	public void AMaterialsGoToPirateFromTheCityEndsOnTheCampOnceTheWorldIsShown()
+	{
+		using (GameRun run = new GameRun(WorldAnswers))
+		{
+			Engine.Exceptions.Clear();
+			GoToMaterialsPirate(run);
+			run.RunUntil(() => WorldUIMain.Instance.isInWorld, 200);
+			run.RunFrames(60);
+			AssertOnAFarCamp();
 			NoExceptions();
 		}
 	}
