@@ -301,6 +301,16 @@ public partial class Game
 	public void InitBaseData()
 	{
 		ExlDataMgr.Instance.InitBase();
+		InitSavedLanguageText();
+	}
+
+	/// <summary>
+	/// The tables load Data/Texts; the saved language's own texts replace them, as a switch reads
+	/// them (Loadddd.ReloadLanguage).
+	/// </summary>
+	private void InitSavedLanguageText()
+	{
+		ExlDataMgr.Instance.InitText(Global.checkLanguage(PlayerPrefs.GetString("SystemLanguage")).ToLower());
 	}
 
 	/// <summary>
@@ -322,6 +332,7 @@ public partial class Game
 		if (!_TablesLoaded)
 		{
 			ExlDataMgr.Instance.Init();
+			InitSavedLanguageText();
 			_TablesLoaded = true;
 		}
 		if (ExlDataInitEndEvt != null)

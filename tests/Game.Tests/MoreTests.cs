@@ -11,19 +11,27 @@ public class MoreTests
 		run.RunFrames(3);
 	}
 
+	/// <summary>
+	/// Opens the language screen from the More screen's entry.
+	/// </summary>
+	static LanguageUI OpenLanguages(GameRun run)
+	{
+		MoreUI more = (MoreUI)WorldUIMain.Instance.OpenCommonUIPanelBase(GameAssetCache.MorePanel, 0);
+		run.RunFrames(3);
+		foreach (SetItemValue entry in more.table.GetComponentsInChildren<SetItemValue>())
+		{
+			if (entry.desc.text == "Language") Click(run, entry.gameObject);
+		}
+		return CvJobs.Find<LanguageUI>();
+	}
+
 	[Fact]
 	public void TheLanguageScreenListsTheLanguagesAndAClickSwitchesTheTexts()
 	{
 		using (GameRun run = new GameRun())
 		{
 			Engine.Exceptions.Clear();
-			MoreUI more = (MoreUI)WorldUIMain.Instance.OpenCommonUIPanelBase(GameAssetCache.MorePanel, 0);
-			run.RunFrames(3);
-			foreach (SetItemValue entry in more.table.GetComponentsInChildren<SetItemValue>())
-			{
-				if (entry.desc.text == "Language") Click(run, entry.gameObject);
-			}
-			LanguageUI screen = CvJobs.Find<LanguageUI>();
+			LanguageUI screen = OpenLanguages(run);
 			SetItemValue_Language[] languages = screen.Grid.GetComponentsInChildren<SetItemValue_Language>();
 			Assert.Equal(2, languages.Length);
 			Assert.Equal("English", languages[0].desc.text);
@@ -38,6 +46,29 @@ public class MoreTests
 			Click(run, languages[0].gameObject);
 			Assert.Equal("Language", title.text);
 			Assert.Empty(Engine.Exceptions);
+		}
+	}
+
+	[Fact]
+	public void TheChosenLanguageIsReadAgainAtTheNextStart()
+	{
+		try
+		{
+			using (GameRun run = new GameRun())
+			{
+				Click(run, OpenLanguages(run).Grid.GetComponentsInChildren<SetItemValue_Language>()[1].gameObject);
+			}
+			using (GameRun run = new GameRun())
+			{
+				LanguageUI screen = OpenLanguages(run);
+				Assert.Equal("语言", screen.GetComponentInChildren<CommonUITitleSmall>().TitleLabel.text);
+			}
+		}
+		finally
+		{
+			// The next runs start in English.
+			PlayerPrefs.SetString("SystemLanguage", "English");
+			ExlDataMgr.Instance.InitText();
 		}
 	}
 }
