@@ -197,9 +197,9 @@ public class AccountTests
 
 				BattleVolumeControl battle = (BattleVolumeControl)WorldUIMain.Instance.OpenWindowsBase("Prefabs/More/BattleVolumeControlPanel");
 				run.RunFrames(2);
-				Assert.Equal("Text 2000117", battle.StateLabal.text);
+				Assert.Equal("Off", battle.StateLabal.text);
 				battle.OnClickChange();
-				Assert.True(run.RunUntil(() => battle.StateLabal.text == "Text 2000118"));
+				Assert.True(run.RunUntil(() => battle.StateLabal.text == "On"));
 				PBArg3 push = run.Request<PBArg3>(C2S_ActionEnumEnum.C2S_PUSH_NOTIFICATION);
 				Assert.Equal(208, push.arg1);
 				Assert.Equal(2, push.arg2);

@@ -109,13 +109,13 @@ public class ActivityTests
 			Assert.Equal(Game.WorldBossMgr.WorldBossActivityList.Count + 4, list.BlockParent.GetComponentsInChildren<ActivityBlock>().Length);
 			// Hour 1: the first half-week rows of the three events run until hour 84.
 			ActivityBlock gathering = Card(list, "Event 1 name");
-			Assert.Equal("Text 2704", gathering.TypeLabel.text);
-			AssertCountdown("Text 2699 ", 83 * 3600, gathering.CountDownLabel.text);
-			Assert.Equal("Text 2702", Card(list, "Event 3 name").TypeLabel.text);
+			Assert.Equal("Resources", gathering.TypeLabel.text);
+			AssertCountdown("Ends in ", 83 * 3600, gathering.CountDownLabel.text);
+			Assert.Equal("Alliance", Card(list, "Event 3 name").TypeLabel.text);
 			// The war is shown until it starts at hour 24.
-			ActivityBlock war = Card(list, "Text 2703");
+			ActivityBlock war = Card(list, "Cross-server war");
 			Assert.Equal(MeleeActivityEnum.show, Game.CrossServerMgr.CrossState);
-			AssertCountdown("Text 2698", 23 * 3600, war.CountDownLabel.text);
+			AssertCountdown("Starts in ", 23 * 3600, war.CountDownLabel.text);
 			Assert.Empty(Engine.Exceptions);
 		}
 	}
@@ -129,7 +129,7 @@ public class ActivityTests
 		{
 			ActivityNewUI list = OpenActivityList(run);
 
-			AssertCountdown("Text 2698", 300, Card(list, "Event 2 name").CountDownLabel.text);
+			AssertCountdown("Starts in ", 300, Card(list, "Event 2 name").CountDownLabel.text);
 		}
 	}
 
@@ -159,11 +159,11 @@ public class ActivityTests
 			// 250 points between the targets 100 and 300: half of the second third.
 			Assert.Equal(0.5833f, detail.slider.value, 3);
 			Assert.Equal("Item 1001 name\n× 2", detail.prize1.text);
-			AssertCountdown("Text 2745 ", 83 * 3600, detail.CountDownLable.text);
+			AssertCountdown("Ends in ", 83 * 3600, detail.CountDownLable.text);
 
 			detail.ClickEventRank();
-			run.RunUntil(() => detail.MyRankLab.text == "Text 3403:2");
-			Assert.Equal("Text 3403:2", detail.MyRankLab.text);
+			run.RunUntil(() => detail.MyRankLab.text == "My rank:2");
+			Assert.Equal("My rank:2", detail.MyRankLab.text);
 
 			detail.OnClickHistroyBtn();
 			run.RunUntil(() => Find<ActivityHistroyDetai>() != null && Find<ActivityHistroyDetai>().RanktableOb.GetComponentsInChildren<ActivityHistroyItem>().Length > 1);

@@ -120,8 +120,8 @@ public class AllianceTests : IDisposable
 			Assert.Equal(Color.white, open.NameLab.color);
 			Assert.Equal("AllianceBuff 2 name", locked.NameLab.text);
 			Assert.True(locked.NeedLevelLab.gameObject.activeSelf);
-			// Text 2147 followed by the level the buff needs.
-			Assert.Equal("Text 21473", locked.NeedLevelLab.text);
+			// "Lv." followed by the level the buff needs.
+			Assert.Equal("Lv.3", locked.NeedLevelLab.text);
 			Assert.NotEqual(Color.white, locked.NameLab.color);
 			Assert.Empty(Engine.Exceptions);
 		}
@@ -153,10 +153,10 @@ public class AllianceTests : IDisposable
 			Assert.Equal("1/5", tech.TechLvLabel.text);
 			Assert.Equal("SkillTypeCVP 101 name", tech.TechNameLabel.text);
 			Assert.Equal(0.25f, tech.TechExpSlider.value);
-			Assert.Equal("Text 2000262 2", tech.MyDonateLabel1.text);
+			Assert.Equal("Donations: 2", tech.MyDonateLabel1.text);
 			List<string> records = Texts(tech.RecordTable.transform);
 			Assert.Single(records);
-			Assert.EndsWith("【Ann】 3", records[0]);
+			Assert.EndsWith("【Ann】 donated 3", records[0]);
 
 			S2CAllianceScienceNoticDonate other = new S2CAllianceScienceNoticDonate();
 			other.scienceInfo = new PBAllianceScienceInfo();
@@ -172,7 +172,7 @@ public class AllianceTests : IDisposable
 			Wait(run, () => tech.TechExpLabel.text == "800/2000");
 			records = Texts(tech.RecordTable.transform);
 			Assert.Equal(2, records.Count);
-			Assert.EndsWith("【Bob】 1", records[0]);
+			Assert.EndsWith("【Bob】 donated 1", records[0]);
 
 			tech.OnClickRecordRank();
 			AllianceTowerDoanteRankUI rank = null;

@@ -176,7 +176,7 @@ public class ChatTests : IDisposable
 			run.Push(10611, block);
 			Wait(run, () => Game.FriendMgr.BlockList.Count == 1);
 			Assert.Equal(new long[] { 113, 114, 5001 }, FriendIds());
-			Assert.Contains("Text 91 Bob", notices);
+			Assert.Contains("You blocked Bob", notices);
 
 			ChatBlockManage manage = (ChatBlockManage)WorldUIMain.Instance.OpenWindowsBase("Prefabs/Chat/ChatBlockManage");
 			manage.Init();

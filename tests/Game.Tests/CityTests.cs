@@ -97,7 +97,7 @@ public class CityTests
 			// DockUP level 4: the main building at 3, 3000 electricity, 1500 oil, 600 uranium.
 			Assert.Equal(new List<string> { "Building 1 name Lv.3|", "|3,000/3,000", "|1,000/1,500", "|600/600" },
 				Rows<CityBUildingRequireItemMgr>(list.TopRequireGrid, r => r.NameLabel.text + "|" + r.NumLabel.text));
-			Assert.Equal(new List<string> { "Building 2 info 1 40", "Building 2 info 2 0.4", "Text 4840 +100" },
+			Assert.Equal(new List<string> { "Building 2 info 1 40", "Building 2 info 2 0.4", "Power +100" },
 				Rows<BuildingRewardItem>(list.TopRequireGrid, r => (r.TitleLabel.text + " " + r.ValueLabel.text).Trim()));
 			// 500 oil missing: gold pays for it at the InstantCost rate (0.01 a unit).
 			Assert.Equal(CityBuildNeedChecker.STATE_NEED_GOLD, list.BuildingUI.Flag);
@@ -199,7 +199,7 @@ public class CityTests
 			formation.ship.Add(new S2CGridWarShip { gridId = 1, warShipId = 1, num = 30 });
 			formation.ship.Add(new S2CGridWarShip { gridId = 2, warShipId = 4, num = 0 });
 			run.Push(S2C_ActionEnumEnum.S2C_FORMATION_UPDATE, formation);
-			Assert.Equal(new List<string> { "Text 6052 1 Ship 1 name x30" }, dock.FormationTexts);
+			Assert.Equal(new List<string> { "Fleet 1 Ship 1 name x30" }, dock.FormationTexts);
 			Assert.Equal(new List<string> { "Ship 2 name x7" }, dock.RepairTexts);
 
 			S2CMainCityInfo city = new S2CMainCityInfo();

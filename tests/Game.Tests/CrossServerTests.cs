@@ -23,7 +23,7 @@ public class CrossServerTests
 	static CrossServerUI OpenFromActivityList(GameRun run)
 	{
 		ActivityNewUI list = ActivityTests.OpenActivityList(run);
-		UICamera.Click(ActivityTests.Card(list, "Text 2703").gameObject);
+		UICamera.Click(ActivityTests.Card(list, "Cross-server war").gameObject);
 		run.RunFrames(3);
 		return ActivityTests.Find<CrossServerUI>();
 	}
@@ -38,11 +38,11 @@ public class CrossServerTests
 
 			Assert.Equal(MeleeActivityEnum.Start, Game.CrossServerMgr.CrossState);
 			Assert.True(ui.ActivityOn.activeSelf);
-			ActivityTests.AssertCountdown("Text 2699  ", 119 * 3600, ui.TimeLabel.text);
+			ActivityTests.AssertCountdown("Ends in  ", 119 * 3600, ui.TimeLabel.text);
 			// The ranking of the default zone 3 was asked.
 			Assert.Equal(3, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_UNIVERSE_WAR_RANKING_SHOW).value);
-			Assert.Equal("Text 2707 300", ui.MyPoint.text);
-			Assert.Equal("Text 2000426", ui.TransFerBtnLabel.text);
+			Assert.Equal("My points 300", ui.MyPoint.text);
+			Assert.Equal("Enter the war", ui.TransFerBtnLabel.text);
 			CrossScoreItem[] rows = ui.ScoreParent.GetComponentsInChildren<CrossScoreItem>();
 			Assert.Equal(4, rows.Length);
 			Assert.Equal("Me", rows[2].Dec2.text);
@@ -60,7 +60,7 @@ public class CrossServerTests
 
 			Assert.True(ui.ActivityOff.activeSelf);
 			Assert.False(ui.ActivityOn.activeSelf);
-			ActivityTests.AssertCountdown("Text 2698 ", 23 * 3600, ui.TimeLabel.text);
+			ActivityTests.AssertCountdown("Starts in  ", 23 * 3600, ui.TimeLabel.text);
 			Assert.False(run.Sent(C2S_ActionEnumEnum.C2S_UNIVERSE_WAR_RANKING_SHOW));
 		}
 	}
@@ -90,7 +90,7 @@ public class CrossServerTests
 
 			Game.CrossServerMgr.OpenCrossServerUI(false);
 			run.RunFrames(3);
-			Assert.Equal("Text 2000427", ui.TransFerBtnLabel.text);
+			Assert.Equal("Leave the war", ui.TransFerBtnLabel.text);
 			UICamera.Click(ui.TransFerBtn.gameObject);
 			GameObject center = WorldUIMain.Instance.CenterCityUI;
 			UICamera.Click(center.transform.GetChild(center.transform.childCount - 1).Find("OKBtn").gameObject);

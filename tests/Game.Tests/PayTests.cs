@@ -388,10 +388,10 @@ public class PayTests
 			PayActivityPanelEntry[] days = Rows(panel.continuousPanel);
 			Assert.Equal(3, days.Length);
 			Assert.Equal("$0.00/[9BFF7C]4.99", days[0].NeedLabel.text);
-			Assert.Equal("Text 2732", days[1].FunBtnLabel.text);
+			Assert.Equal("Not started", days[1].FunBtnLabel.text);
 
 			Push(run, S2C_ActionEnumEnum.S2C_PROMOTE_PAY_COND_CHANGE, Progress(1, "pay.gold.102.1", 0), () => days[0].NeedLabel.text == "[9BFF7C]$4.99/[9BFF7C]4.99");
-			Assert.Equal("Text 211", days[0].FunBtnLabel.text);
+			Assert.Equal("Claim", days[0].FunBtnLabel.text);
 
 			Tap(days[0].FunBtn.gameObject);
 			Assert.True(run.RunUntil(() => days[0].FinishLabel.gameObject.activeSelf));
@@ -399,7 +399,7 @@ public class PayTests
 			Assert.Equal(101, asked.key);
 			Assert.Equal(10101, asked.value);
 			Assert.Equal(2, Game.PayMsg.PromotePayNew[0].rewards[0].state);
-			Assert.Equal("Text 4812", days[0].FinishLabel.text);
+			Assert.Equal("Claimed", days[0].FinishLabel.text);
 			Assert.Empty(Engine.Exceptions);
 		}
 	}
@@ -417,11 +417,11 @@ public class PayTests
 			Assert.Equal("Consume", panel.ActivityTiltleLab.text);
 			PayActivityPanelEntry[] costs = Rows(panel.consumePanel);
 			Assert.Equal("[9BFF7C]150/[9BFF7C]100", costs[0].NeedLabel.text);
-			Assert.Equal("Text 211", costs[0].FunBtnLabel.text);
+			Assert.Equal("Claim", costs[0].FunBtnLabel.text);
 			Assert.Equal("150/[9BFF7C]500", costs[1].NeedLabel.text);
-			Assert.Equal("Text 2000335", costs[1].FunBtnLabel.text);
+			Assert.Equal("Go to store", costs[1].FunBtnLabel.text);
 			Push(run, S2C_ActionEnumEnum.S2C_PROMOTE_PAY_COND_CHANGE, Progress(2, null, 400), () => costs[1].NeedLabel.text == "[9BFF7C]550/[9BFF7C]500");
-			Assert.Equal("Text 211", costs[1].FunBtnLabel.text);
+			Assert.Equal("Claim", costs[1].FunBtnLabel.text);
 
 			Tap(panel.Btn2);
 			Assert.Equal("Total pay", panel.ActivityTiltleLab.text);
@@ -446,7 +446,7 @@ public class PayTests
 			Push(run, S2C_ActionEnumEnum.S2C_PROMOTE_PAY, Promotion(105, 250, 10501, 1, 10502, 0), () => Game.PayMsg.PromotePayNew.Count > 0);
 			PayActivityPanel panel = OpenPromotions();
 			Assert.Equal("Cost rank", panel.ActivityTiltleLab.text);
-			Assert.True(run.RunUntil(() => panel.consumePanel_2.Consume_2_MyRankLab.text == "Text 3403：3"));
+			Assert.True(run.RunUntil(() => panel.consumePanel_2.Consume_2_MyRankLab.text == "My rank：3"));
 			Assert.Equal(105, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_COST_PROMOTE_PAY_RANK).value);
 
 			Tap(panel.consumePanel_2.ClickRankLab.gameObject);
@@ -491,8 +491,8 @@ public class PayTests
 			Tap(invest.FunBtn);
 			Assert.True(run.RunUntil(() => !invest.FunBtn.activeSelf));
 			Assert.True(run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_BUY_INVEST_PROMOTE)));
-			Assert.Equal("Text 211", funds[0].FunBtnLabel.text);
-			Assert.Equal("Text 211", funds[1].FunBtnLabel.text);
+			Assert.Equal("Claim", funds[0].FunBtnLabel.text);
+			Assert.Equal("Claim", funds[1].FunBtnLabel.text);
 			Assert.Empty(Engine.Exceptions);
 		}
 	}

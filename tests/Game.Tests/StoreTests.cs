@@ -360,7 +360,7 @@ public class StoreTests
 			run.RunFrames(5);
 			Assert.Single(run.Server.Received.FindAll(r => r.Code == C2S_ActionEnumEnum.C2S_BUY_AND_USE_ITEM));
 			UILabel text = Array.Find(WorldUIMain.Instance.CenterCityUI.GetComponentsInChildren<UILabel>(), l => l.name == "ContentLabel");
-			Assert.Equal("Text 222 50", text.text);
+			Assert.Equal("Spend 50 gold?", text.text);
 			UICamera.Click(text.transform.parent.Find("OKBtn").gameObject);
 			Assert.True(run.RunUntil(() => run.Server.Received.FindAll(r => r.Code == C2S_ActionEnumEnum.C2S_BUY_AND_USE_ITEM).Count == 2));
 			Assert.Empty(Engine.Exceptions);

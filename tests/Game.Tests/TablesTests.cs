@@ -16,7 +16,7 @@ public class TablesTests
 	{
 		Global.Bi_data_Log = true;
 		LoadAll();
-		Assert.Equal("Text 1", ExlDataMgr.GetText(1));
+		Assert.Equal("Connection failed. Try again.", ExlDataMgr.GetText(1));
 		// Row 102's Arg1 is 0 in the shipped table, which turns the logging switch off.
 		Assert.Equal("0", ExlDataMgr.GameConfig.GetRowById(102).GetRowField(ExlField_GameConfig.Arg1).ToString());
 		Assert.False(Global.Bi_data_Log);
