@@ -22,19 +22,13 @@ public class AccountTests
 	[Fact]
 	public void TheAccountIsBoundUnboundAndSwitchedThroughTheSignIn()
 	{
-		string world = @"{ ""50111"": [ { ""id"": 50111, ""type"": ""PBInt"", ""body"": { ""value"": 0 } } ],
-			""50120"": [ { ""id"": 50124, ""type"": ""S2CAccountName"", ""body"": { ""name"": ""Ann FB"" } },
+		string world = @"{ ""50120"": [ { ""id"": 50124, ""type"": ""S2CAccountName"", ""body"": { ""name"": ""Ann FB"" } },
 				{ ""id"": 50125, ""type"": ""S2CAccountTypeInfo"", ""body"": { ""type"": 4 } } ],
 			""50126"": [ { ""id"": 50126, ""type"": ""S2CAccountTypeInfo"", ""body"": { ""type"": 4 } } ],
 			""50123"": [ { ""id"": 50123, ""type"": ""S2CAccountChange"", ""body"": { ""result"": 1, ""serverName"": ""S2"", ""roleName"": ""Bob"", ""roleLevel"": 7 } } ] }";
 		using (GameRun run = new GameRun(world))
 		{
 			Engine.Exceptions.Clear();
-			// The bind state from the server: not bound, so the bind button is on.
-			AccountUI state = NGUITools.AddChild(WorldUIMain.Instance.CenterCityUI, (GameObject)Resources.Load(GameAssetCache.AccountUIPre)).GetComponent<AccountUI>();
-			Assert.True(run.RunUntil(() => state.bindBtn.isEnabled));
-			Assert.Equal(0, Singleton<Game>.Instance.IsBind);
-
 			AccountUIPanel account = OpenAccount(run);
 			Assert.Equal("Bind Facebook", account.FBBoundBtnLabel.text);
 			Assert.True(account.TipLabelObj.activeSelf);

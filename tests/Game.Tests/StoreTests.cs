@@ -373,10 +373,6 @@ public class StoreTests
 		using (GameRun run = new GameRun())
 		{
 			Engine.Exceptions.Clear();
-			// The item window's tabs, as the store's helper sets them up.
-			OpenItemWindow(run);
-			WorldUIMain.Instance.CloseAllUIPanel();
-			run.RunFrames(2);
 			// DockUP level 4 needs 3,000 electricity: 1,000 is held.
 			PBRoleInfo role = Singleton<Game>.Instance.ClientRoleInfo;
 			role.electric = 1000;
