@@ -12,6 +12,20 @@ public class LanguageUI : ComponentBase
 
 	void OnEnable()
 	{
+		Game.Instance.ChangeLanguageEvt += SetTitle;
+		SetTitle();
+	}
+
+	void OnDisable()
+	{
+		Game.Instance.ChangeLanguageEvt -= SetTitle;
+	}
+
+	/// <summary>
+	/// The title, set again when the language changes.
+	/// </summary>
+	void SetTitle()
+	{
 		CommonUITitleSmall mc = gameObject.GetComponentInChildren<CommonUITitleSmall>();
 		mc.Init(ExlDataMgr.GetText(3301), 0, false);
 	}

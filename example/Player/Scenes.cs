@@ -38,7 +38,6 @@ namespace Player
 			MailPrefabs();
 			TaskPrefabs();
 			HeroPrefabs();
-			LanguagePrefabs();
 			StorePrefabs();
 			RolePrefabs();
 			AccountPrefabs();
@@ -316,18 +315,6 @@ namespace Player
 			Engine.PrefabSetups["Prefabs/Hero/HeroUI"] = delegate (GameObject prefab)
 			{
 				Wire(prefab.transform.Find("SkillPointBtn").gameObject, prefab.GetComponent<HeroUI>(), "ClickSkillPointBtn");
-			};
-		}
-
-		/// <summary>
-		/// The language screen's title is a text of the Texts table, set again when the language
-		/// changes.
-		/// </summary>
-		static void LanguagePrefabs()
-		{
-			Engine.PrefabSetups["Prefabs/Language/Language"] = delegate (GameObject prefab)
-			{
-				prefab.GetComponentInChildren<CommonUITitleSmall>().TitleLabel.gameObject.AddComponent<AutoText>().index = 3301;
 			};
 		}
 
