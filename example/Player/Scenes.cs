@@ -43,7 +43,6 @@ namespace Player
 			MailPrefabs();
 			TaskPrefabs();
 			HeroPrefabs();
-			LanguagePrefabs();
 			StorePrefabs();
 			RolePrefabs();
 			AccountPrefabs();
@@ -523,18 +522,6 @@ namespace Player
 			Engine.PrefabSetups["Prefabs/Hero/HeroUI"] = delegate (GameObject prefab)
 			{
 				Wire(prefab.transform.Find("SkillPointBtn").gameObject, prefab.GetComponent<HeroUI>(), "ClickSkillPointBtn");
-			};
-		}
-
-		/// <summary>
-		/// The language screen's title is a text of the Texts table, set again when the language
-		/// changes.
-		/// </summary>
-		static void LanguagePrefabs()
-		{
-			Engine.PrefabSetups["Prefabs/Language/Language"] = delegate (GameObject prefab)
-			{
-				prefab.GetComponentInChildren<CommonUITitleSmall>().TitleLabel.gameObject.AddComponent<AutoText>().index = 3301;
 			};
 		}
 

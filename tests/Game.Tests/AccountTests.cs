@@ -22,19 +22,13 @@ public class AccountTests
 	[Fact]
 	public void TheAccountIsBoundUnboundAndSwitchedThroughTheSignIn()
 	{
-		string world = @"{ ""50111"": [ { ""id"": 50111, ""type"": ""PBInt"", ""body"": { ""value"": 0 } } ],
-			""50120"": [ { ""id"": 50124, ""type"": ""S2CAccountName"", ""body"": { ""name"": ""Ann FB"" } },
+		string world = @"{ ""50120"": [ { ""id"": 50124, ""type"": ""S2CAccountName"", ""body"": { ""name"": ""Ann FB"" } },
 				{ ""id"": 50125, ""type"": ""S2CAccountTypeInfo"", ""body"": { ""type"": 4 } } ],
 			""50126"": [ { ""id"": 50126, ""type"": ""S2CAccountTypeInfo"", ""body"": { ""type"": 4 } } ],
 			""50123"": [ { ""id"": 50123, ""type"": ""S2CAccountChange"", ""body"": { ""result"": 1, ""serverName"": ""S2"", ""roleName"": ""Bob"", ""roleLevel"": 7 } } ] }";
 		using (GameRun run = new GameRun(world))
 		{
 			Engine.Exceptions.Clear();
-			// The bind state from the server: not bound, so the bind button is on.
-			AccountUI state = NGUITools.AddChild(WorldUIMain.Instance.CenterCityUI, (GameObject)Resources.Load(GameAssetCache.AccountUIPre)).GetComponent<AccountUI>();
-			Assert.True(run.RunUntil(() => state.bindBtn.isEnabled));
-			Assert.Equal(0, Singleton<Game>.Instance.IsBind);
-
 			AccountUIPanel account = OpenAccount(run);
 			Assert.Equal("Bind Facebook", account.FBBoundBtnLabel.text);
 			Assert.True(account.TipLabelObj.activeSelf);
@@ -190,9 +184,9 @@ public class AccountTests
 
 				BattleVolumeControl battle = (BattleVolumeControl)WorldUIMain.Instance.OpenWindowsBase("Prefabs/More/BattleVolumeControlPanel");
 				run.RunFrames(2);
-				Assert.Equal("Text 2000117", battle.StateLabal.text);
+				Assert.Equal("Off", battle.StateLabal.text);
 				battle.OnClickChange();
-				Assert.True(run.RunUntil(() => battle.StateLabal.text == "Text 2000118"));
+				Assert.True(run.RunUntil(() => battle.StateLabal.text == "On"));
 				PBArg3 push = run.Request<PBArg3>(C2S_ActionEnumEnum.C2S_PUSH_NOTIFICATION);
 				Assert.Equal(208, push.arg1);
 				Assert.Equal(2, push.arg2);

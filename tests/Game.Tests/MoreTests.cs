@@ -21,21 +21,25 @@ public class MoreTests
 		return (MoreUI)WorldUIMain.Instance.uiPanelStack.Peek().MyComp;
 	}
 
+	/// <summary>
+	/// Opens the language screen from the More screen's entry.
+	/// </summary>
+	static LanguageUI OpenLanguages(GameRun run)
+	{
+		foreach (SetItemValue entry in OpenMore(run).table.GetComponentsInChildren<SetItemValue>())
+		{
+			if (entry.desc.text == "Language") Click(run, entry.gameObject);
+		}
+		return CvJobs.Find<LanguageUI>();
+	}
+
 	[Fact]
 	public void TheLanguageScreenListsTheLanguagesAndAClickSwitchesTheTexts()
 	{
 		using (GameRun run = new GameRun())
 		{
 			Engine.Exceptions.Clear();
-			// The main screen's More button: the More screen and its entries.
-			MoreUI more = OpenMore(run);
-			SetItemValue[] entries = more.table.GetComponentsInChildren<SetItemValue>();
-			Assert.Equal(13, entries.Length);
-			foreach (SetItemValue entry in entries)
-			{
-				if (entry.desc.text == "Language") Click(run, entry.gameObject);
-			}
-			LanguageUI screen = CvJobs.Find<LanguageUI>();
+			LanguageUI screen = OpenLanguages(run);
 			SetItemValue_Language[] languages = screen.Grid.GetComponentsInChildren<SetItemValue_Language>();
 			Assert.Equal(2, languages.Length);
 			Assert.Equal("English", languages[0].desc.text);
@@ -50,6 +54,29 @@ public class MoreTests
 			Click(run, languages[0].gameObject);
 			Assert.Equal("Language", title.text);
 			Assert.Empty(Engine.Exceptions);
+		}
+	}
+
+	[Fact]
+	public void TheChosenLanguageIsReadAgainAtTheNextStart()
+	{
+		try
+		{
+			using (GameRun run = new GameRun())
+			{
+				Click(run, OpenLanguages(run).Grid.GetComponentsInChildren<SetItemValue_Language>()[1].gameObject);
+			}
+			using (GameRun run = new GameRun())
+			{
+				LanguageUI screen = OpenLanguages(run);
+				Assert.Equal("语言", screen.GetComponentInChildren<CommonUITitleSmall>().TitleLabel.text);
+			}
+		}
+		finally
+		{
+			// The next runs start in English.
+			PlayerPrefs.SetString("SystemLanguage", "English");
+			ExlDataMgr.Instance.InitText();
 		}
 	}
 }

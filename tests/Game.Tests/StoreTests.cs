@@ -421,7 +421,7 @@ public class StoreTests
 			run.RunFrames(5);
 			Assert.Single(run.Server.Received.FindAll(r => r.Code == C2S_ActionEnumEnum.C2S_BUY_AND_USE_ITEM));
 			UILabel text = Array.Find(WorldUIMain.Instance.CenterCityUI.GetComponentsInChildren<UILabel>(), l => l.name == "ContentLabel");
-			Assert.Equal("Text 222 50", text.text);
+			Assert.Equal("Spend 50 gold?", text.text);
 			UICamera.Click(text.transform.parent.Find("OKBtn").gameObject);
 			Assert.True(run.RunUntil(() => run.Server.Received.FindAll(r => r.Code == C2S_ActionEnumEnum.C2S_BUY_AND_USE_ITEM).Count == 2));
 			Assert.Empty(Engine.Exceptions);
@@ -434,10 +434,6 @@ public class StoreTests
 		using (GameRun run = new GameRun())
 		{
 			Engine.Exceptions.Clear();
-			// The item window's tabs, as the store's helper sets them up.
-			OpenItemWindow(run);
-			WorldUIMain.Instance.CloseAllUIPanel();
-			run.RunFrames(2);
 			// DockUP level 4 needs 3,000 electricity: 1,000 is held.
 			PBRoleInfo role = Singleton<Game>.Instance.ClientRoleInfo;
 			role.electric = 1000;
