@@ -81,6 +81,16 @@ public class WorldTests
 		return World.Instance.GetWorldLandData(unit.x, unit.y, false);
 	}
 
+	/// <summary>
+	/// Taps the fleet window's send button: the march sent.
+	/// </summary>
+	static C2SMarchInfo SendFleet(GameRun run)
+	{
+		UICamera.Click(((DockFormationInfo)WorldUIMain.Instance.uiWindowsStack.Peek().MyComp).SendBtn);
+		run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_MARCH), 100);
+		return run.Request<C2SMarchInfo>(C2S_ActionEnumEnum.C2S_MARCH);
+	}
+
 	static void NoExceptions()
 	{
 		Assert.True(Engine.Exceptions.Count == 0, string.Join("\n", Engine.Exceptions));
@@ -144,9 +154,7 @@ public class WorldTests
 			run.RunUntil(() => Land(102, 101).res.roleName == "Rival", 100);
 			UICamera.Click(World.Instance.GetComponentInChildren<WorldRseInfoObj>(true).AttackBtn);
 			run.RunFrames(5);
-			UICamera.Click(((DockFormationInfo)WorldUIMain.Instance.uiWindowsStack.Peek().MyComp).SendBtn);
-			run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_MARCH), 100);
-			C2SMarchInfo sent = run.Request<C2SMarchInfo>(C2S_ActionEnumEnum.C2S_MARCH);
+			C2SMarchInfo sent = SendFleet(run);
 			Assert.Equal((int)WorldMarchEnum.Attack, sent.marchType);
 			Assert.Equal(World.TransformLandToUnit(102, 101).x, sent.x);
 			Assert.Equal(1, sent.formationIndex);
@@ -386,9 +394,7 @@ public class WorldTests
 			UICamera.Click(Land(106, 100).worldLandObj.gameObject);
 			UICamera.Click(World.Instance.GetComponentInChildren<WorldRseInfoObj>(true).AttackBtn);
 			run.RunFrames(5);
-			UICamera.Click(((DockFormationInfo)WorldUIMain.Instance.uiWindowsStack.Peek().MyComp).SendBtn);
-			run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_MARCH), 100);
-			C2SMarchInfo sent = run.Request<C2SMarchInfo>(C2S_ActionEnumEnum.C2S_MARCH);
+			C2SMarchInfo sent = SendFleet(run);
 			Assert.Equal((int)WorldMarchEnum.PVEAttack, sent.marchType);
 			Assert.Equal(Unit(106, 100).x, sent.x);
 			Assert.Equal(Unit(106, 100).y, sent.y);
@@ -679,9 +685,7 @@ public class WorldTests
 			PushFleet(run, 0);
 			UICamera.Click(OpenWorldBoss(run).AttackBtn);
 			run.RunFrames(5);
-			UICamera.Click(((DockFormationInfo)WorldUIMain.Instance.uiWindowsStack.Peek().MyComp).SendBtn);
-			run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_MARCH), 100);
-			C2SMarchInfo sent = run.Request<C2SMarchInfo>(C2S_ActionEnumEnum.C2S_MARCH);
+			C2SMarchInfo sent = SendFleet(run);
 			Assert.Equal((int)WorldMarchEnum.WorldBossAttack, sent.marchType);
 			Assert.Equal(Unit(104, 104).x, sent.x);
 			Assert.Equal(Unit(104, 104).y, sent.y);
