@@ -22,6 +22,11 @@ public class CityBuildingUIMgr
 			return false;
 		}
 		string tableName = (string)building.GetRowField(ExlField_Building.Upgrade);
+		// "0": a building with no levels to reach (the lottery, the arm tower, the store).
+		if (tableName == "0")
+		{
+			return false;
+		}
 		ExlData data = ExlDataMgr.GetDataByName(tableName);
 		if (data == null)
 		{

@@ -26,7 +26,7 @@ public class CityTests
 	/// <summary>
 	/// Taps a plot's model, as the city camera's click on it does.
 	/// </summary>
-	static void Tap(GameRun run, int landId)
+	internal static void Tap(GameRun run, int landId)
 	{
 		CityBuildingMgr plot = CityMainManager.Instance.GetBuildingById(landId);
 		UIButtonMessage model = plot.GetComponentInChildren<UIButtonMessage>();
@@ -50,6 +50,7 @@ public class CityTests
 		{
 			Assert.Equal(5, CityMainManager.Instance.GetBuildingById(1).BuildingInfo.level);
 			Assert.NotNull(CityMainManager.Instance.GetBuildingById(2));
+			int plots = CityMainManager.Instance.BuildingList.Count;
 			S2CMainCityInfo city = new S2CMainCityInfo();
 			city.building_info.Add(Building(1, 1, 5));
 			city.building_info.Add(Building(2, 2, 3));
@@ -60,7 +61,7 @@ public class CityTests
 			run.Push(S2C_ActionEnumEnum.S2C_BUILDING_INFO, Building(6, 6, 3));
 			Assert.Equal(3, Game.CityMgr.GetBuildingInfoById(6).level);
 			Assert.Equal(3, CityMainManager.Instance.GetBuildingById(6).BuildingInfo.level);
-			Assert.Equal(3, CityMainManager.Instance.BuildingList.Count);
+			Assert.Equal(plots + 1, CityMainManager.Instance.BuildingList.Count);
 		}
 	}
 
@@ -291,6 +292,102 @@ public class CityTests
 			run.RunFrames(30);
 			// 200 s of the 300 s wait have passed.
 			Assert.False(CityMainManager.Instance.GetBuildingById(10).GetComponentInChildren<CityBuildingText>().BuildingStateBtn.activeSelf);
+		}
+	}
+
+	/// <summary>
+	/// The screen that a tap on the plot opens, alone on the city's UI.
+	/// </summary>
+	static T Open<T>(GameRun run, int landId) where T : Component
+	{
+		WorldUIMain.Instance.CloseAllUIPanel();
+		run.RunFrames(2);
+		Tap(run, landId);
+		return WorldUIMain.Instance.CenterCityUI.GetComponentInChildren<T>();
+	}
+
+	static void SetRoleData(GameRun run, int type, long value)
+	{
+		PBRoleData data = new PBRoleData();
+		data.type = type;
+		data.value = value;
+		run.Push(S2C_ActionEnumEnum.S2C_DATA_COUNT_RESP, data);
+	}
+
+	[Fact]
+	public void EachBuildingKindOpensItsScreenFromItsPlot()
+	{
+		using (GameRun run = new GameRun())
+		{
+			Engine.Exceptions.Clear();
+			Assert.Equal("Building 4 name Lv.2", Open<WatchTowerMain>(run, 4).TitleLabel.text);
+			StoreHouseUI storehouse = Open<StoreHouseUI>(run, 7);
+			Assert.Equal("Building 7 name Lv.2", storehouse.TitleLabel.text);
+			Assert.Equal("20000", storehouse.ProtectLabel.text);
+			Assert.Equal("Building 23 name Lv.2", Open<DockyardUI>(run, 23).TitleLabel.text);
+			Assert.Equal("Building 24 name Lv.2", Open<ResourceBuildingMgr>(run, 24).TitleLabel.text);
+			ResourceBuildingMgr quarry = Open<ResourceBuildingMgr>(run, 25);
+			Assert.Equal("Building 25 name Lv.2", quarry.TitleLabel.text);
+			Assert.Equal("2000", quarry.OutputLabel.text);
+			Assert.Equal("Lv.2", Open<MarketplaceUI>(run, 30).GetComponentInChildren<CommonUITitle>().LevelLabel.text);
+			Assert.Equal("Building 32 name Lv.2", Open<ShipFactoryUI>(run, 32).TitleLabel.text);
+			Assert.Equal("Building 33 name Lv.2", Open<ShipFactoryUI>(run, 33).TitleLabel.text);
+			// The lottery, the arm tower and the store open once the server has unlocked them.
+			SetRoleData(run, 107, 1);
+			SetRoleData(run, 124, 1);
+			SetRoleData(run, 126, 1);
+			Assert.NotNull(Open<LotteryUI>(run, 34));
+			Assert.NotNull(Open<StoreUI>(run, 17));
+			// The arm tower's screen is for an alliance's members.
+			PBAlliance alliance = new PBAlliance();
+			alliance.id = 9;
+			alliance.members.Add(new PBAllianceMember { role_id = 5001, user_id = 1001 });
+			run.Push(S2C_ActionEnumEnum.S2C_ALLIANCE_INIT_RESP, alliance);
+			try
+			{
+				Assert.True(run.RunUntil(() => Game.AlliancesMgr.AllianceState));
+				Assert.NotNull(Open<ArmTowerUI>(run, 35));
+			}
+			finally
+			{
+				// Later runs in this process start outside the alliance, as the world has it.
+				Game.AlliancesMgr = new AlliancesMgr();
+			}
+			Assert.Empty(Engine.Exceptions);
+		}
+	}
+
+	[Fact]
+	public void LockedLotteryArmTowerAndStoreAskToUnlockOnceTheBaseIsHighEnough()
+	{
+		List<string> notices = new List<string>();
+		Game.DisplayPromptCenterDelegate onNotice = delegate (int id, string text, int color) { notices.Add(id + " " + text); };
+		using (GameRun run = new GameRun())
+		{
+			Singleton<Game>.Instance.DisplayPromptCenterEvt += onNotice;
+			try
+			{
+				// GameConfig: the lottery (64 Arg2) and the arm tower (134 Arg3) at base level 5,
+				// the store (141 Arg3) at 1.
+				run.Push(S2C_ActionEnumEnum.S2C_BUILDING_INFO, Building(1, 1, 4));
+				Tap(run, 34);
+				Tap(run, 35);
+				Assert.Equal(new List<string> { "-20012 Building 1 must reach level 5 first", "-20012 Building 1 must reach level 5 first" }, notices);
+				Assert.False(run.Sent(C2S_ActionEnumEnum.C2S_UNLOCK_LOTTERY));
+				Assert.False(run.Sent(C2S_ActionEnumEnum.C2S_UNLOCK_ARM_TOWER));
+				Tap(run, 17);
+				Assert.True(run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_UNLOCK_STORE_BUILD)));
+
+				run.Push(S2C_ActionEnumEnum.S2C_BUILDING_INFO, Building(1, 1, 5));
+				Tap(run, 34);
+				Tap(run, 35);
+				Assert.True(run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_UNLOCK_LOTTERY) && run.Sent(C2S_ActionEnumEnum.C2S_UNLOCK_ARM_TOWER)));
+				Assert.Equal(2, notices.Count);
+			}
+			finally
+			{
+				Singleton<Game>.Instance.DisplayPromptCenterEvt -= onNotice;
+			}
 		}
 	}
 }

@@ -356,12 +356,8 @@ public class StoreTests
 				run.Push(S2C_ActionEnumEnum.S2C_ALLIANCE_INIT_RESP, alliance);
 				Assert.True(run.RunUntil(() => Game.AlliancesMgr.AllianceState && Singleton<Game>.Instance.ClientRoleInfo.oil == 8000));
 
-				S2CBuildingInfo building = new S2CBuildingInfo();
-				building.type = (int)BuildingType.Marketplace;
-				building.level = 1;
-				MarketplaceUI market = (MarketplaceUI)WorldUIMain.Instance.OpenCommonUIPanelBase("Prefabs/Marketplace/MarketplaceUI");
-				market.InitMarketplace(building);
-				run.RunFrames(2);
+				CityTests.Tap(run, 30);
+				MarketplaceUI market = WorldUIMain.Instance.CenterCityUI.GetComponentInChildren<MarketplaceUI>();
 				MarketplaceList[] rows = market.MarketListParents.GetComponentsInChildren<MarketplaceList>();
 				Assert.Single(rows);
 				Assert.Equal("(ABC)Ally", rows[0].Name.text);
