@@ -150,4 +150,9 @@ public class DockUI : ComponentBase
 	{
 		ShowRepair();
 	}
+
+	public void ClickClose()
+	{
+		WorldUIMain.Instance.CloseLastUIPanel();
+	}
 }

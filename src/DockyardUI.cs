@@ -16,4 +16,9 @@ public class DockyardUI : ComponentBase
 		TitleLabel.text = ExlField_Building.GetBuildingName(info.type) + " " + ExlDataMgr.GetText(2000173) + info.level;
 		_UpgradeList = CityBuildingUIMgr.ShowUpgradePanel(UpgradePanel, _UpgradeList, info, BuildingCreateOrUpgradeState.EUpgrade);
 	}
+
+	public void ClickClose()
+	{
+		WorldUIMain.Instance.CloseLastUIPanel();
+	}
 }

@@ -26,7 +26,7 @@ public class MinMiracleEnterUI : MonoBehaviour
 
 	public void SetMiracleBtnActive(bool show)
 	{
-		MiracleBtn.SetActive(show && Game.MiracleMgr.MriacleWorld != null);
+		MiracleBtn.SetActive(show);
 	}
 
 	public void SetMinmiracleBtnActive(bool show)

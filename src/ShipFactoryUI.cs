@@ -68,4 +68,9 @@ public class ShipFactoryUI : ComponentBase
 			ShowShips();
 		}
 	}
+
+	public void ClickClose()
+	{
+		WorldUIMain.Instance.CloseLastUIPanel();
+	}
 }

@@ -451,11 +451,12 @@ public class World : MonoBehaviour
 			PBPoint home = Game.Instance.ClientRoleInfo.point;
 			WorldUnit unit = home != null ? TransformLandToViewUnit(home.x, home.y) : TransformUnitToViewUnit(QijiPositionUnit.x, QijiPositionUnit.y);
 			GotoPositionByUnit(unit.x, unit.y, false, false, 0f);
-			Game.PirateMgr.ShowTargetPirate();
-			return;
 		}
-		_ForceRequest = true;
-		RefreshView();
+		else
+		{
+			_ForceRequest = true;
+			RefreshView();
+		}
 		Game.PirateMgr.ShowTargetPirate();
 	}
 

@@ -8,10 +8,6 @@ public enum WorldMarchEnum
 	Attack = 1,
 	/// <summary>Occupy a tile or collect a resource.</summary>
 	Occupy = 2,
-	/// <summary>Reinforce an ally.</summary>
-	Reinforce = 3,
-	/// <summary>Start a rally.</summary>
-	Rally = 4,
 	/// <summary>Join a rally.</summary>
 	JoinRally = 5,
 	/// <summary>Attack a pirate camp.</summary>

@@ -54,11 +54,14 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The city: an upgrade requirement row's get-more button, and the building overlay's state
-		/// button, whose tap goes to the overlay.
+		/// The city: an upgrade requirement row's get-more button, the building overlay's state
+		/// button, whose tap goes to the overlay, and the dock's and the shipyards' close buttons.
 		/// </summary>
 		static void CityPrefabs()
 		{
+			CloseButton<DockUI>("Prefabs/Dock/DockUI", "ClickClose");
+			CloseButton<DockyardUI>("Prefabs/Dockyard/DockyardUI", "ClickClose");
+			CloseButton<ShipFactoryUI>("Prefabs/Shipyard/ShipFactoryUI", "ClickClose");
 			Engine.PrefabSetups["Prefabs/CityUI/BuildingRequirementItem"] = delegate (GameObject prefab)
 			{
 				CityBUildingRequireItemMgr row = prefab.GetComponent<CityBUildingRequireItemMgr>();

@@ -202,6 +202,8 @@ public class CityTests
 			run.Push(S2C_ActionEnumEnum.S2C_FORMATION_UPDATE, formation);
 			Assert.Equal(new List<string> { "Fleet 1 Ship 1 name x30" }, dock.FormationTexts);
 			Assert.Equal(new List<string> { "Ship 2 name x7" }, dock.RepairTexts);
+			UICamera.Click(dock.transform.Find("CloseBtn").gameObject);
+			Assert.True(run.RunUntil(() => dock == null || !dock.gameObject.activeSelf, 60));
 
 			S2CMainCityInfo city = new S2CMainCityInfo();
 			city.building_info.Add(Building(1, 1, 5));
@@ -218,6 +220,8 @@ public class CityTests
 			Assert.Equal(new List<string> { "Ship 101 name 0", "Ship 1 name 1,200", "Ship 4 name 0" }, shown());
 			run.Push(S2C_ActionEnumEnum.S2C_TROOP_INFO, new S2CTroopInfo { id = 4, count = 9 });
 			Assert.Equal(new List<string> { "Ship 101 name 0", "Ship 1 name 1,200", "Ship 4 name 9" }, shown());
+			UICamera.Click(yard.transform.Find("CloseBtn").gameObject);
+			Assert.True(run.RunUntil(() => yard == null || !yard.gameObject.activeSelf, 60));
 		}
 	}
 
@@ -324,7 +328,10 @@ public class CityTests
 			StoreHouseUI storehouse = Open<StoreHouseUI>(run, 7);
 			Assert.Equal("Building 7 name Lv.2", storehouse.TitleLabel.text);
 			Assert.Equal("20000", storehouse.ProtectLabel.text);
-			Assert.Equal("Building 23 name Lv.2", Open<DockyardUI>(run, 23).TitleLabel.text);
+			DockyardUI shipyard = Open<DockyardUI>(run, 23);
+			Assert.Equal("Building 23 name Lv.2", shipyard.TitleLabel.text);
+			UICamera.Click(shipyard.transform.Find("CloseBtn").gameObject);
+			Assert.True(run.RunUntil(() => shipyard == null || !shipyard.gameObject.activeSelf, 60));
 			Assert.Equal("Building 24 name Lv.2", Open<ResourceBuildingMgr>(run, 24).TitleLabel.text);
 			ResourceBuildingMgr quarry = Open<ResourceBuildingMgr>(run, 25);
 			Assert.Equal("Building 25 name Lv.2", quarry.TitleLabel.text);

@@ -230,6 +230,11 @@ public class WorldTests
 			WorldUnit at = World.TransformUnitToLand(World.Instance.GetCurrentUnitX(), World.Instance.GetCurrentUnitY());
 			Assert.Equal(new[] { 512, 512 }, new[] { at.x, at.y });
 			Assert.Equal(4, Land(512, 512).res.type);
+			Assert.False(MinMiracleEnterUI.Instance.MiracleBtn.activeSelf);
+			// Back in the city the entry shows again, as at the start.
+			WorldUIMain.Instance.MoveCloud();
+			Assert.True(run.RunUntil(() => !WorldUIMain.Instance.isInWorld, 200));
+			Assert.True(MinMiracleEnterUI.Instance.MiracleBtn.activeSelf);
 			NoExceptions();
 		}
 	}
