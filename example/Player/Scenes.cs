@@ -18,6 +18,7 @@ namespace Player
 			Engine.PrefabScripts["Prefabs/Miracle/MiracleRewardUI"] = "MiracleReward";
 			Engine.PrefabScripts["Prefabs/Base/CVBaseClassUIPrefab"] = "CVBaseClassUI";
 			Engine.PrefabScripts["Prefabs/Factory/FactoryUI"] = "AirPlaneUI";
+			Engine.PrefabScripts["Prefabs/Factory/AirResolveUI"] = "AirResolve";
 			Engine.PrefabScripts["Prefabs/LabImproved/LabImprovedUI"] = "StrengthenAcademyUI";
 			Engine.PrefabScripts["Prefabs/Shipyard/WarShipWeaponDetailActive"] = "WarShipWeaponDetail";
 			Engine.PrefabScripts["Prefabs/TipBox/MessageBox"] = "MessageBoxMgr";
@@ -74,8 +75,8 @@ namespace Player
 
 		/// <summary>
 		/// The factory: the material tip's button that goes to a pirate dropping the material, the
-		/// factory screen's three tabs (planes, chips, materials) and close button, and the chip
-		/// window's make, buy and close buttons.
+		/// factory screen's three tabs (planes, chips, materials), close button and plane tile (a tap
+		/// opens the plane window), and the chip window's make, buy and close buttons.
 		/// </summary>
 		static void FactoryPrefabs()
 		{
@@ -91,6 +92,7 @@ namespace Player
 				Wire(ui.Buttons[1], ui, "ClickChipBtn");
 				Wire(ui.Buttons[2], ui, "ClickMaterialBtn");
 				Wire(prefab.transform.Find("CloseBtn").gameObject, ui, "ClickClose");
+				Wire(ui.PlaneItemPrefab.gameObject, ui.PlaneItemPrefab, "ClickRadioBtn");
 			};
 			Engine.PrefabSetups["Prefabs/Factory/AirChipMakeUI"] = delegate (GameObject prefab)
 			{
@@ -171,12 +173,15 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The base's two carrier cards (sell, repair and deploy buttons), the skill panel's skill
-		/// button and close button, the deploy window's OK and close buttons, the carrier class
-		/// window's three material slots, the sale box (opened as a window) and its two confirm
-		/// buttons, the plane window's three tabs, remake and resolve buttons and material slot, the
-		/// material window's two quality frames, the academy's three tabs, five condition rows and
-		/// research, gold and close buttons, and the warship lab's and weapon detail's close buttons.
+		/// The base's two carrier cards (sell, repair and deploy buttons), its right arrow, strengthen,
+		/// grade and research buttons, the research row's gold buy button, the repair box's OK button,
+		/// the skill panel's skill button and close button, the deploy window's OK and close buttons,
+		/// the carrier class window's three material slots and grade button, the sale box (opened as
+		/// a window) and its two confirm buttons, the plane window's three tabs, remake and resolve
+		/// buttons, upgrade and quality buttons and material slot (a press opens its pirate tip), the
+		/// resolve pop-up's OK button, the material window's two quality frames, the academy's three
+		/// tabs (the war and development skill tabs wired), five condition rows and research, gold
+		/// and close buttons, and the warship lab's and weapon detail's close buttons.
 		/// </summary>
 		static void CarrierPrefabs()
 		{
@@ -189,6 +194,19 @@ namespace Player
 					Wire(card.transform.Find("CureBtn").gameObject, card, "OnClickCure");
 					Wire(card.transform.Find("DeployBtn").gameObject, card, "OnClickDeploy");
 				}
+				Wire(ui.RightCVBtn, ui, "OnClickRight");
+				Wire(prefab.transform.Find("StrengthenBtn").gameObject, ui, "OnClickStrengthBtn");
+				Wire(prefab.transform.Find("UpQualityBtn").gameObject, ui, "OnClickUpQua");
+				Wire(ui.CVResearchBtn, ui, "OnClickResearchBtn");
+			};
+			Engine.PrefabSetups["Prefabs/Base/CVResearchList"] = delegate (GameObject prefab)
+			{
+				CVResearchList row = prefab.GetComponent<CVResearchList>();
+				Wire(row.OnlyBuyObj.transform.Find("BuyBtn").gameObject, row, "OnClickBuyBtn");
+			};
+			Engine.PrefabSetups["Prefabs/Base/CVCureBox"] = delegate (GameObject prefab)
+			{
+				Wire(prefab.transform.Find("OKBtn").gameObject, prefab.GetComponent<CVCureBox>(), "OnClickOkBtn");
 			};
 			Engine.PrefabSetups["Prefabs/Base/CVSkillPanel"] = delegate (GameObject prefab)
 			{
@@ -206,6 +224,7 @@ namespace Player
 			{
 				CVBaseClassUI ui = prefab.GetComponent<CVBaseClassUI>();
 				ui.NeedItems = Slots<BaseClassMaterItemUI>(ui, "NeedItem", 3);
+				Wire(prefab.transform.Find("UpQuaBtn").gameObject, ui, "OnClickUpQua");
 			};
 			Engine.PrefabSetups["Prefabs/Base/CVSellMsgBox"] = delegate (GameObject prefab)
 			{
@@ -222,8 +241,18 @@ namespace Player
 				Wire(ui.Buttons[1], ui, "ClickUpgradeBtn");
 				Wire(ui.Buttons[2], ui, "ClickQualityBtn");
 				ui.Airupgrade.MaterItem = Slots<AirUpgradeMaterItem>(ui.Airupgrade, "MaterItem", 1);
+				foreach (AirUpgradeMaterItem item in ui.Airupgrade.MaterItem)
+				{
+					item.gameObject.AddComponent<LongPressEvent>().onPress.Add(new EventDelegate(item, "ClickIconDown"));
+				}
+				Wire(ui.Airupgrade.UPbtn.gameObject, ui.Airupgrade, "ClickUPBtn");
+				Wire(ui.Airquality.QualityBtn.gameObject, ui.Airquality, "ClickAdvanceBtn");
 				Wire(ui.Airinfo.RemakeBtn.gameObject, ui.Airinfo, "ClickRemake");
 				Wire(ui.Airinfo.ResolveBtn.gameObject, ui.Airinfo, "ClickResolve");
+			};
+			Engine.PrefabSetups["Prefabs/Factory/AirResolveUI"] = delegate (GameObject prefab)
+			{
+				Wire(prefab.transform.Find("OKBtn").gameObject, prefab.GetComponent<AirResolve>(), "AirResolveClick");
 			};
 			Engine.PrefabSetups["Prefabs/Factory/AirMaterialInfo"] = delegate (GameObject prefab)
 			{
@@ -234,6 +263,8 @@ namespace Player
 			{
 				StrengthenAcademyUI ui = prefab.GetComponent<StrengthenAcademyUI>();
 				ui.Buttons = Objects(ui, "Button", 3);
+				Wire(ui.Buttons[0], ui, "ClickWarSkill");
+				Wire(ui.Buttons[1], ui, "ClickDevelopSkill");
 			};
 			Engine.PrefabSetups["Prefabs/LabImproved/StrengthenOneSkill"] = delegate (GameObject prefab)
 			{
@@ -515,13 +546,17 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The hero screen's skill button opens the hero's skill panel.
+		/// The hero screen's skill button, and the level-up box's, open the carrier's skill panel.
 		/// </summary>
 		static void HeroPrefabs()
 		{
 			Engine.PrefabSetups["Prefabs/Hero/HeroUI"] = delegate (GameObject prefab)
 			{
 				Wire(prefab.transform.Find("SkillPointBtn").gameObject, prefab.GetComponent<HeroUI>(), "ClickSkillPointBtn");
+			};
+			Engine.PrefabSetups[GameAssetCache.HeroLevelUpBoxPrefabStr] = delegate (GameObject prefab)
+			{
+				Wire(prefab.transform.Find("SkillPointBtn").gameObject, prefab.GetComponent<HeroLevelUpBox>(), "ClickSkillPointBtn");
 			};
 		}
 

@@ -69,11 +69,11 @@ public class AcademyTests
 		using (GameRun run = new GameRun(world))
 		{
 			StrengthenAcademyUI academy = OpenAcademy(run);
-			academy.ClickWarSkill();
+			UICamera.Click(academy.Buttons[0]);
 			run.RunFrames(3);
 			// Skill 2 asks for skill 1 at level 1 first.
 			Assert.True(Card(academy, 2).LockObj.activeSelf);
-			academy.ClickDevelopSkill();
+			UICamera.Click(academy.Buttons[1]);
 			UICamera.Click(OpenSkill(run, Card(academy, 1)).ResearchBtn.gameObject);
 			run.RunUntil(() => Game.QueTimeMgr.GetQueueTimeInfo(QueueTimeType.QUEUE_SCIENCE) != null);
 			PBIntKeyValue sent = run.Request<PBIntKeyValue>(C2S_ActionEnumEnum.C2S_RESEARCH_SKILL_UPDATE);
@@ -90,7 +90,7 @@ public class AcademyTests
 
 			SkillLevel(run, 1, 1);
 			Assert.Equal("1/3", Card(academy, 1).LevelLabel.text);
-			academy.ClickWarSkill();
+			UICamera.Click(academy.Buttons[0]);
 			run.RunFrames(3);
 			Assert.False(Card(academy, 2).LockObj.activeSelf);
 		}
@@ -198,7 +198,8 @@ public class AcademyTests
 			run.RunFrames(5);
 			box = CvJobs.Find<HeroLevelUpBox>();
 			Assert.Equal("[CEE9FF]CV 10002 name[-] [FD9530]Lv.2[-] ", box.CVTitle.text);
-			box.ClickCloseHeroBox();
+			UICamera.Click(box.transform.Find("SkillPointBtn").gameObject);
+			Assert.Equal("CV 10002 name", CvJobs.Find<CVSkillPanel>().TitleLabel.text);
 		}
 	}
 }

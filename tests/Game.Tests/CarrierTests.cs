@@ -139,7 +139,7 @@ public class CarrierTests
 			Assert.Equal("CV 10002 name", ui.CVListObj1.BasicInfo.CVBaseNameLabel.text);
 			Assert.Equal("2", ui.CVListObj1.FormationLabel.text);
 			Assert.False(ui.LeftCVBtn.activeSelf);
-			ui.OnClickRight();
+			UICamera.Click(ui.RightCVBtn);
 			Assert.Equal(7, ui.CVListObj2.CVProduceId);
 			Assert.Equal("Strengthen 2", ui.StrengthenBtnLabel.text);
 		}
@@ -172,31 +172,31 @@ public class CarrierTests
 	[Fact]
 	public void TheClassWindowRaisesTheCarriersGradeAndTheTopGradeIsRefused()
 	{
-		string world = CvJobs.World("{'14120': [ {'id': 14102, 'type': 'S2CAirCraftCarrier', 'body': {'produceId': 7, 'infoId': 10001, 'colorQuality': 3, 'level': 3}} ]}");
+		string world = CvJobs.World("{'14120': [ {'id': 14102, 'type': 'S2CAirCraftCarrier', 'body': {'produceId': 8, 'infoId': 10001, 'colorQuality': 3, 'level': 3}} ]}");
 		using (GameRun run = new GameRun(world))
 		{
 			List<int> tips = CvJobs.Tips();
-			CVBaseUI ui = OpenBase(run, CvJobs.Carrier(7, 10001, 2, 3), CvJobs.Carrier(8, 10002, 1, 1));
+			CVBaseUI ui = OpenBase(run, CvJobs.Carrier(7, 10002, 1, 1), CvJobs.Carrier(8, 10001, 2, 3));
 			CvJobs.Item(run, 40001, 2);
 			CvJobs.Item(run, 40002, 2);
 			CvJobs.Item(run, 40003, 2);
 			CvJobs.Resource(run, S2C_ActionEnumEnum.S2C_URANIUM_RESP, 300);
+			GameObject upQuality = ui.transform.Find("UpQualityBtn").gameObject;
 
-			ui.OnClickRight();
-			ui.OnClickUpQua();
+			UICamera.Click(upQuality);
 			Assert.Contains(-127049, tips);
 			Assert.Null(CvJobs.Find<CVBaseClassUI>());
 
-			ui.OnClickLeft();
-			ui.OnClickUpQua();
+			UICamera.Click(ui.RightCVBtn);
+			UICamera.Click(upQuality);
 			CVBaseClassUI cls = CvJobs.Find<CVBaseClassUI>();
 			Assert.Equal("200", cls.NeedULabel.text);
 			Assert.Equal("2/2", cls.NeedItems[0].NumDesLabel.text);
-			cls.OnClickUpQua();
-			run.RunUntil(() => Game.CVMgr.GetCVInfoByProduceId(7).colorQuality == 3);
+			UICamera.Click(cls.transform.Find("UpQuaBtn").gameObject);
+			run.RunUntil(() => Game.CVMgr.GetCVInfoByProduceId(8).colorQuality == 3);
 			run.RunFrames(2);
 
-			Assert.Equal(7, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_AIRCRAFTCARRIER_QUALITY_UP).value);
+			Assert.Equal(8, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_AIRCRAFTCARRIER_QUALITY_UP).value);
 			Assert.NotNull(CvJobs.Find<CVGetSuccessUI>());
 			Assert.Contains(222, tips);
 		}
@@ -210,7 +210,7 @@ public class CarrierTests
 		{
 			List<int> tips = CvJobs.Tips();
 			CVBaseUI ui = OpenBase(run, CvJobs.Carrier(7, 10001, 2, 3));
-			ui.OnClickStrengthBtn();
+			UICamera.Click(ui.transform.Find("StrengthenBtn").gameObject);
 			CVSkillPanel panel = CvJobs.Find<CVSkillPanel>();
 			CVSkillItem[] items = panel.SkillGrid.GetComponentsInChildren<CVSkillItem>();
 			Assert.Equal(2, items.Length);
@@ -241,7 +241,7 @@ public class CarrierTests
 		{
 			List<int> tips = CvJobs.Tips();
 			CVBaseUI ui = OpenBase(run, CvJobs.Carrier(7, 10001, 2, 3));
-			ui.OnClickResearchBtn();
+			UICamera.Click(ui.CVResearchBtn);
 			run.RunFrames(10);
 			CVResearchList[] rows = ui.CVResearchListParent.GetComponentsInChildren<CVResearchList>();
 			Assert.Equal(new[] { "02", "01" }, Array.ConvertAll(rows, r => r.name));
@@ -251,13 +251,13 @@ public class CarrierTests
 			Assert.Equal("20 / 50", rows[0].CurPatchNumLabel.text);
 
 			// 10002 costs 2000 gold; 500 are held.
-			rows[0].OnClickBuyBtn();
+			UICamera.Click(rows[0].OnlyBuyObj.transform.Find("BuyBtn").gameObject);
 			Assert.Contains(-10100, tips);
 			PBRoleData confirm = new PBRoleData();
 			confirm.type = 209;
 			run.Push(S2C_ActionEnumEnum.S2C_DATA_COUNT_RESP, confirm);
 			CvJobs.Resource(run, S2C_ActionEnumEnum.S2C_GOLD_RESP, 5000);
-			rows[0].OnClickBuyBtn();
+			UICamera.Click(rows[0].OnlyBuyObj.transform.Find("BuyBtn").gameObject);
 			run.RunUntil(() => Game.CVMgr.CVInfoList.Count == 2);
 			run.RunFrames(2);
 
@@ -304,7 +304,7 @@ public class CarrierTests
 			// 400 hp lacking at the SILVER instant price of 0.01 gold.
 			Assert.Equal("4", box.NeedNumLabel.text);
 
-			box.OnClickOkBtn();
+			UICamera.Click(box.transform.Find("OKBtn").gameObject);
 			run.RunUntil(() => Game.CVMgr.GetCVInfoByProduceId(7).currentHp == 1000);
 			run.RunFrames(2);
 			Assert.Equal(7, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_CURE).value);
@@ -352,19 +352,21 @@ public class CarrierTests
 			loaded.battlePlane.Add(deck);
 			CVBaseUI ui = OpenBase(run, busy, loaded);
 
+			// The server lists one carrier: the last one is never sold.
+			CvJobs.Carriers(run, busy);
 			UICamera.Click(ui.CVListObj1.transform.Find("SellBtn").gameObject);
 			CVSellMsgBox box = CvJobs.Find<CVSellMsgBox>();
-			box.OnClickAgainOkBtn();
-			Assert.Contains(-120008, tips);
-			ui.OnClickRight();
-			UICamera.Click(ui.CVListObj2.transform.Find("SellBtn").gameObject);
-			box = CvJobs.Find<CVSellMsgBox>();
-			box.OnClickAgainOkBtn();
-			Assert.Contains(-120007, tips);
-
-			CvJobs.Carriers(run, CvJobs.Carrier(9, 10001, 2, 3));
-			box.OnClickOkBtn();
+			UICamera.Click(box.OKPanel.transform.Find("OKBtn").gameObject);
 			Assert.Contains(-120006, tips);
+
+			CvJobs.Carriers(run, busy, loaded);
+			UICamera.Click(box.OKPanel.transform.Find("OKBtn").gameObject);
+			UICamera.Click(box.AgainOKPanel.transform.Find("OKBtn").gameObject);
+			Assert.Contains(-120008, tips);
+			UICamera.Click(ui.RightCVBtn);
+			UICamera.Click(ui.CVListObj2.transform.Find("SellBtn").gameObject);
+			UICamera.Click(box.AgainOKPanel.transform.Find("OKBtn").gameObject);
+			Assert.Contains(-120007, tips);
 			Assert.False(CvJobs.Count(run, C2S_ActionEnumEnum.C2S_DELETE_AIRCRAFTCARRIER) > 0);
 		}
 	}
@@ -440,7 +442,7 @@ public class CarrierTests
 	/// </summary>
 	static AirInfoUI OpenPlane(GameRun run, AirItemList tile)
 	{
-		tile.ClickRadioBtn();
+		UICamera.Click(tile.gameObject);
 		run.RunFrames(3);
 		return CvJobs.Find<AirInfoUI>();
 	}
@@ -461,13 +463,16 @@ public class CarrierTests
 			Assert.Equal("Plane 2001 name", win.Title.text);
 
 			UICamera.Click(win.Buttons[1]);
-			win.Airupgrade.ClickUPBtn();
+			// A press on the material slot shows where the material drops.
+			UICamera.Click(win.Airupgrade.MaterItem[0].gameObject);
+			Assert.Equal("Material 50001 name", CvJobs.Find<AirTipsUI>().Title.text);
+			UICamera.Click(win.Airupgrade.UPbtn.gameObject);
 			run.RunUntil(() => Game.AirPlaneMgr.GetAirItemByProduceId(501).plane.level == 2);
 			Assert.Equal(501, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_BATTLE_PLANE_LEVEL_UP).value);
 			Assert.Equal("Lv.2", ui.PlaneGrid.GetComponentInChildren<AirItemList>().Level.text);
 
 			UICamera.Click(win.Buttons[2]);
-			win.Airquality.ClickAdvanceBtn();
+			UICamera.Click(win.Airquality.QualityBtn.gameObject);
 			run.RunUntil(() => Game.AirPlaneMgr.GetAirItemByProduceId(501).plane.plane_id == 2002);
 			Assert.Equal(501, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_BATTLE_PLANE_QUALITY_UP).value);
 		}
@@ -491,7 +496,7 @@ public class CarrierTests
 			Assert.Equal(501, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_BATTLE_PLANE_REMAKE).value);
 
 			UICamera.Click(win.Airinfo.ResolveBtn.gameObject);
-			CvJobs.Find<AirResolve>().AirResolveClick();
+			UICamera.Click(CvJobs.Find<AirResolve>().transform.Find("OKBtn").gameObject);
 			run.RunUntil(() => Game.AirPlaneMgr.AirItemList.Count == 0);
 			Assert.Equal(501, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_BATTLE_PLANE_RESOLVE).value);
 			Assert.True(ui.EmptyObj.activeSelf);
