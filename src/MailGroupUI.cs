@@ -79,6 +79,14 @@ public class MailGroupUI : ComponentBase
         send.InitMailSend(MailSendType.Write);
     }
 
+    /// <summary>
+    /// The close button: the mailbox closes.
+    /// </summary>
+    public void ClickClose()
+    {
+        WorldUIMain.Instance.CloseLastUIPanel();
+    }
+
     private void GroupCountUpdate()
     {
         if (_deleteGroupId != -1 && Game.MailMgr.CheckGroupListContainKey(_deleteGroupId, _deleteArgId)

@@ -503,6 +503,11 @@ public class MailUI : ComponentBase
         OperateCloseObj.SetActive(value: false);
     }
 
+    public void ClickClose()
+    {
+        WorldUIMain.Instance.CloseLastUIPanel();
+    }
+
     public void CloseOptBtn()
     {
         if (isClick)

@@ -1276,7 +1276,7 @@ public class StoreUI : ComponentBase
     /// </summary>
     public void ClickEle()
     {
-        CreatResourcePanel(ItemBox.ResourcesStone);
+        CreatResourcePanel(ItemBox.ResourcesWood);
     }
 
     /// <summary>
@@ -1284,7 +1284,7 @@ public class StoreUI : ComponentBase
     /// </summary>
     public void ClickOil()
     {
-        CreatResourcePanel(ItemBox.ResourcesWood);
+        CreatResourcePanel(ItemBox.ResourcesStone);
     }
 
     /// <summary>

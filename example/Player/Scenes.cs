@@ -41,6 +41,7 @@ namespace Player
 			MorePrefabs();
 			PayPrefabs();
 			MailPrefabs();
+			ChatPrefabs();
 			TaskPrefabs();
 			HeroPrefabs();
 			StorePrefabs();
@@ -468,13 +469,24 @@ namespace Player
 
 		/// <summary>
 		/// The mail row's tick box reports to the row; the compose panel's fields keep the draft
-		/// and its send button sends it; the mailbox's write button opens the compose panel.
+		/// and its send button sends it; the mailbox's write button opens the compose panel; the
+		/// mail list's delete and claim-all buttons; and the close buttons of the mailbox, the mail
+		/// list and the compose panel.
 		/// </summary>
 		static void MailPrefabs()
 		{
 			Engine.PrefabSetups[GameAssetCache.MailGroupUIStr] = delegate (GameObject prefab)
 			{
-				Wire(prefab.transform.Find("WriteBtn").gameObject, prefab.GetComponent<MailGroupUI>(), "ClickWriteMail");
+				MailGroupUI groups = prefab.GetComponent<MailGroupUI>();
+				Wire(prefab.transform.Find("WriteBtn").gameObject, groups, "ClickWriteMail");
+				Wire(prefab.transform.Find("CloseBtn").gameObject, groups, "ClickClose");
+			};
+			Engine.PrefabSetups[GameAssetCache.MailUIStr] = delegate (GameObject prefab)
+			{
+				MailUI mail = prefab.GetComponent<MailUI>();
+				Wire(mail.BottomBtnPanel.transform.Find("DeleteBtn").gameObject, mail, "OnClickDeleteMailBtn");
+				Wire(mail.BottomBtnPanel.transform.Find("GetAllBtn").gameObject, mail, "OnClickGetAllReward");
+				Wire(prefab.transform.Find("CloseBtn").gameObject, mail, "ClickClose");
 			};
 			Engine.PrefabSetups["Prefabs/Mail/MailList"] = delegate (GameObject prefab)
 			{
@@ -488,6 +500,25 @@ namespace Player
 				send.SubLab.onChange.Add(new EventDelegate(send, "SubChange"));
 				send.DecLab.onChange.Add(new EventDelegate(send, "DescChange"));
 				Wire(prefab.transform.Find("SendBtn").gameObject, send, "ClickMailSendBtn");
+				Wire(prefab.transform.Find("CloseBtn").gameObject, send, "CloseMailSend");
+			};
+		}
+
+		/// <summary>
+		/// The chat row: a tap on its message opens the copy menu, a tap on the sender's photo
+		/// opens the sender's profile; the copy menu's copy button.
+		/// </summary>
+		static void ChatPrefabs()
+		{
+			Engine.PrefabSetups[GameAssetCache.ChatingPath] = delegate (GameObject prefab)
+			{
+				Chating row = prefab.GetComponent<Chating>();
+				Wire(row.MessageAll, row, "ClickChatMessage");
+				Wire(row.PhotoAll, row, "ClickChating");
+			};
+			Engine.PrefabSetups[GameAssetCache.ChatingManagePath] = delegate (GameObject prefab)
+			{
+				Wire(prefab.transform.Find("CopyBtn").gameObject, prefab.GetComponent<ChatingManage>(), "ClickCopy");
 			};
 		}
 
@@ -527,7 +558,8 @@ namespace Player
 
 		/// <summary>
 		/// The store's ten tabs (radio button, name, red dot and star; a click runs the tab's
-		/// method), the item window's three resource tabs, the count window's add, subtract, OK and
+		/// method) and its electricity, oil and uranium buttons (each opens the item window on that
+		/// resource), the item window's three resource tabs, the count window's add, subtract, OK and
 		/// close buttons, the single item window's use and close buttons, and the marketplace's ally
 		/// row and the panel that sends resources to that ally.
 		/// </summary>
@@ -551,6 +583,9 @@ namespace Player
 					store.RedPoint[i] = tab.Find("RedPoint").gameObject;
 					store.Stars[i] = tab.Find("Star").gameObject;
 				}
+				Wire(prefab.transform.Find("EleBtn").gameObject, store, "ClickEle");
+				Wire(prefab.transform.Find("OilBtn").gameObject, store, "ClickOil");
+				Wire(prefab.transform.Find("UBtn").gameObject, store, "ClickU");
 			};
 			Engine.PrefabSetups["Prefabs/Items/ItemCommon"] = delegate (GameObject prefab)
 			{

@@ -82,6 +82,27 @@ public class ChatTests : IDisposable
 	}
 
 	[Fact]
+	public void AMessageIsCopiedFromItsMenuAndItsSendersPhotoOpensTheProfile()
+	{
+		using (GameRun run = new GameRun(History))
+		{
+			ChatUI chat = WorldUIMain.Instance.chatui;
+			UICamera.Click(chat.ChatTips);
+			Chating row = chat.ChatTable.GetComponentInChildren<Chating>();
+			UICamera.Click(row.MessageAll);
+			ChatingManage menu = chat.transform.root.GetComponentInChildren<ChatingManage>();
+			UICamera.Click(menu.transform.Find("CopyBtn").gameObject);
+			Assert.Equal("hello world", GUIUtility.systemCopyBuffer);
+			Assert.False(menu.gameObject.activeSelf);
+
+			UICamera.Click(row.PhotoAll);
+			Assert.Equal(7, run.Request<PBLongKeyValue>(C2S_ActionEnumEnum.C2S_SHOW_OTHER_ATTRIBUTE).key);
+			Assert.IsType<RoleOtherAttrbute>(WorldUIMain.Instance.uiWindowsStack.Peek().MyComp);
+			Assert.Empty(Engine.Exceptions);
+		}
+	}
+
+	[Fact]
 	public void TheChatShowsWorldAllianceAndRoomMessagesAndSendsOne()
 	{
 		using (GameRun run = new GameRun(History))

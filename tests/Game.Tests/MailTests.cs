@@ -60,6 +60,14 @@ public class MailTests
 		return rows;
 	}
 
+	/// <summary>
+	/// A tap on one of the mail list's bottom buttons (DeleteBtn, GetAllBtn).
+	/// </summary>
+	static void Tap(MailUI mail, string button)
+	{
+		UICamera.Click(mail.BottomBtnPanel.transform.Find(button).gameObject);
+	}
+
 	static GameRun Start(string world = MailWorld)
 	{
 		// A fresh program's mailbox: the static manager keeps an earlier run's groups.
@@ -136,11 +144,42 @@ public class MailTests
 
 			// Back on the group screen, a group already received is listed again from what the
 			// client holds.
-			WorldUIMain.Instance.CloseLastUIPanel();
+			UICamera.Click(mail.transform.Find("CloseBtn").gameObject);
 			run.RunFrames(10);
 			Assert.Same(mail, TapSystemGroup(run));
 			Assert.Single(run.Server.Received.FindAll(r => r.Code == C2S_ActionEnumEnum.C2S_MAIL));
 			Assert.Equal(3, Rows(mail).FindAll(r => r.gameObject.activeSelf).Count);
+			Assert.Empty(Engine.Exceptions);
+		}
+	}
+
+	[Fact]
+	public void TheMailScreensCloseWithTheirButtons()
+	{
+		using (GameRun run = Start())
+		{
+			MailGroupUI groups = OpenMailbox(run);
+			MailUI mail = TapSystemGroup(run);
+			UICamera.Click(mail.transform.Find("CloseBtn").gameObject);
+			run.RunFrames(30);
+			Assert.False(mail.gameObject.activeSelf);
+			Assert.True(groups.gameObject.activeSelf);
+
+			// The compose panel with a draft asks first; once confirmed the draft goes.
+			UICamera.Click(groups.transform.Find("WriteBtn").gameObject);
+			run.RunFrames(2);
+			MailSend send = (MailSend)WorldUIMain.Instance.uiPanelStack.Peek().MyComp;
+			send.SubLab.value = "Hi";
+			UICamera.Click(send.transform.Find("CloseBtn").gameObject);
+			Transform camera = NGUITools.FindCameraForLayer(LayerMask.NameToLayer("MyUI")).transform;
+			UICamera.Click(camera.GetChild(camera.childCount - 1).Find("OKBtn").gameObject);
+			run.RunFrames(30);
+			Assert.False(send.gameObject.activeSelf);
+			Assert.Equal(string.Empty, Game.MailMgr.MailSendSub);
+
+			UICamera.Click(groups.transform.Find("CloseBtn").gameObject);
+			run.RunFrames(30);
+			Assert.False(groups.gameObject.activeSelf);
 			Assert.Empty(Engine.Exceptions);
 		}
 	}
@@ -169,7 +208,7 @@ public class MailTests
 		{
 			MailUI mail = OpenGroup(run);
 			MailList row = Rows(mail)[1];
-			mail.OnClickGetAllReward();
+			Tap(mail, "GetAllBtn");
 			Assert.True(run.RunUntil(() => !row.HaveReward));
 			C2SMailIds asked = run.Request<C2SMailIds>(C2S_ActionEnumEnum.C2S_MAIL_MULTIPLE_REWARD);
 			Assert.Equal(new List<long> { 12 }, asked.ids);
@@ -194,7 +233,7 @@ public class MailTests
 			MailUI mail = OpenGroup(run);
 			GameRun.WithMessages(shown =>
 			{
-				mail.OnClickGetAllReward();
+				Tap(mail, "GetAllBtn");
 				mail.OnClickOpenAllBtn();
 				Assert.Equal(new List<int> { -127037, -127038 }, shown);
 			});
@@ -227,12 +266,12 @@ public class MailTests
 
 			// The unread 11 and 12 are read first (opened, reward claimed).
 			UICamera.Click(rows[0].gameObject);
-			mail.OnClickGetAllReward();
+			Tap(mail, "GetAllBtn");
 			Assert.True(run.RunUntil(() => rows[0].MailState == 1 && rows[1].MailState == 1));
 
 			// One: mail 13 is ticked and deleted once confirmed.
 			UICamera.Click(rows[2].GouXuanToggle.gameObject);
-			mail.OnClickDeleteMailBtn();
+			Tap(mail, "DeleteBtn");
 			ClickOK(run);
 			Assert.Equal(new List<long> { 13 }, ServerDeletes(run, 1));
 			Assert.True(run.RunUntil(() => !rows[2].gameObject.activeSelf));
@@ -241,7 +280,7 @@ public class MailTests
 			// All: the other two are ticked together; the emptied group is dropped and its list
 			// closes.
 			mail.OnClickSeleteAllBtn();
-			mail.OnClickDeleteMailBtn();
+			Tap(mail, "DeleteBtn");
 			ClickOK(run);
 			Assert.Equal(new List<long> { 11, 12 }, ServerDeletes(run, 2));
 			Assert.True(run.RunUntil(() => !Game.MailMgr.CheckGroupListContainKey(1, 0)));
@@ -260,7 +299,7 @@ public class MailTests
 			UICamera.Click(Rows(mail)[0].GouXuanToggle.gameObject);
 			GameRun.WithMessages(shown =>
 			{
-				mail.OnClickDeleteMailBtn();
+				Tap(mail, "DeleteBtn");
 				Assert.Equal(new List<int> { -11215 }, shown);
 			});
 			run.RunFrames(10);

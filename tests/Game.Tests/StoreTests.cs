@@ -12,22 +12,25 @@ using Xunit;
 public class StoreTests
 {
 	/// <summary>
-	/// Opens the store as the shop building does.
+	/// A tap on the store's plot, once the server has unlocked the store (role data 126).
 	/// </summary>
 	static StoreUI OpenStore(GameRun run)
 	{
-		StoreUI store = (StoreUI)WorldUIMain.Instance.OpenCommonUIPanelBase("Prefabs/Store/StoreUI", 0);
-		store.Init();
+		PBRoleData unlocked = new PBRoleData();
+		unlocked.type = 126;
+		unlocked.value = 1;
+		run.Push(S2C_ActionEnumEnum.S2C_DATA_COUNT_RESP, unlocked);
+		CityTests.Tap(run, 17);
 		run.RunFrames(3);
-		return store;
+		return WorldUIMain.Instance.CenterCityUI.GetComponentInChildren<StoreUI>();
 	}
 
 	/// <summary>
-	/// Opens the item window from the store's resource button, on box 12.
+	/// A tap on one of the store's resource buttons: the item window (the oil button's on box 12).
 	/// </summary>
-	static ItemCommon OpenItemWindow(GameRun run)
+	static ItemCommon OpenItemWindow(GameRun run, StoreUI store, string button = "OilBtn")
 	{
-		OpenStore(run).ClickEle();
+		UICamera.Click(store.transform.Find(button).gameObject);
 		run.RunFrames(3);
 		return WorldUIMain.Instance.CenterCityUI.GetComponentInChildren<ItemCommon>();
 	}
@@ -88,6 +91,11 @@ public class StoreTests
 			Assert.Equal("Item 2002 name", row.NameLab.text);
 			Assert.Equal("50", row.PriceLab.text);
 			Assert.True(row.PriceObj.activeSelf);
+
+			// The resource buttons open the item window on their resource's items: electricity
+			// (box 13), uranium (box 16).
+			Assert.Equal(new List<int> { 2003 }, RowIds(OpenItemWindow(run, store, "EleBtn").ItemParents));
+			Assert.Equal(new List<int> { 2004 }, RowIds(OpenItemWindow(run, store, "UBtn").ItemParents));
 			Assert.Empty(Engine.Exceptions);
 		}
 	}
@@ -236,9 +244,9 @@ public class StoreTests
 			got.num = 1;
 			run.Push(S2C_ActionEnumEnum.S2C_ITEM_UPDATE_RESP, got);
 			Assert.True(run.RunUntil(() => Game.ItemsMgr.ItemOwnCount(2001) == 1));
-			// The store's resource button opens the item window on box 12: the owned 2001 to use,
-			// then 2002 on sale.
-			ItemCommon window = OpenItemWindow(run);
+			// The store's oil button opens the item window on box 12: the owned 2001 to use, then
+			// 2002 on sale.
+			ItemCommon window = OpenItemWindow(run, OpenStore(run));
 			Assert.Equal(new List<int> { 2001, 2002 }, RowIds(window.ItemParents));
 			ItemInfo owned = Row(window.ItemParents, 2001);
 			Assert.Equal("ClickUseItem", owned.FunctionName);
@@ -270,7 +278,7 @@ public class StoreTests
 			CvJobs.Item(run, 2001, 3);
 			Assert.True(run.RunUntil(() => Game.ItemsMgr.ItemOwnCount(2001) == 3));
 			// More than one owned of a quick-use item: the count window opens at all of them.
-			UICamera.Click(Row(OpenItemWindow(run).ItemParents, 2001).ActionBtn);
+			UICamera.Click(Row(OpenItemWindow(run, OpenStore(run)).ItemParents, 2001).ActionBtn);
 			run.RunFrames(2);
 			ItemUseMoreUI more = CvJobs.Find<ItemUseMoreUI>();
 			Assert.Equal("3/3", more.CountLab.text);
@@ -399,7 +407,7 @@ public class StoreTests
 		using (GameRun run = new GameRun())
 		{
 			Engine.Exceptions.Clear();
-			ItemCommon window = OpenItemWindow(run);
+			ItemCommon window = OpenItemWindow(run, OpenStore(run));
 			ItemInfo onSale = Row(window.ItemParents, 2002);
 			// Role data 209 is 0: no confirmation.
 			UICamera.Click(onSale.ActionBtn);
