@@ -140,8 +140,8 @@ namespace Player
 
 		/// <summary>
 		/// The login reward tile's four digit sprites and claim button, the daily activity's three
-		/// rows of tasks, and the close buttons of the login reward panel, the reward preview and
-		/// the online reward pop-up.
+		/// rows of tasks, an event detail's ranking tab, history and all prizes buttons, and the
+		/// close buttons of the login reward panel, the reward preview and the online reward pop-up.
 		/// </summary>
 		static void ActivityPrefabs()
 		{
@@ -155,6 +155,13 @@ namespace Player
 			{
 				ActiveDailyUI ui = prefab.GetComponent<ActiveDailyUI>();
 				ui.Rows = Objects(ui, "Row", 3);
+			};
+			Engine.PrefabSetups[GameAssetCache.ActivityDetailPath] = delegate (GameObject prefab)
+			{
+				ActivityDetail detail = prefab.GetComponent<ActivityDetail>();
+				Wire(detail.EventRankingBtn.gameObject, detail, "ClickEventRank");
+				Wire(prefab.transform.Find("HistroyBtn").gameObject, detail, "OnClickHistroyBtn");
+				Wire(prefab.transform.Find("AllPrizesBtn").gameObject, detail, "OnClickAllPrizesBtn");
 			};
 			Engine.PrefabSetups["Prefabs/LoginReward/LoginRewardUI"] = delegate (GameObject prefab)
 			{
@@ -257,10 +264,11 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The pirate finder's four row backgrounds; the wonder panel's three button layouts (3, 4
-		/// and 5 slots) and its button prefab, whose tap opens the button's screen; the wonder
-		/// reward screen's five tiers; the cross-server screen's three zone buttons and join
-		/// button, and its detail's three rows of the player's neighbourhood.
+		/// The pirate finder's four row backgrounds and its row's go button; the wonder panel's
+		/// three button layouts (3, 4 and 5 slots) and its button prefab, whose tap opens the
+		/// button's screen; the wonder reward screen's five tiers; the cross-server screen's three
+		/// zone buttons, join, ranking and history buttons, and its detail's three rows of the
+		/// player's neighbourhood.
 		/// </summary>
 		static void WorldPrefabs()
 		{
@@ -268,6 +276,10 @@ namespace Player
 			{
 				PirateFindUI ui = prefab.GetComponent<PirateFindUI>();
 				ui.Back = Objects(ui, "Back", 4);
+			};
+			Engine.PrefabSetups[GameAssetCache.PirateFindItemPath] = delegate (GameObject prefab)
+			{
+				Wire(prefab.transform.Find("GoBtn").gameObject, prefab.GetComponent<PirateFindItem>(), "GoToPirate");
 			};
 			Engine.PrefabSetups["Prefabs/Miracle/WorldMiralceUI"] = delegate (GameObject prefab)
 			{
@@ -303,6 +315,8 @@ namespace Player
 				Wire(ui.CompetitionAreaBtns[2].gameObject, ui, "ClickT3Btn");
 				ui.TransFerBtnBgs = Slots<UISprite>(ui.TransFerBtn, "Bg", 1);
 				Wire(ui.TransFerBtn.gameObject, ui, "ClickTransferBtn");
+				Wire(prefab.transform.Find("RankBtn").gameObject, ui, "ClickRank");
+				Wire(prefab.transform.Find("HistroyBtn").gameObject, ui, "ClickHistroy");
 			};
 			Engine.PrefabSetups["Prefabs/CrossServer/CrossServerDetail"] = delegate (GameObject prefab)
 			{
@@ -423,9 +437,10 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The pay buttons: a gold package's, a charge activity's, a promotion row's; the promotion
-		/// panel's four tabs, its invest plan's buy button and its cost rank's rank button; and the
-		/// cost ranking's list, a vertical scroll view with four rows to wrap.
+		/// The pay buttons: a gold package's, a charge activity's, a promotion row's, the full-screen
+		/// offer's (and its close button) and the month card offer's; the promotion panel's four
+		/// tabs, its invest plan's buy button and its cost rank's rank button; and the cost
+		/// ranking's list, a vertical scroll view with four rows to wrap.
 		/// </summary>
 		static void PayPrefabs()
 		{
@@ -438,6 +453,16 @@ namespace Player
 			{
 				PayActivity pay = prefab.GetComponent<PayActivity>();
 				Wire(pay.PayBtn.gameObject, pay, "Btn_Pay");
+			};
+			Engine.PrefabSetups[GameAssetCache.PayPopupPayUIFullScreen] = delegate (GameObject prefab)
+			{
+				FullScreenPop offer = prefab.GetComponent<FullScreenPop>();
+				Wire(offer.PayBtn.gameObject, offer, "Btn_Pay");
+				Wire(prefab.transform.Find("CloseBtn").gameObject, offer, "Btn_ClickClosePayToPopup");
+			};
+			Engine.PrefabSetups[GameAssetCache.PayMonthRewardUIStr] = delegate (GameObject prefab)
+			{
+				Wire(prefab.transform.Find("PayBtn").gameObject, prefab.GetComponent<PayMonthRewardUI>(), "OnClickPayBtn");
 			};
 			Engine.PrefabSetups["Prefabs/Pay/PayActivityPanelEntry"] = delegate (GameObject prefab)
 			{
@@ -493,7 +518,8 @@ namespace Player
 
 		/// <summary>
 		/// The task button holds the task list (hidden until the button is clicked), whose reward
-		/// button opens the group's claim box; the claim box's button claims.
+		/// button opens the group's claim box; the claim box's button claims, its close button
+		/// closes it.
 		/// </summary>
 		static void TaskPrefabs()
 		{
@@ -511,6 +537,7 @@ namespace Player
 			{
 				ActiveDailyReward reward = prefab.GetComponent<ActiveDailyReward>();
 				reward.GetBtn.onClick.Add(new EventDelegate(reward, "GetReward"));
+				Wire(prefab.transform.Find("CloseBtn").gameObject, reward, "Close");
 			};
 		}
 
@@ -753,13 +780,14 @@ namespace Player
 
 		/// <summary>
 		/// The main screen's buttons: the login reward, the promotions, the timed pay offer, the
-		/// tasks, the power (a tap opens the power screen), the world's search, the mail, More and
-		/// wonder entries, and the chat.
+		/// tasks, the power (a tap opens the power screen), the world's search and mini map, the
+		/// mail, More, daily activity and wonder entries, and the chat.
 		/// </summary>
 		static void BuildMainScreen(GameObject main)
 		{
 			WorldUIMain host = main.GetComponent<WorldUIMain>();
 			Wire(host.WorldTopUI.transform.Find("SearchBtn").gameObject, host, "OnSearch");
+			Wire(host.WorldTopUI.transform.Find("LittleDiTuBtn").gameObject, host, "OnLittleDiTu");
 			LoginRewardBtn login = main.transform.Find("LoginRewardBtn").gameObject.AddComponent<LoginRewardBtn>();
 			Wire(login.gameObject, login, "ClickLoginReward");
 			PromotePay promote = main.transform.Find("PromotePay").gameObject.AddComponent<PromotePay>();
@@ -773,6 +801,7 @@ namespace Player
 			// button goes to the wonder.
 			Wire(host.BottomUI.transform.Find("MailBtn").gameObject, host, "OpenMailPanel");
 			main.transform.Find("MoreBtn").GetComponent<UIButton>().onClick.Add(new EventDelegate(delegate { host.OpenCommonUIPanelBase(GameAssetCache.MorePanel); }));
+			main.transform.Find("ActiveDailyBtn").GetComponent<UIButton>().onClick.Add(new EventDelegate(delegate { host.OpenCommonUIPanelBase("Prefabs/ActiveDaily/ActiveDailyUI"); }));
 			MinMiracleEnterUI wonder = main.transform.Find("MinMiracleEnterUI").gameObject.AddComponent<MinMiracleEnterUI>();
 			Wire(wonder.MiracleBtn, wonder, "OnClickMiracle");
 			BuildChat(host.chatui);

@@ -161,18 +161,18 @@ public class ActivityTests
 			Assert.Equal("Item 1001 name\n× 2", detail.prize1.text);
 			AssertCountdown("Ends in ", 83 * 3600, detail.CountDownLable.text);
 
-			detail.ClickEventRank();
+			UICamera.Click(detail.EventRankingBtn.gameObject);
 			run.RunUntil(() => detail.MyRankLab.text == "My rank:2");
 			Assert.Equal("My rank:2", detail.MyRankLab.text);
 
-			detail.OnClickHistroyBtn();
+			UICamera.Click(detail.transform.Find("HistroyBtn").gameObject);
 			run.RunUntil(() => Find<ActivityHistroyDetai>() != null && Find<ActivityHistroyDetai>().RanktableOb.GetComponentsInChildren<ActivityHistroyItem>().Length > 1);
 			ActivityHistroyItem[] history = Find<ActivityHistroyDetai>().RanktableOb.GetComponentsInChildren<ActivityHistroyItem>();
 			Assert.Equal("Event 1 name", history[0].TypeNameLab.text);
 			Assert.Equal("Ann", history[1].PlayerNameLab.text);
 			Assert.Equal("700", history[1].PlayerPointLab.text);
 
-			detail.OnClickAllPrizesBtn();
+			UICamera.Click(detail.transform.Find("AllPrizesBtn").gameObject);
 			ActivityRewardInformation prizes = Find<ActivityRewardInformation>();
 			// A title and a reward row for each rank range.
 			Assert.Equal(4, prizes.Table.transform.childCount);
@@ -201,7 +201,9 @@ public class ActivityTests
 	{
 		using (GameRun run = Start(MondayOne, Answer(30601, "PBInt", "{ \"value\": 1 }")))
 		{
-			ActiveDailyUI ui = (ActiveDailyUI)WorldUIMain.Instance.OpenCommonUIPanelBase("Prefabs/ActiveDaily/ActiveDailyUI");
+			// The main screen's daily activity button.
+			UICamera.Click(WorldUIMain.Instance.transform.Find("ActiveDailyBtn").gameObject);
+			ActiveDailyUI ui = Find<ActiveDailyUI>();
 			S2CAnimateInfo info = new S2CAnimateInfo { lef_time = 3600 };
 			info.scores.AddRange(new[] { Kv(1, 30), Kv(2, 15), Kv(3, 4), Kv(4, 1) });
 			info.boxes.AddRange(new[] { Kv(1, 0), Kv(2, 0), Kv(3, 0), Kv(4, 0) });
@@ -214,13 +216,21 @@ public class ActivityTests
 			Assert.True(ui.Rows[1].activeSelf);
 			Assert.False(ui.Rows[2].activeSelf);
 			Assert.Contains("00:59:5", ui.RefreshLab.text);
-			ActiveDailyScoreItem first = Array.Find(ui.ScoreParent.GetComponentsInChildren<ActiveDailyScoreItem>(), c => c.TargetScore == 20);
+			ActiveDailyScoreItem[] chests = ui.ScoreParent.GetComponentsInChildren<ActiveDailyScoreItem>();
+			ActiveDailyScoreItem first = Array.Find(chests, c => c.TargetScore == 20);
 			Assert.Equal(2, first.State);
 
-			UICamera.Click(first.gameObject);
+			// A chest not reached shows its rewards, with the claim off; its close button closes it.
+			UICamera.Click(Array.Find(chests, c => c.TargetScore == 60).gameObject);
 			ActiveDailyReward reward = Find<ActiveDailyReward>();
+			Assert.False(reward.GetBtn.isEnabled);
+			UICamera.Click(reward.transform.Find("CloseBtn").gameObject);
+			Assert.False(reward.gameObject.activeSelf);
+
+			UICamera.Click(first.gameObject);
+			reward = Find<ActiveDailyReward>();
 			Assert.True(reward.GetBtn.isEnabled);
-			reward.GetReward();
+			UICamera.Click(reward.GetBtn.gameObject);
 			run.RunUntil(() => first.State == 1);
 
 			Assert.Equal(1, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_ANIMATE_RECEIVE).value);
@@ -268,9 +278,8 @@ public class ActivityTests
 			Assert.True(day2.CanGetBtn.activeSelf);
 			AssertCountdown("", 18 * 3600, day2.CountDownLabel.text);
 
-			// A day not due yet claims nothing.
-			ui.ItemParent.transform.Find("LoginReward03").GetComponent<LoginRewardItem>().ClickFreeGetBtn();
-			Assert.False(run.Sent(C2S_ActionEnumEnum.C2S_CONTINUE_REWARD_REWARD));
+			// A day not due yet has no claim button.
+			Assert.False(ui.ItemParent.transform.Find("LoginReward03").GetComponent<LoginRewardItem>().CanGetBtn.activeSelf);
 
 			UICamera.Click(day2.CanGetBtn);
 			run.RunUntil(() => Game.LoginRewardMgr.LastRewardDay == 2);
@@ -374,7 +383,7 @@ public class ActivityTests
 			Assert.True(offer.gameObject.activeSelf);
 			Assert.True(Game.PopupControlMgr.NowOpen);
 
-			offer.Btn_ClickClosePayToPopup();
+			UICamera.Click(offer.transform.Find("CloseBtn").gameObject);
 			run.RunFrames(3);
 			Assert.False(offer.gameObject.activeSelf);
 			Assert.False(Game.PopupControlMgr.NowOpen);

@@ -143,7 +143,7 @@ public class CrossServerTests
 			CrossServerUI ui = OpenFromActivityList(run);
 			run.RunUntil(() => ui.ScoreObj.activeSelf);
 
-			ui.ClickRank();
+			UICamera.Click(ui.transform.Find("RankBtn").gameObject);
 			CrossServerDetail detail = ActivityTests.Find<CrossServerDetail>();
 			run.RunUntil(() => detail.table.transform.childCount == 4);
 			Assert.Equal(3, run.Request<PBIntKeyValue>(C2S_ActionEnumEnum.C2S_UNIVERSE_WAR_RANKING).key);
@@ -155,7 +155,7 @@ public class CrossServerTests
 			Assert.Equal("Bob", detail.table.transform.GetChild(3).GetComponent<WorldBossHistroyItem>().Dec2.text);
 
 			// The records list the past wars; the latest one's top opens at once.
-			ui.ClickHistroy();
+			UICamera.Click(ui.transform.Find("HistroyBtn").gameObject);
 			ActivityHistroyDetai history = ActivityTests.Find<ActivityHistroyDetai>();
 			run.RunUntil(() => history.RanktableOb.transform.childCount == 2);
 			ActivityHistroyItem[] rows = history.RanktableOb.GetComponentsInChildren<ActivityHistroyItem>();

@@ -11,7 +11,7 @@ using Xunit;
 
 /// <summary>
 /// Issue 11, pay: the pay screen, purchases through the store's billing stand-in and the game's
-/// verify server, and the pay activity panels.
+/// verify server, the pay activity panels and the main screen's timed offer.
 /// </summary>
 [Collection("Engine")]
 public class PayTests
@@ -56,7 +56,7 @@ public class PayTests
 			S2CPayReward pay = new S2CPayReward();
 			pay.id = 1001 + 1000 * i; pay.goodsId = goods[i]; pay.specialGoods = 3 * i; pay.getgold = 500 - 200 * i;
 			pay.rewardOrder = i; pay.pay = "4.99"; pay.payShould = "2"; pay.rewardStatus = "2904"; pay.res = "1";
-			pay.bornTime = "0"; pay.reward = "90001:5"; pay.startingTime = "2000/01/01 00:00:00"; pay.rewardTs = "2099/01/01 00:00:00";
+			pay.bornTime = "0"; pay.rewardText = "0"; pay.reward = "90001:5"; pay.startingTime = "2000/01/01 00:00:00"; pay.rewardTs = "2099/01/01 00:00:00";
 			list.payReward.Add(pay);
 		}
 		Push(run, S2C_ActionEnumEnum.S2C_CHARGE_PAY_REWARD, list, () => Game.PayMsg.PayRewardList.Count == 2);
@@ -322,6 +322,64 @@ public class PayTests
 			Push(run, S2C_ActionEnumEnum.S2C_CHARGE_THROUGH_CARGO, cargo, () => verify.Posts.Count == 3 && Pay.PayCheckGoogleMgr.PayCheckList.Count == 0);
 			Assert.Equal(kept.PurchaseData, verify.Posts[2]["signedData"]);
 			Assert.Equal(charged + 4.99f + 4.99f, Singleton<Game>.Instance.ClientRoleInfo.total_charge);
+			Assert.Empty(Engine.Exceptions);
+		}
+	}
+
+	/// <summary>
+	/// The server names payId as the main screen's timed offer (FullScreenReward asks when the
+	/// charge activities come).
+	/// </summary>
+	static string Offer(int payId)
+	{
+		return "{" + Answer(50201, 50201, "PBInt", "{ \"value\": " + payId + " }") + "}";
+	}
+
+	/// <summary>
+	/// The charge activities come, the main screen's offer button shows the offer payId, and a
+	/// tap on it opens the offer.
+	/// </summary>
+	static void TapOffer(GameRun run, int payId)
+	{
+		PushChargeActivities(run);
+		FullScreenReward offer = UnityEngine.Object.FindObjectOfType<FullScreenReward>();
+		Assert.True(run.RunUntil(() => offer.payID == payId && offer.rewardBtn.activeSelf));
+		Tap(offer.rewardBtn);
+	}
+
+	[Fact]
+	public void TheMainScreensOfferOpensFullScreenAndItsPayButtonAsksTheServer()
+	{
+		FreshStart();
+		using (GameRun run = new GameRun(Offer(1001)))
+		{
+			Engine.Exceptions.Clear();
+			TapOffer(run, 1001);
+			FullScreenPop offer = UnityEngine.Object.FindObjectOfType<FullScreenPop>();
+			Assert.Equal("$4.99", offer.PriceText.text);
+			Assert.Equal("$9.98", offer.oldPriceText.text);
+
+			Tap(offer.PayBtn.gameObject);
+			Assert.Equal(1001, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_CHARGE_CHECK).value);
+			Assert.False(offer.PayBtn.isEnabled);
+			Assert.Empty(Engine.Exceptions);
+		}
+	}
+
+	[Fact]
+	public void TheMainScreensMonthCardOfferBuysTheCardFromTheStore()
+	{
+		FreshStart();
+		using (GameRun run = new GameRun(Offer(2001)))
+		{
+			Engine.Exceptions.Clear();
+			TapOffer(run, 2001);
+			PayMonthRewardUI card = UnityEngine.Object.FindObjectOfType<PayMonthRewardUI>();
+			Assert.Equal("9,300", card.TotalGoldLabel.text);
+
+			Tap(card.transform.Find("PayBtn").gameObject);
+			Assert.True(run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_CHARGE_THROUGH_CARGO)));
+			Assert.Equal("pay.month.202.1", SdkforWin.GoodsID);
 			Assert.Empty(Engine.Exceptions);
 		}
 	}

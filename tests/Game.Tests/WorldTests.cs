@@ -389,8 +389,11 @@ public class WorldTests
 			Assert.Equal(Distance(103, 100), slots[1].Dis.text);
 			Assert.Equal(string.Empty, slots[2].Dis.text);
 
-			slots[0].GoToPirate();
+			UICamera.Click(slots[0].transform.Find("GoBtn").gameObject);
 			run.RunFrames(20);
+			// The map has moved to the camp.
+			Assert.Equal(Unit(106, 100).x, World.Instance.GetCurrentUnitX());
+			Assert.Equal(Unit(106, 100).y, World.Instance.GetCurrentUnitY());
 			UICamera.Click(Land(106, 100).worldLandObj.gameObject);
 			UICamera.Click(World.Instance.GetComponentInChildren<WorldRseInfoObj>(true).AttackBtn);
 			run.RunFrames(5);
@@ -624,6 +627,22 @@ public class WorldTests
 			Assert.Equal(Unit(150, 160).x, World.Instance.GetCurrentUnitX());
 			Assert.Equal(Unit(150, 160).y, World.Instance.GetCurrentUnitY());
 			Assert.Equal(0, WorldUIMain.Instance.GetWindowCount());
+			NoExceptions();
+		}
+	}
+
+	[Fact]
+	public void TheMiniMapButtonShowsTheCityOnTheMiniMapAndZoomsTheWorldOut()
+	{
+		using (GameRun run = InWorld())
+		{
+			UICamera.Click(WorldUIMain.Instance.WorldTopUI.transform.Find("LittleDiTuBtn").gameObject);
+			run.RunFrames(2);
+			WorldLittleDiTuUI map = WorldLittleDiTuUI.Instance;
+			Assert.True(map.gameObject.activeInHierarchy);
+			// The city at (100,100) on the 512-pixel picture of the 1024 lands.
+			Assert.Equal(new Vector3(-206, -206, 0), map.MyCityMark.transform.localPosition);
+			Assert.Equal(World.Instance.CameraSizeSmall, World.Instance.WorldCamera.orthographicSize);
 			NoExceptions();
 		}
 	}
