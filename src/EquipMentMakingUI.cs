@@ -1,21 +1,33 @@
 using UnityEngine;
 
 /// <summary>
-/// The recipe screen of the forge: picking a recipe (an EquipmentMake row, whose id is also the
-/// equipment's) shows what it needs (MaterialItemList reads LineRow); Craft hands the recipe to
-/// EquipmentMgr and opens the forge (EquipmentComBinUI), which takes it.
+/// The recipe screen of the forge: it lists the EquipmentMake recipes (RecipeGrid); picking a
+/// recipe (an EquipmentMake row, whose id is also the equipment's) shows what it needs
+/// (MaterialItemList reads LineRow); Craft hands the recipe to EquipmentMgr and opens the forge
+/// (EquipmentComBinUI), which takes it.
 /// </summary>
 public class EquipMentMakingUI : ComponentBase
 {
 	public GameObject MaterialParent;
 	public UITexture EquipIcon;
 	public UILabel EquipNameLabel;
+	public UIGrid RecipeGrid;
 
 	/// <summary>
 	/// The recipe row picked, read by the material list.
 	/// </summary>
 	public static ExlRow LineRow;
 	private int _EquipId;
+
+	void Start()
+	{
+		GameObject prefab = GameAssetCache.LoadPrefab(GameAssetCache.EquipMentMakingListUI, false, true, true) as GameObject;
+		for (int i = 0; i < ExlDataMgr.EquipmentMake.GetRowCount(); i++)
+		{
+			NGUITools.AddChild(RecipeGrid.gameObject, prefab).GetComponent<EquipMentMakingItemListUI>().Init(this, (int)ExlDataMgr.EquipmentMake.GetRowByIndex(i).GetRowField(0));
+		}
+		RecipeGrid.Reposition();
+	}
 
 	public void SelectRecipe(int equipId)
 	{

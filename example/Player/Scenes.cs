@@ -102,8 +102,9 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The forge: the recipe screen's craft and close buttons, and the close buttons of the
-		/// equipment's and the material's detail windows.
+		/// The forge: the recipe screen's craft and close buttons and its recipe row, whose tap picks
+		/// the recipe; the forge's normal and instant craft, info and more-info buttons; and the
+		/// close buttons of the equipment's and the material's detail windows.
 		/// </summary>
 		static void EquipmentPrefabs()
 		{
@@ -112,6 +113,18 @@ namespace Player
 				EquipMentMakingUI making = prefab.GetComponent<EquipMentMakingUI>();
 				Wire(prefab.transform.Find("CraftBtn").gameObject, making, "ClickCraft");
 				Wire(prefab.transform.Find("CloseBtn").gameObject, making, "ClickClose");
+			};
+			Engine.PrefabSetups[GameAssetCache.EquipMentMakingListUI] = delegate (GameObject prefab)
+			{
+				Wire(prefab, prefab.GetComponent<EquipMentMakingItemListUI>(), "ClickRecipe");
+			};
+			Engine.PrefabSetups["Prefabs/EquipMentUI/EquipMentComBinUI"] = delegate (GameObject prefab)
+			{
+				EquipmentComBinUI forge = prefab.GetComponent<EquipmentComBinUI>();
+				Wire(forge.RightBtn.gameObject, forge, "ClickNormalCraft");
+				Wire(forge.LeftBtn.gameObject, forge, "ClickNowCraft");
+				Wire(prefab.transform.Find("InfoBtn").gameObject, forge, "ClickInfo");
+				Wire(prefab.transform.Find("MoreInfoBtn").gameObject, forge, "ClickMoreInformation");
 			};
 			Engine.PrefabSetups["Prefabs/EquipMentUI/EquipMentInforMation"] = delegate (GameObject prefab)
 			{
@@ -754,7 +767,7 @@ namespace Player
 		/// <summary>
 		/// The main screen's buttons: the login reward, the promotions, the timed pay offer, the
 		/// tasks, the power (a tap opens the power screen), the world's search, the mail, More and
-		/// wonder entries, and the chat.
+		/// wonder entries, the forge's recipe screen, and the chat.
 		/// </summary>
 		static void BuildMainScreen(GameObject main)
 		{
@@ -775,6 +788,7 @@ namespace Player
 			main.transform.Find("MoreBtn").GetComponent<UIButton>().onClick.Add(new EventDelegate(delegate { host.OpenCommonUIPanelBase(GameAssetCache.MorePanel); }));
 			MinMiracleEnterUI wonder = main.transform.Find("MinMiracleEnterUI").gameObject.AddComponent<MinMiracleEnterUI>();
 			Wire(wonder.MiracleBtn, wonder, "OnClickMiracle");
+			main.transform.Find("ForgeBtn").GetComponent<UIButton>().onClick.Add(new EventDelegate(delegate { host.OpenWindowsBase(GameAssetCache.EquipMentMakingUI); }));
 			BuildChat(host.chatui);
 		}
 

@@ -540,23 +540,58 @@ public class CarrierTests
 		}
 	}
 
+	/// <summary>
+	/// The main screen's forge button, the recipe screen's first recipe row and its craft button,
+	/// which opens the forge.
+	/// </summary>
+	static EquipmentComBinUI OpenForge(GameRun run)
+	{
+		UICamera.Click(WorldUIMain.Instance.transform.Find("ForgeBtn").gameObject);
+		run.RunFrames(5);
+		EquipMentMakingUI making = CvJobs.Find<EquipMentMakingUI>();
+		EquipMentMakingItemListUI recipe = making.RecipeGrid.GetComponentInChildren<EquipMentMakingItemListUI>();
+		Assert.Equal("Equipment 1001 name", recipe.NameLabel.text);
+		UICamera.Click(recipe.gameObject);
+		Assert.Equal("Equipment 1001 name", making.EquipNameLabel.text);
+		UICamera.Click(making.transform.Find("CraftBtn").gameObject);
+		return CvJobs.Find<EquipmentComBinUI>();
+	}
+
 	[Fact]
 	public void EquipmentIsCombinedFromARecipe()
 	{
 		string world = CvJobs.World("{'11110': [ {'id': 11102, 'type': 'PBItem', 'body': {'item_id': 801, 'num': 1, 'equip': {'equip_id': 1001, 'level': 1, 'quality': 1}}} ]}");
 		using (GameRun run = new GameRun(world))
 		{
-			EquipMentMakingUI making = (EquipMentMakingUI)WorldUIMain.Instance.OpenWindowsBase(GameAssetCache.EquipMentMakingUI);
-			making.SelectRecipe(1001);
-			Assert.Equal("Equipment 1001 name", making.EquipNameLabel.text);
-			UICamera.Click(making.transform.Find("CraftBtn").gameObject);
-			EquipmentComBinUI forge = CvJobs.Find<EquipmentComBinUI>();
-			forge.ClickNormalCraft();
+			// The recipe costs 1,000 silver.
+			CvJobs.Resource(run, S2C_ActionEnumEnum.S2C_URANIUM_RESP, 1000);
+			EquipmentComBinUI forge = OpenForge(run);
+			UICamera.Click(forge.transform.Find("InfoBtn").gameObject);
+			Assert.Equal("Equipment 1001 name", forge.GetComponentInChildren<EquipMentInforMation>().NameLabel.text);
+			UICamera.Click(forge.transform.Find("MoreInfoBtn").gameObject);
+			Assert.Equal("Forge help text", CvJobs.Find<CommonMoreInfoUI>().ContentLabel.text);
+			UICamera.Click(forge.RightBtn.gameObject);
 			run.RunUntil(() => Game.EquipmentMgr.EquipmentList.Count == 1);
 			PBIntKeyValue sent = run.Request<PBIntKeyValue>(C2S_ActionEnumEnum.C2S_EQUIP_COMBINE);
 			Assert.Equal(1001, sent.key);
 			Assert.Equal(0, sent.value);
 			Assert.Equal(1001, Game.EquipmentMgr.EquipmentList[0].equip.equip_id);
+		}
+	}
+
+	[Fact]
+	public void EquipmentIsCraftedAtOnceForGold()
+	{
+		using (GameRun run = new GameRun())
+		{
+			// Lacking the recipe's 1,000 silver, the gold price covers it: 60 for the time, 10 for
+			// the silver.
+			EquipmentComBinUI forge = OpenForge(run);
+			Assert.Equal("70", forge.JinBiMoneyLab.text);
+			UICamera.Click(forge.LeftBtn.gameObject);
+			PBIntKeyValue sent = run.Request<PBIntKeyValue>(C2S_ActionEnumEnum.C2S_EQUIP_COMBINE);
+			Assert.Equal(1001, sent.key);
+			Assert.Equal(1, sent.value);
 		}
 	}
 
@@ -568,10 +603,7 @@ public class CarrierTests
 			PBAllBags held = new PBAllBags();
 			held.items.Add(new PBItem { item_id = 801, num = 1, equip = new PBEquipInfo { equip_id = 1001, level = 1, quality = 1 } });
 			run.Push(S2C_ActionEnumEnum.S2C_ROLE_EQUIP, held);
-			EquipMentMakingUI making = (EquipMentMakingUI)WorldUIMain.Instance.OpenWindowsBase(GameAssetCache.EquipMentMakingUI);
-			making.SelectRecipe(1001);
-			UICamera.Click(making.transform.Find("CraftBtn").gameObject);
-			Assert.Single(CvJobs.Find<EquipmentComBinUI>().grid.GetComponentsInChildren<EquipItemList>());
+			Assert.Single(OpenForge(run).grid.GetComponentsInChildren<EquipItemList>());
 		}
 	}
 }
