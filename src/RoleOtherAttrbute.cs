@@ -60,6 +60,11 @@ public class RoleOtherAttrbute : ComponentBase
 		panel.InitRoleTitlePanel(gameObject, _Info.title, _UserId, _RoleId, _Info.roleName);
 	}
 
+	public void Close()
+	{
+		WorldUIMain.Instance.CloseWindowsBase(this);
+	}
+
 	/// <summary>
 	/// The title the player holds now (0 for none), from the answer or from the title panel.
 	/// </summary>

@@ -379,11 +379,23 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The settings' list of blocked players: its close button.
+		/// The settings' list of blocked players: its close button; the music window's background
+		/// and music switches, and the battle call window's switch.
 		/// </summary>
 		static void MorePrefabs()
 		{
 			CloseButton<ChatBlockManage>("Prefabs/Chat/ChatBlockManage", "CloseUIWindow");
+			Engine.PrefabSetups[GameAssetCache.MusicVolumeControlPanel] = delegate (GameObject prefab)
+			{
+				MusicVolumeControlPanel music = prefab.GetComponent<MusicVolumeControlPanel>();
+				Wire(music.BgStateBgSpr.gameObject, music, "OnClickChangeBg");
+				Wire(music.MusicStateBgSpr.gameObject, music, "OnClickChangeMusic");
+			};
+			Engine.PrefabSetups[GameAssetCache.BattleVolumeControlPanel] = delegate (GameObject prefab)
+			{
+				BattleVolumeControl battle = prefab.GetComponent<BattleVolumeControl>();
+				Wire(battle.StateBgSpr.gameObject, battle, "OnClickChange");
+			};
 		}
 
 		/// <summary>
@@ -599,8 +611,9 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The role screen's three tabs (statistics, boosts, base), its photo panel with the picker
-		/// and the album button, and its hero button.
+		/// The role screen's three tabs (statistics, boosts, base), its photo (a tap opens the photo
+		/// panel, with the picker and the album button), its flag (a tap opens the flag panel, whose
+		/// OK button sends the flag chosen) and its hero button.
 		/// </summary>
 		static void RolePrefabs()
 		{
@@ -617,13 +630,20 @@ namespace Player
 				}
 				role.RolePhotoPanel.AddComponent<RolePhotoControl>();
 				role.RolePhotoNoBtns_pick.onClick.Add(new EventDelegate(role, "OnClickOpenPick"));
+				Wire(role.RoleImg.gameObject, role, "OnClickHeadDown");
+				Wire(role.FlagTexture.gameObject, role, "OnClickFlag");
 				Wire(prefab.transform.Find("MyHeroBtn").gameObject, role, "ClickMyHeroBtn");
+			};
+			Engine.PrefabSetups[GameAssetCache.RoleAttrbutFlagPanelPath] = delegate (GameObject prefab)
+			{
+				Wire(prefab.transform.Find("OkBtn").gameObject, prefab.GetComponent<RoleAttrbutFlagPanel>(), "OnClickOk");
 			};
 		}
 
 		/// <summary>
-		/// Another player's profile (the alliance lists' prefab carries the same script): the king's
-		/// title button opens the title panel, whose rows' button gives or takes back a title.
+		/// Another player's profile (the alliance lists' prefab carries the same script): its close
+		/// button, and the king's title button that opens the title panel, whose rows' button gives
+		/// or takes back a title.
 		/// </summary>
 		static void ProfilePrefabs()
 		{
@@ -631,6 +651,7 @@ namespace Player
 			{
 				RoleOtherAttrbute profile = prefab.GetComponent<RoleOtherAttrbute>();
 				Wire(profile.TitleBtn, profile, "ClickTitleBtn");
+				Wire(prefab.transform.Find("CloseBtn").gameObject, profile, "Close");
 			};
 			Engine.PrefabSetups["Prefabs/RoleAttrbutePrefab/RoleTitlePanelList"] = delegate (GameObject prefab)
 			{
@@ -639,8 +660,10 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The account window's bind button (off until the server's bind state), the account
-		/// switch's warning (hidden until shown), and the exchange code's field and button.
+		/// The account window's bind button (off until the server's bind state); the account panel's
+		/// Facebook, Twitter and switch buttons and its warning's OK button; the account switch's
+		/// Facebook, Twitter and close buttons, and its warning (hidden until shown) with its single
+		/// OK and its cancel button; and the exchange code's field and button.
 		/// </summary>
 		static void AccountPrefabs()
 		{
@@ -648,9 +671,23 @@ namespace Player
 			{
 				prefab.GetComponent<AccountUI>().bindBtn.isEnabled = false;
 			};
+			Engine.PrefabSetups[GameAssetCache.AccountUIPanelPrefab] = delegate (GameObject prefab)
+			{
+				AccountUIPanel account = prefab.GetComponent<AccountUIPanel>();
+				Wire(account.FBBoundBtn.gameObject, account, "OnClickTopBtn");
+				Wire(account.TwitterBoundBtn.gameObject, account, "OnClickTop2Btn");
+				Wire(prefab.transform.Find("SwitchBtn").gameObject, account, "OnClickSwitchBtn");
+				Wire(account.NormalBtn, account, "OnClickOKBtn");
+			};
 			Engine.PrefabSetups["Prefabs/Account/AccountSwitchPanel"] = delegate (GameObject prefab)
 			{
-				prefab.GetComponent<AccountSwitchPanel>().WarningWindows.SetActive(false);
+				AccountSwitchPanel switcher = prefab.GetComponent<AccountSwitchPanel>();
+				switcher.WarningWindows.SetActive(false);
+				Wire(prefab.transform.Find("SwitchFBBtn").gameObject, switcher, "OnClickSwitchAccount");
+				Wire(prefab.transform.Find("SwitchTwitterBtn").gameObject, switcher, "OnClickSwitchTwitterAccount");
+				Wire(switcher.ToBindBtn, switcher, "OnClickSingleOKBind");
+				Wire(switcher.WarningWindows.transform.Find("CancelBtn").gameObject, switcher, "OnClickCancelBtn");
+				Wire(prefab.transform.Find("CloseBtn").gameObject, switcher, "OnClickCloseBtn");
 			};
 			Engine.PrefabSetups["Prefabs/ExchangeCode/ExchangeCodeUI"] = delegate (GameObject prefab)
 			{

@@ -11,12 +11,11 @@ using Xunit;
 [Collection("Engine")]
 public class AccountTests
 {
+	// A tap on the More screen's account entry: the account window.
 	static AccountUIPanel OpenAccount(GameRun run)
 	{
-		AccountUIPanel account = (AccountUIPanel)WorldUIMain.Instance.OpenWindowsBase("Prefabs/Account/AccountUIPanel");
-		account.Init(0);
-		run.RunFrames(3);
-		return account;
+		ClickEntry(run, MoreTests.OpenMore(run), 10);
+		return (AccountUIPanel)WorldUIMain.Instance.uiWindowsStack.Peek().MyComp;
 	}
 
 	[Fact]
@@ -33,11 +32,11 @@ public class AccountTests
 			Assert.Equal("Bind Facebook", account.FBBoundBtnLabel.text);
 			Assert.True(account.TipLabelObj.activeSelf);
 			// The sign-in answers "not signed in": nothing is bound.
-			account.OnClickTopBtn();
+			UICamera.Click(account.FBBoundBtn.gameObject);
 			Assert.True(RoleTests.NotSent(run, C2S_ActionEnumEnum.C2S_ACCOUNT_BIND));
 
 			SignInService.SetFacebookUser("fb-token", "fb-user");
-			account.OnClickTopBtn();
+			UICamera.Click(account.FBBoundBtn.gameObject);
 			Assert.True(run.RunUntil(() => account.FBBoundBtnLabel.text == "Unbind Facebook"));
 			C2SAccountAuth bind = run.Request<C2SAccountAuth>(C2S_ActionEnumEnum.C2S_ACCOUNT_BIND);
 			Assert.Equal(4, bind.type);
@@ -48,38 +47,55 @@ public class AccountTests
 			Assert.False(account.TipLabelObj.activeSelf);
 			// Twitter is refused while Facebook is bound: its sign-in is not even asked.
 			SignInService.SetTwitterSession(new TwitterKit.Unity.TwitterSession(5, null));
-			account.OnClickTop2Btn();
+			UICamera.Click(account.TwitterBoundBtn.gameObject);
 			Assert.NotNull(SignInService.TwitterLogin());
 
-			// Switching signs in to the other account and shows the role it has.
-			account.OnClickSwitchBtn();
-			AccountSwitchPanel switcher = WorldUIMain.Instance.CenterCityUI.GetComponentsInChildren<AccountSwitchPanel>()[0];
-			SignInService.SetFacebookUser("other-token", "other-user");
-			switcher.OnClickSwitchAccount();
-			Assert.True(run.RunUntil(() => switcher.WarningWindows.activeSelf));
-			Assert.Equal("other-user", run.Request<C2SAccountAuth>(C2S_ActionEnumEnum.C2S_ACCOUNT_CHANGE).userId);
-			Assert.Equal("Server S2: Bob, level 7. Switch?", switcher.WarningDesLab.text);
-			switcher.OnClickCancelBtn();
-
 			// Unbinding asks first, then the server's answer shows the bind button again.
-			account.OnClickTopBtn();
+			UICamera.Click(account.FBBoundBtn.gameObject);
 			Assert.True(account.WarningWindows.activeSelf);
 			Assert.Equal("Unbind this account?", account.WarningDes.text);
 			Assert.True(RoleTests.NotSent(run, C2S_ActionEnumEnum.C2S_ACCOUNT_TYPE_UNBIND));
-			account.OnClickOKBtn();
+			UICamera.Click(account.NormalBtn);
 			Assert.True(run.RunUntil(() => account.FBBoundBtnLabel.text == "Bind Facebook"));
 			Assert.Equal(4, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_ACCOUNT_TYPE_UNBIND).value);
 			Assert.Equal("0", Singleton<Game>.Instance.FaceBookIsBind);
 			Assert.True(account.TipLabelObj.activeSelf);
 
 			// With nothing bound, switching only warns.
-			switcher.OnClickSwitchAccount();
+			UICamera.Click(account.transform.Find("SwitchBtn").gameObject);
+			AccountSwitchPanel switcher = (AccountSwitchPanel)WorldUIMain.Instance.uiWindowsStack.Peek().MyComp;
+			UICamera.Click(switcher.transform.Find("SwitchFBBtn").gameObject);
 			Assert.Equal("Bind an account first", switcher.WarningDesLab.text);
+			Assert.True(RoleTests.NotSent(run, C2S_ActionEnumEnum.C2S_ACCOUNT_CHANGE));
+			UICamera.Click(switcher.WarningWindows.transform.Find("CancelBtn").gameObject);
+			Assert.False(switcher.WarningWindows.activeSelf);
+			UICamera.Click(switcher.transform.Find("CloseBtn").gameObject);
+			Assert.False(switcher.gameObject.activeSelf);
+
+			// Bound again, switching signs in to the other account and shows the role it has.
+			SignInService.SetFacebookUser("fb-token", "fb-user");
+			UICamera.Click(account.FBBoundBtn.gameObject);
+			Assert.True(run.RunUntil(() => account.FBBoundBtnLabel.text == "Unbind Facebook"));
+			UICamera.Click(account.transform.Find("SwitchBtn").gameObject);
+			SignInService.SetFacebookUser("other-token", "other-user");
+			UICamera.Click(switcher.transform.Find("SwitchFBBtn").gameObject);
+			Assert.True(run.RunUntil(() => switcher.WarningWindows.activeSelf));
+			Assert.Equal("other-user", run.Request<C2SAccountAuth>(C2S_ActionEnumEnum.C2S_ACCOUNT_CHANGE).userId);
+			Assert.Equal("Server S2: Bob, level 7. Switch?", switcher.WarningDesLab.text);
+			int logins = run.Server.Received.FindAll(r => r.Code == C2S_ActionEnumEnum.C2S_LOGIN).Count;
+			UICamera.Click(switcher.ToBindBtn);
+			// The game starts again from the login, which signs in anew.
+			Assert.True(run.RunUntil(() => run.Server.Received.FindAll(r => r.Code == C2S_ActionEnumEnum.C2S_LOGIN).Count > logins, 1500));
+			Assert.True(run.RunUntil(() => WorldUIMain.Instance != null, 1500));
+			Assert.Equal("1", Singleton<Game>.Instance.FaceBookIsBind);
 			Assert.Empty(Engine.Exceptions);
+			// The next runs start as before: nothing bound, no switch to sign in anew.
+			Singleton<Game>.Instance.FaceBookIsBind = "0";
+			Singleton<Game>.Instance.IsOnClickFBAccount = false;
 		}
 	}
 
-	static void ClickEntry(GameRun run, MoreUI more, int id)
+	internal static void ClickEntry(GameRun run, MoreUI more, int id)
 	{
 		foreach (SetItemValue entry in more.table.GetComponentsInChildren<SetItemValue>())
 		{
@@ -173,19 +189,20 @@ public class AccountTests
 			using (GameRun run = new GameRun(world))
 			{
 				Engine.Exceptions.Clear();
-				MusicVolumeControlPanel music = (MusicVolumeControlPanel)WorldUIMain.Instance.OpenWindowsBase("Prefabs/MusicVolumeControl/MusicVolumeControlPanel");
-				run.RunFrames(2);
+				MoreUI more = MoreTests.OpenMore(run);
+				ClickEntry(run, more, 13);
+				MusicVolumeControlPanel music = (MusicVolumeControlPanel)WorldUIMain.Instance.uiWindowsStack.Peek().MyComp;
 				Assert.Equal("LM-zhaomukaiguan_lvdi", music.BgStateBgSpr.spriteName);
-				music.OnClickChangeBg();
-				music.OnClickChangeMusic();
+				UICamera.Click(music.BgStateBgSpr.gameObject);
+				UICamera.Click(music.MusicStateBgSpr.gameObject);
 				Assert.Equal("LM-zhaomukaiguan_huidi", music.BgStateBgSpr.spriteName);
 				Assert.Equal(0f, BackSoundMgr.Instance.BackgroudSoundRes.volume);
 				Assert.Equal(0f, BackSoundMgr.Instance.SoundRes.volume);
 
-				BattleVolumeControl battle = (BattleVolumeControl)WorldUIMain.Instance.OpenWindowsBase("Prefabs/More/BattleVolumeControlPanel");
-				run.RunFrames(2);
+				ClickEntry(run, more, 14);
+				BattleVolumeControl battle = (BattleVolumeControl)WorldUIMain.Instance.uiWindowsStack.Peek().MyComp;
 				Assert.Equal("Off", battle.StateLabal.text);
-				battle.OnClickChange();
+				UICamera.Click(battle.StateBgSpr.gameObject);
 				Assert.True(run.RunUntil(() => battle.StateLabal.text == "On"));
 				PBArg3 push = run.Request<PBArg3>(C2S_ActionEnumEnum.C2S_PUSH_NOTIFICATION);
 				Assert.Equal(208, push.arg1);
@@ -326,7 +343,7 @@ public class AccountTests
 				SdkforWin.uploadPhotoUrl = "http://127.0.0.1:" + port + "/uploadServer/uploadHeadIcon/";
 				SdkforWin.downloadPhotoUrl = "http://127.0.0.1:" + port + "/headIcons/";
 				RoleAttrbute role = RoleTests.OpenRole(run);
-				role.OnClickHeadDown();
+				UICamera.Click(role.RoleImg.gameObject);
 				Assert.True(role.RolePhotoPanel.activeSelf);
 				Assert.True(role.RolePhotoNoBtns_pick.isEnabled);
 				UICamera.Click(role.RolePhotoNoBtns_pick.gameObject);

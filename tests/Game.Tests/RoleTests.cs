@@ -7,12 +7,11 @@ using Xunit;
 [Collection("Engine")]
 public class RoleTests
 {
-	// The screen opened as the More screen's first entry opens it.
+	// A tap on the More screen's first entry: the role screen.
 	internal static RoleAttrbute OpenRole(GameRun run)
 	{
-		RoleAttrbute role = (RoleAttrbute)WorldUIMain.Instance.OpenCommonUIPanelBase("Prefabs/RoleAttrbutePrefab/RoleAttrbute", 0);
-		run.RunFrames(3);
-		return role;
+		AccountTests.ClickEntry(run, MoreTests.OpenMore(run), 1);
+		return (RoleAttrbute)WorldUIMain.Instance.uiPanelStack.Peek().MyComp;
 	}
 
 	// No request of that code reaches the server within a few frames of wall time.
@@ -89,76 +88,42 @@ public class RoleTests
 		}
 	}
 
-	// The title panel as the king's view of another player opens it (userId, roleId, name).
-	static RoleTitlePanel OpenTitles(GameRun run, GameObject owner, int heldTitle)
-	{
-		RoleTitlePanel panel = (RoleTitlePanel)WorldUIMain.Instance.OpenCommonUIPanelBase(GameAssetCache.RoleTitlePanelStr, 0);
-		panel.InitRoleTitlePanel(owner, heldTitle, 77, 7001, "Rival");
-		run.RunFrames(5);
-		return panel;
-	}
-
-	class TitleOwner : MonoBehaviour
-	{
-		public int Changed = -1;
-
-		void TitleChangeSuccess(int titleId)
-		{
-			Changed = titleId;
-		}
-	}
-
 	[Fact]
-	public void TitlesAreListedWithHoldersAndGivenAfterConfirmation()
+	public void TheFlagChosenOnTheRoleScreenIsSentAndShown()
 	{
-		string world = @"{ ""20009"": [ { ""id"": 20009, ""type"": ""S2CTitles"", ""body"": { ""titles"": [ { ""title"": 2, ""roleName"": ""Ann"", ""roleId"": 9 } ] } } ],
-			""20010"": [ { ""id"": 20010, ""type"": ""PBInt"", ""body"": { ""value"": 3 } } ] }";
+		string world = @"{ ""62010"": [ { ""id"": 62010, ""type"": ""S2CChangeCountryFlag"", ""body"": { ""nowCountryFlag"": ""FR"" } } ] }";
 		using (GameRun run = new GameRun(world))
 		{
 			Engine.Exceptions.Clear();
-			TitleOwner owner = new GameObject("Owner").AddComponent<TitleOwner>();
-			RoleTitlePanel panel = OpenTitles(run, owner.gameObject, 0);
-			Assert.True(run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_GET_TITLES)));
-			Assert.True(run.RunUntil(() => Game.MiracleMgr.GetTitleHolder(2) != null));
-			run.RunFrames(2);
-			Assert.Equal("Ann", Game.MiracleMgr.GetTitleHolder(2).roleName);
-			RoleTitlePanelList[] rows = panel.RoleTitleListParents.GetComponentsInChildren<RoleTitlePanelList>();
-			// The rows are read from index 1: the table's first title is not listed.
-			Assert.Equal(new[] { 2, 3 }, Array.ConvertAll(rows, r => r.TitleId));
-			Assert.Equal("Title 2 name(Ann)", rows[0].TitleName.text);
-			Assert.Equal("Title 3 name", rows[1].TitleName.text);
-			Assert.Equal("Give title", rows[1].TitleBtnLab.text);
-
-			rows[1].ClickSetTitleBtn();
-			Assert.True(NotSent(run, C2S_ActionEnumEnum.C2S_SET_TITLE));
-			Transform camera = NGUITools.FindCameraForLayer(LayerMask.NameToLayer("MyUI")).transform;
-			Transform box = camera.GetChild(camera.childCount - 1);
-			Assert.Equal("Confirm: Give title?", box.Find("ContentLabel").GetComponent<UILabel>().text);
-			UICamera.Click(box.Find("OKBtn").gameObject);
-			Assert.True(run.RunUntil(() => owner.Changed != -1));
-			C2SRoleTitle set = run.Request<C2SRoleTitle>(C2S_ActionEnumEnum.C2S_SET_TITLE);
-			Assert.Equal(3, set.titleId);
-			Assert.Equal(7001, set.roleId);
-			Assert.Equal("Rival", set.roleName);
-			Assert.Equal(3, owner.Changed);
-			Assert.False(panel.gameObject.activeSelf);
+			RoleAttrbute role = OpenRole(run);
+			Assert.Equal("0", role.FlagTexture.mainTexture.name);
+			UICamera.Click(role.FlagTexture.gameObject);
+			run.RunFrames(3);
+			RoleAttrbutFlagPanel panel = (RoleAttrbutFlagPanel)WorldUIMain.Instance.uiWindowsStack.Peek().MyComp;
+			RoleAttrbutFlagItem[] flags = panel.ListTable.GetComponentsInChildren<RoleAttrbutFlagItem>();
+			Assert.Equal(new[] { "Flag 0 name", "Flag 1 name", "Flag US name", "Flag GB name", "Flag FR name" }, Array.ConvertAll(flags, f => f.ContryNameLabel.text));
+			// Nothing is sent before a flag is chosen.
+			GameObject ok = panel.transform.Find("OkBtn").gameObject;
+			UICamera.Click(ok);
+			Assert.True(NotSent(run, C2S_ActionEnumEnum.C2S_CHANGE_COUNTRY_FLAG));
+			UICamera.Click(flags[4].gameObject);
+			UICamera.Click(ok);
+			Assert.Equal("FR", run.Request<PBString>(C2S_ActionEnumEnum.C2S_CHANGE_COUNTRY_FLAG).value);
+			Assert.True(run.RunUntil(() => !panel.gameObject.activeSelf));
+			Assert.Equal("FR", role.FlagTexture.mainTexture.name);
 			Assert.Empty(Engine.Exceptions);
 		}
 	}
 
-	[Fact]
-	public void ATitleAlreadyHeldIsTakenBackWithoutConfirmation()
+	// Player 6001's city on the map.
+	const string Rival = @"""20000"": [ { ""id"": 20000, ""type"": ""S2CRsses"", ""body"": { ""rsses"": [
+			{ ""point"": { ""x"": 101, ""y"": 100 }, ""type"": 5, ""level"": 4, ""roleId"": 6001, ""roleName"": ""Rival"" } ] } } ]";
+
+	// From the city to the map, where player 6001's city is shown.
+	static void GoToMap(GameRun run)
 	{
-		using (GameRun run = new GameRun())
-		{
-			RoleTitlePanel panel = OpenTitles(run, new GameObject("Owner"), 3);
-			RoleTitlePanelList[] rows = panel.RoleTitleListParents.GetComponentsInChildren<RoleTitlePanelList>();
-			Assert.Equal("Give", rows[0].TitleBtnLab.text);
-			Assert.Equal("Remove", rows[1].TitleBtnLab.text);
-			rows[1].ClickSetTitleBtn();
-			Assert.True(run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_SET_TITLE)));
-			Assert.Equal(0, run.Request<C2SRoleTitle>(C2S_ActionEnumEnum.C2S_SET_TITLE).titleId);
-		}
+		WorldUIMain.Instance.MoveCloud();
+		Assert.True(run.RunUntil(() => WorldTests.Land(101, 100) != null && WorldTests.Land(101, 100).res != null, 200));
 	}
 
 	// A tap on the city of player 6001 on the map, then on its profile button: the profile.
@@ -172,12 +137,21 @@ public class RoleTests
 		return (RoleOtherAttrbute)WorldUIMain.Instance.uiWindowsStack.Peek().MyComp;
 	}
 
+	// The king's title button on the profile: the title panel's rows.
+	static RoleTitlePanelList[] OpenTitles(GameRun run, RoleOtherAttrbute profile)
+	{
+		UICamera.Click(profile.TitleBtn);
+		run.RunFrames(5);
+		RoleTitlePanel panel = (RoleTitlePanel)WorldUIMain.Instance.uiPanelStack.Peek().MyComp;
+		return panel.RoleTitleListParents.GetComponentsInChildren<RoleTitlePanelList>();
+	}
+
 	[Fact]
 	public void AnotherPlayersProfileShowsTheServersAnswerAndTheKingGivesATitle()
 	{
-		string world = @"{ ""20000"": [ { ""id"": 20000, ""type"": ""S2CRsses"", ""body"": { ""rsses"": [
-				{ ""point"": { ""x"": 101, ""y"": 100 }, ""type"": 5, ""level"": 4, ""roleId"": 6001, ""roleName"": ""Rival"" } ] } } ],
+		string world = @"{ " + Rival + @",
 			""20003"": [ { ""id"": 20003, ""type"": ""S2COtherAttbrInfo"", ""body"": { ""roleName"": ""Rival"", ""allianceTag"": ""AB"", ""level"": 12, ""power"": 98765, ""title"": 2 } } ],
+			""20009"": [ { ""id"": 20009, ""type"": ""S2CTitles"", ""body"": { ""titles"": [ { ""title"": 2, ""roleName"": ""Rival"", ""roleId"": 6001 } ] } } ],
 			""20010"": [ { ""id"": 20010, ""type"": ""PBInt"", ""body"": { ""value"": 3 } } ] }";
 		using (GameRun run = new GameRun(world))
 		{
@@ -185,8 +159,7 @@ public class RoleTests
 			int answers = 0;
 			Action<S2COtherAttbrInfo> answered = delegate { answers++; };
 			Singleton<Game>.Instance.OtherRoleDateInfoEvt += answered;
-			WorldUIMain.Instance.MoveCloud();
-			Assert.True(run.RunUntil(() => WorldTests.Land(101, 100) != null && WorldTests.Land(101, 100).res != null, 200));
+			GoToMap(run);
 			RoleOtherAttrbute profile = OpenProfile(run);
 			PBLongKeyValue asked = run.Request<PBLongKeyValue>(C2S_ActionEnumEnum.C2S_SHOW_OTHER_ATTRIBUTE);
 			Assert.Equal(6001, asked.key);
@@ -194,25 +167,51 @@ public class RoleTests
 			Assert.Equal(new[] { "Rival", "AB", "12", "98,765", "Title 2 name" }, new[] { profile.RoleName.text, profile.AllianceTag.text, profile.LevelLab.text, profile.PowerLab.text, profile.TitleLab.text });
 			// Only the king gives titles.
 			Assert.False(profile.TitleBtn.activeSelf);
+			UICamera.Click(profile.transform.Find("CloseBtn").gameObject);
+			Assert.False(profile.gameObject.activeSelf);
 
 			run.Push(S2C_ActionEnumEnum.S2C_UPDATE_TITLE, Int(1));
 			profile = OpenProfile(run);
 			Assert.True(run.RunUntil(() => answers == 2));
-			UICamera.Click(profile.TitleBtn);
-			run.RunFrames(5);
-			RoleTitlePanel panel = (RoleTitlePanel)WorldUIMain.Instance.uiPanelStack.Peek().MyComp;
-			RoleTitlePanelList[] rows = panel.RoleTitleListParents.GetComponentsInChildren<RoleTitlePanelList>();
-			UICamera.Click(Array.Find(rows, r => r.TitleId == 3).transform.Find("TitleBtn").gameObject);
+			RoleTitlePanelList[] rows = OpenTitles(run, profile);
+			// The rows are read from index 1: the table's first title is not listed. The server's
+			// list names each title's holder.
+			Assert.Equal(new[] { 2, 3 }, Array.ConvertAll(rows, r => r.TitleId));
+			Assert.True(run.RunUntil(() => rows[0].TitleName.text == "Title 2 name(Rival)"));
+			Assert.Equal(new[] { "Remove", "Give" }, Array.ConvertAll(rows, r => r.TitleBtnLab.text));
+			UICamera.Click(rows[1].transform.Find("TitleBtn").gameObject);
+			Assert.True(NotSent(run, C2S_ActionEnumEnum.C2S_SET_TITLE));
 			Transform camera = NGUITools.FindCameraForLayer(LayerMask.NameToLayer("MyUI")).transform;
-			UICamera.Click(camera.GetChild(camera.childCount - 1).Find("OKBtn").gameObject);
+			Transform box = camera.GetChild(camera.childCount - 1);
+			Assert.Equal("Confirm: Give?", box.Find("ContentLabel").GetComponent<UILabel>().text);
+			UICamera.Click(box.Find("OKBtn").gameObject);
 			C2SRoleTitle set = run.Request<C2SRoleTitle>(C2S_ActionEnumEnum.C2S_SET_TITLE);
 			// The map gives the profile the player's role id only.
 			Assert.Equal(new long[] { 0, 6001, 3 }, new long[] { set.userId, set.roleId, set.titleId });
 			Assert.Equal("Rival", set.roleName);
 			Assert.True(run.RunUntil(() => profile.TitleLab.text == "Title 3 name"));
-			Assert.False(panel.gameObject.activeSelf);
+			Assert.False(rows[0].gameObject.activeInHierarchy);
 			Singleton<Game>.Instance.OtherRoleDateInfoEvt -= answered;
 			Assert.Empty(Engine.Exceptions);
+		}
+	}
+
+	[Fact]
+	public void ATitleAlreadyHeldIsTakenBackWithoutConfirmation()
+	{
+		string world = @"{ " + Rival + @",
+			""20003"": [ { ""id"": 20003, ""type"": ""S2COtherAttbrInfo"", ""body"": { ""roleName"": ""Rival"", ""title"": 3 } } ] }";
+		using (GameRun run = new GameRun(world))
+		{
+			run.Push(S2C_ActionEnumEnum.S2C_UPDATE_TITLE, Int(1));
+			GoToMap(run);
+			RoleOtherAttrbute profile = OpenProfile(run);
+			Assert.True(run.RunUntil(() => profile.TitleLab.text == "Title 3 name"));
+			RoleTitlePanelList[] rows = OpenTitles(run, profile);
+			Assert.Equal(new[] { "Give", "Remove" }, Array.ConvertAll(rows, r => r.TitleBtnLab.text));
+			UICamera.Click(rows[1].transform.Find("TitleBtn").gameObject);
+			Assert.True(run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_SET_TITLE)));
+			Assert.Equal(0, run.Request<C2SRoleTitle>(C2S_ActionEnumEnum.C2S_SET_TITLE).titleId);
 		}
 	}
 
