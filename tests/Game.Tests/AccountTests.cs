@@ -77,6 +77,15 @@ public class AccountTests
 			UICamera.Click(account.FBBoundBtn.gameObject);
 			Assert.True(run.RunUntil(() => account.FBBoundBtnLabel.text == "Unbind Facebook"));
 			UICamera.Click(account.transform.Find("SwitchBtn").gameObject);
+			// A Twitter account sends its token and secret together; the player declines.
+			SignInService.SetTwitterSession(new TwitterKit.Unity.TwitterSession(77, new TwitterKit.Unity.TwitterAuthToken("tw-token", "tw-secret")));
+			UICamera.Click(switcher.transform.Find("SwitchTwitterBtn").gameObject);
+			Assert.True(run.RunUntil(() => switcher.WarningWindows.activeSelf));
+			C2SAccountAuth twitter = run.Request<C2SAccountAuth>(C2S_ActionEnumEnum.C2S_ACCOUNT_CHANGE);
+			Assert.Equal(5, twitter.type);
+			Assert.Equal("77", twitter.userId);
+			Assert.Equal("{\"token\":\"tw-token\",\"tokenSecret\":\"tw-secret\"}", twitter.accountToken);
+			UICamera.Click(switcher.WarningWindows.transform.Find("CancelBtn").gameObject);
 			SignInService.SetFacebookUser("other-token", "other-user");
 			UICamera.Click(switcher.transform.Find("SwitchFBBtn").gameObject);
 			Assert.True(run.RunUntil(() => switcher.WarningWindows.activeSelf));
