@@ -30,6 +30,7 @@ namespace Player
 			Engine.PrefabScripts["Prefabs/FreshmanGuide/GuideFreshman"] = "FreshmanGuide";
 			Engine.PrefabScripts["Prefabs/Activity/ActivityHistroyDetail"] = "ActivityHistroyDetai";
 			Engine.PrefabScripts["Prefabs/Pay/PayPopupPayUIFullScreen"] = "FullScreenPop";
+			Engine.PrefabScripts[GameAssetCache.PayToPopuForWindow] = "Pay_ToPopup";
 			Engine.PrefabScripts["Prefabs/Language/Language"] = "LanguageUI";
 			Engine.PrefabScripts["Prefabs/OnlineReward/OnlineRewardGet"] = "RewardGet";
 			Engine.PrefabScripts[GameAssetCache.RoleOtherAttrbuteAlliancePath] = "RoleOtherAttrbute";
@@ -159,7 +160,9 @@ namespace Player
 
 		/// <summary>
 		/// The login reward tile's four digit sprites and claim button, the daily activity's three
-		/// rows of tasks, an event detail's ranking tab, history and all prizes buttons, and the
+		/// rows of tasks, an event detail's event and ranking tabs, history and all prizes buttons,
+		/// its four help buttons and three prize icons (a press shows the tip until the press ends),
+		/// a ranking row's photo (a tap opens the player's profile, or the alliance's), and the
 		/// close buttons of the login reward panel, the reward preview and the online reward pop-up.
 		/// </summary>
 		static void ActivityPrefabs()
@@ -181,6 +184,24 @@ namespace Player
 				Wire(detail.EventRankingBtn.gameObject, detail, "ClickEventRank");
 				Wire(prefab.transform.Find("HistroyBtn").gameObject, detail, "OnClickHistroyBtn");
 				Wire(prefab.transform.Find("AllPrizesBtn").gameObject, detail, "OnClickAllPrizesBtn");
+				Wire(detail.EventDetailBtn.gameObject, detail, "ClickEvent");
+				// The prize icons' tips close as the help buttons' do.
+				GameObject[] tips = { detail.EventTypeDesBtn, detail.EventRankTotalDesBtn, detail.EventGetWayDesBtn, detail.EventRankDesBtn,
+					detail.prizeIcon1.gameObject, detail.prizeIcon2.gameObject, detail.prizeIcon3.gameObject };
+				string[] downs = { "OnClickEventTypeDesDown", "OnClickEventRankDesDown", "OnClickGetWayDesDown", "OnClickRankDesDown", "ClickIcon1", "ClickIcon2", "ClickIcon3" };
+				string[] ups = { "OnClickEventTypeDesUp", "OnClickEventRankDesUp", "OnClickGetWayUp", "OnClickRankDesUp", "OnClickEventTypeDesUp", "OnClickEventTypeDesUp", "OnClickEventTypeDesUp" };
+				for (int i = 0; i < tips.Length; i++)
+				{
+					LongPressEvent press = tips[i].AddComponent<LongPressEvent>();
+					press.onPress.Add(new EventDelegate(detail, downs[i]));
+					press.onRelease.Add(new EventDelegate(detail, ups[i]));
+				}
+			};
+			Engine.PrefabSetups["Prefabs/Activity/ActivityRankList"] = delegate (GameObject prefab)
+			{
+				ActivityRankList row = prefab.GetComponent<ActivityRankList>();
+				Wire(row.Iconimage.gameObject, row, "OnClickPlayerIcon");
+				Wire(row.AllianceIconimage.gameObject, row, "OnClickPlayerIcon");
 			};
 			Engine.PrefabSetups["Prefabs/LoginReward/LoginRewardUI"] = delegate (GameObject prefab)
 			{
@@ -498,9 +519,12 @@ namespace Player
 
 		/// <summary>
 		/// The pay buttons: a gold package's, a charge activity's, a promotion row's, the full-screen
-		/// offer's (and its close button) and the month card offer's; the promotion panel's four
-		/// tabs, its invest plan's buy button and its cost rank's rank button; and the cost
-		/// ranking's list, a vertical scroll view with four rows to wrap.
+		/// offer's (and its close and pop-up buttons), the month card offer's (and its close button)
+		/// and the pay pop-up's; the pay screen's info and pop-up buttons and its charge activities'
+		/// left button; the pay info window's close button; the pay reward's claim button; the
+		/// promotion panel's four tabs, its invest plan's buy and pay buttons and its cost rank's
+		/// rank and go-to-store buttons; and the cost ranking's list, a vertical scroll view with
+		/// four rows to wrap.
 		/// </summary>
 		static void PayPrefabs()
 		{
@@ -519,10 +543,33 @@ namespace Player
 				FullScreenPop offer = prefab.GetComponent<FullScreenPop>();
 				Wire(offer.PayBtn.gameObject, offer, "Btn_Pay");
 				Wire(prefab.transform.Find("CloseBtn").gameObject, offer, "Btn_ClickClosePayToPopup");
+				Wire(prefab.transform.Find("PopupBtn").gameObject, offer, "Btn_PayToPopuForWindow");
 			};
 			Engine.PrefabSetups[GameAssetCache.PayMonthRewardUIStr] = delegate (GameObject prefab)
 			{
-				Wire(prefab.transform.Find("PayBtn").gameObject, prefab.GetComponent<PayMonthRewardUI>(), "OnClickPayBtn");
+				PayMonthRewardUI card = prefab.GetComponent<PayMonthRewardUI>();
+				Wire(prefab.transform.Find("PayBtn").gameObject, card, "OnClickPayBtn");
+				Wire(prefab.transform.Find("CloseBtn").gameObject, card, "OnClickClose");
+			};
+			Engine.PrefabSetups[GameAssetCache.PayUIPrefabStr] = delegate (GameObject prefab)
+			{
+				PayUIS pay = prefab.GetComponent<PayUIS>();
+				Wire(prefab.transform.Find("InfoBtn").gameObject, pay, "BtnPayInformation");
+				Wire(prefab.transform.Find("PopupBtn").gameObject, pay, "Btn_PayToPopuForWindow");
+				// The charge activities' pages: the table in the scroll view, centred on one page.
+				PayAcvitityList list = pay.pal;
+				list.actPranet.transform.parent = list._UIScrollView.transform;
+				list.uiCenterOnChild = list.actPranet.gameObject.AddComponent<UICenterOnChild>();
+				Wire(list.transform.Find("LeftBtn").gameObject, list, "OnClickLeftBtn");
+			};
+			CloseButton<Pay_Information>(GameAssetCache.Pay_Information, "Btn_CloseWindow");
+			Engine.PrefabSetups[GameAssetCache.PayToPopuForWindow] = delegate (GameObject prefab)
+			{
+				Wire(prefab.transform.Find("PayBtn").gameObject, prefab.GetComponent<Pay_ToPopup>(), "Btn_pay");
+			};
+			Engine.PrefabSetups[GameAssetCache.PayRewardUI] = delegate (GameObject prefab)
+			{
+				Wire(prefab.transform.Find("GetBtn").gameObject, prefab.GetComponent<PayRewardUI>(), "lingqu");
 			};
 			Engine.PrefabSetups["Prefabs/Pay/PayActivityPanelEntry"] = delegate (GameObject prefab)
 			{
@@ -537,7 +584,9 @@ namespace Player
 				Wire(panel.Btn3, panel, "OnClickBtn3");
 				Wire(panel.Btn4, panel, "OnClickBtn4");
 				Wire(panel.investPlanPanel.FunBtn, panel.investPlanPanel, "OnClickInvestBtn");
+				Wire(panel.investPlanPanel.transform.Find("ToPayBtn").gameObject, panel.investPlanPanel, "OnClickToPayBtn");
 				Wire(panel.consumePanel_2.ClickRankLab.gameObject, panel.consumePanel_2, "OnClickRank");
+				Wire(panel.consumePanel_2.transform.Find("GoToStoreBtn").gameObject, panel.consumePanel_2, "OnClickGoToStore");
 			};
 			Engine.PrefabSetups["Prefabs/Pay/PayActivityCostRankPanel"] = delegate (GameObject prefab)
 			{
@@ -929,6 +978,7 @@ namespace Player
 			MinMiracleEnterUI wonder = main.transform.Find("MinMiracleEnterUI").gameObject.AddComponent<MinMiracleEnterUI>();
 			Wire(wonder.MiracleBtn, wonder, "OnClickMiracle");
 			main.transform.Find("ForgeBtn").GetComponent<UIButton>().onClick.Add(new EventDelegate(delegate { host.OpenWindowsBase(GameAssetCache.EquipMentMakingUI); }));
+			main.transform.Find("PayBtn").GetComponent<UIButton>().onClick.Add(new EventDelegate(delegate { host.OpenCommonUIPanelBase(GameAssetCache.PayUIPrefabStr); }));
 			BuildChat(host.chatui);
 		}
 

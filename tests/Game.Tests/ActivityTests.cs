@@ -133,6 +133,20 @@ public class ActivityTests
 		}
 	}
 
+	/// <summary>
+	/// The text of the tip's label that a press on go shows; the tip is gone when the press ends.
+	/// </summary>
+	static string PressTip(GameObject go, string label)
+	{
+		go.SendMessage("OnPress", true);
+		GameObject tip = GameObject.Find("DesTitleTip(Clone)");
+		Assert.True(tip.activeSelf);
+		string text = tip.transform.Find(label).GetComponent<UILabel>().text;
+		go.SendMessage("OnPress", false);
+		Assert.False(tip.activeSelf);
+		return text;
+	}
+
 	[Fact]
 	public void EventDetailShowsPointsRankingHistoryAndRewards()
 	{
@@ -151,7 +165,7 @@ public class ActivityTests
 		{
 			ActivityNewUI list = OpenActivityList(run);
 			UICamera.Click(Card(list, "Event 1 name").gameObject);
-			run.RunUntil(() => Find<ActivityDetail>() != null && Find<ActivityDetail>().MyPointLable.text == "250");
+			Assert.True(run.RunUntil(() => Find<ActivityDetail>() != null && Find<ActivityDetail>().MyPointLable.text == "250" && Find<ActivityDetail>().TargetLabel3.text == "600"));
 			ActivityDetail detail = Find<ActivityDetail>();
 
 			Assert.Equal(1, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_EVENT_INFO).value);
@@ -160,10 +174,25 @@ public class ActivityTests
 			Assert.Equal(0.5833f, detail.slider.value, 3);
 			Assert.Equal("Item 1001 name\n× 2", detail.prize1.text);
 			AssertCountdown("Ends in ", 83 * 3600, detail.CountDownLable.text);
+			// A press on a help button or a prize icon shows its tip until the press ends.
+			Assert.Equal("Event 1 description", PressTip(detail.EventTypeDesBtn, "DesLabel"));
+			Assert.Equal("Event 1 description", PressTip(detail.EventRankTotalDesBtn, "DesLabel"));
+			Assert.Equal("Reach the point goals to earn these rewards", PressTip(detail.EventGetWayDesBtn, "DesLabel"));
+			Assert.Equal("The top players earn these rewards when the event ends", PressTip(detail.EventRankDesBtn, "DesLabel"));
+			Assert.Equal("Item 1001 name\n× 2", PressTip(detail.prizeIcon1.gameObject, "TitleLabel"));
+			Assert.Equal("Item 1002 name\n×  4", PressTip(detail.prizeIcon2.gameObject, "TitleLabel"));
+			Assert.Equal("Item 1001 name\n×  9", PressTip(detail.prizeIcon3.gameObject, "TitleLabel"));
 
 			UICamera.Click(detail.EventRankingBtn.gameObject);
-			run.RunUntil(() => detail.MyRankLab.text == "My rank:2");
-			Assert.Equal("My rank:2", detail.MyRankLab.text);
+			Assert.True(run.RunUntil(() => detail.MyRankLab.text == "My rank:2"));
+			// A tap on another player's photo in the ranking opens the player's profile.
+			UICamera.Click(detail.RanktableOb.GetComponentInChildren<ActivityRankList>().Iconimage.gameObject);
+			Assert.IsType<RoleOtherAttrbute>(WorldUIMain.Instance.uiWindowsStack.Peek().MyComp);
+			Assert.Equal(9, run.Request<PBLongKeyValue>(C2S_ActionEnumEnum.C2S_SHOW_OTHER_ATTRIBUTE).key);
+			// The event tab goes back to the points and prizes.
+			UICamera.Click(detail.EventDetailBtn.gameObject);
+			Assert.True(detail.EventDetailPanel.activeSelf);
+			Assert.False(detail.EventRankingPanel.activeSelf);
 
 			UICamera.Click(detail.transform.Find("HistroyBtn").gameObject);
 			run.RunUntil(() => Find<ActivityHistroyDetai>() != null && Find<ActivityHistroyDetai>().RanktableOb.GetComponentsInChildren<ActivityHistroyItem>().Length > 1);

@@ -62,11 +62,14 @@ public class PayTests
 		Push(run, S2C_ActionEnumEnum.S2C_CHARGE_PAY_REWARD, list, () => Game.PayMsg.PayRewardList.Count == 2);
 	}
 
+	/// <summary>
+	/// The main screen's pay button opens the pay screen.
+	/// </summary>
 	static PayUIS OpenPayScreen(GameRun run)
 	{
-		PayUIS pay = (PayUIS)WorldUIMain.Instance.OpenCommonUIPanelBase("Prefabs/Pay/PayUIS");
+		Tap(WorldUIMain.Instance.transform.Find("PayBtn").gameObject);
 		run.RunFrames(10);
-		return pay;
+		return UnityEngine.Object.FindObjectOfType<PayUIS>();
 	}
 
 	static Dictionary<string, payInfo> Packages(PayUIS pay)
@@ -188,6 +191,21 @@ public class PayTests
 			Assert.Equal("500", pages[0].TotalGetGoldLab.text);
 			Assert.Equal("300", pages[1].DayGetGoldLab.text);
 			Assert.Equal("9,300", pages[1].TotalGetGoldLab.text);
+			// The activities page on by themselves after 12 s; the left button goes back.
+			Assert.True(run.RunUntil(() => pay.pal.uiCenterOnChild.centeredObject == pages[1].gameObject, 400));
+			Tap(pay.pal.transform.Find("LeftBtn").gameObject);
+			Assert.Equal(pages[0].gameObject, pay.pal.uiCenterOnChild.centeredObject);
+
+			// The info button opens the pay info window, which its close button closes; the pop-up
+			// button opens the pay pop-up.
+			Tap(pay.transform.Find("InfoBtn").gameObject);
+			Pay_Information info = UnityEngine.Object.FindObjectOfType<Pay_Information>();
+			Assert.Same(info, WorldUIMain.Instance.winObj.MyComp);
+			Tap(info.transform.Find("CloseBtn").gameObject);
+			Assert.False(info.gameObject.activeSelf);
+			Tap(pay.transform.Find("PopupBtn").gameObject);
+			Assert.IsType<Pay_ToPopup>(WorldUIMain.Instance.winObj.MyComp);
+			Assert.True(WorldUIMain.Instance.winObj.MyComp.gameObject.activeSelf);
 
 			// The month card bought (S2C_BUYED_MONTHCARDS) leaves the screen.
 			PBInts bought = new PBInts();
@@ -286,6 +304,11 @@ public class PayTests
 			Assert.Equal("500", shown.Get_GoldLabel.text);
 			Assert.Equal(77, shown.mailID);
 			Assert.Single(shown.ItemParents.GetComponentsInChildren<Paypackage_info>());
+
+			// Its claim button asks for the grant's mail and closes it.
+			Tap(shown.transform.Find("GetBtn").gameObject);
+			Assert.Equal(77, run.Request<PBLong>(C2S_ActionEnumEnum.C2S_MAIL_DELIVER_REWARD).value);
+			Assert.False(shown.gameObject.activeSelf);
 			Assert.Empty(Engine.Exceptions);
 		}
 	}
@@ -362,6 +385,15 @@ public class PayTests
 			Tap(offer.PayBtn.gameObject);
 			Assert.Equal(1001, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_CHARGE_CHECK).value);
 			Assert.False(offer.PayBtn.isEnabled);
+
+			// Its pop-up button opens the pay pop-up on the offer, whose pay button buys it.
+			Tap(offer.transform.Find("PopupBtn").gameObject);
+			Pay_ToPopup popup = UnityEngine.Object.FindObjectOfType<Pay_ToPopup>();
+			Assert.Equal("$4.99", popup.PriceTxt.text);
+			Assert.Equal("500", popup.GoldLabel.text);
+			Tap(popup.transform.Find("PayBtn").gameObject);
+			Assert.True(run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_CHARGE_THROUGH_CARGO)));
+			Assert.Equal("pay.pack.201.1", SdkforWin.GoodsID);
 			Assert.Empty(Engine.Exceptions);
 		}
 	}
@@ -380,6 +412,8 @@ public class PayTests
 			Tap(card.transform.Find("PayBtn").gameObject);
 			Assert.True(run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_CHARGE_THROUGH_CARGO)));
 			Assert.Equal("pay.month.202.1", SdkforWin.GoodsID);
+			Tap(card.transform.Find("CloseBtn").gameObject);
+			Assert.False(card.gameObject.activeSelf);
 			Assert.Empty(Engine.Exceptions);
 		}
 	}
@@ -516,6 +550,14 @@ public class PayTests
 			Assert.Equal("(AA)Ann", rows[0].NameLabel.text);
 			Assert.Equal("2", rows[1].RankLabel.text);
 			Assert.Equal("250", rows[2].CostLabel.text);
+
+			// With the store built (role data 126), the go-to-store button opens the store.
+			PBRoleData store = new PBRoleData();
+			store.type = 126;
+			store.value = 1;
+			Push(run, S2C_ActionEnumEnum.S2C_DATA_COUNT_RESP, store, () => Singleton<Game>.Instance.RoleData.ContainsKey(126));
+			Tap(panel.consumePanel_2.transform.Find("GoToStoreBtn").gameObject);
+			Assert.IsType<StoreUI>(WorldUIMain.Instance.uiPanelStack.Peek().MyComp);
 			Assert.Empty(Engine.Exceptions);
 		}
 	}
@@ -551,6 +593,10 @@ public class PayTests
 			Assert.True(run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_BUY_INVEST_PROMOTE)));
 			Assert.Equal("Claim", funds[0].FunBtnLabel.text);
 			Assert.Equal("Claim", funds[1].FunBtnLabel.text);
+
+			// The plan's pay button opens the pay screen over the promotions.
+			Tap(invest.transform.Find("ToPayBtn").gameObject);
+			Assert.IsType<PayUIS>(WorldUIMain.Instance.uiPanelStack.Peek().MyComp);
 			Assert.Empty(Engine.Exceptions);
 		}
 	}
