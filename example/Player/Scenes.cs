@@ -521,10 +521,10 @@ namespace Player
 		/// The pay buttons: a gold package's, a charge activity's, a promotion row's, the full-screen
 		/// offer's (and its close and pop-up buttons), the month card offer's (and its close button)
 		/// and the pay pop-up's; the pay screen's info and pop-up buttons and its charge activities'
-		/// left button; the pay info window's close button; the pay reward's claim button; the
-		/// promotion panel's four tabs, its invest plan's buy and pay buttons and its cost rank's
-		/// rank and go-to-store buttons; and the cost ranking's list, a vertical scroll view with
-		/// four rows to wrap.
+		/// pages (in a scroll view that centres one) and left button; the pay info window's close
+		/// button; the pay reward's claim button; the promotion panel's four tabs, its invest plan's
+		/// buy and pay buttons and its cost rank's rank and go-to-store buttons; and the cost
+		/// ranking's list, a vertical scroll view with four rows to wrap.
 		/// </summary>
 		static void PayPrefabs()
 		{

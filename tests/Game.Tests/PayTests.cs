@@ -191,7 +191,7 @@ public class PayTests
 			Assert.Equal("500", pages[0].TotalGetGoldLab.text);
 			Assert.Equal("300", pages[1].DayGetGoldLab.text);
 			Assert.Equal("9,300", pages[1].TotalGetGoldLab.text);
-			// The activities page on by themselves after 12 s; the left button goes back.
+			// The activities' pages turn by themselves after 12 s; the left button goes back.
 			Assert.True(run.RunUntil(() => pay.pal.uiCenterOnChild.centeredObject == pages[1].gameObject, 400));
 			Tap(pay.pal.transform.Find("LeftBtn").gameObject);
 			Assert.Equal(pages[0].gameObject, pay.pal.uiCenterOnChild.centeredObject);
