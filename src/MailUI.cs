@@ -469,6 +469,7 @@ public class MailUI : ComponentBase
                 }
             }
             selectAllToOpenOrGet();
+            isClick = true;
             OperateOpenObj.SetActive(value: false);
             OperateCloseObj.SetActive(value: true);
             return;

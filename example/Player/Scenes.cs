@@ -424,19 +424,37 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The alliance's windows' close buttons, and the hall of war's row: a tap on it lists the
-		/// rally's troops, its join button joins the rally.
+		/// The alliance's windows' close buttons; the hall of war's info button, which opens the
+		/// building's information window (the InfoUI prefab carries InformationUI); the hall of
+		/// war's row: a tap on it lists the rally's troops, its join button joins the rally; and a
+		/// troop row's send-home buttons (the embassy's, the wonder's recall and go-home) and the
+		/// end of its list's tween (a scale tween, off until played).
 		/// </summary>
 		static void AlliancePrefabs()
 		{
+			Engine.PrefabScripts[GameAssetCache.CmInfoUIPrefab] = "InformationUI";
 			CloseButton<AllianceInformation>("Prefabs/Alliance/AllianceInformation", "CloseUIWindow");
 			CloseButton<AllianceTowerDoanteRankUI>("Prefabs/Alliance/AllianceTowerDoanteRankUI", "CloseUIWindow");
 			CloseButton<AllianceTowerTechTreeUI>("Prefabs/Alliance/AllianceTowerTechTreeUI", "CloseUIWindow");
+			Engine.PrefabSetups[GameAssetCache.HallOfWarUIStr] = delegate (GameObject prefab)
+			{
+				Wire(prefab.transform.Find("InfoBtn").gameObject, prefab.GetComponent<HallOfWarUI>(), "ClickInformation");
+			};
 			Engine.PrefabSetups["Prefabs/DockArti/WarItemList"] = delegate (GameObject prefab)
 			{
 				WarItemList row = prefab.GetComponent<WarItemList>();
 				Wire(prefab, row, "ClickOpen");
 				Wire(row.JoinBtn, row, "ClickJoin");
+			};
+			Engine.PrefabSetups[GameAssetCache.HallRallyItemListStr] = delegate (GameObject prefab)
+			{
+				HallRallyItemList troop = prefab.GetComponent<HallRallyItemList>();
+				Wire(prefab.transform.Find("SendHomeBtn").gameObject, troop, "ClickSendHomeBtn");
+				Wire(prefab.transform.Find("WonderSendHomeBtn").gameObject, troop, "ClickWonderTroopsSendHome");
+				Wire(prefab.transform.Find("WonderGoHomeBtn").gameObject, troop, "ClickWonderTroopsGoHome");
+				TweenScale tween = prefab.GetComponent<TweenScale>();
+				tween.enabled = false;
+				tween.onFinished.Add(new EventDelegate(troop, "EmbassyListFinish"));
 			};
 		}
 
@@ -554,8 +572,9 @@ namespace Player
 		/// <summary>
 		/// The mail row's tick box reports to the row; the compose panel's fields keep the draft
 		/// and its send button sends it; the mailbox's write button opens the compose panel; the
-		/// mail list's delete and claim-all buttons; and the close buttons of the mailbox, the mail
-		/// list and the compose panel.
+		/// mail list's delete, claim-all, select-all and open-all buttons, its operate buttons that
+		/// enter and leave select mode, and its load-more row; and the close buttons of the mailbox,
+		/// the mail list and the compose panel.
 		/// </summary>
 		static void MailPrefabs()
 		{
@@ -570,6 +589,11 @@ namespace Player
 				MailUI mail = prefab.GetComponent<MailUI>();
 				Wire(mail.BottomBtnPanel.transform.Find("DeleteBtn").gameObject, mail, "OnClickDeleteMailBtn");
 				Wire(mail.BottomBtnPanel.transform.Find("GetAllBtn").gameObject, mail, "OnClickGetAllReward");
+				Wire(mail.BottomBtnPanel.transform.Find("SeleteAllBtn").gameObject, mail, "OnClickSeleteAllBtn");
+				Wire(mail.BottomBtnPanel.transform.Find("OpenAllBtn").gameObject, mail, "OnClickOpenAllBtn");
+				Wire(mail.OperateOpenObj, mail, "OnClickOperateBtn");
+				Wire(mail.OperateCloseObj, mail, "CloseOptBtn");
+				Wire(mail.LoadMoreLabel, mail, "ClickLoadMore");
 				Wire(prefab.transform.Find("CloseBtn").gameObject, mail, "ClickClose");
 			};
 			Engine.PrefabSetups["Prefabs/Mail/MailList"] = delegate (GameObject prefab)
@@ -590,7 +614,8 @@ namespace Player
 
 		/// <summary>
 		/// The chat row: a tap on its message opens the copy menu, a tap on the sender's photo
-		/// opens the sender's profile; the copy menu's copy button.
+		/// opens the sender's profile, its translate button asks for the message translated; the
+		/// copy menu's copy button; the emoticon panel's back button.
 		/// </summary>
 		static void ChatPrefabs()
 		{
@@ -599,10 +624,15 @@ namespace Player
 				Chating row = prefab.GetComponent<Chating>();
 				Wire(row.MessageAll, row, "ClickChatMessage");
 				Wire(row.PhotoAll, row, "ClickChating");
+				Wire(row.TranslationBtn, row, "OnClickTranslation");
 			};
 			Engine.PrefabSetups[GameAssetCache.ChatingManagePath] = delegate (GameObject prefab)
 			{
 				Wire(prefab.transform.Find("CopyBtn").gameObject, prefab.GetComponent<ChatingManage>(), "ClickCopy");
+			};
+			Engine.PrefabSetups[GameAssetCache.ExpressionSelectUIPath] = delegate (GameObject prefab)
+			{
+				Wire(prefab.transform.Find("BackBtn").gameObject, prefab.GetComponent<ExpressionSelectUI>(), "ClickBack");
 			};
 		}
 

@@ -239,7 +239,7 @@ public class AllianceTests : IDisposable
 	}
 
 	[Fact]
-	public void ATappedHallOfWarRowListsTheRallysTroops()
+	public void ATappedHallOfWarRowListsTheRallysTroopsWhoseButtonsSendThemHome()
 	{
 		using (GameRun run = new GameRun(World(Marches)))
 		{
@@ -251,6 +251,17 @@ public class AllianceTests : IDisposable
 			HallRallyItemList[] troops = row.TroopTable.GetComponentsInChildren<HallRallyItemList>();
 			Assert.Single(troops);
 			Assert.Equal("+ 500", troops[0].TroopNum.text);
+
+			// The troop's buttons ask for its march (2) to go home: from the embassy, from the
+			// wonder (recalled by the holder, or going back of itself).
+			foreach (KeyValuePair<string, int> button in new Dictionary<string, int> {
+				{ "SendHomeBtn", C2S_ActionEnumEnum.C2S_SEND_REINFORCE_HOME },
+				{ "WonderSendHomeBtn", C2S_ActionEnumEnum.C2S_WONDER_SEND_HOME },
+				{ "WonderGoHomeBtn", C2S_ActionEnumEnum.C2S_MARCH_GO_HOME } })
+			{
+				UICamera.Click(troops[0].transform.Find(button.Key).gameObject);
+				Assert.Equal(2, run.Request<PBInt>(button.Value).value);
+			}
 			Assert.Empty(Engine.Exceptions);
 		}
 	}
@@ -299,6 +310,21 @@ public class AllianceTests : IDisposable
 			Wait(run, () => Game.AlliancesMgr.DonateTrafficEnd == trafficEnd.value);
 			Assert.Equal(18, Game.AlliancesMgr.GetCanDonateNum());
 			Singleton<Game>.Instance.DisplayPromptCenterEvt -= onNotice;
+			Assert.Empty(Engine.Exceptions);
+		}
+	}
+
+	[Fact]
+	public void TheHallOfWarsInfoButtonShowsTheRallyCapacityAndExtraOfEachLevel()
+	{
+		using (GameRun run = new GameRun(World()))
+		{
+			HallOfWarUI hall = OpenHallOfWar(run);
+			UICamera.Click(hall.transform.Find("InfoBtn").gameObject);
+			InformationUI info = UnityEngine.Object.FindObjectOfType<InformationUI>();
+			Assert.Equal("Information", info.HeadingLabel.text);
+			List<string> rows = info.Rows.ConvertAll(cells => string.Join("|", cells));
+			Assert.Equal(new[] { "Rally capacity", "Level|Capacity", "1|10,000", "2|20,000", "Extra effect", "Level|Effect", "2|1" }, rows.ToArray());
 			Assert.Empty(Engine.Exceptions);
 		}
 	}

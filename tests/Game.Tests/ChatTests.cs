@@ -18,8 +18,9 @@ public class ChatTests : IDisposable
 
 	const string History = @"{
 		""10364"": [ { ""id"": 10364, ""type"": ""PBChatRecord"", ""body"": { ""message"": [
-			{ ""chatId"": 1, ""type"": 1, ""role_id"": 7, ""role_name"": ""Ann"", ""content"": ""hello world"", ""isfinsh"": true } ] } } ],
-		""10352"": [ { ""id"": 10352, ""type"": ""S2CChatRoom"", ""body"": { ""rooms"": [ { ""roomId"": 30 } ] } } ]
+			{ ""chatId"": 1, ""type"": 1, ""role_id"": 7, ""role_name"": ""Ann"", ""content"": ""hello world"", ""lanuage"": ""en"", ""isfinsh"": true } ] } } ],
+		""10352"": [ { ""id"": 10352, ""type"": ""S2CChatRoom"", ""body"": { ""rooms"": [ { ""roomId"": 30 } ] } } ],
+		""62000"": [ { ""id"": 62000, ""type"": ""S2CTranslateText"", ""body"": { ""targetText"": ""bonjour le monde"", ""textId"": 1, ""textType"": 1 } } ]
 	}";
 
 	static List<string> Rows(ChatUI chat)
@@ -82,7 +83,7 @@ public class ChatTests : IDisposable
 	}
 
 	[Fact]
-	public void AMessageIsCopiedFromItsMenuAndItsSendersPhotoOpensTheProfile()
+	public void AMessageIsCopiedFromItsMenuTranslatedAndItsSendersPhotoOpensTheProfile()
 	{
 		using (GameRun run = new GameRun(History))
 		{
@@ -94,6 +95,15 @@ public class ChatTests : IDisposable
 			UICamera.Click(menu.transform.Find("CopyBtn").gameObject);
 			Assert.Equal("hello world", GUIUtility.systemCopyBuffer);
 			Assert.False(menu.gameObject.activeSelf);
+
+			// Another player's message has a translate button: the message's id and language are
+			// sent, and the row shows the translation the server gives.
+			UICamera.Click(row.TranslationBtn);
+			C2STranslateText asked = run.Request<C2STranslateText>(C2S_ActionEnumEnum.C2S_TRANSLATE_TEXT);
+			Assert.Equal(0, asked.type);
+			Assert.Equal(1, asked.chatId);
+			Assert.Equal("en", asked.language);
+			Wait(run, () => row.Message.text == "bonjour le monde");
 
 			UICamera.Click(row.PhotoAll);
 			Assert.Equal(7, run.Request<PBLongKeyValue>(C2S_ActionEnumEnum.C2S_SHOW_OTHER_ATTRIBUTE).key);
@@ -185,6 +195,12 @@ public class ChatTests : IDisposable
 			Tap(chat, "SendBtn");
 			Wait(run, () => run.Sent(10350));
 			Assert.Equal("hi[#1#]", run.Request<PBChatMessage>(10350).content);
+			Assert.False(ExpressionSelectUI.Instance.gameObject.activeSelf);
+
+			// Opened again, the emoticon panel goes with its back button.
+			Tap(chat, "ExpressionBtn");
+			Assert.True(ExpressionSelectUI.Instance.gameObject.activeSelf);
+			UICamera.Click(ExpressionSelectUI.Instance.transform.Find("BackBtn").gameObject);
 			Assert.False(ExpressionSelectUI.Instance.gameObject.activeSelf);
 			Assert.Empty(Engine.Exceptions);
 		}

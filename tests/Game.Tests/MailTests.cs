@@ -14,6 +14,7 @@ using Xunit;
 public class MailTests
 {
 	const string MailWorld = @"{ ""10404"": [ { ""id"": 10404, ""type"": ""S2CMaillInfo"", ""body"": { ""id"": 11, ""group"": 1, ""branch_type"": 1, ""state"": 1, ""content"": ""Hello"" } } ],
+		""10420"": [ { ""id"": 10420, ""type"": ""S2CReadMailInfos"", ""body"": { ""id"": [ 11 ] } } ],
 		""10421"": [ { ""id"": 10421, ""type"": ""S2CRewardMailInfos"", ""body"": { ""id"": [ 12 ], ""rewards"": [ { ""type"": 1, ""arg1"": 1001, ""arg2"": 2 } ] } } ] }";
 
 	/// <summary>
@@ -44,11 +45,11 @@ public class MailTests
 		return TapSystemGroup(run);
 	}
 
-	static MailUI TapSystemGroup(GameRun run)
+	static MailUI TapSystemGroup(GameRun run, int rows = 3)
 	{
 		UICamera.Click(GroupRows(MailGroupUI.Instance).Find(r => r.GroupNameLab.text == "System mail").gameObject);
 		MailUI mail = MailUI.Instance;
-		run.RunUntil(() => Rows(mail).Count == 3);
+		run.RunUntil(() => Rows(mail).Count == rows);
 		run.RunFrames(2);
 		return mail;
 	}
@@ -61,7 +62,8 @@ public class MailTests
 	}
 
 	/// <summary>
-	/// A tap on one of the mail list's bottom buttons (DeleteBtn, GetAllBtn).
+	/// A tap on one of the mail list's bottom buttons (DeleteBtn, GetAllBtn, SeleteAllBtn,
+	/// OpenAllBtn).
 	/// </summary>
 	static void Tap(MailUI mail, string button)
 	{
@@ -142,13 +144,15 @@ public class MailTests
 			Assert.True(rows[1].MailGiftFlag.gameObject.activeSelf);
 			Assert.False(rows[2].MailStateFlag.gameObject.activeSelf);
 
-			// Back on the group screen, a group already received is listed again from what the
-			// client holds.
-			UICamera.Click(mail.transform.Find("CloseBtn").gameObject);
-			run.RunFrames(10);
-			Assert.Same(mail, TapSystemGroup(run));
-			Assert.Single(run.Server.Received.FindAll(r => r.Code == C2S_ActionEnumEnum.C2S_MAIL));
-			Assert.Equal(3, Rows(mail).FindAll(r => r.gameObject.activeSelf).Count);
+			// The list opens in select mode, each row with its tick box; the operate button leaves
+			// it (the tick boxes go) and the other one goes back to it.
+			Assert.True(rows.TrueForAll(r => r.GouXuanToggle.gameObject.activeSelf));
+			UICamera.Click(mail.OperateCloseObj);
+			Assert.True(rows.TrueForAll(r => !r.GouXuanToggle.gameObject.activeSelf));
+			Assert.True(mail.OperateOpenObj.activeSelf);
+			UICamera.Click(mail.OperateOpenObj);
+			Assert.True(rows.TrueForAll(r => r.GouXuanToggle.gameObject.activeSelf));
+			Assert.True(mail.OperateCloseObj.activeSelf);
 			Assert.Empty(Engine.Exceptions);
 		}
 	}
@@ -164,6 +168,14 @@ public class MailTests
 			run.RunFrames(30);
 			Assert.False(mail.gameObject.activeSelf);
 			Assert.True(groups.gameObject.activeSelf);
+
+			// Back on the group screen, a group already received is listed again from what the
+			// client holds.
+			Assert.Same(mail, TapSystemGroup(run));
+			Assert.Single(run.Server.Received.FindAll(r => r.Code == C2S_ActionEnumEnum.C2S_MAIL));
+			Assert.Equal(3, Rows(mail).Count);
+			UICamera.Click(mail.transform.Find("CloseBtn").gameObject);
+			run.RunFrames(30);
 
 			// The compose panel with a draft asks first; once confirmed the draft goes.
 			UICamera.Click(groups.transform.Find("WriteBtn").gameObject);
@@ -202,7 +214,7 @@ public class MailTests
 	}
 
 	[Fact]
-	public void TheRewardsOfTheMailsAreClaimed()
+	public void TheUnreadMailsAreOpenedAndTheirRewardsClaimedAllAtOnce()
 	{
 		using (GameRun run = Start())
 		{
@@ -217,6 +229,16 @@ public class MailTests
 			Assert.False(row.MailGiftFlag.gameObject.activeSelf);
 			Assert.False(row.MailStateFlag.gameObject.activeSelf);
 			Assert.Equal(1, Game.MailMgr.GetGroupNotCountByType(1, 0));
+
+			// The unread mail without a reward, 11, is opened with the open-all button.
+			MailList unread = Rows(mail)[0];
+			Tap(mail, "OpenAllBtn");
+			Assert.True(run.RunUntil(() => unread.MailState == 1));
+			asked = run.Request<C2SMailIds>(C2S_ActionEnumEnum.C2S_MAIL_MULTIPLE_READ);
+			Assert.Equal(new List<long> { 11 }, asked.ids);
+			Assert.Equal(1, asked.type);
+			Assert.False(unread.MailStateFlag.gameObject.activeSelf);
+			Assert.Equal(0, Game.MailMgr.GetGroupNotCountByType(1, 0));
 			Assert.Empty(Engine.Exceptions);
 		}
 	}
@@ -234,7 +256,7 @@ public class MailTests
 			GameRun.WithMessages(shown =>
 			{
 				Tap(mail, "GetAllBtn");
-				mail.OnClickOpenAllBtn();
+				Tap(mail, "OpenAllBtn");
 				Assert.Equal(new List<int> { -127037, -127038 }, shown);
 			});
 			run.RunFrames(10);
@@ -279,13 +301,53 @@ public class MailTests
 
 			// All: the other two are ticked together; the emptied group is dropped and its list
 			// closes.
-			mail.OnClickSeleteAllBtn();
+			Tap(mail, "SeleteAllBtn");
 			Tap(mail, "DeleteBtn");
 			ClickOK(run);
 			Assert.Equal(new List<long> { 11, 12 }, ServerDeletes(run, 2));
 			Assert.True(run.RunUntil(() => !Game.MailMgr.CheckGroupListContainKey(1, 0)));
 			run.RunFrames(30);
 			Assert.False(mail.gameObject.activeSelf);
+			Assert.Empty(Engine.Exceptions);
+		}
+	}
+
+	[Fact]
+	public void MailsBeyondTheFirstTenAreLoadedByTheLoadMoreRow()
+	{
+		// Group 1 holds 12 mails, one unread; the server sends the first ten (1 to 10, read) when
+		// the group is opened and the other two (11 unread, 12) when more are asked for.
+		List<string> first = new List<string>();
+		for (int id = 1; id <= 10; id++)
+		{
+			first.Add(@"{ ""id"": " + id + @", ""group"": 1, ""branch_type"": 1, ""state"": 1, ""time"": " + (1780000000 - id) + " }");
+		}
+		string world = @"{ ""10400"": [ { ""id"": 10400, ""type"": ""S2CGroupMail"", ""body"": { ""mails"": [ " + string.Join(", ", first) + @" ] } } ],
+			""10410"": [ { ""id"": 10410, ""type"": ""S2CGroupMail"", ""body"": { ""mails"": [
+				{ ""id"": 11, ""group"": 1, ""branch_type"": 1, ""state"": 0, ""time"": 1779000000 },
+				{ ""id"": 12, ""group"": 1, ""branch_type"": 1, ""state"": 1, ""time"": 1778000000 } ] } } ] }";
+		using (GameRun run = Start(world))
+		{
+			S2CMailNoReadNum counts = new S2CMailNoReadNum();
+			PBMailGroupNum count = new PBMailGroupNum();
+			count.group = 1;
+			count.num = 12;
+			count.noReadNum = 1;
+			counts.groups.Add(count);
+			run.Push(S2C_ActionEnumEnum.S2C_MAIL_INIT, counts);
+			OpenMailbox(run);
+			MailUI mail = TapSystemGroup(run, 10);
+			Assert.Equal(10, Rows(mail).Count);
+			// The load-more row, marked: an unread mail is among those not loaded.
+			Assert.True(mail.LoadMoreLabel.activeSelf);
+			Assert.True(mail.LoadMoreNotSpr.gameObject.activeSelf);
+
+			UICamera.Click(mail.LoadMoreLabel);
+			C2SMailLoadMore asked = run.Request<C2SMailLoadMore>(C2S_ActionEnumEnum.C2S_MAIL_LOAD_MORE);
+			Assert.Equal(new long[] { 1, 0, 10 }, new long[] { asked.groupId, asked.argId, asked.count });
+			Assert.True(run.RunUntil(() => Rows(mail).Count == 12));
+			Assert.Equal(12, Game.MailMgr.GetGroupCountByType(1, 0));
+			Assert.False(mail.LoadMoreLabel.activeSelf);
 			Assert.Empty(Engine.Exceptions);
 		}
 	}
