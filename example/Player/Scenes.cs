@@ -56,24 +56,57 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The city: an upgrade requirement row's get-more button, the building overlay's state
-		/// button, whose tap goes to the overlay, and the dock's and the shipyards' close buttons.
+		/// The city: an upgrade requirement row's get-more button, the upgrade screen's detail button
+		/// (a tap opens the building's level table, a window of the information prefab) and guide
+		/// button, the building overlay's state button and reward box, whose taps go to the overlay,
+		/// the harbour's carrier, whose tap opens its panel, the dock's and the shipyards' close
+		/// buttons, and the close buttons of the radar, storehouse, villa and quarry, lottery and arm
+		/// tower screens, which close the last panel.
 		/// </summary>
 		static void CityPrefabs()
 		{
+			Engine.PrefabScripts[GameAssetCache.CmInfoUIPrefab] = "InformationUI";
 			CloseButton<DockUI>("Prefabs/Dock/DockUI", "ClickClose");
 			CloseButton<DockyardUI>("Prefabs/Dockyard/DockyardUI", "ClickClose");
 			CloseButton<ShipFactoryUI>("Prefabs/Shipyard/ShipFactoryUI", "ClickClose");
+			foreach (string path in new string[] { "Prefabs/Radar/WatchTowerMain", "Prefabs/StoreHouse/StoreHouseUI",
+				"Prefabs/CityBuildingUI/ResourceBuildingMgr", "Prefabs/Lottery/LotteryUI", "Prefabs/ArmTower/ArmTowerUI" })
+			{
+				// Made when the city opens the screen: the city's main screen closes it.
+				Engine.PrefabSetups[path] = delegate (GameObject prefab)
+				{
+					Wire(prefab.transform.Find("CloseBtn").gameObject, WorldUIMain.Instance, "CloseLastUIPanel");
+				};
+			}
 			Engine.PrefabSetups["Prefabs/CityUI/BuildingRequirementItem"] = delegate (GameObject prefab)
 			{
 				CityBUildingRequireItemMgr row = prefab.GetComponent<CityBUildingRequireItemMgr>();
 				Wire(row.GetMoreBtn, row, "ClickGetMore");
 			};
+			Engine.PrefabSetups[GameAssetCache.CityBuildingUpList] = delegate (GameObject prefab)
+			{
+				BuildingUpItemList list = prefab.GetComponent<BuildingUpItemList>();
+				Wire(prefab.transform.Find("DetailBtn").gameObject, list, "OnClickDetailInfoBtn");
+				Wire(prefab.transform.Find("GuideBtn").gameObject, list, "ClickToGuide");
+			};
 			Engine.PrefabSetups["Prefabs/CityPrefab/CityBuildingText"] = delegate (GameObject prefab)
 			{
-				UIButtonMessage message = prefab.GetComponent<CityBuildingText>().BuildingStateBtn.GetComponent<UIButtonMessage>();
+				CityBuildingText text = prefab.GetComponent<CityBuildingText>();
+				GameObject[] buttons = { text.BuildingStateBtn, text.RewardBoxObj };
+				string[] clicks = { "OnClickStateBtn", "ClickRewardBox" };
+				for (int i = 0; i < buttons.Length; i++)
+				{
+					UIButtonMessage message = buttons[i].GetComponent<UIButtonMessage>();
+					message.target = prefab;
+					message.functionName = clicks[i];
+				}
+			};
+			Engine.PrefabSetups["Prefabs/CityPrefab/CityOutPlane"] = delegate (GameObject prefab)
+			{
+				prefab.GetComponent<CityOutControl>();
+				UIButtonMessage message = prefab.GetComponent<UIButtonMessage>();
 				message.target = prefab;
-				message.functionName = "OnClickStateBtn";
+				message.functionName = "OnClickCV";
 			};
 		}
 
@@ -648,10 +681,12 @@ namespace Player
 
 		/// <summary>
 		/// The store's ten tabs (radio button, name, red dot and star; a click runs the tab's
-		/// method) and its electricity, oil and uranium buttons (each opens the item window on that
-		/// resource), the item window's three resource tabs, the count window's add, subtract, OK and
-		/// close buttons, the single item window's use and close buttons, and the marketplace's ally
-		/// row and the panel that sends resources to that ally.
+		/// method), its electricity, oil and uranium buttons (each opens the item window on that
+		/// resource) and its close button; the black market row's slide, whose end closes the back
+		/// panel; the item window's three resource tabs and close button, the count window's add,
+		/// subtract, OK and close buttons, the single item window's use and close buttons; the
+		/// marketplace's information button and ally row, and the panel that sends resources to that
+		/// ally, with the presses of its ore and food sliders.
 		/// </summary>
 		static void StorePrefabs()
 		{
@@ -676,6 +711,17 @@ namespace Player
 				Wire(prefab.transform.Find("EleBtn").gameObject, store, "ClickEle");
 				Wire(prefab.transform.Find("OilBtn").gameObject, store, "ClickOil");
 				Wire(prefab.transform.Find("UBtn").gameObject, store, "ClickU");
+				// The close button lets the store note its new items, then closes the store.
+				GameObject close = prefab.transform.Find("CloseBtn").gameObject;
+				Wire(close, store, "OnClickClose");
+				Wire(close, WorldUIMain.Instance, "CloseLastUIPanel");
+			};
+			Engine.PrefabSetups["Prefabs/Store/BlackMarketItem"] = delegate (GameObject prefab)
+			{
+				// The row's slide, still until a refresh plays it, ends by closing the back panel.
+				TweenPosition slide = prefab.GetComponent<TweenPosition>();
+				slide.enabled = false;
+				slide.onFinished.Add(new EventDelegate(prefab.GetComponent<BlackMarketItem>(), "CloseBackpanel"));
 			};
 			Engine.PrefabSetups["Prefabs/Items/ItemCommon"] = delegate (GameObject prefab)
 			{
@@ -692,6 +738,7 @@ namespace Player
 					items.NumBg[i] = tab.Find("NumBg").GetComponent<UISprite>();
 					items.ResSpr[i] = tab.Find("Res").GetComponent<UISprite>();
 				}
+				Wire(prefab.transform.Find("CloseBtn").gameObject, items, "CloseUIWindow");
 			};
 			Engine.PrefabSetups["Prefabs/Items/ItemUseMoreUI"] = delegate (GameObject prefab)
 			{
@@ -711,6 +758,11 @@ namespace Player
 			{
 				Wire(prefab.transform.Find("HelpBtn").gameObject, prefab.GetComponent<MarketplaceList>(), "ClickMarketHelpBtn");
 			};
+			Engine.PrefabSetups["Prefabs/Marketplace/MarketplaceUI"] = delegate (GameObject prefab)
+			{
+				MarketplaceUI market = prefab.GetComponent<MarketplaceUI>();
+				Wire(market.InformationBtn, market, "ClickMarketplaceInformation");
+			};
 			Engine.PrefabSetups["Prefabs/DockArti/TrafficResouHelp"] = delegate (GameObject prefab)
 			{
 				// The amounts chosen read 0 until a slider moves.
@@ -719,6 +771,10 @@ namespace Player
 				help.WoodSlider.onChange.Add(new EventDelegate(help, "SelectWoodSlider"));
 				help.SilverSlider.onChange.Add(new EventDelegate(help, "SelectSilverSlider"));
 				help.HelpBtn.onClick.Add(new EventDelegate(help, "ClickHelpBtn"));
+				// The ore and food sliders, which the panel no longer reads: a press on one takes the
+				// drag from the others.
+				help.transform.Find("OreSlider").gameObject.AddComponent<LongPressEvent>().onPress.Add(new EventDelegate(help, "onDragPressedOre"));
+				help.transform.Find("FoodSlider").gameObject.AddComponent<LongPressEvent>().onPress.Add(new EventDelegate(help, "onDragPressedFood"));
 				help.SelectStoneNum.text = help.SelectWoodNum.text = help.SelectSilverNum.text = "0";
 			};
 		}

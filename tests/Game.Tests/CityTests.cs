@@ -104,6 +104,30 @@ public class CityTests
 			Assert.Equal(CityBuildNeedChecker.STATE_NEED_GOLD, list.BuildingUI.Flag);
 			Assert.Equal("5", list.BuildingUI.GoldLabel.text);
 			Assert.False(list.BuildingUI.UpgradeBtn.activeSelf);
+
+			// The guide button moves the guide on; the detail button lists the dock's levels, its
+			// own (3) highlighted.
+			int guides = 0;
+			Action guided = delegate { guides++; };
+			Singleton<Game>.Instance.Guide += guided;
+			try
+			{
+				UICamera.Click(list.transform.Find("GuideBtn").gameObject);
+			}
+			finally
+			{
+				Singleton<Game>.Instance.Guide -= guided;
+			}
+			Assert.Equal(1, guides);
+			UICamera.Click(list.transform.Find("DetailBtn").gameObject);
+			run.RunFrames(3);
+			InformationUI info = WorldUIMain.Instance.CenterCityUI.GetComponentInChildren<InformationUI>();
+			Assert.Equal(new[] { "Level", "Building 2 info 1", "Building 2 info 2" }, info.Rows[0]);
+			Assert.Equal(6, info.Rows.Count);
+			UILabel current = info.Table.transform.Find("004_3/cell1").GetComponent<UILabel>();
+			Assert.Equal("30", current.text);
+			Assert.Equal(new Color(1f, 215f / 255f, 76f / 255f), current.color);
+			Assert.Equal("Each level raises the values shown.", info.DesBottomLabel.text);
 		}
 	}
 
@@ -310,7 +334,17 @@ public class CityTests
 		return WorldUIMain.Instance.CenterCityUI.GetComponentInChildren<T>();
 	}
 
-	static void SetRoleData(GameRun run, int type, long value)
+	/// <summary>
+	/// A tap on the screen's close button: the screen leaves the panel stack and goes.
+	/// </summary>
+	static void Close(GameRun run, Component screen)
+	{
+		UICamera.Click(screen.transform.Find("CloseBtn").gameObject);
+		Assert.True(run.RunUntil(() => screen == null || !screen.gameObject.activeInHierarchy, 60));
+		Assert.Empty(WorldUIMain.Instance.uiPanelStack);
+	}
+
+	internal static void SetRoleData(GameRun run, int type, long value)
 	{
 		PBRoleData data = new PBRoleData();
 		data.type = type;
@@ -324,18 +358,24 @@ public class CityTests
 		using (GameRun run = new GameRun())
 		{
 			Engine.Exceptions.Clear();
-			Assert.Equal("Building 4 name Lv.2", Open<WatchTowerMain>(run, 4).TitleLabel.text);
+			// Each screen goes with its close button.
+			WatchTowerMain radar = Open<WatchTowerMain>(run, 4);
+			Assert.Equal("Building 4 name Lv.2", radar.TitleLabel.text);
+			Close(run, radar);
 			StoreHouseUI storehouse = Open<StoreHouseUI>(run, 7);
 			Assert.Equal("Building 7 name Lv.2", storehouse.TitleLabel.text);
 			Assert.Equal("20000", storehouse.ProtectLabel.text);
+			Close(run, storehouse);
 			DockyardUI shipyard = Open<DockyardUI>(run, 23);
 			Assert.Equal("Building 23 name Lv.2", shipyard.TitleLabel.text);
-			UICamera.Click(shipyard.transform.Find("CloseBtn").gameObject);
-			Assert.True(run.RunUntil(() => shipyard == null || !shipyard.gameObject.activeSelf, 60));
-			Assert.Equal("Building 24 name Lv.2", Open<ResourceBuildingMgr>(run, 24).TitleLabel.text);
+			Close(run, shipyard);
+			ResourceBuildingMgr villa = Open<ResourceBuildingMgr>(run, 24);
+			Assert.Equal("Building 24 name Lv.2", villa.TitleLabel.text);
+			Close(run, villa);
 			ResourceBuildingMgr quarry = Open<ResourceBuildingMgr>(run, 25);
 			Assert.Equal("Building 25 name Lv.2", quarry.TitleLabel.text);
 			Assert.Equal("2000", quarry.OutputLabel.text);
+			Close(run, quarry);
 			Assert.Equal("Lv.2", Open<MarketplaceUI>(run, 30).GetComponentInChildren<CommonUITitle>().LevelLabel.text);
 			Assert.Equal("Building 32 name Lv.2", Open<ShipFactoryUI>(run, 32).TitleLabel.text);
 			Assert.Equal("Building 33 name Lv.2", Open<ShipFactoryUI>(run, 33).TitleLabel.text);
@@ -343,7 +383,7 @@ public class CityTests
 			SetRoleData(run, 107, 1);
 			SetRoleData(run, 124, 1);
 			SetRoleData(run, 126, 1);
-			Assert.NotNull(Open<LotteryUI>(run, 34));
+			Close(run, Open<LotteryUI>(run, 34));
 			Assert.NotNull(Open<StoreUI>(run, 17));
 			// The arm tower's screen is for an alliance's members.
 			PBAlliance alliance = new PBAlliance();
@@ -353,7 +393,7 @@ public class CityTests
 			try
 			{
 				Assert.True(run.RunUntil(() => Game.AlliancesMgr.AllianceState));
-				Assert.NotNull(Open<ArmTowerUI>(run, 35));
+				Close(run, Open<ArmTowerUI>(run, 35));
 			}
 			finally
 			{
@@ -395,6 +435,28 @@ public class CityTests
 			{
 				Singleton<Game>.Instance.DisplayPromptCenterEvt -= onNotice;
 			}
+		}
+	}
+
+	[Fact]
+	public void TheHarboursCarrierOpensItsPanel()
+	{
+		using (GameRun run = new GameRun())
+		{
+			Engine.Exceptions.Clear();
+			CvJobs.Carriers(run, CvJobs.Carrier(7, 10001, 2, 3));
+			// A fleet change lays the harbour out again, the carrier among its ships.
+			run.Push(S2C_ActionEnumEnum.S2C_WOUND, new S2CTroop());
+			CityOutControl carrier = Array.Find(CityOutSortMgr.Instance.CVParent.GetComponentsInChildren<CityOutControl>(), c => c.curCVinfo != null);
+			Assert.Equal(7, carrier.curCVinfo.produceId);
+
+			// The city's touch code forwards a tap on the carrier to its button message.
+			UICamera.Click(carrier.gameObject);
+			run.RunFrames(3);
+			CVMainCityPanel panel = CvJobs.Find<CVMainCityPanel>();
+			Assert.Equal(7, panel.CurCVlist.CVProduceId);
+			Assert.Equal("CV 10001 name", panel.CurCVlist.BasicInfo.CVBaseNameLabel.text);
+			Assert.Empty(Engine.Exceptions);
 		}
 	}
 }

@@ -16,10 +16,7 @@ public class StoreTests
 	/// </summary>
 	static StoreUI OpenStore(GameRun run)
 	{
-		PBRoleData unlocked = new PBRoleData();
-		unlocked.type = 126;
-		unlocked.value = 1;
-		run.Push(S2C_ActionEnumEnum.S2C_DATA_COUNT_RESP, unlocked);
+		CityTests.SetRoleData(run, 126, 1);
 		CityTests.Tap(run, 17);
 		run.RunFrames(3);
 		return WorldUIMain.Instance.CenterCityUI.GetComponentInChildren<StoreUI>();
@@ -95,7 +92,16 @@ public class StoreTests
 			// The resource buttons open the item window on their resource's items: electricity
 			// (box 13), uranium (box 16).
 			Assert.Equal(new List<int> { 2003 }, RowIds(OpenItemWindow(run, store, "EleBtn").ItemParents));
-			Assert.Equal(new List<int> { 2004 }, RowIds(OpenItemWindow(run, store, "UBtn").ItemParents));
+			ItemCommon window = OpenItemWindow(run, store, "UBtn");
+			Assert.Equal(new List<int> { 2004 }, RowIds(window.ItemParents));
+
+			// The item window's close button closes it, the store's closes the store.
+			UICamera.Click(window.transform.Find("CloseBtn").gameObject);
+			Assert.True(run.RunUntil(() => window == null || !window.gameObject.activeInHierarchy, 60));
+			Assert.Single(WorldUIMain.Instance.uiPanelStack);
+			UICamera.Click(store.transform.Find("CloseBtn").gameObject);
+			Assert.True(run.RunUntil(() => store == null || !store.gameObject.activeInHierarchy, 60));
+			Assert.Empty(WorldUIMain.Instance.uiPanelStack);
 			Assert.Empty(Engine.Exceptions);
 		}
 	}
@@ -152,9 +158,14 @@ public class StoreTests
 			// One refresh used: the next costs the second price of config 141.
 			Assert.Equal("20", store.GoldBtnLabel.text);
 
+			// A back panel over the screen (a window's opening puts one) goes when the rows' slide ends.
+			BackPanel.Open();
+			GameObject back = CvJobs.Find<BackPanel>().gameObject;
 			UICamera.Click(store.RefreshBlackMarketBtn.gameObject);
 			Assert.True(run.RunUntil(() => Game.StoreMgr.GetRefreshCount() == 2));
+			Assert.True(back.activeSelf);
 			run.RunFrames(30);
+			Assert.False(back.activeSelf);
 			Assert.Equal(new List<int> { 5, 6 }, Game.StoreMgr.BlackMarketItemList);
 			Assert.Equal("Item 1002 name", rows[0].ItemName.text);
 			Assert.Equal("Item 5001 name", rows[1].ItemName.text);
@@ -175,8 +186,15 @@ public class StoreTests
 		using (GameRun run = new GameRun())
 		{
 			Engine.Exceptions.Clear();
+			// Once the store is unlocked (role data 126), the storehouse shows a box while the
+			// refresh is free; a tap on it opens the store.
+			CityTests.SetRoleData(run, 126, 1);
 			PushGoods(run, Goods(0, 3600, 1));
-			StoreUI store = OpenStore(run);
+			GameObject box = CityMainManager.Instance.GetBuildingById(7).GetComponentInChildren<CityBuildingText>().RewardBoxObj;
+			Assert.True(box.activeSelf);
+			UICamera.Click(box);
+			run.RunFrames(3);
+			StoreUI store = WorldUIMain.Instance.CenterCityUI.GetComponentInChildren<StoreUI>();
 			Assert.True(store.FreeBtnLabel.gameObject.activeSelf);
 			Assert.False(store.GoldBtnLabel.gameObject.activeSelf);
 
@@ -185,6 +203,7 @@ public class StoreTests
 			run.Push(S2C_ActionEnumEnum.S2C_GOLD_RESP, gold);
 			PushGoods(run, Goods(1, 3600, 1));
 			Assert.Equal("20", store.GoldBtnLabel.text);
+			Assert.False(box.activeSelf);
 			GameRun.WithMessages(shown =>
 			{
 				UICamera.Click(store.RefreshBlackMarketBtn.gameObject);
@@ -370,6 +389,16 @@ public class StoreTests
 				Assert.Single(rows);
 				Assert.Equal("(ABC)Ally", rows[0].Name.text);
 
+				// The information button lists the marketplace's levels, its own (2) highlighted.
+				UICamera.Click(market.InformationBtn);
+				run.RunFrames(3);
+				InformationUI info = WorldUIMain.Instance.CenterCityUI.GetComponentInChildren<InformationUI>();
+				Assert.Equal("Information", info.HeadingLabel.text);
+				Assert.Equal(new[] { "Level", "Help capacity", "Tax rate" }, info.Rows[1]);
+				Assert.Equal(new[] { "2", "200,000", "9%" }, info.Rows[3]);
+				Assert.Equal(5, info.Rows.Count);
+				Assert.Equal(new Color(1f, 215f / 255f, 76f / 255f), info.Table.transform.Find("004_0/cell0").GetComponent<UILabel>().color);
+
 				UICamera.Click(rows[0].transform.Find("HelpBtn").gameObject);
 				MarketplaceHelp help = WorldUIMain.Instance.CenterCityUI.GetComponentInChildren<TrafficResouHelp>().MarketHelp;
 				Assert.True(run.RunUntil(() => help.TimeLab.text == "00:02:05"));
@@ -382,6 +411,16 @@ public class StoreTests
 				help.StoneSlider.value = 1f;
 				help.StoneSlider.SendMessage("OnPress", false);
 				Assert.Equal("5,000", help.SelectStoneNum.text);
+				// A press on the ore or the food slider takes the drag: the stone slider moved
+				// meanwhile changes no amount.
+				foreach (string other in new[] { "OreSlider", "FoodSlider" })
+				{
+					help.StoneSlider.SendMessage("OnPress", true);
+					UICamera.Click(help.transform.Find(other).gameObject);
+					help.StoneSlider.value = 0.5f;
+					help.StoneSlider.SendMessage("OnPress", false);
+					Assert.Equal("5,000", help.SelectStoneNum.text);
+				}
 				UICamera.Click(help.HelpBtn.gameObject);
 				Assert.True(run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_MARCH)));
 				C2SMarchInfo march = run.Request<C2SMarchInfo>(C2S_ActionEnumEnum.C2S_MARCH);

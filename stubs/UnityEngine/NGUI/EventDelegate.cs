@@ -61,11 +61,21 @@ public class EventDelegate
 		}
 		if (mTarget != null && !string.IsNullOrEmpty(mMethodName))
 		{
+			const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 			MethodInfo method = null;
 			for (System.Type t = mTarget.GetType(); t != null && method == null; t = t.BaseType)
-				method = t.GetMethod(mMethodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, System.Type.EmptyTypes, null);
-			if (method == null) return false;
-			method.Invoke(mTarget, null);
+				method = t.GetMethod(mMethodName, flags, null, System.Type.EmptyTypes, null);
+			object[] args = null;
+			if (method == null)
+			{
+				// A method whose parameters all have defaults: NGUI calls it with the parameters the
+				// inspector left unset, here their defaults.
+				for (System.Type t = mTarget.GetType(); t != null && method == null; t = t.BaseType)
+					method = System.Array.Find(t.GetMethods(flags), m => m.Name == mMethodName && System.Array.TrueForAll(m.GetParameters(), p => p.IsOptional));
+				if (method == null) return false;
+				args = System.Array.ConvertAll(method.GetParameters(), p => p.DefaultValue);
+			}
+			method.Invoke(mTarget, args);
 			return true;
 		}
 		return false;
