@@ -65,6 +65,7 @@ namespace Player
 		/// </summary>
 		static void CityPrefabs()
 		{
+			// The information window, which the detail button opens, carries InformationUI.
 			Engine.PrefabScripts[GameAssetCache.CmInfoUIPrefab] = "InformationUI";
 			CloseButton<DockUI>("Prefabs/Dock/DockUI", "ClickClose");
 			CloseButton<DockyardUI>("Prefabs/Dockyard/DockyardUI", "ClickClose");
