@@ -34,6 +34,7 @@ namespace Player
 			Engine.PrefabScripts["Prefabs/Language/Language"] = "LanguageUI";
 			Engine.PrefabScripts["Prefabs/OnlineReward/OnlineRewardGet"] = "RewardGet";
 			Engine.PrefabScripts[GameAssetCache.RoleOtherAttrbuteAlliancePath] = "RoleOtherAttrbute";
+			Engine.PrefabScripts[GameAssetCache.CmInfoUIPrefab] = "InformationUI";
 			// What the prefabs hold beyond their placeholders: filled arrays, wired buttons and fields.
 			ActivityPrefabs();
 			CarrierPrefabs();
@@ -66,8 +67,6 @@ namespace Player
 		/// </summary>
 		static void CityPrefabs()
 		{
-			// The information window, which the detail button opens, carries InformationUI.
-			Engine.PrefabScripts[GameAssetCache.CmInfoUIPrefab] = "InformationUI";
 			CloseButton<DockUI>("Prefabs/Dock/DockUI", "ClickClose");
 			CloseButton<DockyardUI>("Prefabs/Dockyard/DockyardUI", "ClickClose");
 			CloseButton<ShipFactoryUI>("Prefabs/Shipyard/ShipFactoryUI", "ClickClose");
@@ -487,7 +486,6 @@ namespace Player
 		/// </summary>
 		static void AlliancePrefabs()
 		{
-			Engine.PrefabScripts[GameAssetCache.CmInfoUIPrefab] = "InformationUI";
 			CloseButton<AllianceInformation>("Prefabs/Alliance/AllianceInformation", "CloseUIWindow");
 			CloseButton<AllianceTowerDoanteRankUI>("Prefabs/Alliance/AllianceTowerDoanteRankUI", "CloseUIWindow");
 			CloseButton<AllianceTowerTechTreeUI>("Prefabs/Alliance/AllianceTowerTechTreeUI", "CloseUIWindow");
