@@ -574,6 +574,9 @@ public class WorldMiralceUI : MonoBehaviour
 
     public void OnColler2()
     {
+        // Cleared here, once the close tween has called it, so the panel's open and close tweens
+        // do not call it again.
+        GetComponent<TweenScale>().callWhenFinished = string.Empty;
         string wName = string.Empty;
         if (_miracleInfo != null)
         {
@@ -599,7 +602,6 @@ public class WorldMiralceUI : MonoBehaviour
         tws.callWhenFinished = "OnColler2";
         tws.eventReceiver = this.gameObject;
         tws.PlayForward();
-        tws.callWhenFinished = string.Empty;
     }
 
     

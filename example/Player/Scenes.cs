@@ -313,10 +313,13 @@ namespace Player
 
 		/// <summary>
 		/// The pirate finder's four row backgrounds and its row's go button; the wonder panel's
-		/// three button layouts (3, 4 and 5 slots) and its button prefab, whose tap opens the
-		/// button's screen; the wonder reward screen's five tiers; the cross-server screen's three
-		/// zone buttons, join, ranking and history buttons, and its detail's three rows of the
-		/// player's neighbourhood.
+		/// three button layouts (3, 4 and 5 slots), its bookmark and share buttons, and its button
+		/// prefab, whose tap opens the button's screen; the wonder reward screen's five tiers, its
+		/// two help buttons (a press shows the help, the release hides it) and its close button,
+		/// which closes the panel on top; the wonder title row, whose tap opens its card; the
+		/// battle history's play button; the cross-server screen's three zone buttons, join,
+		/// ranking, history, help and all-rewards buttons, and its detail's three rows of the
+		/// player's neighbourhood and its close button.
 		/// </summary>
 		static void WorldPrefabs()
 		{
@@ -340,6 +343,8 @@ namespace Player
 					ui.AllBtContrl[i].btType = Objects(ui.BtContrl[i].transform, "Slot", 3 + i);
 				}
 				ui.miracleBtInfo = Resources.Load<GameObject>("Prefabs/Miracle/MiracleBtInfo");
+				Wire(prefab.transform.Find("BookmarkBtn").gameObject, ui, "OnColler");
+				Wire(prefab.transform.Find("ShareBtn").gameObject, ui, "ShareLand");
 			};
 			Engine.PrefabSetups["Prefabs/Miracle/MiracleBtInfo"] = delegate (GameObject prefab)
 			{
@@ -353,6 +358,22 @@ namespace Player
 				{
 					reward.pointItemList.Add(Tier(prefab.transform.Find("Tier" + i)));
 				}
+				LongPressEvent topHelp = reward.btnTopHelp.AddComponent<LongPressEvent>();
+				topHelp.onPress.Add(new EventDelegate(reward, "OnClickDownTopBtn"));
+				topHelp.onRelease.Add(new EventDelegate(reward, "OnCloseTip"));
+				LongPressEvent bottomHelp = reward.btnBottomHelp.AddComponent<LongPressEvent>();
+				bottomHelp.onPress.Add(new EventDelegate(reward, "OnClickDownBottomBtn"));
+				bottomHelp.onRelease.Add(new EventDelegate(reward, "OnCloseTip"));
+				Wire(prefab.transform.Find("CloseBtn").gameObject, WorldUIMain.Instance, "CloseLastUIPanel");
+			};
+			Engine.PrefabSetups[GameAssetCache.MiracleSinglePreMin] = delegate (GameObject prefab)
+			{
+				Wire(prefab, prefab.GetComponent<MiracleSinglePre>(), "OnClicks");
+			};
+			Engine.PrefabSetups["Prefabs/Miracle/MiracleHistoryUI"] = delegate (GameObject prefab)
+			{
+				MiracleHistoryUI history = prefab.GetComponent<MiracleHistoryUI>();
+				Wire(history.MiraclePlay, history, "ClickPlayBt");
 			};
 			Engine.PrefabSetups["Prefabs/CrossServer/CrossServerUI"] = delegate (GameObject prefab)
 			{
@@ -365,18 +386,24 @@ namespace Player
 				Wire(ui.TransFerBtn.gameObject, ui, "ClickTransferBtn");
 				Wire(prefab.transform.Find("RankBtn").gameObject, ui, "ClickRank");
 				Wire(prefab.transform.Find("HistroyBtn").gameObject, ui, "ClickHistroy");
+				Wire(prefab.transform.Find("TitleTipsBtn").gameObject, ui, "ClickTitleTips");
+				Wire(prefab.transform.Find("RewardTipsBtn").gameObject, ui, "ClickReawardTips");
+				Wire(prefab.transform.Find("AllRewardBtn").gameObject, ui, "ClickAllReward");
 			};
 			Engine.PrefabSetups["Prefabs/CrossServer/CrossServerDetail"] = delegate (GameObject prefab)
 			{
 				CrossServerDetail detail = prefab.GetComponent<CrossServerDetail>();
 				detail.MyRanks = Slots<WorldBossHistroyItem>(detail, "MyRank", 3);
+				Wire(prefab.transform.Find("CloseBtn").gameObject, detail, "CloseWindows");
 			};
 		}
 
 		/// <summary>
 		/// The world's windows: the scout's confirm button, the search's go button, the bookmark's
-		/// save button, the boss's attack button, the wonder fight panel's history button, and each
-		/// window's close button.
+		/// save button, the bookmark list's rows (a tap goes to the bookmark), the boss's attack
+		/// button, the wonder fight panel's history button, the wonder titles' two cards (a held
+		/// title's card: its change button, its close button and a tap on its player), the mini
+		/// map's close button, and each window's close button.
 		/// </summary>
 		static void WorldWindowPrefabs()
 		{
@@ -410,7 +437,23 @@ namespace Player
 				Wire(prefab.transform.Find("HistoryBtn").gameObject, ui, "OnHistory");
 				Wire(prefab.transform.Find("CloseBtn").gameObject, ui, "Close");
 			};
-			CloseButton<MiracleNameUI>("Prefabs/Miracle/MiracleDesNameUI", "Close");
+			Engine.PrefabSetups["Prefabs/Miracle/MiracleDesNameUI"] = delegate (GameObject prefab)
+			{
+				MiracleNameUI ui = prefab.GetComponent<MiracleNameUI>();
+				Wire(prefab.transform.Find("CloseBtn").gameObject, ui, "Close");
+				foreach (MiracleChangeInfo card in new MiracleChangeInfo[] { ui.noPlayerInfo, ui.PlayerInfo })
+				{
+					Wire(card.Cancel.gameObject, card, "ChangeName");
+					Wire(card.transform.Find("CloseBtn").gameObject, card, "onClicks");
+					Wire(card.UITiggerOnClick.gameObject, card, "SetHavePlayerClick");
+				}
+			};
+			CloseButton<WorldLittleDiTuUI>("Prefabs/WorldUI/WorldLittleDiTuUI", "Destroy");
+			CloseButton<WorldCollectUI>(GameAssetCache.WorldCollectUIPath, "Close");
+			Engine.PrefabSetups[GameAssetCache.WorldCollectItemUIPath] = delegate (GameObject prefab)
+			{
+				Wire(prefab, prefab.GetComponent<WorldCollectItemUI>(), "OnGoto");
+			};
 			CloseButton<WorldHallofFamePanel>("Prefabs/WorldUI/WorldHallofFamePanel", "Close");
 			CloseButton<WorldArmSendFormationUI>("Prefabs/WorldUI/WorldArmSendFormationUI", "Close");
 			CloseButton<DockFormationInfo>("Prefabs/Dock/DockFormationInfo", "Close");
@@ -902,15 +945,31 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The main screen's buttons: the login reward, the promotions, the timed pay offer, the
-		/// tasks, the power (a tap opens the power screen), the world's search and mini map, the
-		/// mail, More, daily activity and wonder entries, the forge's recipe screen, and the chat.
+		/// The main screen's buttons: the city/world switch, the battle light, the login reward, the
+		/// promotions, the timed pay offer, the tasks, the power (a tap opens the power screen), the
+		/// world's top bar (search, mini map, bookmark list, my position, wonder) and view switch,
+		/// the mail, More, daily activity and wonder entries, the forge's recipe screen, and the chat.
 		/// </summary>
 		static void BuildMainScreen(GameObject main)
 		{
 			WorldUIMain host = main.GetComponent<WorldUIMain>();
-			Wire(host.WorldTopUI.transform.Find("SearchBtn").gameObject, host, "OnSearch");
-			Wire(host.WorldTopUI.transform.Find("LittleDiTuBtn").gameObject, host, "OnLittleDiTu");
+			// The switch picture goes to the world map and back; the battle light opens the alert
+			// or the tip of what is coming at the city.
+			Wire(host.MainBtnSprite.gameObject, host, "MoveCloud");
+			Wire(host.RedLight, host, "ClickRedLight");
+			// The world's top bar and its view switch are part of the world mode's top, hidden in
+			// the city. The view switch slides the world bars away and back; the bottom bar's slide
+			// ends in BottomPanelTweenFinish.
+			host.WorldTopUI.transform.parent = host.TopWorldUI.transform;
+			host.MenuView.transform.parent = host.TopWorldUI.transform;
+			Transform top = host.WorldTopUI.transform;
+			Wire(top.Find("SearchBtn").gameObject, host, "OnSearch");
+			Wire(top.Find("LittleDiTuBtn").gameObject, host, "OnLittleDiTu");
+			Wire(top.Find("CollectListBtn").gameObject, host, "OnCollectList");
+			Wire(top.Find("MyPositionBtn").gameObject, host, "OnGotoMyPositionInWorld");
+			Wire(top.Find("WonderBtn").gameObject, host, "OnGotoQiji");
+			Wire(host.MenuView, host, "OnView");
+			host.BottomCityPanel.GetComponent<TweenPosition>().onFinished.Add(new EventDelegate(host, "BottomPanelTweenFinish"));
 			LoginRewardBtn login = main.transform.Find("LoginRewardBtn").gameObject.AddComponent<LoginRewardBtn>();
 			Wire(login.gameObject, login, "ClickLoginReward");
 			PromotePay promote = main.transform.Find("PromotePay").gameObject.AddComponent<PromotePay>();

@@ -47,6 +47,19 @@ public class CrossServerTests
 			Assert.Equal(4, rows.Length);
 			Assert.Equal("Me", rows[2].Dec2.text);
 			Assert.Equal("300", rows[2].Dec3.text);
+
+			// The help buttons show the war's and the rewards' help; all rewards lists the rank
+			// ranges of the zone's rewards.
+			UICamera.Click(ui.transform.Find("TitleTipsBtn").gameObject);
+			Assert.Equal(ExlDataMgr.GetText(2000425), WorldTests.Tip());
+			UICamera.Click(ui.transform.Find("RewardTipsBtn").gameObject);
+			Assert.Equal(ExlDataMgr.GetText(2000432), WorldTests.Tip());
+			UICamera.Click(ui.transform.Find("AllRewardBtn").gameObject);
+			ActivityRewardInformation all = ActivityTests.Find<ActivityRewardInformation>();
+			Assert.Equal(ExlDataMgr.GetText(2703), all.Title.text);
+			ActivityHistroyitemTitle[] ranges = all.Table.GetComponentsInChildren<ActivityHistroyitemTitle>();
+			Assert.Equal(2, ranges.Length);
+			Assert.Equal(7, all.Table.transform.childCount);
 			Assert.Empty(Engine.Exceptions);
 		}
 	}
@@ -153,6 +166,8 @@ public class CrossServerTests
 			Assert.Equal("1", detail.MyRanks[1].Dec1.text);
 			Assert.False(detail.MyRanks[2].gameObject.activeSelf);
 			Assert.Equal("Bob", detail.table.transform.GetChild(3).GetComponent<WorldBossHistroyItem>().Dec2.text);
+			UICamera.Click(detail.transform.Find("CloseBtn").gameObject);
+			Assert.True(run.RunUntil(() => !detail.gameObject.activeSelf));
 
 			// The records list the past wars; the latest one's top opens at once.
 			UICamera.Click(ui.transform.Find("HistroyBtn").gameObject);

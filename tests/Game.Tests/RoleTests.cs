@@ -122,7 +122,7 @@ public class RoleTests
 	// From the city to the map, where player 6001's city is shown.
 	static void GoToMap(GameRun run)
 	{
-		WorldUIMain.Instance.MoveCloud();
+		WorldTests.TapSwitch();
 		Assert.True(run.RunUntil(() => WorldTests.Land(101, 100) != null && WorldTests.Land(101, 100).res != null, 200));
 	}
 

@@ -70,9 +70,17 @@ public class WorldTests
 	static GameRun InWorld(int wonderState = 6)
 	{
 		GameRun run = InCity(wonderState);
-		WorldUIMain.Instance.MoveCloud();
+		TapSwitch();
 		run.RunUntil(() => Land(102, 101) != null && Land(102, 101).res != null, 200);
 		return run;
+	}
+
+	/// <summary>
+	/// A tap on the main screen's switch between the city and the world map.
+	/// </summary>
+	internal static void TapSwitch()
+	{
+		UICamera.Click(WorldUIMain.Instance.MainBtnSprite.gameObject);
 	}
 
 	internal static WorldLandData Land(int x, int y)
@@ -232,7 +240,7 @@ public class WorldTests
 			Assert.Equal(4, Land(512, 512).res.type);
 			Assert.False(MinMiracleEnterUI.Instance.MiracleBtn.activeSelf);
 			// Back in the city the entry shows again, as at the start.
-			WorldUIMain.Instance.MoveCloud();
+			TapSwitch();
 			Assert.True(run.RunUntil(() => !WorldUIMain.Instance.isInWorld, 200));
 			Assert.True(MinMiracleEnterUI.Instance.MiracleBtn.activeSelf);
 			NoExceptions();
@@ -281,6 +289,9 @@ public class WorldTests
 			Assert.Contains(rows, r => r.rightText.text == "(AB)Rival");
 			Assert.Equal(2, history.LastAttckVideo.fightId);
 			Assert.False(panel.gameObject.activeSelf);
+			// The play button replays the latest battle.
+			UICamera.Click(history.MiraclePlay);
+			Assert.Equal(2, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_FIGHT_SCRIPT).value);
 			NoExceptions();
 		}
 	}
@@ -302,6 +313,19 @@ public class WorldTests
 			Assert.True(reward.pointItemList[0].effectObj.activeSelf);
 			Assert.Equal(0f, reward.slider.value);
 			Assert.Equal(2, reward.TablePointWay.GetComponentsInChildren<ActivityGetWayList>().Length);
+
+			// Each help button shows its help while it is held down.
+			reward.btnTopHelp.SendMessage("OnPress", true);
+			Assert.Equal(ExlDataMgr.GetText(2000211), Tip());
+			reward.btnTopHelp.SendMessage("OnPress", false);
+			Assert.Null(Tip());
+			reward.btnBottomHelp.SendMessage("OnPress", true);
+			Assert.Equal(ExlDataMgr.GetText(2000212), Tip());
+			reward.btnBottomHelp.SendMessage("OnPress", false);
+			Assert.Null(Tip());
+			UICamera.Click(reward.transform.Find("CloseBtn").gameObject);
+			Assert.False(reward.gameObject.activeSelf);
+			Assert.False(WorldUIMain.Instance.getPanelOpen());
 			NoExceptions();
 		}
 	}
@@ -325,11 +349,24 @@ public class WorldTests
 				if (item.miracleSingInfo.titleId == 2) held = item;
 			}
 			Assert.Equal("Rival", held.PlayerName.text);
-			held.OnClicks();
-			Assert.True(titles.PlayerInfo.Cancel.gameObject.activeSelf);
+			// A tap on the held title's row opens its card; the card's close button hides it.
+			MiracleChangeInfo card = titles.PlayerInfo;
+			UICamera.Click(held.gameObject);
+			Assert.True(card.gameObject.activeSelf);
+			Assert.Equal("Rival", card.PlayerName.text);
+			UICamera.Click(card.transform.Find("CloseBtn").gameObject);
+			Assert.False(card.gameObject.activeSelf);
+			// The holder's name on the card opens his profile.
+			UICamera.Click(held.gameObject);
+			UICamera.Click(card.UITiggerOnClick.gameObject);
+			Assert.Equal(6001, run.Request<PBLongKeyValue>(C2S_ActionEnumEnum.C2S_SHOW_OTHER_ATTRIBUTE).key);
+			Assert.False(card.gameObject.activeSelf);
+
+			UICamera.Click(held.gameObject);
+			Assert.True(card.Cancel.gameObject.activeSelf);
 			Predicate<GameServer.ReceivedRequest> askTitles = r => r.Code == C2S_ActionEnumEnum.C2S_GET_TITLES;
 			int asked = run.Server.Received.FindAll(askTitles).Count;
-			titles.PlayerInfo.ChangeName();
+			UICamera.Click(card.Cancel.gameObject);
 			run.RunUntil(() => run.Server.Received.FindAll(askTitles).Count > asked);
 
 			C2SRoleTitle sent = run.Request<C2SRoleTitle>(C2S_ActionEnumEnum.C2S_SET_TITLE);
@@ -648,6 +685,11 @@ public class WorldTests
 			// The city at (100,100) on the 512-pixel picture of the 1024 lands.
 			Assert.Equal(new Vector3(-206, -206, 0), map.MyCityMark.transform.localPosition);
 			Assert.Equal(World.Instance.CameraSizeSmall, World.Instance.WorldCamera.orthographicSize);
+			// Its close button takes it away and zooms the world back in.
+			UICamera.Click(map.transform.Find("CloseBtn").gameObject);
+			run.RunFrames(2);
+			Assert.True(map == null);
+			Assert.Equal(World.Instance.CameraSize, World.Instance.WorldCamera.orthographicSize);
 			NoExceptions();
 		}
 	}
@@ -732,6 +774,123 @@ public class WorldTests
 			Assert.Equal(0, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_GET_WONDER_WAR_VIDEOS).value);
 			Assert.Equal(2, MiracleHistoryUI.Single.HistoryList.GetComponentsInChildren<MiracleHistoryItem>().Length);
 			Assert.True(fight.gameObject.activeInHierarchy);
+			NoExceptions();
+		}
+	}
+
+	/// <summary>
+	/// The text of the press-and-hold help tip on show, or null while none is.
+	/// </summary>
+	internal static string Tip()
+	{
+		GameObject tip = GameObject.Find("DesTitleTip(Clone)");
+		return tip == null ? null : tip.transform.Find("DesLabel").GetComponent<UILabel>().text;
+	}
+
+	[Fact]
+	public void TheWorldsTopBarWorksOnTheMapOnly()
+	{
+		using (GameRun run = InCity())
+		{
+			WorldUIMain host = WorldUIMain.Instance;
+			Transform top = host.WorldTopUI.transform;
+			// In the city the world's top bar and view switch are hidden: a tap does nothing.
+			Assert.False(UICamera.Click(top.Find("SearchBtn").gameObject));
+			Assert.False(UICamera.Click(top.Find("CollectListBtn").gameObject));
+			Assert.False(UICamera.Click(host.WorldTopUI.FindPirateBtn.gameObject));
+			Assert.False(UICamera.Click(host.MenuView));
+			Assert.Equal(0, host.GetWindowCount());
+
+			TapSwitch();
+			Assert.True(run.RunUntil(() => host.isInWorld && Land(102, 101) != null, 200));
+			// The bookmark list shows the bookmark; its row goes there.
+			S2CBookmark marks = new S2CBookmark();
+			marks.info.Add(new S2CBookMarkInfo { id = 5, x = 150, y = 160, name = "Far" });
+			run.Push(S2C_ActionEnumEnum.S2C_BOOKMARK_INFOS, marks);
+			run.RunUntil(() => Game.BookMarkMgr.BookMarks.Count == 1);
+			Assert.True(UICamera.Click(top.Find("CollectListBtn").gameObject));
+			run.RunFrames(3);
+			WorldCollectUI list = (WorldCollectUI)host.winObj.MyComp;
+			WorldCollectItemUI row = list.Grid.GetComponentInChildren<WorldCollectItemUI>();
+			Assert.Equal("Far", row.NameLabel.text);
+			Assert.Equal("(150,160)", row.PosLabel.text);
+			UICamera.Click(row.gameObject);
+			run.RunFrames(5);
+			Assert.Equal(Unit(150, 160).x, World.Instance.GetCurrentUnitX());
+			Assert.Equal(Unit(150, 160).y, World.Instance.GetCurrentUnitY());
+			Assert.True(run.RunUntil(() => !list.gameObject.activeSelf));
+			// With no alliance tower, my position only says so.
+			GameRun.WithMessages(shown =>
+			{
+				UICamera.Click(top.Find("MyPositionBtn").gameObject);
+				Assert.Equal(new List<int> { -19319 }, shown);
+			});
+			// The wonder button moves the map to the wonder.
+			UICamera.Click(top.Find("WonderBtn").gameObject);
+			run.RunFrames(20);
+			Assert.Equal(Unit(512, 512).x, World.Instance.GetCurrentUnitX());
+			Assert.Equal(Unit(512, 512).y, World.Instance.GetCurrentUnitY());
+			// The view switch slides the bars away, and back.
+			UICamera.Click(host.MenuView);
+			run.RunFrames(40);
+			Assert.Equal(new Vector3(0, 120, 0), host.TopWorldPanel.transform.localPosition);
+			Assert.Equal(new Vector3(0, -150, 0), host.BottomCityPanel.transform.localPosition);
+			UICamera.Click(host.MenuView);
+			run.RunFrames(40);
+			Assert.Equal(Vector3.zero, host.TopWorldPanel.transform.localPosition);
+			Assert.Equal(Vector3.zero, host.BottomCityPanel.transform.localPosition);
+			Assert.True(host.isWorldUIView);
+
+			TapSwitch();
+			Assert.True(run.RunUntil(() => !host.isInWorld, 200));
+			Assert.False(UICamera.Click(top.Find("WonderBtn").gameObject));
+			NoExceptions();
+		}
+	}
+
+	[Fact]
+	public void TheBattleLightOpensTheAlertOfAnAttackOnTheCity()
+	{
+		using (GameRun run = InCity())
+		{
+			run.Push(S2C_ActionEnumEnum.S2C_BUILDING_INFO, new S2CBuildingInfo { id = 4, type = (int)BuildingType.Radar, level = 1, unlock = 1, state = 1 });
+			run.RunUntil(() => Game.CityMgr.IfUnlock(BuildingType.Radar));
+			S2CWatchInfo watch = new S2CWatchInfo { id = 1, type = 1, hint = new PBWatchHint { target = new PBWatchTarget { intent = 1, target = 1 } } };
+			run.Push(S2C_ActionEnumEnum.S2C_WATCH_RESP, watch);
+			Assert.True(run.RunUntil(() => WorldUIMain.Instance.RedLight.activeSelf && Game.MyMarchListMgr.WatchTowerInfoList.Count == 1));
+
+			UICamera.Click(WorldUIMain.Instance.RedLight);
+			run.RunFrames(3);
+			DockRedLightAlert alert = Assert.IsType<DockRedLightAlert>(WorldUIMain.Instance.uiWindowsStack.Peek().MyComp);
+			Assert.Equal("1", alert.MarchLabel.text);
+			Assert.Equal("0", alert.PirateLabel.text);
+			NoExceptions();
+		}
+	}
+
+	[Fact]
+	public void TheWonderPanelBookmarksAndSharesTheWonder()
+	{
+		using (GameRun run = InCity())
+		{
+			WorldMiralceUI panel = OpenWonder(run);
+			UICamera.Click(panel.transform.Find("BookmarkBtn").gameObject);
+			WorldUIMain host = WorldUIMain.Instance;
+			Assert.True(run.RunUntil(() => host.GetWindowCount() > 0 && host.uiWindowsStack.Peek().MyComp is WorldCollectEditUI, 60));
+			WorldCollectEditUI edit = (WorldCollectEditUI)host.uiWindowsStack.Peek().MyComp;
+			Assert.Equal(ExlDataMgr.GetText(2000163), edit.NameInput.value);
+			UICamera.Click(WindowButton("SaveBtn"));
+			Assert.True(run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_BOOKMARK_ADD), 100));
+			S2CBookMarkInfo added = run.Request<S2CBookMarkInfo>(C2S_ActionEnumEnum.C2S_BOOKMARK_ADD);
+			Assert.Equal(World.QijiPositionUnit.x, added.x);
+			Assert.Equal(World.QijiPositionUnit.y, added.y);
+
+			UICamera.Click(panel.transform.Find("ShareBtn").gameObject);
+			C2SShareLandInfo shared = run.Request<C2SShareLandInfo>(C2S_ActionEnumEnum.C2S_SHARE_LAND);
+			Assert.Equal(ExlDataMgr.GetText(2000163), shared.text);
+			Assert.Equal(World.QijiPositionUnit.x, shared.x);
+			Assert.Equal(World.QijiPositionUnit.y, shared.y);
+			Assert.False(panel.gameObject.activeSelf);
 			NoExceptions();
 		}
 	}

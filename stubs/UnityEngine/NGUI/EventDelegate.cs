@@ -51,7 +51,9 @@ public class EventDelegate
 		mMethodName = methodName;
 	}
 
-	// Runs the callback, or the target's method of that name (NGUI finds it by reflection too).
+	// Runs the callback, or the target's method of that name (NGUI finds it by reflection too). A
+	// method with parameters gets what a parameter left unset in the inspector gives: null (zero for
+	// a value type).
 	public bool Execute()
 	{
 		if (mCachedCallback != null)
@@ -64,8 +66,13 @@ public class EventDelegate
 			MethodInfo method = null;
 			for (System.Type t = mTarget.GetType(); t != null && method == null; t = t.BaseType)
 				method = t.GetMethod(mMethodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, System.Type.EmptyTypes, null);
+			for (System.Type t = mTarget.GetType(); t != null && method == null; t = t.BaseType)
+			{
+				foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					if (m.Name == mMethodName && method == null) method = m;
+			}
 			if (method == null) return false;
-			method.Invoke(mTarget, null);
+			method.Invoke(mTarget, new object[method.GetParameters().Length]);
 			return true;
 		}
 		return false;
