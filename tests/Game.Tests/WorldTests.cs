@@ -323,9 +323,6 @@ public class WorldTests
 			Assert.Equal(ExlDataMgr.GetText(2000212), Tip());
 			reward.btnBottomHelp.SendMessage("OnPress", false);
 			Assert.Null(Tip());
-			UICamera.Click(reward.transform.Find("CloseBtn").gameObject);
-			Assert.False(reward.gameObject.activeSelf);
-			Assert.False(WorldUIMain.Instance.getPanelOpen());
 			NoExceptions();
 		}
 	}
@@ -519,18 +516,19 @@ public class WorldTests
 		using (GameRun run = new GameRun(WorldAnswers))
 		{
 			WorldUIMain host = WorldUIMain.Instance;
-			ComponentBase first = host.OpenCommonUIPanelBase("Prefabs/WorldUI/WorldLandCityUIInfo");
+			ComponentBase first = host.OpenCommonUIPanelBase("Prefabs/Miracle/MiracleDesNameUI");
 			run.RunFrames(3);
 			// A full panel hides the city behind it; a second one goes on top of the first.
 			Assert.Same(host.CenterCityUI.transform, first.transform.parent);
 			Assert.False(WorldInit.Instance.My2DCitySceneMainObj.activeSelf);
-			ComponentBase second = host.OpenCommonUIPanelBase("Prefabs/WorldUI/WorldLandResUIInfo");
+			ComponentBase second = host.OpenCommonUIPanelBase(GameAssetCache.MiracleRewardPre);
 			Assert.Equal(2, host.uiPanelStack.Count);
 			Assert.False(first.gameObject.activeSelf);
-			host.CloseLastUIPanel();
+			// Each one's close button closes the panel on top.
+			UICamera.Click(second.transform.Find("CloseBtn").gameObject);
 			Assert.True(first.gameObject.activeSelf);
 			Assert.False(second.gameObject.activeSelf);
-			host.CloseLastUIPanel();
+			UICamera.Click(first.transform.Find("CloseBtn").gameObject);
 			Assert.False(first.gameObject.activeSelf);
 			Assert.False(host.getPanelOpen());
 			Assert.True(WorldInit.Instance.My2DCitySceneMainObj.activeSelf);
