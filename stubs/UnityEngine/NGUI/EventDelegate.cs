@@ -51,7 +51,9 @@ public class EventDelegate
 		mMethodName = methodName;
 	}
 
-	// Runs the callback, or the target's method of that name (NGUI finds it by reflection too).
+	// Runs the callback, or the target's method of that name (NGUI finds it by reflection too). A
+	// method with parameters gets what a parameter left unset in the inspector gives: its default,
+	// or null (zero for a value type).
 	public bool Execute()
 	{
 		if (mCachedCallback != null)
@@ -65,17 +67,10 @@ public class EventDelegate
 			MethodInfo method = null;
 			for (System.Type t = mTarget.GetType(); t != null && method == null; t = t.BaseType)
 				method = t.GetMethod(mMethodName, flags, null, System.Type.EmptyTypes, null);
-			object[] args = null;
-			if (method == null)
-			{
-				// A method whose parameters all have defaults: NGUI calls it with the parameters the
-				// inspector left unset, here their defaults.
-				for (System.Type t = mTarget.GetType(); t != null && method == null; t = t.BaseType)
-					method = System.Array.Find(t.GetMethods(flags), m => m.Name == mMethodName && System.Array.TrueForAll(m.GetParameters(), p => p.IsOptional));
-				if (method == null) return false;
-				args = System.Array.ConvertAll(method.GetParameters(), p => p.DefaultValue);
-			}
-			method.Invoke(mTarget, args);
+			for (System.Type t = mTarget.GetType(); t != null && method == null; t = t.BaseType)
+				method = System.Array.Find(t.GetMethods(flags), m => m.Name == mMethodName);
+			if (method == null) return false;
+			method.Invoke(mTarget, System.Array.ConvertAll(method.GetParameters(), p => p.IsOptional ? p.DefaultValue : null));
 			return true;
 		}
 		return false;
