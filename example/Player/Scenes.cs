@@ -1082,7 +1082,8 @@ namespace Player
 		/// The main screen's buttons: the city/world switch, the battle light, the login reward, the
 		/// promotions, the timed pay offer, the tasks, the power (a tap opens the power screen), the
 		/// world's top bar (search, mini map, bookmark list, my position, wonder) and view switch,
-		/// the mail, More, daily activity and wonder entries, the forge's recipe screen, the pay screen, and the chat.
+		/// the mail, More, daily activity and wonder entries, the forge's recipe screen, the pay
+		/// screen, and the chat.
 		/// </summary>
 		static void BuildMainScreen(GameObject main)
 		{
