@@ -68,6 +68,8 @@ public class ChatTests : IDisposable
 		using (GameRun run = new GameRun(History))
 		{
 			ChatUI chat = WorldUIMain.Instance.chatui;
+			// The world channel's history, which the client asks for on entering the game.
+			Wait(run, () => Game.ChatMgr.WorldChatList.Count == 1);
 			UICamera.Click(chat.ChatTips);
 			Assert.True(chat.ChatPanel.activeSelf);
 			Assert.False(chat.ChatTips.activeSelf);
@@ -88,6 +90,7 @@ public class ChatTests : IDisposable
 		using (GameRun run = new GameRun(History))
 		{
 			ChatUI chat = WorldUIMain.Instance.chatui;
+			Wait(run, () => Game.ChatMgr.WorldChatList.Count == 1);
 			UICamera.Click(chat.ChatTips);
 			Chating row = chat.ChatTable.GetComponentInChildren<Chating>();
 			UICamera.Click(row.MessageAll);
