@@ -3,8 +3,9 @@ using UnityEngine;
 /// <summary>
 /// The recipe screen of the forge: it lists the EquipmentMake recipes (RecipeGrid); picking a
 /// recipe (an EquipmentMake row, whose id is also the equipment's) shows what it needs
-/// (MaterialItemList reads LineRow); Craft hands the recipe to EquipmentMgr and opens the forge
-/// (EquipmentComBinUI), which takes it.
+/// (MaterialItemList reads LineRow); the list's Craft button, on only while all four materials
+/// are there, hands the recipe to EquipmentMgr and opens the forge (EquipmentComBinUI), which
+/// takes it.
 /// </summary>
 public class EquipMentMakingUI : ComponentBase
 {
@@ -21,6 +22,8 @@ public class EquipMentMakingUI : ComponentBase
 
 	void Start()
 	{
+		// A recipe picked on an earlier screen is not this one's.
+		LineRow = null;
 		GameObject prefab = GameAssetCache.LoadPrefab(GameAssetCache.EquipMentMakingListUI, false, true, true) as GameObject;
 		for (int i = 0; i < ExlDataMgr.EquipmentMake.GetRowCount(); i++)
 		{
@@ -43,7 +46,7 @@ public class EquipMentMakingUI : ComponentBase
 		NGUITools.ClearChildren(MaterialParent.transform, false);
 		// The list reads LineRow as it wakes, so LineRow is set first.
 		GameObject prefab = GameAssetCache.LoadPrefab("Prefabs/EquipMentUI/EquipMaterialItemList", false, true, true) as GameObject;
-		NGUITools.AddChild(MaterialParent, prefab).GetComponent<MaterialItemList>();
+		EventDelegate.Add(NGUITools.AddChild(MaterialParent, prefab).GetComponent<MaterialItemList>().CraftBtn.onClick, ClickCraft);
 	}
 
 	public void ClickCraft()
@@ -52,12 +55,14 @@ public class EquipMentMakingUI : ComponentBase
 		{
 			return;
 		}
+		// The forge takes the recipe as it is enabled, and a forge made by this opening was enabled
+		// once already: it is enabled again once the recipe is handed over.
+		GameObject forge = WorldUIMain.Instance.OpenCommonUIPanelBase("Prefabs/EquipMentUI/EquipMentComBinUI").gameObject;
+		forge.SetActive(false);
 		Game.EquipmentMgr.EquipInfoID = _EquipId;
 		Game.EquipmentMgr.LineRow = LineRow;
 		Game.EquipmentMgr.IconRes = ExlField_EquipMent.GetRes(_EquipId);
-		GameObject prefab = GameAssetCache.LoadPrefab("Prefabs/EquipMentUI/EquipMentComBinUI", false, true, true) as GameObject;
-		GameObject forge = NGUITools.AddChild(WorldUIMain.Instance.CenterCityUI, prefab);
-		forge.GetComponent<EquipmentComBinUI>();
+		forge.SetActive(true);
 	}
 
 	public void ClickClose()

@@ -116,9 +116,7 @@ namespace Player
 		{
 			Engine.PrefabSetups[GameAssetCache.EquipMentMakingUI] = delegate (GameObject prefab)
 			{
-				EquipMentMakingUI making = prefab.GetComponent<EquipMentMakingUI>();
-				Wire(prefab.transform.Find("CraftBtn").gameObject, making, "ClickCraft");
-				Wire(prefab.transform.Find("CloseBtn").gameObject, making, "ClickClose");
+				Wire(prefab.transform.Find("CloseBtn").gameObject, prefab.GetComponent<EquipMentMakingUI>(), "ClickClose");
 			};
 			Engine.PrefabSetups[GameAssetCache.EquipMentMakingListUI] = delegate (GameObject prefab)
 			{
@@ -126,7 +124,13 @@ namespace Player
 			};
 			Engine.PrefabSetups["Prefabs/EquipMentUI/EquipMentComBinUI"] = delegate (GameObject prefab)
 			{
+				prefab.AddComponent<ComponentBase>();
 				EquipmentComBinUI forge = prefab.GetComponent<EquipmentComBinUI>();
+				UITexture[] slots = { forge.texture2, forge.texture3, forge.texture4, forge.texture5 };
+				for (int i = 0; i < slots.Length; i++)
+				{
+					Wire(slots[i].gameObject, forge, "MaterailProperty" + (i + 1));
+				}
 				Wire(forge.RightBtn.gameObject, forge, "ClickNormalCraft");
 				Wire(forge.LeftBtn.gameObject, forge, "ClickNowCraft");
 				Wire(prefab.transform.Find("InfoBtn").gameObject, forge, "ClickInfo");
@@ -218,6 +222,7 @@ namespace Player
 					Wire(card.transform.Find("CureBtn").gameObject, card, "OnClickCure");
 					Wire(card.transform.Find("DeployBtn").gameObject, card, "OnClickDeploy");
 				}
+				Wire(ui.LeftCVBtn, ui, "OnClickLeft");
 				Wire(ui.RightCVBtn, ui, "OnClickRight");
 				Wire(prefab.transform.Find("StrengthenBtn").gameObject, ui, "OnClickStrengthBtn");
 				Wire(prefab.transform.Find("UpQualityBtn").gameObject, ui, "OnClickUpQua");
@@ -227,6 +232,12 @@ namespace Player
 			{
 				CVResearchList row = prefab.GetComponent<CVResearchList>();
 				Wire(row.OnlyBuyObj.transform.Find("BuyBtn").gameObject, row, "OnClickBuyBtn");
+				Wire(row.GetBtn.gameObject, row, "OnClickGetBtn");
+				Wire(row.PayButBtn.gameObject, row, "OnClickPayBuyBtn");
+				Wire(row.CVHeadTexture.gameObject, row, "ClickWidget");
+				LongPressEvent press = row.CVHeadTexture.gameObject.AddComponent<LongPressEvent>();
+				press.onPress.Add(new EventDelegate(row, "OnClickCVDown"));
+				press.onRelease.Add(new EventDelegate(row, "OnClickCVUp"));
 			};
 			Engine.PrefabSetups["Prefabs/Base/CVCureBox"] = delegate (GameObject prefab)
 			{
@@ -248,6 +259,12 @@ namespace Player
 			{
 				CVBaseClassUI ui = prefab.GetComponent<CVBaseClassUI>();
 				ui.NeedItems = Slots<BaseClassMaterItemUI>(ui, "NeedItem", 3);
+				foreach (BaseClassMaterItemUI item in ui.NeedItems)
+				{
+					LongPressEvent press = item.gameObject.AddComponent<LongPressEvent>();
+					press.onPress.Add(new EventDelegate(item, "ClickPhotoDown"));
+					press.onRelease.Add(new EventDelegate(item, "ClickPhotoUp"));
+				}
 				Wire(prefab.transform.Find("UpQuaBtn").gameObject, ui, "OnClickUpQua");
 			};
 			Engine.PrefabSetups["Prefabs/Base/CVSellMsgBox"] = delegate (GameObject prefab)
@@ -256,6 +273,7 @@ namespace Player
 				CVSellMsgBox box = prefab.GetComponent<CVSellMsgBox>();
 				Wire(box.OKPanel.transform.Find("OKBtn").gameObject, box, "OnClickOkBtn");
 				Wire(box.AgainOKPanel.transform.Find("OKBtn").gameObject, box, "OnClickAgainOkBtn");
+				Wire(box.AgainOKPanel.transform.Find("CancelBtn").gameObject, box, "OnClickAgainCancel");
 			};
 			Engine.PrefabSetups["Prefabs/Factory/AirInfoUI"] = delegate (GameObject prefab)
 			{
@@ -273,6 +291,26 @@ namespace Player
 				Wire(ui.Airquality.QualityBtn.gameObject, ui.Airquality, "ClickAdvanceBtn");
 				Wire(ui.Airinfo.RemakeBtn.gameObject, ui.Airinfo, "ClickRemake");
 				Wire(ui.Airinfo.ResolveBtn.gameObject, ui.Airinfo, "ClickResolve");
+				Wire(prefab.transform.Find("CloseBtn").gameObject, ui, "ClickClose");
+				LongPressEvent icon = ui.PlaneIcon.gameObject.AddComponent<LongPressEvent>();
+				icon.onPress.Add(new EventDelegate(ui, "PressIcon"));
+				icon.onRelease.Add(new EventDelegate(ui, "RelaseIcon"));
+				LongPressEvent nums = ui.PlaneNumLabel.gameObject.AddComponent<LongPressEvent>();
+				nums.onPress.Add(new EventDelegate(ui, "ClickAirNumsDown"));
+				nums.onRelease.Add(new EventDelegate(ui, "ClickAirNumsUp"));
+				foreach (AirAddNums add in new AirAddNums[] { ui.AddAttack, ui.AddAirNums })
+				{
+					add.TA.onFinished.Add(new EventDelegate(add, "TweenAFinish"));
+				}
+				LongPressEvent quality = ui.Airquality.ItemIcon.gameObject.AddComponent<LongPressEvent>();
+				quality.onPress.Add(new EventDelegate(ui.Airquality, "ClickItemDown"));
+				quality.onRelease.Add(new EventDelegate(ui.Airquality, "ClickItemUP"));
+			};
+			Engine.PrefabSetups[GameAssetCache.AirRemakeUIStr] = delegate (GameObject prefab)
+			{
+				AirRemakeUI remake = prefab.GetComponent<AirRemakeUI>();
+				Wire(remake.RemakeBtn.gameObject, remake, "ClickRemakeBtn");
+				Wire(prefab.transform.Find("CloseBtn").gameObject, remake, "CloseBtn");
 			};
 			Engine.PrefabSetups["Prefabs/Factory/AirResolveUI"] = delegate (GameObject prefab)
 			{
@@ -282,6 +320,10 @@ namespace Player
 			{
 				AirMaterialInfo info = prefab.GetComponent<AirMaterialInfo>();
 				info.QualityKT = Slots<UISprite>(info, "QualityKT", 2);
+				Wire(prefab.transform.Find("AddBtn").gameObject, info, "ClickAddBtn");
+				Wire(prefab.transform.Find("CutBtn").gameObject, info, "ClickCutBtn");
+				Wire(info.OKBtn.gameObject, info, "ClickOK");
+				Wire(prefab.transform.Find("CloseBtn").gameObject, info, "CloseWindow");
 			};
 			Engine.PrefabSetups["Prefabs/LabImproved/LabImprovedUI"] = delegate (GameObject prefab)
 			{
@@ -289,6 +331,20 @@ namespace Player
 				ui.Buttons = Objects(ui, "Button", 3);
 				Wire(ui.Buttons[0], ui, "ClickWarSkill");
 				Wire(ui.Buttons[1], ui, "ClickDevelopSkill");
+				Wire(ui.Buttons[2], ui, "ClickUpBtn");
+				ui.BoxPanel.AddComponent<LongPressEvent>().onPress.Add(new EventDelegate(ui, "PressBoxPanel"));
+			};
+			Engine.PrefabSetups[GameAssetCache.StrengthenFullSkillPath] = delegate (GameObject prefab)
+			{
+				StrengthenFullSkill full = prefab.GetComponent<StrengthenFullSkill>();
+				LongPressEvent icon = full.Icon.gameObject.AddComponent<LongPressEvent>();
+				icon.onPress.Add(new EventDelegate(full, "ClickIcon"));
+				icon.onRelease.Add(new EventDelegate(full, "ClickIconUp"));
+			};
+			Engine.PrefabSetups[GameAssetCache.CVBaseUI_CvGoldBuyItem] = delegate (GameObject prefab)
+			{
+				CvGoldBuyItem offer = prefab.GetComponent<CvGoldBuyItem>();
+				Wire(offer.BuyAndUp.gameObject, offer, "ClickBuyBt");
 			};
 			Engine.PrefabSetups["Prefabs/LabImproved/StrengthenOneSkill"] = delegate (GameObject prefab)
 			{
@@ -642,7 +698,9 @@ namespace Player
 			};
 			Engine.PrefabSetups[GameAssetCache.HeroLevelUpBoxPrefabStr] = delegate (GameObject prefab)
 			{
-				Wire(prefab.transform.Find("SkillPointBtn").gameObject, prefab.GetComponent<HeroLevelUpBox>(), "ClickSkillPointBtn");
+				HeroLevelUpBox box = prefab.GetComponent<HeroLevelUpBox>();
+				Wire(prefab.transform.Find("SkillPointBtn").gameObject, box, "ClickSkillPointBtn");
+				Wire(prefab.transform.Find("CloseBtn").gameObject, box, "ClickCloseHeroBox");
 			};
 		}
 

@@ -546,10 +546,10 @@ public class CarrierTests
 	}
 
 	/// <summary>
-	/// The main screen's forge button, the recipe screen's first recipe row and its craft button,
-	/// which opens the forge.
+	/// The main screen's forge button and the recipe screen's first recipe row: the recipe's
+	/// material list, whose craft button opens the forge.
 	/// </summary>
-	static EquipmentComBinUI OpenForge(GameRun run)
+	static MaterialItemList PickRecipe(GameRun run)
 	{
 		UICamera.Click(WorldUIMain.Instance.transform.Find("ForgeBtn").gameObject);
 		run.RunFrames(5);
@@ -558,7 +558,20 @@ public class CarrierTests
 		Assert.Equal("Equipment 1001 name", recipe.NameLabel.text);
 		UICamera.Click(recipe.gameObject);
 		Assert.Equal("Equipment 1001 name", making.EquipNameLabel.text);
-		UICamera.Click(making.transform.Find("CraftBtn").gameObject);
+		return making.MaterialParent.GetComponentInChildren<MaterialItemList>();
+	}
+
+	/// <summary>
+	/// The forge opened with the recipe's four materials held.
+	/// </summary>
+	static EquipmentComBinUI OpenForge(GameRun run)
+	{
+		for (int id = 70001; id <= 70004; id++)
+		{
+			CvJobs.Item(run, id, 1);
+		}
+		UICamera.Click(PickRecipe(run).CraftBtn.gameObject);
+		run.RunFrames(5);
 		return CvJobs.Find<EquipmentComBinUI>();
 	}
 
@@ -581,6 +594,31 @@ public class CarrierTests
 			Assert.Equal(1001, sent.key);
 			Assert.Equal(0, sent.value);
 			Assert.Equal(1001, Game.EquipmentMgr.EquipmentList[0].equip.equip_id);
+		}
+	}
+
+	[Fact]
+	public void TheForgeOpensOnlyWithTheRecipesFourMaterialsShowsThemAndCloses()
+	{
+		using (GameRun run = new GameRun())
+		{
+			for (int id = 70001; id <= 70003; id++)
+			{
+				CvJobs.Item(run, id, 1);
+			}
+			MaterialItemList list = PickRecipe(run);
+			Assert.False(UICamera.Click(list.CraftBtn.gameObject));
+			run.RunFrames(5);
+			Assert.Null(CvJobs.Find<EquipmentComBinUI>());
+
+			EquipmentComBinUI forge = OpenForge(run);
+			UICamera.Click(forge.texture3.gameObject);
+			Assert.Equal("Material 70002 name", CvJobs.Find<GemMateralInformation>().NameLabel.text);
+			UICamera.Click(CvJobs.Find<GemMateralInformation>().transform.Find("CloseBtn").gameObject);
+			UICamera.Click(forge.GetComponentInChildren<CommonUITitleSmall>().CloseBtn);
+			run.RunFrames(10);
+			Assert.False(forge.gameObject.activeInHierarchy);
+			Assert.True(CvJobs.Find<EquipMentMakingUI>().gameObject.activeInHierarchy);
 		}
 	}
 
