@@ -108,9 +108,11 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The forge: the recipe screen's craft and close buttons and its recipe row, whose tap picks
-		/// the recipe; the forge's normal and instant craft, info and more-info buttons; and the
-		/// close buttons of the equipment's and the material's detail windows.
+		/// The forge: the recipe screen's close button and its recipe row, whose tap picks the
+		/// recipe (the recipe's material list wires its own craft button); the forge, opened as a
+		/// panel, and its normal and instant craft, info and more-info buttons and four material
+		/// slots, each showing its material; and the close buttons of the equipment's and the
+		/// material's detail windows.
 		/// </summary>
 		static void EquipmentPrefabs()
 		{
@@ -126,11 +128,10 @@ namespace Player
 			{
 				prefab.AddComponent<ComponentBase>();
 				EquipmentComBinUI forge = prefab.GetComponent<EquipmentComBinUI>();
-				UITexture[] slots = { forge.texture2, forge.texture3, forge.texture4, forge.texture5 };
-				for (int i = 0; i < slots.Length; i++)
-				{
-					Wire(slots[i].gameObject, forge, "MaterailProperty" + (i + 1));
-				}
+				Wire(forge.texture2.gameObject, forge, "MaterailProperty1");
+				Wire(forge.texture3.gameObject, forge, "MaterailProperty2");
+				Wire(forge.texture4.gameObject, forge, "MaterailProperty3");
+				Wire(forge.texture5.gameObject, forge, "MaterailProperty4");
 				Wire(forge.RightBtn.gameObject, forge, "ClickNormalCraft");
 				Wire(forge.LeftBtn.gameObject, forge, "ClickNowCraft");
 				Wire(prefab.transform.Find("InfoBtn").gameObject, forge, "ClickInfo");
@@ -201,15 +202,21 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The base's two carrier cards (sell, repair and deploy buttons), its right arrow, strengthen,
-		/// grade and research buttons, the research row's gold buy button, the repair box's OK button,
-		/// the skill panel's skill button and close button, the deploy window's OK and close buttons,
-		/// the carrier class window's three material slots and grade button, the sale box (opened as
-		/// a window) and its two confirm buttons, the plane window's three tabs, remake and resolve
-		/// buttons, upgrade and quality buttons and material slot (a press opens its pirate tip), the
-		/// resolve pop-up's OK button, the material window's two quality frames, the academy's three
-		/// tabs (the war and development skill tabs wired), five condition rows and research, gold
-		/// and close buttons, and the warship lab's and weapon detail's close buttons.
+		/// The base's two carrier cards (sell, repair and deploy buttons), its left and right arrows,
+		/// strengthen, grade and research buttons, the research row's gold buy, get and pay buttons
+		/// and its carrier's head (a press shows the description until released), the repair box's
+		/// OK button, the skill panel's skill button and close button, the deploy window's OK and
+		/// close buttons, the carrier class window's three material slots (a press shows the item's
+		/// tip) and grade button, the sale box (opened as a window), its two confirm buttons and the
+		/// second one's cancel, the plane window's three tabs, remake, resolve and close buttons,
+		/// upgrade and quality buttons, material slot and quality material (a press opens its pirate
+		/// tip), its icon and count (a press shows their tip) and its two risen-number labels, hidden
+		/// as their fade ends, the remake window's remake and close buttons, the resolve pop-up's OK
+		/// button, the material window's two quality frames and add, cut, OK and close buttons, the
+		/// academy's three tabs (war skills, development skills, upgrade), its box panel (a press
+		/// clears the highlight), five condition rows and research, gold and close buttons, the full
+		/// skill card's icon (a press shows the skill's tip), the gold carrier offer's buy button, and
+		/// the warship lab's and weapon detail's close buttons.
 		/// </summary>
 		static void CarrierPrefabs()
 		{
@@ -688,7 +695,8 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The hero screen's skill button, and the level-up box's, open the carrier's skill panel.
+		/// The hero screen's skill button, and the level-up box's, open the carrier's skill panel;
+		/// the level-up box's close button shows the next level-up, if any.
 		/// </summary>
 		static void HeroPrefabs()
 		{
@@ -975,6 +983,7 @@ namespace Player
 			Wire(promote.Btn, promote, "OnClickBtn");
 			FullScreenReward offer = main.transform.Find("FullScreenReward").gameObject.AddComponent<FullScreenReward>();
 			Wire(offer.rewardBtn, offer, "OnClickRewardBtn");
+			Wire(main.transform.Find("WorldUIMainCVBuy/Btn").gameObject, main.transform.Find("WorldUIMainCVBuy").gameObject.AddComponent<WorldUIMainCVBuy>(), "OnClickGoldCv");
 			NGUITools.AddChild(main, (GameObject)Resources.Load(GameAssetCache.TaskBtnPath));
 			Engine.CreatePlaceholder("PowerBtnUI").transform.parent = main.transform;
 			// The bottom bar's mail button opens the mailbox; the More and daily activity buttons

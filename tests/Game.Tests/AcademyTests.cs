@@ -59,6 +59,12 @@ public class AcademyTests
 			Assert.Equal("1,000/100", one.Requires[2].nameLabel.text);
 			Assert.False(one.Requires[3].gameObject.activeSelf);
 			Assert.True(one.ResearchBtn.isEnabled);
+
+			// The third tab shows the academy's next level and what it needs.
+			UICamera.Click(academy.Buttons[2]);
+			Assert.False(academy.DevelopSkillPanel.gameObject.activeSelf);
+			BuildingUpItemList up = academy.UpPanel.GetComponentInChildren<BuildingUpItemList>();
+			Assert.Equal("Building 1 name Lv.3", up.TopRequireGrid.GetComponentInChildren<CityBUildingRequireItemMgr>().NameLabel.text);
 		}
 	}
 
@@ -129,6 +135,10 @@ public class AcademyTests
 			StrengthenFullSkill full = CvJobs.Find<StrengthenFullSkill>();
 			Assert.Equal("Skill 1 name (3/3)", full.Title.text);
 			Assert.Equal("Boost 101 name 300", full.ThisRank.text);
+			CvJobs.Press(full.Icon.gameObject, true);
+			Assert.Equal("Skill 1 tips", CvJobs.PressTip());
+			CvJobs.Press(full.Icon.gameObject, false);
+			Assert.Null(CvJobs.PressTip());
 			Assert.Null(CvJobs.Find<StrengthenOneSkill>());
 		}
 	}
@@ -194,7 +204,7 @@ public class AcademyTests
 			Assert.Equal("+100", box.Health.text);
 			Assert.Equal("+10", box.Defend.text);
 
-			box.ClickCloseHeroBox();
+			UICamera.Click(box.transform.Find("CloseBtn").gameObject);
 			run.RunFrames(5);
 			box = CvJobs.Find<HeroLevelUpBox>();
 			Assert.Equal("[CEE9FF]CV 10002 name[-] [FD9530]Lv.2[-] ", box.CVTitle.text);

@@ -113,6 +113,23 @@ static class CvJobs
 	{
 		return UnityEngine.Object.FindObjectOfType<T>();
 	}
+
+	/// <summary>
+	/// The text of the press-and-hold tip on show (DesTipMgr), or null when none is.
+	/// </summary>
+	public static string PressTip()
+	{
+		GameObject tip = GameObject.Find("DesTitleTip(Clone)");
+		return tip != null && tip.activeInHierarchy ? tip.transform.Find("DesLabel").GetComponent<UILabel>().text : null;
+	}
+
+	/// <summary>
+	/// A press held on go (NGUI's OnPress true), or its release.
+	/// </summary>
+	public static void Press(GameObject go, bool pressed)
+	{
+		go.SendMessage("OnPress", pressed, SendMessageOptions.DontRequireReceiver);
+	}
 }
 
 [Collection("Engine")]
@@ -142,6 +159,8 @@ public class CarrierTests
 			UICamera.Click(ui.RightCVBtn);
 			Assert.Equal(7, ui.CVListObj2.CVProduceId);
 			Assert.Equal("Strengthen 2", ui.StrengthenBtnLabel.text);
+			UICamera.Click(ui.LeftCVBtn);
+			Assert.Equal(9, ui.CVListObj2.CVProduceId);
 		}
 	}
 
@@ -192,6 +211,10 @@ public class CarrierTests
 			CVBaseClassUI cls = CvJobs.Find<CVBaseClassUI>();
 			Assert.Equal("200", cls.NeedULabel.text);
 			Assert.Equal("2/2", cls.NeedItems[0].NumDesLabel.text);
+			CvJobs.Press(cls.NeedItems[0].gameObject, true);
+			Assert.Equal("Item 40001 description", CvJobs.PressTip());
+			CvJobs.Press(cls.NeedItems[0].gameObject, false);
+			Assert.Null(CvJobs.PressTip());
 			UICamera.Click(cls.transform.Find("UpQuaBtn").gameObject);
 			run.RunUntil(() => Game.CVMgr.GetCVInfoByProduceId(8).colorQuality == 3);
 			run.RunFrames(2);
@@ -244,20 +267,28 @@ public class CarrierTests
 			UICamera.Click(ui.CVResearchBtn);
 			run.RunFrames(10);
 			CVResearchList[] rows = ui.CVResearchListParent.GetComponentsInChildren<CVResearchList>();
-			Assert.Equal(new[] { "02", "01" }, Array.ConvertAll(rows, r => r.name));
-			Assert.True(rows[0].OnlyBuyObj.activeSelf);
-			Assert.True(rows[1].GetBuyObj.activeSelf);
+			Assert.Equal(new[] { "03", "02", "01" }, Array.ConvertAll(rows, r => r.name));
+			Assert.True(rows[1].OnlyBuyObj.activeSelf);
+			Assert.True(rows[2].GetBuyObj.activeSelf);
 			CvJobs.Item(run, 30002, 20);
-			Assert.Equal("20 / 50", rows[0].CurPatchNumLabel.text);
+			Assert.Equal("20 / 50", rows[1].CurPatchNumLabel.text);
+			// A press on the carrier's head shows its description until released.
+			CvJobs.Press(rows[1].CVHeadTexture.gameObject, true);
+			Assert.True(rows[1].CVDesObj.gameObject.activeSelf);
+			CvJobs.Press(rows[1].CVHeadTexture.gameObject, false);
+			Assert.False(rows[1].CVDesObj.gameObject.activeSelf);
+			// 10001 is granted once at base level 1.
+			UICamera.Click(rows[2].GetBtn.gameObject);
+			Assert.Equal(10001, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_AIRCRAFTCARRIER_DELIVER).value);
 
 			// 10002 costs 2000 gold; 500 are held.
-			UICamera.Click(rows[0].OnlyBuyObj.transform.Find("BuyBtn").gameObject);
+			UICamera.Click(rows[1].OnlyBuyObj.transform.Find("BuyBtn").gameObject);
 			Assert.Contains(-10100, tips);
 			PBRoleData confirm = new PBRoleData();
 			confirm.type = 209;
 			run.Push(S2C_ActionEnumEnum.S2C_DATA_COUNT_RESP, confirm);
 			CvJobs.Resource(run, S2C_ActionEnumEnum.S2C_GOLD_RESP, 5000);
-			UICamera.Click(rows[0].OnlyBuyObj.transform.Find("BuyBtn").gameObject);
+			UICamera.Click(rows[1].OnlyBuyObj.transform.Find("BuyBtn").gameObject);
 			run.RunUntil(() => Game.CVMgr.CVInfoList.Count == 2);
 			run.RunFrames(2);
 
@@ -273,19 +304,23 @@ public class CarrierTests
 		string world = CvJobs.World("{'14122': [ {'id': 14102, 'type': 'S2CAirCraftCarrier', 'body': {'produceId': 7, 'infoId': 10002, 'colorQuality': 2, 'level': 3}} ]}");
 		using (GameRun run = new GameRun(world))
 		{
-			CvJobs.Carriers(run, CvJobs.Carrier(7, 10001, 2, 3));
+			CvJobs.Carriers(run, CvJobs.Carrier(7, 10007, 2, 3));
 			S2CQualityInfo offer = new S2CQualityInfo();
 			offer.upTime = Game.GetServerTimeSeconds() + 3600000;
 			offer.buyType = 1;
 			run.Push(S2C_ActionEnumEnum.S2C_BUY_UP_TIME_UPDATE, offer);
 			CvJobs.Resource(run, S2C_ActionEnumEnum.S2C_GOLD_RESP, 5000);
-			// The harbour's gold carrier (CityOutControl.GoldCv) opens the offer.
-			CvGoldBuyItem item = (CvGoldBuyItem)WorldUIMain.Instance.OpenWindowsBase("Prefabs/Base/CvGoldBuyItem");
-			item.CvGoldInit(10001, true, false, 0);
+			// The harbour's gold carrier counts down on the main screen's offer button.
+			run.RunFrames(40);
+			WorldUIMainCVBuy button = WorldUIMain.Instance.transform.Find("WorldUIMainCVBuy").GetComponent<WorldUIMainCVBuy>();
+			Assert.Null(CvJobs.Find<CvGoldBuyItem>());
+			Assert.True(UICamera.Click(button.Btn));
+			run.RunFrames(3);
+			CvGoldBuyItem item = CvJobs.Find<CvGoldBuyItem>();
 			Assert.Equal("2000", item.GoldNumLa.text);
 			Assert.Equal("CV 10002 name", item.CvNameTex.text);
 
-			item.ClickBuyBt();
+			UICamera.Click(item.BuyAndUp.gameObject);
 			run.RunUntil(() => Game.CVMgr.GetCVInfoByProduceId(7).infoId == 10002);
 			Assert.Equal(7, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_UPGRADE_AIRCRAFTCARRIER).value);
 		}
@@ -328,6 +363,10 @@ public class CarrierTests
 
 			UICamera.Click(box.OKPanel.transform.Find("OKBtn").gameObject);
 			Assert.True(box.AgainOKPanel.activeSelf);
+			UICamera.Click(box.AgainOKPanel.transform.Find("CancelBtn").gameObject);
+			Assert.True(box.OKPanel.activeSelf);
+			Assert.False(box.AgainOKPanel.activeSelf);
+			UICamera.Click(box.OKPanel.transform.Find("OKBtn").gameObject);
 			UICamera.Click(box.AgainOKPanel.transform.Find("OKBtn").gameObject);
 			run.RunUntil(() => Game.CVMgr.CVInfoList.Count == 1);
 			run.RunFrames(2);
@@ -461,6 +500,18 @@ public class CarrierTests
 			AirPlaneUI ui = AirPlaneUI.CB;
 			AirInfoUI win = OpenPlane(run, ui.PlaneGrid.GetComponentInChildren<AirItemList>());
 			Assert.Equal("Plane 2001 name", win.Title.text);
+			CvJobs.Press(win.PlaneIcon.gameObject, true);
+			Assert.Equal("Plane 2001 tip", CvJobs.PressTip());
+			CvJobs.Press(win.PlaneIcon.gameObject, false);
+			Assert.Null(CvJobs.PressTip());
+			CvJobs.Press(win.PlaneNumLabel.gameObject, true);
+			Assert.Equal("Plane count help", CvJobs.PressTip());
+			CvJobs.Press(win.PlaneNumLabel.gameObject, false);
+			Assert.Null(CvJobs.PressTip());
+			UICamera.Click(win.transform.Find("CloseBtn").gameObject);
+			run.RunFrames(3);
+			Assert.False(win.gameObject.activeInHierarchy);
+			win = OpenPlane(run, ui.PlaneGrid.GetComponentInChildren<AirItemList>());
 
 			UICamera.Click(win.Buttons[1]);
 			// A press on the material slot shows where the material drops.
@@ -470,8 +521,14 @@ public class CarrierTests
 			run.RunUntil(() => Game.AirPlaneMgr.GetAirItemByProduceId(501).plane.level == 2);
 			Assert.Equal(501, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_BATTLE_PLANE_LEVEL_UP).value);
 			Assert.Equal("Lv.2", ui.PlaneGrid.GetComponentInChildren<AirItemList>().Level.text);
+			// The count's rise floats up and hides as its fade ends.
+			Assert.True(win.AddAirNums.gameObject.activeSelf);
+			run.RunFrames(40);
+			Assert.False(win.AddAirNums.gameObject.activeSelf);
 
 			UICamera.Click(win.Buttons[2]);
+			UICamera.Click(win.Airquality.ItemIcon.gameObject);
+			Assert.Equal("Material 50002 name", CvJobs.Find<AirTipsUI>().Title.text);
 			UICamera.Click(win.Airquality.QualityBtn.gameObject);
 			run.RunUntil(() => Game.AirPlaneMgr.GetAirItemByProduceId(501).plane.plane_id == 2002);
 			Assert.Equal(501, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_BATTLE_PLANE_QUALITY_UP).value);
@@ -491,7 +548,13 @@ public class CarrierTests
 			UICamera.Click(win.Buttons[0]);
 			Assert.True(win.Airinfo.ResolveBtn.isEnabled);
 			UICamera.Click(win.Airinfo.RemakeBtn.gameObject);
-			CvJobs.Find<AirRemakeUI>().ClickRemakeBtn();
+			AirRemakeUI remake = CvJobs.Find<AirRemakeUI>();
+			UICamera.Click(remake.transform.Find("CloseBtn").gameObject);
+			run.RunFrames(3);
+			Assert.False(remake.gameObject.activeInHierarchy);
+			Assert.False(run.Sent(C2S_ActionEnumEnum.C2S_BATTLE_PLANE_REMAKE));
+			UICamera.Click(win.Airinfo.RemakeBtn.gameObject);
+			UICamera.Click(remake.RemakeBtn.gameObject);
 			run.RunUntil(() => Game.AirPlaneMgr.GetAirItemByProduceId(501).plane.plane_id == 2002);
 			Assert.Equal(501, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_BATTLE_PLANE_REMAKE).value);
 
@@ -529,13 +592,22 @@ public class CarrierTests
 			UICamera.Click(ui.MaterialGrid.GetComponentInChildren<AirMaterialList>().gameObject);
 			AirMaterialInfo info = CvJobs.Find<AirMaterialInfo>();
 			Assert.Equal("Material 50002 name", info.Quality2.text);
+			UICamera.Click(info.transform.Find("CloseBtn").gameObject);
+			run.RunFrames(10);
+			Assert.False(info.gameObject.activeInHierarchy);
+			UICamera.Click(ui.MaterialGrid.GetComponentInChildren<AirMaterialList>().gameObject);
 			// At most half of the five held: two.
-			info.ClickAddBtn();
-			info.ClickAddBtn();
+			GameObject add = info.transform.Find("AddBtn").gameObject;
+			UICamera.Click(add);
+			UICamera.Click(add);
+			UICamera.Click(add);
 			Assert.Equal("2", info.ChooseNumLabel.text);
+			UICamera.Click(info.transform.Find("CutBtn").gameObject);
+			Assert.Equal("1", info.ChooseNumLabel.text);
+			UICamera.Click(add);
 			Assert.Equal("x4", info.Num1.text);
 
-			info.ClickOK();
+			UICamera.Click(info.OKBtn.gameObject);
 			run.RunUntil(() => Game.AirPlaneMgr.GetAirMaterialNum(50002) == 2);
 			run.RunFrames(70);
 			PBIntKeyValue sent = run.Request<PBIntKeyValue>(C2S_ActionEnumEnum.C2S_PLANE_MATERIAL_COMBINE);
