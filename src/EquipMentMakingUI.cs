@@ -57,7 +57,7 @@ public class EquipMentMakingUI : ComponentBase
 		}
 		// The forge takes the recipe as it is enabled, and a forge made by this opening was enabled
 		// once already: it is enabled again once the recipe is handed over.
-		GameObject forge = WorldUIMain.Instance.OpenCommonUIPanelBase("Prefabs/EquipMentUI/EquipMentComBinUI").gameObject;
+		GameObject forge = WorldUIMain.Instance.OpenCommonUIPanelBase(GameAssetCache.EquipMentComBinUIStr).gameObject;
 		forge.SetActive(false);
 		Game.EquipmentMgr.EquipInfoID = _EquipId;
 		Game.EquipmentMgr.LineRow = LineRow;
