@@ -142,17 +142,17 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The forge: the recipe screen's craft and close buttons and its recipe row, whose tap picks
-		/// the recipe; the forge's normal and instant craft, info and more-info buttons; and the
-		/// close buttons of the equipment's and the material's detail windows.
+		/// The forge: the recipe screen's close button and its recipe row, whose tap picks the
+		/// recipe (the recipe's material list wires its own craft button); the forge, opened as a
+		/// panel, and its normal and instant craft, info and more-info buttons and four material
+		/// slots, each showing its material; and the close buttons of the equipment's and the
+		/// material's detail windows.
 		/// </summary>
 		static void EquipmentPrefabs()
 		{
 			Engine.PrefabSetups[GameAssetCache.EquipMentMakingUI] = delegate (GameObject prefab)
 			{
-				EquipMentMakingUI making = prefab.GetComponent<EquipMentMakingUI>();
-				Wire(prefab.transform.Find("CraftBtn").gameObject, making, "ClickCraft");
-				Wire(prefab.transform.Find("CloseBtn").gameObject, making, "ClickClose");
+				Wire(prefab.transform.Find("CloseBtn").gameObject, prefab.GetComponent<EquipMentMakingUI>(), "ClickClose");
 			};
 			Engine.PrefabSetups[GameAssetCache.EquipMentMakingListUI] = delegate (GameObject prefab)
 			{
@@ -160,7 +160,12 @@ namespace Player
 			};
 			Engine.PrefabSetups["Prefabs/EquipMentUI/EquipMentComBinUI"] = delegate (GameObject prefab)
 			{
+				prefab.AddComponent<ComponentBase>();
 				EquipmentComBinUI forge = prefab.GetComponent<EquipmentComBinUI>();
+				Wire(forge.texture2.gameObject, forge, "MaterailProperty1");
+				Wire(forge.texture3.gameObject, forge, "MaterailProperty2");
+				Wire(forge.texture4.gameObject, forge, "MaterailProperty3");
+				Wire(forge.texture5.gameObject, forge, "MaterailProperty4");
 				Wire(forge.RightBtn.gameObject, forge, "ClickNormalCraft");
 				Wire(forge.LeftBtn.gameObject, forge, "ClickNowCraft");
 				Wire(prefab.transform.Find("InfoBtn").gameObject, forge, "ClickInfo");
@@ -251,15 +256,21 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The base's two carrier cards (sell, repair and deploy buttons), its right arrow, strengthen,
-		/// grade and research buttons, the research row's gold buy button, the repair box's OK button,
-		/// the skill panel's skill button and close button, the deploy window's OK and close buttons,
-		/// the carrier class window's three material slots and grade button, the sale box (opened as
-		/// a window) and its two confirm buttons, the plane window's three tabs, remake and resolve
-		/// buttons, upgrade and quality buttons and material slot (a press opens its pirate tip), the
-		/// resolve pop-up's OK button, the material window's two quality frames, the academy's three
-		/// tabs (the war and development skill tabs wired), five condition rows and research, gold
-		/// and close buttons, and the warship lab's and weapon detail's close buttons.
+		/// The base's two carrier cards (sell, repair and deploy buttons), its left and right arrows,
+		/// strengthen, grade and research buttons, the research row's gold buy, get and pay buttons
+		/// and its carrier's head (a press shows the description until released), the repair box's
+		/// OK button, the skill panel's skill button and close button, the deploy window's OK and
+		/// close buttons, the carrier class window's three material slots (a press shows the item's
+		/// tip) and grade button, the sale box (opened as a window), its two confirm buttons and the
+		/// second one's cancel, the plane window's three tabs, remake, resolve and close buttons,
+		/// upgrade and quality buttons, material slot and quality material (a press opens its pirate
+		/// tip), its icon and count (a press shows their tip) and its two risen-number labels, hidden
+		/// as their fade ends, the remake window's remake and close buttons, the resolve pop-up's OK
+		/// button, the material window's two quality frames and add, cut, OK and close buttons, the
+		/// academy's three tabs (war skills, development skills, upgrade), its box panel (a press
+		/// clears the highlight), five condition rows and research, gold and close buttons, the full
+		/// skill card's icon (a press shows the skill's tip), the gold carrier offer's buy button, and
+		/// the warship lab's and weapon detail's close buttons.
 		/// </summary>
 		static void CarrierPrefabs()
 		{
@@ -272,6 +283,7 @@ namespace Player
 					Wire(card.transform.Find("CureBtn").gameObject, card, "OnClickCure");
 					Wire(card.transform.Find("DeployBtn").gameObject, card, "OnClickDeploy");
 				}
+				Wire(ui.LeftCVBtn, ui, "OnClickLeft");
 				Wire(ui.RightCVBtn, ui, "OnClickRight");
 				Wire(prefab.transform.Find("StrengthenBtn").gameObject, ui, "OnClickStrengthBtn");
 				Wire(prefab.transform.Find("UpQualityBtn").gameObject, ui, "OnClickUpQua");
@@ -281,6 +293,12 @@ namespace Player
 			{
 				CVResearchList row = prefab.GetComponent<CVResearchList>();
 				Wire(row.OnlyBuyObj.transform.Find("BuyBtn").gameObject, row, "OnClickBuyBtn");
+				Wire(row.GetBtn.gameObject, row, "OnClickGetBtn");
+				Wire(row.PayButBtn.gameObject, row, "OnClickPayBuyBtn");
+				Wire(row.CVHeadTexture.gameObject, row, "ClickWidget");
+				LongPressEvent press = row.CVHeadTexture.gameObject.AddComponent<LongPressEvent>();
+				press.onPress.Add(new EventDelegate(row, "OnClickCVDown"));
+				press.onRelease.Add(new EventDelegate(row, "OnClickCVUp"));
 			};
 			Engine.PrefabSetups["Prefabs/Base/CVCureBox"] = delegate (GameObject prefab)
 			{
@@ -302,6 +320,12 @@ namespace Player
 			{
 				CVBaseClassUI ui = prefab.GetComponent<CVBaseClassUI>();
 				ui.NeedItems = Slots<BaseClassMaterItemUI>(ui, "NeedItem", 3);
+				foreach (BaseClassMaterItemUI item in ui.NeedItems)
+				{
+					LongPressEvent press = item.gameObject.AddComponent<LongPressEvent>();
+					press.onPress.Add(new EventDelegate(item, "ClickPhotoDown"));
+					press.onRelease.Add(new EventDelegate(item, "ClickPhotoUp"));
+				}
 				Wire(prefab.transform.Find("UpQuaBtn").gameObject, ui, "OnClickUpQua");
 			};
 			Engine.PrefabSetups["Prefabs/Base/CVSellMsgBox"] = delegate (GameObject prefab)
@@ -310,6 +334,7 @@ namespace Player
 				CVSellMsgBox box = prefab.GetComponent<CVSellMsgBox>();
 				Wire(box.OKPanel.transform.Find("OKBtn").gameObject, box, "OnClickOkBtn");
 				Wire(box.AgainOKPanel.transform.Find("OKBtn").gameObject, box, "OnClickAgainOkBtn");
+				Wire(box.AgainOKPanel.transform.Find("CancelBtn").gameObject, box, "OnClickAgainCancel");
 			};
 			Engine.PrefabSetups["Prefabs/Factory/AirInfoUI"] = delegate (GameObject prefab)
 			{
@@ -327,6 +352,26 @@ namespace Player
 				Wire(ui.Airquality.QualityBtn.gameObject, ui.Airquality, "ClickAdvanceBtn");
 				Wire(ui.Airinfo.RemakeBtn.gameObject, ui.Airinfo, "ClickRemake");
 				Wire(ui.Airinfo.ResolveBtn.gameObject, ui.Airinfo, "ClickResolve");
+				Wire(prefab.transform.Find("CloseBtn").gameObject, ui, "ClickClose");
+				LongPressEvent icon = ui.PlaneIcon.gameObject.AddComponent<LongPressEvent>();
+				icon.onPress.Add(new EventDelegate(ui, "PressIcon"));
+				icon.onRelease.Add(new EventDelegate(ui, "RelaseIcon"));
+				LongPressEvent nums = ui.PlaneNumLabel.gameObject.AddComponent<LongPressEvent>();
+				nums.onPress.Add(new EventDelegate(ui, "ClickAirNumsDown"));
+				nums.onRelease.Add(new EventDelegate(ui, "ClickAirNumsUp"));
+				foreach (AirAddNums add in new AirAddNums[] { ui.AddAttack, ui.AddAirNums })
+				{
+					add.TA.onFinished.Add(new EventDelegate(add, "TweenAFinish"));
+				}
+				LongPressEvent quality = ui.Airquality.ItemIcon.gameObject.AddComponent<LongPressEvent>();
+				quality.onPress.Add(new EventDelegate(ui.Airquality, "ClickItemDown"));
+				quality.onRelease.Add(new EventDelegate(ui.Airquality, "ClickItemUP"));
+			};
+			Engine.PrefabSetups[GameAssetCache.AirRemakeUIStr] = delegate (GameObject prefab)
+			{
+				AirRemakeUI remake = prefab.GetComponent<AirRemakeUI>();
+				Wire(remake.RemakeBtn.gameObject, remake, "ClickRemakeBtn");
+				Wire(prefab.transform.Find("CloseBtn").gameObject, remake, "CloseBtn");
 			};
 			Engine.PrefabSetups["Prefabs/Factory/AirResolveUI"] = delegate (GameObject prefab)
 			{
@@ -336,6 +381,10 @@ namespace Player
 			{
 				AirMaterialInfo info = prefab.GetComponent<AirMaterialInfo>();
 				info.QualityKT = Slots<UISprite>(info, "QualityKT", 2);
+				Wire(prefab.transform.Find("AddBtn").gameObject, info, "ClickAddBtn");
+				Wire(prefab.transform.Find("CutBtn").gameObject, info, "ClickCutBtn");
+				Wire(info.OKBtn.gameObject, info, "ClickOK");
+				Wire(prefab.transform.Find("CloseBtn").gameObject, info, "CloseWindow");
 			};
 			Engine.PrefabSetups["Prefabs/LabImproved/LabImprovedUI"] = delegate (GameObject prefab)
 			{
@@ -343,6 +392,20 @@ namespace Player
 				ui.Buttons = Objects(ui, "Button", 3);
 				Wire(ui.Buttons[0], ui, "ClickWarSkill");
 				Wire(ui.Buttons[1], ui, "ClickDevelopSkill");
+				Wire(ui.Buttons[2], ui, "ClickUpBtn");
+				ui.BoxPanel.AddComponent<LongPressEvent>().onPress.Add(new EventDelegate(ui, "PressBoxPanel"));
+			};
+			Engine.PrefabSetups[GameAssetCache.StrengthenFullSkillPath] = delegate (GameObject prefab)
+			{
+				StrengthenFullSkill full = prefab.GetComponent<StrengthenFullSkill>();
+				LongPressEvent icon = full.Icon.gameObject.AddComponent<LongPressEvent>();
+				icon.onPress.Add(new EventDelegate(full, "ClickIcon"));
+				icon.onRelease.Add(new EventDelegate(full, "ClickIconUp"));
+			};
+			Engine.PrefabSetups[GameAssetCache.CVBaseUI_CvGoldBuyItem] = delegate (GameObject prefab)
+			{
+				CvGoldBuyItem offer = prefab.GetComponent<CvGoldBuyItem>();
+				Wire(offer.BuyAndUp.gameObject, offer, "ClickBuyBt");
 			};
 			Engine.PrefabSetups["Prefabs/LabImproved/StrengthenOneSkill"] = delegate (GameObject prefab)
 			{
@@ -786,7 +849,8 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The hero screen's skill button, and the level-up box's, open the carrier's skill panel.
+		/// The hero screen's skill button, and the level-up box's, open the carrier's skill panel;
+		/// the level-up box's close button shows the next level-up, if any.
 		/// </summary>
 		static void HeroPrefabs()
 		{
@@ -796,7 +860,9 @@ namespace Player
 			};
 			Engine.PrefabSetups[GameAssetCache.HeroLevelUpBoxPrefabStr] = delegate (GameObject prefab)
 			{
-				Wire(prefab.transform.Find("SkillPointBtn").gameObject, prefab.GetComponent<HeroLevelUpBox>(), "ClickSkillPointBtn");
+				HeroLevelUpBox box = prefab.GetComponent<HeroLevelUpBox>();
+				Wire(prefab.transform.Find("SkillPointBtn").gameObject, box, "ClickSkillPointBtn");
+				Wire(prefab.transform.Find("CloseBtn").gameObject, box, "ClickCloseHeroBox");
 			};
 		}
 
@@ -1111,6 +1177,7 @@ namespace Player
 			Wire(promote.Btn, promote, "OnClickBtn");
 			FullScreenReward offer = main.transform.Find("FullScreenReward").gameObject.AddComponent<FullScreenReward>();
 			Wire(offer.rewardBtn, offer, "OnClickRewardBtn");
+			Wire(main.transform.Find("WorldUIMainCVBuy/Btn").gameObject, main.transform.Find("WorldUIMainCVBuy").gameObject.AddComponent<WorldUIMainCVBuy>(), "OnClickGoldCv");
 			NGUITools.AddChild(main, (GameObject)Resources.Load(GameAssetCache.TaskBtnPath));
 			Engine.CreatePlaceholder("PowerBtnUI").transform.parent = main.transform;
 			// The bottom bar's mail button opens the mailbox; the More and daily activity buttons
