@@ -1146,10 +1146,10 @@ namespace Player
 
 		/// <summary>
 		/// The main screen's buttons: the city/world switch, the battle light, the login reward, the
-		/// promotions, the timed pay offer, the tasks, the power (a tap opens the power screen), the
-		/// world's top bar (search, mini map, bookmark list, my position, wonder) and view switch,
-		/// the mail, More, daily activity and wonder entries, the forge's recipe screen, the pay
-		/// screen, and the chat.
+		/// promotions, the timed pay offer, the gold carrier offer, the tasks, the power (a tap
+		/// opens the power screen), the world's top bar (search, mini map, bookmark list, my
+		/// position, wonder) and view switch, the mail, More, daily activity and wonder entries,
+		/// the forge's recipe screen, the pay screen, and the chat.
 		/// </summary>
 		static void BuildMainScreen(GameObject main)
 		{
@@ -1177,7 +1177,8 @@ namespace Player
 			Wire(promote.Btn, promote, "OnClickBtn");
 			FullScreenReward offer = main.transform.Find("FullScreenReward").gameObject.AddComponent<FullScreenReward>();
 			Wire(offer.rewardBtn, offer, "OnClickRewardBtn");
-			Wire(main.transform.Find("WorldUIMainCVBuy/Btn").gameObject, main.transform.Find("WorldUIMainCVBuy").gameObject.AddComponent<WorldUIMainCVBuy>(), "OnClickGoldCv");
+			WorldUIMainCVBuy goldCv = main.transform.Find("WorldUIMainCVBuy").gameObject.AddComponent<WorldUIMainCVBuy>();
+			Wire(goldCv.transform.Find("Btn").gameObject, goldCv, "OnClickGoldCv");
 			NGUITools.AddChild(main, (GameObject)Resources.Load(GameAssetCache.TaskBtnPath));
 			Engine.CreatePlaceholder("PowerBtnUI").transform.parent = main.transform;
 			// The bottom bar's mail button opens the mailbox; the More and daily activity buttons
