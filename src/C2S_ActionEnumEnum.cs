@@ -26,6 +26,7 @@ public class C2S_ActionEnumEnum
 	public static readonly int C2S_UNLOCK_STORE_BUILD = 10307;
 	public static readonly int C2S_RESEARCH_SKILL_UPDATE = 10308;
 	public static readonly int C2S_DELIVER_RESOURCE = 10310;
+	public static readonly int C2S_CHANGE_NAME = 10320;
 	public static readonly int C2S_CHAT = 10350;
 	public static readonly int C2S_CHAT_ALLIANCE_RECORD = 10351;
 	public static readonly int C2S_CHATROOM_INIT = 10352;

@@ -214,6 +214,11 @@ public class GameSendMsg
 		SendString(C2S_ActionEnumEnum.C2S_CHANGE_COUNTRY_FLAG, countryCode);
 	}
 
+	public static void C2SChangeName(string name)
+	{
+		SendString(C2S_ActionEnumEnum.C2S_CHANGE_NAME, name);
+	}
+
 	public static void C2SNormalPhoto()
 	{
 		Send(C2S_ActionEnumEnum.C2S_AVATAR_RESET);

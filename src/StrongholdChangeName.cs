@@ -11,4 +11,31 @@ public class StrongholdChangeName : ComponentBase
 	/// </summary>
 	[HideInInspector]
 	public GameObject StrongholdUI;
+	public UIInput NameInput;
+
+	void OnEnable()
+	{
+		Singleton<Game>.Instance.StrongholdChangeName += ChangeNameSuccess;
+	}
+
+	void OnDisable()
+	{
+		Singleton<Game>.Instance.StrongholdChangeName -= ChangeNameSuccess;
+	}
+
+	/// <summary>
+	/// The name typed is sent; an empty field sends nothing.
+	/// </summary>
+	public void ClickChangeBtn()
+	{
+		if (!string.IsNullOrEmpty(NameInput.value))
+		{
+			GameSendMsg.C2SChangeName(NameInput.value);
+		}
+	}
+
+	private void ChangeNameSuccess(string newName)
+	{
+		WorldUIMain.Instance.CloseUIWindow();
+	}
 }

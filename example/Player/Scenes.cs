@@ -33,6 +33,7 @@ namespace Player
 			Engine.PrefabScripts["Prefabs/Language/Language"] = "LanguageUI";
 			Engine.PrefabScripts["Prefabs/OnlineReward/OnlineRewardGet"] = "RewardGet";
 			Engine.PrefabScripts[GameAssetCache.RoleOtherAttrbuteAlliancePath] = "RoleOtherAttrbute";
+			Engine.PrefabScripts[GameAssetCache.RankingPanel] = "RankingUI";
 			// What the prefabs hold beyond their placeholders: filled arrays, wired buttons and fields.
 			ActivityPrefabs();
 			CarrierPrefabs();
@@ -48,6 +49,7 @@ namespace Player
 			StorePrefabs();
 			RolePrefabs();
 			AccountPrefabs();
+			PowerPrefabs();
 			CityPrefabs();
 			FactoryPrefabs();
 			EquipmentPrefabs();
@@ -442,7 +444,7 @@ namespace Player
 
 		/// <summary>
 		/// The settings' list of blocked players: its close button; the music window's background
-		/// and music switches, and the battle call window's switch.
+		/// and music switches, and the battle call and confirmation windows' switches.
 		/// </summary>
 		static void MorePrefabs()
 		{
@@ -457,6 +459,11 @@ namespace Player
 			{
 				BattleVolumeControl battle = prefab.GetComponent<BattleVolumeControl>();
 				Wire(battle.StateBgSpr.gameObject, battle, "OnClickChange");
+			};
+			Engine.PrefabSetups[GameAssetCache.ReconfirmControlPanel] = delegate (GameObject prefab)
+			{
+				ReconfirmControlPanel reconfirm = prefab.GetComponent<ReconfirmControlPanel>();
+				Wire(reconfirm.StateBgSpr.gameObject, reconfirm, "OnClickChange");
 			};
 		}
 
@@ -725,8 +732,12 @@ namespace Player
 
 		/// <summary>
 		/// The role screen's three tabs (statistics, boosts, base), its photo (a tap opens the photo
-		/// panel, with the picker and the album button), its flag (a tap opens the flag panel, whose
-		/// OK button sends the flag chosen) and its hero button.
+		/// panel: the album and camera buttons of both its groups, the default photo button of the
+		/// group shown once a photo is set, and its close button), its flag (a tap opens the flag
+		/// panel, whose OK button sends the flag chosen), its hero, alliance, rename, copy name and
+		/// power info buttons; the rename window's field and button, the power info's close button,
+		/// and a resource row's arrow, which unfolds its details, the table laid out again when the
+		/// tween ends.
 		/// </summary>
 		static void RolePrefabs()
 		{
@@ -743,9 +754,37 @@ namespace Player
 				}
 				role.RolePhotoPanel.AddComponent<RolePhotoControl>();
 				role.RolePhotoNoBtns_pick.onClick.Add(new EventDelegate(role, "OnClickOpenPick"));
+				role.RolePhotoAlreadBtns_pick.onClick.Add(new EventDelegate(role, "OnClickOpenPick"));
+				role.RolePhotoNoBtns_camera.onClick.Add(new EventDelegate(role, "OnClickOpenCamera"));
+				role.RolePhotoAlreadBtns_camera.onClick.Add(new EventDelegate(role, "OnClickOpenCamera"));
+				Wire(role.RolePhotoAlreadBtns.transform.Find("NormalPhotoBtn").gameObject, role, "OnClickNormalPhoto");
+				Wire(role.RolePhotoPanel.transform.Find("CloseBtn").gameObject, role, "OnClickClose");
 				Wire(role.RoleImg.gameObject, role, "OnClickHeadDown");
 				Wire(role.FlagTexture.gameObject, role, "OnClickFlag");
 				Wire(prefab.transform.Find("MyHeroBtn").gameObject, role, "ClickMyHeroBtn");
+				Wire(role.goAllianceBtn.gameObject, role, "ClickAllianceBtn");
+				Wire(prefab.transform.Find("EditNameBtn").gameObject, role, "EditNaBtn");
+				Wire(prefab.transform.Find("CopyNameBtn").gameObject, role, "OnClickCopyNameBtn");
+				Wire(prefab.transform.Find("PowerInfoBtn").gameObject, role, "PowerInfoBtn");
+			};
+			Engine.PrefabSetups[GameAssetCache.StrongholdChangeNamePrefabStr] = delegate (GameObject prefab)
+			{
+				StrongholdChangeName rename = prefab.GetComponent<StrongholdChangeName>();
+				Wire(prefab.transform.Find("ChangeBtn").gameObject, rename, "ClickChangeBtn");
+			};
+			CloseButton<PowerInfo>(GameAssetCache.RolePowerInfoPath, "CLoseBtn");
+			Engine.PrefabSetups[GameAssetCache.RoleRecourcePath] = delegate (GameObject prefab)
+			{
+				RoleRecourceList row = prefab.GetComponent<RoleRecourceList>();
+				TweenScale unfold = row.StatParents.AddComponent<TweenScale>();
+				unfold.from = new Vector3(1, 0, 1);
+				unfold.to = Vector3.one;
+				unfold.enabled = false;
+				row.StatParents.transform.localScale = unfold.from;
+				row.OpenPlayTween.tweenTarget = row.StatParents;
+				row.OpenPlayTween.playDirection = AnimationOrTween.Direction.Toggle;
+				row.OpenPlayTween.onFinished.Add(new EventDelegate(row, "PlayTweenFinish"));
+				Wire(row.OpenSprite.gameObject, row, "OnClickOpenSprite");
 			};
 			Engine.PrefabSetups[GameAssetCache.RoleAttrbutFlagPanelPath] = delegate (GameObject prefab)
 			{
@@ -774,9 +813,10 @@ namespace Player
 
 		/// <summary>
 		/// The account window's bind button (off until the server's bind state); the account panel's
-		/// Facebook, Twitter and switch buttons and its warning's OK button; the account switch's
-		/// Facebook, Twitter and close buttons, and its warning (hidden until shown) with its single
-		/// OK and its cancel button; and the exchange code's field and button.
+		/// Facebook, Twitter, switch, new game and close buttons and its warning's OK, cancel and go
+		/// bind buttons; the account switch's Facebook, Twitter and close buttons, and its warning
+		/// (hidden until shown) with its retry OK, single OK and cancel buttons; and the exchange
+		/// code's field, button and close button.
 		/// </summary>
 		static void AccountPrefabs()
 		{
@@ -791,6 +831,10 @@ namespace Player
 				Wire(account.TwitterBoundBtn.gameObject, account, "OnClickTop2Btn");
 				Wire(prefab.transform.Find("SwitchBtn").gameObject, account, "OnClickSwitchBtn");
 				Wire(account.NormalBtn, account, "OnClickOKBtn");
+				Wire(account.WarningWindows.transform.Find("CancelBtn").gameObject, account, "OnClickCancelBtn");
+				Wire(account.GoBindBtn, account, "OnClickGoBind");
+				Wire(prefab.transform.Find("NewGameBtn").gameObject, account, "OnClickBeginNewGame");
+				Wire(account.CloseBtnObj, account, "OnClickCloseBtn");
 			};
 			Engine.PrefabSetups["Prefabs/Account/AccountSwitchPanel"] = delegate (GameObject prefab)
 			{
@@ -798,6 +842,7 @@ namespace Player
 				switcher.WarningWindows.SetActive(false);
 				Wire(prefab.transform.Find("SwitchFBBtn").gameObject, switcher, "OnClickSwitchAccount");
 				Wire(prefab.transform.Find("SwitchTwitterBtn").gameObject, switcher, "OnClickSwitchTwitterAccount");
+				Wire(switcher.NormalBtns.transform.Find("OKBtn").gameObject, switcher, "OnClickOKBtn");
 				Wire(switcher.ToBindBtn, switcher, "OnClickSingleOKBind");
 				Wire(switcher.WarningWindows.transform.Find("CancelBtn").gameObject, switcher, "OnClickCancelBtn");
 				Wire(prefab.transform.Find("CloseBtn").gameObject, switcher, "OnClickCloseBtn");
@@ -807,6 +852,18 @@ namespace Player
 				ExchangeCodeUI exchange = prefab.GetComponent<ExchangeCodeUI>();
 				exchange.InputUserName.onChange.Add(new EventDelegate(exchange, "InputChangeUpdate"));
 				exchange.BtnAll.onClick.Add(new EventDelegate(exchange, "ClickExchangeName"));
+				Wire(prefab.transform.Find("CloseBtn").gameObject, exchange, "ClickCloseBtn");
+			};
+		}
+
+		/// <summary>
+		/// The power screen's building button, which goes to the building that a quest recommends.
+		/// </summary>
+		static void PowerPrefabs()
+		{
+			Engine.PrefabSetups[GameAssetCache.PowerUIPath] = delegate (GameObject prefab)
+			{
+				Wire(prefab.transform.Find("BuildingBtn").gameObject, prefab.GetComponent<PowerUI>(), "clickBuildingBtn");
 			};
 		}
 

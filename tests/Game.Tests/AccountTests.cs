@@ -50,23 +50,43 @@ public class AccountTests
 			UICamera.Click(account.TwitterBoundBtn.gameObject);
 			Assert.NotNull(SignInService.TwitterLogin());
 
-			// Unbinding asks first, then the server's answer shows the bind button again.
+			// Unbinding asks first: the question can be cancelled, or the panel closed under it.
 			UICamera.Click(account.FBBoundBtn.gameObject);
 			Assert.True(account.WarningWindows.activeSelf);
 			Assert.Equal("Unbind this account?", account.WarningDes.text);
+			UICamera.Click(account.WarningWindows.transform.Find("CancelBtn").gameObject);
+			Assert.False(account.WarningWindows.activeSelf);
+			UICamera.Click(account.FBBoundBtn.gameObject);
+			UICamera.Click(account.CloseBtnObj);
+			Assert.True(run.RunUntil(() => !account.gameObject.activeSelf));
 			Assert.True(RoleTests.NotSent(run, C2S_ActionEnumEnum.C2S_ACCOUNT_TYPE_UNBIND));
+			// Opened again and confirmed, the server's answer shows the bind button again.
+			account = OpenAccount(run);
+			Assert.False(account.WarningWindows.activeSelf);
+			UICamera.Click(account.FBBoundBtn.gameObject);
 			UICamera.Click(account.NormalBtn);
 			Assert.True(run.RunUntil(() => account.FBBoundBtnLabel.text == "Bind Facebook"));
 			Assert.Equal(4, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_ACCOUNT_TYPE_UNBIND).value);
 			Assert.Equal("0", Singleton<Game>.Instance.FaceBookIsBind);
 			Assert.True(account.TipLabelObj.activeSelf);
 
-			// With nothing bound, switching only warns.
+			// With nothing bound, a new game warns that progress is lost and offers to bind first.
+			UICamera.Click(account.transform.Find("NewGameBtn").gameObject);
+			Assert.Equal("Not bound: progress will be lost", account.WarningDes.text);
+			Assert.False(account.NormalBtn.activeSelf);
+			UICamera.Click(account.GoBindBtn);
+			Assert.False(account.WarningWindows.activeSelf);
+
+			// With nothing bound, switching only warns; its OK signs in again and asks the server.
 			UICamera.Click(account.transform.Find("SwitchBtn").gameObject);
 			AccountSwitchPanel switcher = (AccountSwitchPanel)WorldUIMain.Instance.uiWindowsStack.Peek().MyComp;
 			UICamera.Click(switcher.transform.Find("SwitchFBBtn").gameObject);
 			Assert.Equal("Bind an account first", switcher.WarningDesLab.text);
 			Assert.True(RoleTests.NotSent(run, C2S_ActionEnumEnum.C2S_ACCOUNT_CHANGE));
+			SignInService.SetFacebookUser("retry-token", "retry-user");
+			UICamera.Click(switcher.NormalBtns.transform.Find("OKBtn").gameObject);
+			Assert.Equal("retry-user", run.Request<C2SAccountAuth>(C2S_ActionEnumEnum.C2S_ACCOUNT_CHANGE).userId);
+			Assert.True(run.RunUntil(() => switcher.WarningDesLab.text == "Server S2: Bob, level 7. Switch?"));
 			UICamera.Click(switcher.WarningWindows.transform.Find("CancelBtn").gameObject);
 			Assert.False(switcher.WarningWindows.activeSelf);
 			UICamera.Click(switcher.transform.Find("CloseBtn").gameObject);
@@ -129,12 +149,12 @@ public class AccountTests
 			foreach (SetItemValue entry in more.table.GetComponentsInChildren<SetItemValue>()) names.Add(entry.desc.text);
 			// ShowType 1 and 2 are listed (customer service, 3, is not), four a row, by Sort (the
 			// table has the lottery first).
-			Assert.Equal(13, names.Count);
+			Assert.Equal(10, names.Count);
 			Assert.Equal("Commander", names[0]);
-			Assert.Equal("Gift code", names[10]);
-			Assert.Equal("Lottery", names[12]);
+			Assert.Equal("Gift code", names[8]);
+			Assert.Equal("Lottery", names[9]);
 			Assert.DoesNotContain("Customer service", names);
-			Assert.Equal(4, more.table.transform.childCount);
+			Assert.Equal(3, more.table.transform.childCount);
 			// The account entry flags an account bound to nothing.
 			S2CAccountTypeInfo unbound = new S2CAccountTypeInfo();
 			unbound.type = 4;
@@ -241,8 +261,8 @@ public class AccountTests
 		using (GameRun run = new GameRun(world))
 		{
 			Engine.Exceptions.Clear();
-			ExchangeCodeUI exchange = (ExchangeCodeUI)WorldUIMain.Instance.OpenWindowsBase("Prefabs/ExchangeCode/ExchangeCodeUI");
-			run.RunFrames(2);
+			ClickEntry(run, MoreTests.OpenMore(run), 17);
+			ExchangeCodeUI exchange = (ExchangeCodeUI)WorldUIMain.Instance.uiWindowsStack.Peek().MyComp;
 			Assert.False(exchange.BtnAll.isEnabled);
 			exchange.InputUserName.value = "AB";
 			Assert.False(exchange.BtnAll.isEnabled);
@@ -264,13 +284,15 @@ public class AccountTests
 			Assert.Equal("Item 1001 name:2   ", camera.Find("DJ_huode(Clone)").GetComponent<UILabel>().text);
 
 			// Opened again, the field is empty; the button comes back after its five seconds, and
-			// an empty code is still not sent.
-			WorldUIMain.Instance.OpenWindowsBase("Prefabs/ExchangeCode/ExchangeCodeUI");
+			// an empty code is still not sent; the close button closes the window.
+			ClickEntry(run, MoreTests.OpenMore(run), 17);
 			Assert.Equal(string.Empty, exchange.InputUserName.value);
 			Assert.False(exchange.BtnAll.isEnabled);
 			Assert.True(run.RunUntil(() => exchange.BtnAll.isEnabled, 200));
 			UICamera.Click(exchange.BtnAll.gameObject);
 			Assert.True(RoleTests.NotSent(run, C2S_ActionEnumEnum.C2S_USE_SERIAL, 1));
+			UICamera.Click(exchange.transform.Find("CloseBtn").gameObject);
+			Assert.True(run.RunUntil(() => !exchange.gameObject.activeInHierarchy));
 			Assert.Empty(Engine.Exceptions);
 		}
 	}

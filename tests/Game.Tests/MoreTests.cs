@@ -33,6 +33,51 @@ public class MoreTests
 		return CvJobs.Find<LanguageUI>();
 	}
 
+	static PBIntKeyValue Rank(int key, int value)
+	{
+		PBIntKeyValue rank = new PBIntKeyValue();
+		rank.key = key;
+		rank.value = value;
+		return rank;
+	}
+
+	[Fact]
+	public void EachMoreEntryOpensTheRankingShowsTheServersBoardsAndConfirmationsSwitch()
+	{
+		string world = @"{ ""10131"": [ { ""id"": 10100, ""type"": ""PBRoleData"", ""body"": { ""type"": 209, ""value"": 2 } } ] }";
+		using (GameRun run = new GameRun(world))
+		{
+			Engine.Exceptions.Clear();
+			S2CRankings boards = new S2CRankings();
+			boards.userRankings.Add(Rank(1, 12345));
+			boards.userRankings.Add(Rank(2, 7));
+			boards.allianceRankings.Add(Rank(1, 900));
+			run.Push(S2C_ActionEnumEnum.S2C_RANKING, boards);
+			int count = OpenMore(run).table.GetComponentsInChildren<SetItemValue>().Length;
+			Assert.Equal(10, count);
+			for (int i = 0; i < count; i++)
+			{
+				Click(run, OpenMore(run).table.GetComponentsInChildren<SetItemValue>()[i].gameObject);
+				Assert.Empty(Engine.Exceptions);
+			}
+
+			AccountTests.ClickEntry(run, OpenMore(run), 2);
+			RankingUI ranking = (RankingUI)WorldUIMain.Instance.uiPanelStack.Peek().MyComp;
+			Assert.Equal("1: 12,345\n2: 7", ranking.UserRankLabel.text);
+			Assert.Equal("1: 900", ranking.AllianceRankLabel.text);
+
+			AccountTests.ClickEntry(run, OpenMore(run), 15);
+			ReconfirmControlPanel confirmations = (ReconfirmControlPanel)WorldUIMain.Instance.uiWindowsStack.Peek().MyComp;
+			Assert.Equal("Off", confirmations.StateLabal.text);
+			UICamera.Click(confirmations.StateBgSpr.gameObject);
+			Assert.True(run.RunUntil(() => confirmations.StateLabal.text == "On"));
+			PBArg3 sent = run.Request<PBArg3>(C2S_ActionEnumEnum.C2S_PUSH_NOTIFICATION);
+			Assert.Equal(new[] { 209, 2 }, new[] { sent.arg1, sent.arg2 });
+			Assert.Equal("LM-zhaomukaiguan_lvdi", confirmations.StateBgSpr.spriteName);
+			Assert.Empty(Engine.Exceptions);
+		}
+	}
+
 	[Fact]
 	public void TheLanguageScreenListsTheLanguagesAndAClickSwitchesTheTexts()
 	{
