@@ -766,6 +766,7 @@ namespace Player
 				Wire(prefab.transform.Find("EditNameBtn").gameObject, role, "EditNaBtn");
 				Wire(prefab.transform.Find("CopyNameBtn").gameObject, role, "OnClickCopyNameBtn");
 				Wire(prefab.transform.Find("PowerInfoBtn").gameObject, role, "PowerInfoBtn");
+				role.BaseStatsParents.GetComponent<UITable>().columns = 1;
 			};
 			Engine.PrefabSetups[GameAssetCache.StrongholdChangeNamePrefabStr] = delegate (GameObject prefab)
 			{
@@ -776,13 +777,18 @@ namespace Player
 			Engine.PrefabSetups[GameAssetCache.RoleRecourcePath] = delegate (GameObject prefab)
 			{
 				RoleRecourceList row = prefab.GetComponent<RoleRecourceList>();
+				// The details, under the row's header, are hidden until the arrow unfolds them.
 				TweenScale unfold = row.StatParents.AddComponent<TweenScale>();
 				unfold.from = new Vector3(1, 0, 1);
 				unfold.to = Vector3.one;
 				unfold.enabled = false;
 				row.StatParents.transform.localScale = unfold.from;
+				row.StatParents.transform.localPosition = new Vector3(0, -100, 0);
+				row.StatParents.SetActive(false);
 				row.OpenPlayTween.tweenTarget = row.StatParents;
 				row.OpenPlayTween.playDirection = AnimationOrTween.Direction.Toggle;
+				row.OpenPlayTween.ifDisabledOnPlay = AnimationOrTween.EnableCondition.EnableThenPlay;
+				row.OpenPlayTween.disableWhenFinished = AnimationOrTween.DisableCondition.DisableAfterReverse;
 				row.OpenPlayTween.onFinished.Add(new EventDelegate(row, "PlayTweenFinish"));
 				Wire(row.OpenSprite.gameObject, row, "OnClickOpenSprite");
 			};

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
+using System.Text.Json.Nodes;
 using System.Threading.Tasks;
 using BattleWarShip.SDK;
 using net_pb;
@@ -308,7 +309,10 @@ public class AccountTests
 	[Fact]
 	public void TheResourceLabelsShowThePlayersResources()
 	{
-		using (GameRun run = new GameRun())
+		// The city with a power plant (type 12), whose level the electricity row details.
+		JsonArray enter = JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "world.json")))["10003"].AsArray();
+		enter[1]["body"]["city_info"]["building_info"].AsArray().Add(JsonNode.Parse(@"{ ""id"": 12, ""type"": 12, ""level"": 2, ""unlock"": 1 }"));
+		using (GameRun run = new GameRun(@"{ ""10003"": " + enter.ToJsonString() + " }"))
 		{
 			Engine.Exceptions.Clear();
 			run.Push(S2C_ActionEnumEnum.S2C_ELECTRIC_RESP, Resource(1, 12345));
@@ -320,8 +324,20 @@ public class AccountTests
 			RoleRecourceList[] rows = role.BaseStatsParents.GetComponentsInChildren<RoleRecourceList>();
 			Assert.Equal(new[] { "12,345", "678", "9,000" }, Array.ConvertAll(rows, r => r.RecourcesNum.text));
 			Assert.Equal(new[] { "TY-electric", "TY-oil", "TY-uranium" }, Array.ConvertAll(rows, r => r.RecourceSpr.spriteName));
+			// A row's arrow unfolds its details (the power plant's level); when the tween ends the
+			// rows below make room.
+			Assert.False(rows[0].StatParents.activeSelf);
+			Assert.Equal(-150, rows[1].transform.localPosition.y);
+			UICamera.Click(rows[0].OpenSprite.gameObject);
+			Assert.True(run.RunUntil(() => rows[1].transform.localPosition.y == -250));
+			Assert.Equal("TY-ANxiala_shang", rows[0].OpenSprite.spriteName);
 			Assert.Empty(Engine.Exceptions);
 		}
+	}
+
+	static int Requests(GameRun run, int code)
+	{
+		return run.Server.Received.FindAll(r => r.Code == code).Count;
 	}
 
 	[Fact]
@@ -331,6 +347,10 @@ public class AccountTests
 		new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 0, 0, 0, 13, 0x49, 0x48, 0x44, 0x52, 0, 0, 0, 48, 0, 0, 0, 40 }.CopyTo(png, 0);
 		string file = Path.Combine(Path.GetTempPath(), "photo-" + Guid.NewGuid().ToString("N") + ".png");
 		File.WriteAllBytes(file, png);
+		byte[] png2 = (byte[])png.Clone();
+		png2[19] = 64;
+		string file2 = file + "2.png";
+		File.WriteAllBytes(file2, png2);
 		// The photo server on this machine: it keeps what is posted and gives it back.
 		HttpListener photos = new HttpListener();
 		System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
@@ -377,8 +397,11 @@ public class AccountTests
 				UICamera.Click(role.RoleImg.gameObject);
 				Assert.True(role.RolePhotoPanel.activeSelf);
 				Assert.True(role.RolePhotoNoBtns_pick.isEnabled);
-				UICamera.Click(role.RolePhotoNoBtns_pick.gameObject);
+				// The camera asks leave to upload as the album does.
+				UICamera.Click(role.RolePhotoNoBtns_camera.gameObject);
 				Assert.True(run.RunUntil(() => Singleton<Game>.Instance.UploadPhotoAuth == "auth-5"));
+				UICamera.Click(role.RolePhotoNoBtns_pick.gameObject);
+				Assert.True(run.RunUntil(() => Requests(run, C2S_ActionEnumEnum.C2S_AVATAR_UPLOAD_AUTH) == 2));
 				Assert.Equal("png", run.Request<PBString>(C2S_ActionEnumEnum.C2S_AVATAR_UPLOAD_AUTH).value);
 				// The phone's picker hands over the chosen file.
 				SpecialWarShips_SDK.Instance.ShowPhotoFilePath(file);
@@ -390,6 +413,28 @@ public class AccountTests
 				// The download gives up after 15 s of frame time without progress.
 				Assert.True(run.RunUntil(() => role.RoleImg.mainTexture != null && role.RoleImg.mainTexture.width == 48, 400, 10));
 				Assert.Equal(40, role.RoleImg.mainTexture.height);
+
+				// With a photo set, the panel shows its other group: the camera, the default photo
+				// (asked first) and the close button, then the album replaces the photo.
+				UICamera.Click(role.RoleImg.gameObject);
+				Assert.False(role.RolePhotoNoBtns.activeSelf);
+				Assert.True(role.RolePhotoAlreadBtns.activeSelf);
+				UICamera.Click(role.RolePhotoAlreadBtns_camera.gameObject);
+				Assert.True(run.RunUntil(() => Requests(run, C2S_ActionEnumEnum.C2S_AVATAR_UPLOAD_AUTH) == 3));
+				UICamera.Click(role.RolePhotoAlreadBtns.transform.Find("NormalPhotoBtn").gameObject);
+				MessageBoxMgr box = role.GetComponentInChildren<MessageBoxMgr>();
+				Assert.Equal("Use the default photo?", box.transform.Find("ContentLabel").GetComponent<UILabel>().text);
+				Assert.False(run.Sent(C2S_ActionEnumEnum.C2S_AVATAR_RESET));
+				UICamera.Click(box.transform.Find("OKBtn").gameObject);
+				Assert.True(run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_AVATAR_RESET)));
+				UICamera.Click(role.RolePhotoPanel.transform.Find("CloseBtn").gameObject);
+				Assert.False(role.RolePhotoPanel.activeSelf);
+				UICamera.Click(role.RoleImg.gameObject);
+				UICamera.Click(role.RolePhotoAlreadBtns_pick.gameObject);
+				Assert.True(run.RunUntil(() => Requests(run, C2S_ActionEnumEnum.C2S_AVATAR_UPLOAD_AUTH) == 4));
+				SpecialWarShips_SDK.Instance.ShowPhotoFilePath(file2);
+				Assert.True(run.RunUntil(() => stored[19] == 64, 5000));
+				Assert.True(run.RunUntil(() => !role.RolePhotoPanel.activeSelf));
 				Assert.Empty(Engine.Exceptions);
 			}
 		}
@@ -397,6 +442,7 @@ public class AccountTests
 		{
 			photos.Close();
 			File.Delete(file);
+			File.Delete(file2);
 		}
 	}
 }
