@@ -982,8 +982,6 @@ namespace Player
 			Wire(offer.rewardBtn, offer, "OnClickRewardBtn");
 			NGUITools.AddChild(main, (GameObject)Resources.Load(GameAssetCache.TaskBtnPath));
 			Engine.CreatePlaceholder("PowerBtnUI").transform.parent = main.transform;
-			// The recommended quest, whose finger leads to a building.
-			main.transform.Find("AjustQuest").gameObject.AddComponent<AjustQuest>();
 			// The bottom bar's mail button opens the mailbox; the More and daily activity buttons
 			// open their screens (the prefab's onClick calls OpenCommonUIPanelBase with its path);
 			// the wonder entry's button goes to the wonder; the forge button opens the recipe

@@ -289,12 +289,20 @@ public class RoleTests
 			Assert.Equal("1", power.buildingPowerRanking.text);
 			Assert.Equal(30, power.buildingPowerRanking.fontSize);
 			Assert.Equal("10000+", power.planePowerRanking.text);
-			// The building button closes the screen and leads to the building of the quest
-			// recommended: quest 1001's, the headquarters (type 1).
-			run.RunFrames(3);
-			UICamera.Click(power.transform.Find("BuildingBtn").gameObject);
-			Assert.Equal(1001, AjustQuest.Instance.RecommonedID);
-			Assert.Equal(CityMainManager.Instance.GetBuildingById(1), AjustQuest.Instance.TargetMgr);
+			// With the quests that name a building rewarded, the building button closes the screen
+			// and says no building quest is left.
+			foreach (int quest in new[] { 1001, 1002, 1005 })
+			{
+				S2CMissionInfo done = new S2CMissionInfo();
+				done.id = quest;
+				done.state = ProtoEnumValueConvert.MissionState_Rewarded;
+				run.Push(S2C_ActionEnumEnum.S2C_MAIN_MISSION_RESP, done);
+			}
+			GameRun.WithMessages(shown =>
+			{
+				UICamera.Click(power.transform.Find("BuildingBtn").gameObject);
+				Assert.Equal(new[] { -127003 }, shown.ToArray());
+			});
 			Assert.True(run.RunUntil(() => !power.gameObject.activeInHierarchy));
 
 			PowerUpUI ways = (PowerUpUI)WorldUIMain.Instance.OpenCommonUIPanelBase(GameAssetCache.PowerUpUIPath, 0);
