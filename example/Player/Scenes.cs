@@ -731,13 +731,13 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The role screen's three tabs (statistics, boosts, base), its photo (a tap opens the photo
-		/// panel: the album and camera buttons of both its groups, the default photo button of the
-		/// group shown once a photo is set, and its close button), its flag (a tap opens the flag
-		/// panel, whose OK button sends the flag chosen), its hero, alliance, rename, copy name and
-		/// power info buttons; the rename window's field and button, the power info's close button,
-		/// and a resource row's arrow, which unfolds its details, the table laid out again when the
-		/// tween ends.
+		/// The role screen's three tabs (statistics, boosts, base, whose resource rows stand one
+		/// under another), its photo (a tap opens the photo panel: the album and camera buttons of
+		/// both its groups, the default photo button of the group shown once a photo is set, and its
+		/// close button), its flag (a tap opens the flag panel, whose OK button sends the flag
+		/// chosen), its hero, alliance, rename, copy name and power info buttons; the rename
+		/// window's send button, the power info's close button, and a resource row's arrow, which
+		/// unfolds the row's hidden details, the rows laid out again when the tween ends.
 		/// </summary>
 		static void RolePrefabs()
 		{
@@ -863,7 +863,8 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The power screen's building button, which goes to the building that a quest recommends.
+		/// The power screen's building button, which goes to the building that a quest recommends
+		/// (or says that none is left).
 		/// </summary>
 		static void PowerPrefabs()
 		{
