@@ -42,17 +42,19 @@ public class MoreTests
 	}
 
 	[Fact]
-	public void EachMoreEntryOpensTheRankingShowsTheServersBoardsAndConfirmationsSwitch()
+	public void EveryMoreEntryOpensTheRankingShowsTheServersBoardsAndTheConfirmationsSwitch()
 	{
 		string world = @"{ ""10131"": [ { ""id"": 10100, ""type"": ""PBRoleData"", ""body"": { ""type"": 209, ""value"": 2 } } ] }";
 		using (GameRun run = new GameRun(world))
 		{
 			Engine.Exceptions.Clear();
+			// The boards the server sends on its own: players' and alliances' ranks by type.
 			S2CRankings boards = new S2CRankings();
 			boards.userRankings.Add(Rank(1, 12345));
 			boards.userRankings.Add(Rank(2, 7));
 			boards.allianceRankings.Add(Rank(1, 900));
 			run.Push(S2C_ActionEnumEnum.S2C_RANKING, boards);
+			// Each entry, tapped from the main screen's More button, opens without an error.
 			int count = OpenMore(run).table.GetComponentsInChildren<SetItemValue>().Length;
 			Assert.Equal(10, count);
 			for (int i = 0; i < count; i++)
@@ -66,6 +68,7 @@ public class MoreTests
 			Assert.Equal("1: 12,345\n2: 7", ranking.UserRankLabel.text);
 			Assert.Equal("1: 900", ranking.AllianceRankLabel.text);
 
+			// The confirmations switch sends the other state; the server's answer shows it.
 			AccountTests.ClickEntry(run, OpenMore(run), 15);
 			ReconfirmControlPanel confirmations = (ReconfirmControlPanel)WorldUIMain.Instance.uiWindowsStack.Peek().MyComp;
 			Assert.Equal("Off", confirmations.StateLabal.text);
