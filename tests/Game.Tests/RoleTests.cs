@@ -115,65 +115,6 @@ public class RoleTests
 		}
 	}
 
-	[Fact]
-	public void TheRoleScreenCopiesRenamesShowsPowerAndOpensTheAlliance()
-	{
-		string world = @"{ ""10320"": [ { ""id"": 10320, ""type"": ""PBString"", ""body"": { ""value"": ""New Harbour"" } } ] }";
-		try
-		{
-			using (GameRun run = new GameRun(world))
-			{
-				Engine.Exceptions.Clear();
-				RoleAttrbute role = OpenRole(run);
-				UICamera.Click(role.transform.Find("CopyNameBtn").gameObject);
-				Assert.Equal("Harbour", GUIUtility.systemCopyBuffer);
-
-				// The power info lists the power statistics, and closes.
-				UICamera.Click(role.transform.Find("PowerInfoBtn").gameObject);
-				run.RunFrames(3);
-				PowerInfo info = UnityEngine.Object.FindObjectOfType<PowerInfo>();
-				RoleAttrbuteList[] powers = info.Grid.GetComponentsInChildren<RoleAttrbuteList>();
-				Assert.Equal(new[] { "Technology power", "Ship power", "Carrier power", "Plane power" }, Array.ConvertAll(powers, p => p.NameLabel.text));
-				Assert.Equal("1,500", powers[1].ValueLabel.text);
-				UICamera.Click(info.transform.Find("CloseBtn").gameObject);
-				Assert.True(run.RunUntil(() => !info.gameObject.activeInHierarchy));
-
-				// The rename window sends the name typed (none while the field is empty); the
-				// server's answer renames the screen and closes the window.
-				UICamera.Click(role.transform.Find("EditNameBtn").gameObject);
-				run.RunFrames(3);
-				StrongholdChangeName rename = UnityEngine.Object.FindObjectOfType<StrongholdChangeName>();
-				GameObject change = rename.transform.Find("ChangeBtn").gameObject;
-				UICamera.Click(change);
-				Assert.True(NotSent(run, C2S_ActionEnumEnum.C2S_CHANGE_NAME));
-				rename.NameInput.value = "New Harbour";
-				UICamera.Click(change);
-				Assert.Equal("New Harbour", run.Request<PBString>(C2S_ActionEnumEnum.C2S_CHANGE_NAME).value);
-				Assert.True(run.RunUntil(() => role.roleName.text == "New Harbour"));
-				Assert.True(run.RunUntil(() => !rename.gameObject.activeInHierarchy));
-
-				// Without an alliance its button is off; in one, it opens the alliance's card.
-				Assert.False(role.goAllianceBtn.isEnabled);
-				PBAlliance alliance = new PBAlliance();
-				alliance.id = 9;
-				alliance.name = "Fleet";
-				alliance.tag = "FL";
-				run.Push(S2C_ActionEnumEnum.S2C_ALLIANCE_INIT_RESP, alliance);
-				role = OpenRole(run);
-				UICamera.Click(role.goAllianceBtn.gameObject);
-				run.RunFrames(3);
-				AllianceInformation card = (AllianceInformation)WorldUIMain.Instance.uiWindowsStack.Peek().MyComp;
-				Assert.Equal("(FL)Fleet", card.NameLab.text);
-				Assert.Empty(Engine.Exceptions);
-			}
-		}
-		finally
-		{
-			// The next runs start without an alliance.
-			Game.AlliancesMgr.AllianceDisMiss();
-		}
-	}
-
 	// Player 6001's city on the map.
 	const string Rival = @"""20000"": [ { ""id"": 20000, ""type"": ""S2CRsses"", ""body"": { ""rsses"": [
 			{ ""point"": { ""x"": 101, ""y"": 100 }, ""type"": 5, ""level"": 4, ""roleId"": 6001, ""roleName"": ""Rival"" } ] } } ]";
@@ -316,6 +257,65 @@ public class RoleTests
 			run.RunFrames(3);
 			Assert.True(ways == null);
 			Assert.Empty(Engine.Exceptions);
+		}
+	}
+
+	[Fact]
+	public void TheRoleScreenCopiesRenamesShowsPowerAndOpensTheAlliance()
+	{
+		string world = @"{ ""10320"": [ { ""id"": 10320, ""type"": ""PBString"", ""body"": { ""value"": ""New Harbour"" } } ] }";
+		try
+		{
+			using (GameRun run = new GameRun(world))
+			{
+				Engine.Exceptions.Clear();
+				RoleAttrbute role = OpenRole(run);
+				UICamera.Click(role.transform.Find("CopyNameBtn").gameObject);
+				Assert.Equal("Harbour", GUIUtility.systemCopyBuffer);
+
+				// The power info lists the power statistics, and closes.
+				UICamera.Click(role.transform.Find("PowerInfoBtn").gameObject);
+				run.RunFrames(3);
+				PowerInfo info = UnityEngine.Object.FindObjectOfType<PowerInfo>();
+				RoleAttrbuteList[] powers = info.Grid.GetComponentsInChildren<RoleAttrbuteList>();
+				Assert.Equal(new[] { "Technology power", "Ship power", "Carrier power", "Plane power" }, Array.ConvertAll(powers, p => p.NameLabel.text));
+				Assert.Equal("1,500", powers[1].ValueLabel.text);
+				UICamera.Click(info.transform.Find("CloseBtn").gameObject);
+				Assert.True(run.RunUntil(() => !info.gameObject.activeInHierarchy));
+
+				// The rename window sends the name typed (none while the field is empty); the
+				// server's answer renames the screen and closes the window.
+				UICamera.Click(role.transform.Find("EditNameBtn").gameObject);
+				run.RunFrames(3);
+				StrongholdChangeName rename = UnityEngine.Object.FindObjectOfType<StrongholdChangeName>();
+				GameObject change = rename.transform.Find("ChangeBtn").gameObject;
+				UICamera.Click(change);
+				Assert.True(NotSent(run, C2S_ActionEnumEnum.C2S_CHANGE_NAME));
+				rename.NameInput.value = "New Harbour";
+				UICamera.Click(change);
+				Assert.Equal("New Harbour", run.Request<PBString>(C2S_ActionEnumEnum.C2S_CHANGE_NAME).value);
+				Assert.True(run.RunUntil(() => role.roleName.text == "New Harbour"));
+				Assert.True(run.RunUntil(() => !rename.gameObject.activeInHierarchy));
+
+				// Without an alliance its button is off; in one, it opens the alliance's card.
+				Assert.False(role.goAllianceBtn.isEnabled);
+				PBAlliance alliance = new PBAlliance();
+				alliance.id = 9;
+				alliance.name = "Fleet";
+				alliance.tag = "FL";
+				run.Push(S2C_ActionEnumEnum.S2C_ALLIANCE_INIT_RESP, alliance);
+				role = OpenRole(run);
+				UICamera.Click(role.goAllianceBtn.gameObject);
+				run.RunFrames(3);
+				AllianceInformation card = (AllianceInformation)WorldUIMain.Instance.uiWindowsStack.Peek().MyComp;
+				Assert.Equal("(FL)Fleet", card.NameLab.text);
+				Assert.Empty(Engine.Exceptions);
+			}
+		}
+		finally
+		{
+			// The next runs start without an alliance.
+			Game.AlliancesMgr.AllianceDisMiss();
 		}
 	}
 
