@@ -1250,6 +1250,9 @@ namespace Player
 			// the wonder entry's button goes to the wonder; the forge button opens the recipe
 			// screen as a window; the pay button opens the pay screen.
 			Wire(host.BottomUI.transform.Find("MailBtn").gameObject, host, "OpenMailPanel");
+			// The bottom bar's quest view holds the recommended quest, which the power screen's and
+			// the promotions' go buttons lead to.
+			host.BottomUI.QuestView.AddComponent<AjustQuest>();
 			main.transform.Find("MoreBtn").GetComponent<UIButton>().onClick.Add(new EventDelegate(delegate { host.OpenCommonUIPanelBase(GameAssetCache.MorePanel); }));
 			main.transform.Find("ActiveDailyBtn").GetComponent<UIButton>().onClick.Add(new EventDelegate(delegate { host.OpenCommonUIPanelBase("Prefabs/ActiveDaily/ActiveDailyUI"); }));
 			MinMiracleEnterUI wonder = main.transform.Find("MinMiracleEnterUI").gameObject.AddComponent<MinMiracleEnterUI>();

@@ -230,8 +230,16 @@ public class RoleTests
 			Assert.Equal("1", power.buildingPowerRanking.text);
 			Assert.Equal(30, power.buildingPowerRanking.fontSize);
 			Assert.Equal("10000+", power.planePowerRanking.text);
-			// With the quests that name a building rewarded, the building button closes the screen
-			// and says no building quest is left.
+			// The building button closes the screen and leads to the building of the first quest
+			// that names one: quest 1001, building type 1.
+			Assert.True(run.RunUntil(() => WorldUIMain.Instance.uiPanelStack.Count == 1));
+			UICamera.Click(power.transform.Find("BuildingBtn").gameObject);
+			Assert.True(run.RunUntil(() => !power.gameObject.activeInHierarchy));
+			Assert.Equal(1001, AjustQuest.Instance.RecommonedID);
+			Assert.Equal(Game.CityMgr.MainCityInfo.building_info.Find(b => b.type == 1).id, AjustQuest.Instance.TargetMgr.ID);
+			UICamera.Click(PowerBtnUI.Instance.gameObject);
+			run.RunFrames(3);
+			// With the quests that name a building rewarded, it says no building quest is left.
 			foreach (int quest in new[] { 1001, 1002, 1005 })
 			{
 				S2CMissionInfo done = new S2CMissionInfo();
