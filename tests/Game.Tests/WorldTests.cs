@@ -487,7 +487,8 @@ public class WorldTests
 			run.RunUntil(() => Game.WorldBossMgr.WorldBossCDList.Count == 1);
 
 			WorldBossUI boss = OpenWorldBoss(run);
-			run.RunUntil(() => boss.RankTable.GetComponentsInChildren<WorldBossHistroyItem>().Length > 1 && boss.HistoryTable.GetComponentInChildren<WorldBossHistroyItem>() != null, 100, 5);
+			Assert.True(run.RunUntil(() => boss.RankTable.GetComponentsInChildren<WorldBossHistroyItem>().Length > 1 && boss.HistoryTable.GetComponentInChildren<WorldBossHistroyItem>() != null
+				&& boss.HistoryTable.GetComponentInChildren<WorldBossHistroyItem>().Dec1.text != string.Empty, 100, 5));
 			Assert.Equal("World boss 1", boss.NameLabel.text);
 			Assert.Equal(ExlDataMgr.GetText(2000185), boss.StateLabel.text);
 			// 600 s of cooldown (GameConfig 155) from 100 s before the pushes, less the frames since.
