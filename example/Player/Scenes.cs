@@ -225,17 +225,14 @@ namespace Player
 				Wire(prefab.transform.Find("HistroyBtn").gameObject, detail, "OnClickHistroyBtn");
 				Wire(prefab.transform.Find("AllPrizesBtn").gameObject, detail, "OnClickAllPrizesBtn");
 				Wire(detail.EventDetailBtn.gameObject, detail, "ClickEvent");
+				Press(detail.EventTypeDesBtn, detail, "OnClickEventTypeDesDown", "OnClickEventTypeDesUp");
+				Press(detail.EventRankTotalDesBtn, detail, "OnClickEventRankDesDown", "OnClickEventRankDesUp");
+				Press(detail.EventGetWayDesBtn, detail, "OnClickGetWayDesDown", "OnClickGetWayUp");
+				Press(detail.EventRankDesBtn, detail, "OnClickRankDesDown", "OnClickRankDesUp");
 				// The prize icons' tips close as the help buttons' do.
-				GameObject[] tips = { detail.EventTypeDesBtn, detail.EventRankTotalDesBtn, detail.EventGetWayDesBtn, detail.EventRankDesBtn,
-					detail.prizeIcon1.gameObject, detail.prizeIcon2.gameObject, detail.prizeIcon3.gameObject };
-				string[] downs = { "OnClickEventTypeDesDown", "OnClickEventRankDesDown", "OnClickGetWayDesDown", "OnClickRankDesDown", "ClickIcon1", "ClickIcon2", "ClickIcon3" };
-				string[] ups = { "OnClickEventTypeDesUp", "OnClickEventRankDesUp", "OnClickGetWayUp", "OnClickRankDesUp", "OnClickEventTypeDesUp", "OnClickEventTypeDesUp", "OnClickEventTypeDesUp" };
-				for (int i = 0; i < tips.Length; i++)
-				{
-					LongPressEvent press = tips[i].AddComponent<LongPressEvent>();
-					press.onPress.Add(new EventDelegate(detail, downs[i]));
-					press.onRelease.Add(new EventDelegate(detail, ups[i]));
-				}
+				Press(detail.prizeIcon1.gameObject, detail, "ClickIcon1", "OnClickEventTypeDesUp");
+				Press(detail.prizeIcon2.gameObject, detail, "ClickIcon2", "OnClickEventTypeDesUp");
+				Press(detail.prizeIcon3.gameObject, detail, "ClickIcon3", "OnClickEventTypeDesUp");
 			};
 			Engine.PrefabSetups["Prefabs/Activity/ActivityRankList"] = delegate (GameObject prefab)
 			{
@@ -298,9 +295,7 @@ namespace Player
 				Wire(row.GetBtn.gameObject, row, "OnClickGetBtn");
 				Wire(row.PayButBtn.gameObject, row, "OnClickPayBuyBtn");
 				Wire(row.CVHeadTexture.gameObject, row, "ClickWidget");
-				LongPressEvent press = row.CVHeadTexture.gameObject.AddComponent<LongPressEvent>();
-				press.onPress.Add(new EventDelegate(row, "OnClickCVDown"));
-				press.onRelease.Add(new EventDelegate(row, "OnClickCVUp"));
+				Press(row.CVHeadTexture.gameObject, row, "OnClickCVDown", "OnClickCVUp");
 			};
 			Engine.PrefabSetups["Prefabs/Base/CVCureBox"] = delegate (GameObject prefab)
 			{
@@ -324,9 +319,7 @@ namespace Player
 				ui.NeedItems = Slots<BaseClassMaterItemUI>(ui, "NeedItem", 3);
 				foreach (BaseClassMaterItemUI item in ui.NeedItems)
 				{
-					LongPressEvent press = item.gameObject.AddComponent<LongPressEvent>();
-					press.onPress.Add(new EventDelegate(item, "ClickPhotoDown"));
-					press.onRelease.Add(new EventDelegate(item, "ClickPhotoUp"));
+					Press(item.gameObject, item, "ClickPhotoDown", "ClickPhotoUp");
 				}
 				Wire(prefab.transform.Find("UpQuaBtn").gameObject, ui, "OnClickUpQua");
 			};
@@ -348,26 +341,20 @@ namespace Player
 				ui.Airupgrade.MaterItem = Slots<AirUpgradeMaterItem>(ui.Airupgrade, "MaterItem", 1);
 				foreach (AirUpgradeMaterItem item in ui.Airupgrade.MaterItem)
 				{
-					item.gameObject.AddComponent<LongPressEvent>().onPress.Add(new EventDelegate(item, "ClickIconDown"));
+					Press(item.gameObject, item, "ClickIconDown", null);
 				}
 				Wire(ui.Airupgrade.UPbtn.gameObject, ui.Airupgrade, "ClickUPBtn");
 				Wire(ui.Airquality.QualityBtn.gameObject, ui.Airquality, "ClickAdvanceBtn");
 				Wire(ui.Airinfo.RemakeBtn.gameObject, ui.Airinfo, "ClickRemake");
 				Wire(ui.Airinfo.ResolveBtn.gameObject, ui.Airinfo, "ClickResolve");
 				Wire(prefab.transform.Find("CloseBtn").gameObject, ui, "ClickClose");
-				LongPressEvent icon = ui.PlaneIcon.gameObject.AddComponent<LongPressEvent>();
-				icon.onPress.Add(new EventDelegate(ui, "PressIcon"));
-				icon.onRelease.Add(new EventDelegate(ui, "RelaseIcon"));
-				LongPressEvent nums = ui.PlaneNumLabel.gameObject.AddComponent<LongPressEvent>();
-				nums.onPress.Add(new EventDelegate(ui, "ClickAirNumsDown"));
-				nums.onRelease.Add(new EventDelegate(ui, "ClickAirNumsUp"));
+				Press(ui.PlaneIcon.gameObject, ui, "PressIcon", "RelaseIcon");
+				Press(ui.PlaneNumLabel.gameObject, ui, "ClickAirNumsDown", "ClickAirNumsUp");
 				foreach (AirAddNums add in new AirAddNums[] { ui.AddAttack, ui.AddAirNums })
 				{
 					add.TA.onFinished.Add(new EventDelegate(add, "TweenAFinish"));
 				}
-				LongPressEvent quality = ui.Airquality.ItemIcon.gameObject.AddComponent<LongPressEvent>();
-				quality.onPress.Add(new EventDelegate(ui.Airquality, "ClickItemDown"));
-				quality.onRelease.Add(new EventDelegate(ui.Airquality, "ClickItemUP"));
+				Press(ui.Airquality.ItemIcon.gameObject, ui.Airquality, "ClickItemDown", "ClickItemUP");
 			};
 			Engine.PrefabSetups[GameAssetCache.AirRemakeUIStr] = delegate (GameObject prefab)
 			{
@@ -395,14 +382,12 @@ namespace Player
 				Wire(ui.Buttons[0], ui, "ClickWarSkill");
 				Wire(ui.Buttons[1], ui, "ClickDevelopSkill");
 				Wire(ui.Buttons[2], ui, "ClickUpBtn");
-				ui.BoxPanel.AddComponent<LongPressEvent>().onPress.Add(new EventDelegate(ui, "PressBoxPanel"));
+				Press(ui.BoxPanel, ui, "PressBoxPanel", null);
 			};
 			Engine.PrefabSetups[GameAssetCache.StrengthenFullSkillPath] = delegate (GameObject prefab)
 			{
 				StrengthenFullSkill full = prefab.GetComponent<StrengthenFullSkill>();
-				LongPressEvent icon = full.Icon.gameObject.AddComponent<LongPressEvent>();
-				icon.onPress.Add(new EventDelegate(full, "ClickIcon"));
-				icon.onRelease.Add(new EventDelegate(full, "ClickIconUp"));
+				Press(full.Icon.gameObject, full, "ClickIcon", "ClickIconUp");
 			};
 			Engine.PrefabSetups[GameAssetCache.CVBaseUI_CvGoldBuyItem] = delegate (GameObject prefab)
 			{
@@ -477,12 +462,8 @@ namespace Player
 				{
 					reward.pointItemList.Add(Tier(prefab.transform.Find("Tier" + i)));
 				}
-				LongPressEvent topHelp = reward.btnTopHelp.AddComponent<LongPressEvent>();
-				topHelp.onPress.Add(new EventDelegate(reward, "OnClickDownTopBtn"));
-				topHelp.onRelease.Add(new EventDelegate(reward, "OnCloseTip"));
-				LongPressEvent bottomHelp = reward.btnBottomHelp.AddComponent<LongPressEvent>();
-				bottomHelp.onPress.Add(new EventDelegate(reward, "OnClickDownBottomBtn"));
-				bottomHelp.onRelease.Add(new EventDelegate(reward, "OnCloseTip"));
+				Press(reward.btnTopHelp, reward, "OnClickDownTopBtn", "OnCloseTip");
+				Press(reward.btnBottomHelp, reward, "OnClickDownBottomBtn", "OnCloseTip");
 				Wire(prefab.transform.Find("CloseBtn").gameObject, WorldUIMain.Instance, "CloseLastUIPanel");
 			};
 			Engine.PrefabSetups[GameAssetCache.MiracleSinglePreMin] = delegate (GameObject prefab)
@@ -967,8 +948,8 @@ namespace Player
 				help.HelpBtn.onClick.Add(new EventDelegate(help, "ClickHelpBtn"));
 				// The ore and food sliders, which the panel no longer reads: a press on one takes the
 				// drag from the others.
-				help.transform.Find("OreSlider").gameObject.AddComponent<LongPressEvent>().onPress.Add(new EventDelegate(help, "onDragPressedOre"));
-				help.transform.Find("FoodSlider").gameObject.AddComponent<LongPressEvent>().onPress.Add(new EventDelegate(help, "onDragPressedFood"));
+				Press(help.transform.Find("OreSlider").gameObject, help, "onDragPressedOre", null);
+				Press(help.transform.Find("FoodSlider").gameObject, help, "onDragPressedFood", null);
 				help.SelectStoneNum.text = help.SelectWoodNum.text = help.SelectSilverNum.text = "0";
 			};
 		}
@@ -1149,6 +1130,17 @@ namespace Player
 		static void Wire(GameObject button, MonoBehaviour target, string method)
 		{
 			button.GetComponent<UIButton>().onClick.Add(new EventDelegate(target, method));
+		}
+
+		/// <summary>
+		/// A widget whose press calls target's down method and whose release calls its up method
+		/// (none where up is null), as a prefab's press event holds them.
+		/// </summary>
+		static void Press(GameObject widget, MonoBehaviour target, string down, string up)
+		{
+			LongPressEvent press = widget.AddComponent<LongPressEvent>();
+			press.onPress.Add(new EventDelegate(target, down));
+			if (up != null) press.onRelease.Add(new EventDelegate(target, up));
 		}
 
 		/// <summary>
