@@ -114,15 +114,20 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The factory: the material tip's button that goes to a pirate dropping the material, the
+		/// The factory: the material tip's button that goes to a pirate dropping the material, its
+		/// buy button (a tap opens the item window of the material's box) and close button, the
 		/// factory screen's three tabs (planes, chips, materials), close button and plane tile (a tap
-		/// opens the plane window), and the chip window's make, buy and close buttons.
+		/// opens the plane window), the chip window's make, buy and close buttons, and a plane's buff
+		/// row (a press shows the buff's tip until released).
 		/// </summary>
 		static void FactoryPrefabs()
 		{
 			Engine.PrefabSetups["Prefabs/Factory/AirTipsUI"] = delegate (GameObject prefab)
 			{
-				Wire(prefab.transform.Find("GoToPirateBtn").gameObject, prefab.GetComponent<AirTipsUI>(), "ClickGoToPirate");
+				AirTipsUI tips = prefab.GetComponent<AirTipsUI>();
+				Wire(prefab.transform.Find("GoToPirateBtn").gameObject, tips, "ClickGoToPirate");
+				Wire(prefab.transform.Find("BuyBtn").gameObject, tips, "ClickBuy");
+				Wire(prefab.transform.Find("CloseBtn").gameObject, tips, "CloseAirTips");
 			};
 			Engine.PrefabSetups["Prefabs/Factory/FactoryUI"] = delegate (GameObject prefab)
 			{
@@ -140,6 +145,10 @@ namespace Player
 				Wire(make.MakeBtn.gameObject, make, "ClickMake");
 				Wire(make.BuyBtn.gameObject, make, "ClickBuy");
 				Wire(prefab.transform.Find("CloseBtn").gameObject, make, "ClickClose");
+			};
+			Engine.PrefabSetups[GameAssetCache.AirBufferItemPath] = delegate (GameObject prefab)
+			{
+				Press(prefab, prefab.GetComponent<AirBufferItem>(), "ClickIconDown", "ClickIconUp");
 			};
 		}
 
@@ -184,7 +193,9 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The close buttons of the common windows: the march's troops and the more-info text.
+		/// The close buttons of the common windows: the march's troops, the more-info text and the
+		/// information window (opened as a window by the upgrade screen's detail, the marketplace's
+		/// and the hall of war's info buttons), which the main screen closes.
 		/// </summary>
 		static void CommonPrefabs()
 		{
@@ -196,6 +207,10 @@ namespace Player
 			{
 				Wire(prefab.transform.Find("CloseBtn").gameObject, prefab.GetComponent<CommonMoreInfoUI>(), "ClickClose");
 			};
+			Engine.PrefabSetups[GameAssetCache.CmInfoUIPrefab] = delegate (GameObject prefab)
+			{
+				Wire(prefab.transform.Find("CloseBtn").gameObject, WorldUIMain.Instance, "CloseUIWindow");
+			};
 		}
 
 		/// <summary>
@@ -203,7 +218,9 @@ namespace Player
 		/// rows of tasks, an event detail's event and ranking tabs, history and all prizes buttons,
 		/// its four help buttons and three prize icons (a press shows the tip until the press ends),
 		/// a ranking row's photo (a tap opens the player's profile, or the alliance's), and the
-		/// close buttons of the login reward panel, the reward preview and the online reward pop-up.
+		/// close buttons of the login reward panel, the reward preview, the online reward pop-up and
+		/// the event and cross-server history's record window (opened as a pop-up, which the main
+		/// screen closes).
 		/// </summary>
 		static void ActivityPrefabs()
 		{
@@ -252,6 +269,10 @@ namespace Player
 			{
 				Wire(prefab.transform.Find("CloseBtn").gameObject, prefab.GetComponent<RewardGet>(), "Close");
 			};
+			Engine.PrefabSetups[GameAssetCache.ActivityHistroyDetailPath] = delegate (GameObject prefab)
+			{
+				Wire(prefab.transform.Find("CloseBtn").gameObject, WorldUIMain.Instance, "CloseWindowsBase");
+			};
 		}
 
 		/// <summary>
@@ -260,16 +281,22 @@ namespace Player
 		/// and its carrier's head (a press shows the description until released), the repair box's
 		/// OK button, the skill panel's skill button and close button, the deploy window's OK and
 		/// close buttons, the carrier class window's three material slots (a press shows the item's
-		/// tip) and grade button, the sale box (opened as a window), its two confirm buttons and the
-		/// second one's cancel, the plane window's three tabs, remake, resolve and close buttons,
+		/// tip), grade and close buttons, the sale box (opened as a window), its two confirm buttons
+		/// and their cancel buttons (the first one's closes the box), the plane window's three tabs,
+		/// remake, resolve and close buttons,
 		/// upgrade and quality buttons, material slot and quality material (a press opens its pirate
 		/// tip), its icon and count (a press shows their tip) and its two risen-number labels, hidden
-		/// as their fade ends, the remake window's remake and close buttons, the resolve pop-up's OK
-		/// button, the material window's two quality frames and add, cut, OK and close buttons, the
-		/// academy's three tabs (war skills, development skills, upgrade), its box panel (a press
-		/// clears the highlight), five condition rows and research, gold and close buttons, the full
-		/// skill card's icon (a press shows the skill's tip), the gold carrier offer's buy button, and
-		/// the warship lab's and weapon detail's close buttons.
+		/// as their fade ends, the remake window's remake and close buttons, the resolve pop-up's OK,
+		/// cancel and close buttons, the material window's two quality frames, slider and add, cut,
+		/// OK and close buttons, the academy's three tabs (war skills, development skills, upgrade),
+		/// its box panel (a press clears the highlight), five condition rows, whose go-to button leads
+		/// to what the row lacks (the skill, lit on its tab; the items; the queue's speed-up), and
+		/// research, gold and close buttons, the full skill card's icon (a press shows the skill's
+		/// tip) and close button, the gold carrier offer's buy and close buttons, and the warship
+		/// lab's and weapon detail's close buttons. The base's base and upgrade tabs and its level-up
+		/// button (a tap opens the experience items); the harbour carrier's panel, with the same
+		/// strengthen, level-up and grade buttons, and its close button. A pop-up with no close of its
+		/// own is closed by the main screen.
 		/// </summary>
 		static void CarrierPrefabs()
 		{
@@ -285,8 +312,19 @@ namespace Player
 				Wire(ui.LeftCVBtn, ui, "OnClickLeft");
 				Wire(ui.RightCVBtn, ui, "OnClickRight");
 				Wire(prefab.transform.Find("StrengthenBtn").gameObject, ui, "OnClickStrengthBtn");
+				Wire(prefab.transform.Find("UpgradeBtn").gameObject, ui, "OnClickUpgrade");
 				Wire(prefab.transform.Find("UpQualityBtn").gameObject, ui, "OnClickUpQua");
+				Wire(ui.CVBaseBtn, ui, "OnClickBaseBtn");
 				Wire(ui.CVResearchBtn, ui, "OnClickResearchBtn");
+				Wire(ui.CVUpdateBtn, ui, "OnClickUpdateBtn");
+			};
+			Engine.PrefabSetups[GameAssetCache.CVMainCityPanelStr] = delegate (GameObject prefab)
+			{
+				CVMainCityPanel panel = prefab.GetComponent<CVMainCityPanel>();
+				Wire(prefab.transform.Find("StrengthenBtn").gameObject, panel, "OnClickStrengthBtn");
+				Wire(prefab.transform.Find("UpgradeBtn").gameObject, panel, "OnClickUpgrade");
+				Wire(prefab.transform.Find("UpQualityBtn").gameObject, panel, "OnClickUpQua");
+				Wire(prefab.transform.Find("CloseBtn").gameObject, panel, "OnClickCloseBtn");
 			};
 			Engine.PrefabSetups["Prefabs/Base/CVResearchList"] = delegate (GameObject prefab)
 			{
@@ -322,12 +360,14 @@ namespace Player
 					Press(item.gameObject, item, "ClickPhotoDown", "ClickPhotoUp");
 				}
 				Wire(prefab.transform.Find("UpQuaBtn").gameObject, ui, "OnClickUpQua");
+				Wire(prefab.transform.Find("CloseBtn").gameObject, ui, "ClickClose");
 			};
 			Engine.PrefabSetups["Prefabs/Base/CVSellMsgBox"] = delegate (GameObject prefab)
 			{
 				prefab.AddComponent<ComponentBase>();
 				CVSellMsgBox box = prefab.GetComponent<CVSellMsgBox>();
 				Wire(box.OKPanel.transform.Find("OKBtn").gameObject, box, "OnClickOkBtn");
+				Wire(box.OKPanel.transform.Find("CancelBtn").gameObject, WorldUIMain.Instance, "CloseWindowsBase");
 				Wire(box.AgainOKPanel.transform.Find("OKBtn").gameObject, box, "OnClickAgainOkBtn");
 				Wire(box.AgainOKPanel.transform.Find("CancelBtn").gameObject, box, "OnClickAgainCancel");
 			};
@@ -364,12 +404,16 @@ namespace Player
 			};
 			Engine.PrefabSetups["Prefabs/Factory/AirResolveUI"] = delegate (GameObject prefab)
 			{
-				Wire(prefab.transform.Find("OKBtn").gameObject, prefab.GetComponent<AirResolve>(), "AirResolveClick");
+				AirResolve resolve = prefab.GetComponent<AirResolve>();
+				Wire(prefab.transform.Find("OKBtn").gameObject, resolve, "AirResolveClick");
+				Wire(prefab.transform.Find("CancelBtn").gameObject, resolve, "CancelBtn");
+				Wire(prefab.transform.Find("CloseBtn").gameObject, resolve, "CloseBtn");
 			};
 			Engine.PrefabSetups["Prefabs/Factory/AirMaterialInfo"] = delegate (GameObject prefab)
 			{
 				AirMaterialInfo info = prefab.GetComponent<AirMaterialInfo>();
 				info.QualityKT = Slots<UISprite>(info, "QualityKT", 2);
+				info.ChooseSlider.onChange.Add(new EventDelegate(info, "SliderChange"));
 				Wire(prefab.transform.Find("AddBtn").gameObject, info, "ClickAddBtn");
 				Wire(prefab.transform.Find("CutBtn").gameObject, info, "ClickCutBtn");
 				Wire(info.OKBtn.gameObject, info, "ClickOK");
@@ -388,16 +432,22 @@ namespace Player
 			{
 				StrengthenFullSkill full = prefab.GetComponent<StrengthenFullSkill>();
 				Press(full.Icon.gameObject, full, "ClickIcon", "ClickIconUp");
+				Wire(prefab.transform.Find("CloseBtn").gameObject, full, "ClickClose");
 			};
 			Engine.PrefabSetups[GameAssetCache.CVBaseUI_CvGoldBuyItem] = delegate (GameObject prefab)
 			{
 				CvGoldBuyItem offer = prefab.GetComponent<CvGoldBuyItem>();
 				Wire(offer.BuyAndUp.gameObject, offer, "ClickBuyBt");
+				Wire(prefab.transform.Find("CloseBtn").gameObject, WorldUIMain.Instance, "CloseWindowsBase");
 			};
 			Engine.PrefabSetups["Prefabs/LabImproved/StrengthenOneSkill"] = delegate (GameObject prefab)
 			{
 				StrengthenOneSkill one = prefab.GetComponent<StrengthenOneSkill>();
 				one.Requires = Slots<LabRequireitem>(one, "Require", 5);
+				foreach (LabRequireitem row in one.Requires)
+				{
+					Wire(row.getMoreBtn, row, "ClickGoTo");
+				}
 				Wire(one.ResearchBtn.gameObject, one, "ClickResearch");
 				Wire(one.GoldBtn.gameObject, one, "ClickGoldResearch");
 				Wire(prefab.transform.Find("CloseBtn").gameObject, one, "ClickClose");
@@ -421,9 +471,11 @@ namespace Player
 		/// prefab, whose tap opens the button's screen; the wonder reward screen's five tiers, its
 		/// two help buttons (a press shows the help, the release hides it) and its close button,
 		/// which closes the panel on top; the wonder title row, whose tap opens its card; the
-		/// battle history's play button; the cross-server screen's three zone buttons, join,
+		/// battle history's play and close buttons and its row, whose tap marks the battle to play;
+		/// the cross-server screen's three zone buttons, join,
 		/// ranking, history, help and all-rewards buttons, and its detail's three rows of the
-		/// player's neighbourhood and its close button.
+		/// player's neighbourhood and its close button; the pirate finder's close button and its
+		/// row's edit button, which opens the row's level editor.
 		/// </summary>
 		static void WorldPrefabs()
 		{
@@ -431,10 +483,13 @@ namespace Player
 			{
 				PirateFindUI ui = prefab.GetComponent<PirateFindUI>();
 				ui.Back = Objects(ui, "Back", 4);
+				Wire(prefab.transform.Find("CloseBtn").gameObject, ui, "Close");
 			};
 			Engine.PrefabSetups[GameAssetCache.PirateFindItemPath] = delegate (GameObject prefab)
 			{
-				Wire(prefab.transform.Find("GoBtn").gameObject, prefab.GetComponent<PirateFindItem>(), "GoToPirate");
+				PirateFindItem item = prefab.GetComponent<PirateFindItem>();
+				Wire(prefab.transform.Find("GoBtn").gameObject, item, "GoToPirate");
+				Wire(prefab.transform.Find("EditBtn").gameObject, item, "EditPirateTarget");
 			};
 			Engine.PrefabSetups["Prefabs/Miracle/WorldMiralceUI"] = delegate (GameObject prefab)
 			{
@@ -474,6 +529,11 @@ namespace Player
 			{
 				MiracleHistoryUI history = prefab.GetComponent<MiracleHistoryUI>();
 				Wire(history.MiraclePlay, history, "ClickPlayBt");
+				Wire(prefab.transform.Find("CloseBtn").gameObject, history, "CloseWindow");
+			};
+			Engine.PrefabSetups[GameAssetCache.MiracleHistoryItemPre] = delegate (GameObject prefab)
+			{
+				Wire(prefab, prefab.GetComponent<MiracleHistoryItem>(), "OnClicks");
 			};
 			Engine.PrefabSetups["Prefabs/CrossServer/CrossServerUI"] = delegate (GameObject prefab)
 			{
@@ -501,7 +561,8 @@ namespace Player
 		/// <summary>
 		/// The world's windows: the scout's confirm button, the search's go button, the bookmark's
 		/// save button, the bookmark list's rows (a tap goes to the bookmark), the boss's attack
-		/// button, the wonder fight panel's history button, the wonder titles' two cards (a held
+		/// button, the wonder fight panel's history button, the wonder titles' king's title (a tap
+		/// opens its card) and two cards (a held
 		/// title's card: its change button, its close button and a tap on its player), the mini
 		/// map's close button, and each window's close button.
 		/// </summary>
@@ -541,6 +602,7 @@ namespace Player
 			{
 				MiracleNameUI ui = prefab.GetComponent<MiracleNameUI>();
 				Wire(prefab.transform.Find("CloseBtn").gameObject, ui, "Close");
+				Wire(ui.King.gameObject, ui.King, "OnClicks");
 				foreach (MiracleChangeInfo card in new MiracleChangeInfo[] { ui.noPlayerInfo, ui.PlayerInfo })
 				{
 					Wire(card.Cancel.gameObject, card, "ChangeName");
@@ -570,8 +632,9 @@ namespace Player
 		/// The alliance's windows' close buttons; the hall of war's info button, which opens the
 		/// building's information window (the InfoUI prefab carries InformationUI); the hall of
 		/// war's row: a tap on it lists the rally's troops, its join button joins the rally; and a
-		/// troop row's send-home buttons (the embassy's, the wonder's recall and go-home) and the
-		/// end of its list's tween (a scale tween, off until played).
+		/// troop row's send-home buttons (the embassy's, the wonder's recall and go-home), its arrow
+		/// (a tap turns it up or down) and the end of its list's tween (a scale tween, off until
+		/// played).
 		/// </summary>
 		static void AlliancePrefabs()
 		{
@@ -594,6 +657,7 @@ namespace Player
 				Wire(prefab.transform.Find("SendHomeBtn").gameObject, troop, "ClickSendHomeBtn");
 				Wire(prefab.transform.Find("WonderSendHomeBtn").gameObject, troop, "ClickWonderTroopsSendHome");
 				Wire(prefab.transform.Find("WonderGoHomeBtn").gameObject, troop, "ClickWonderTroopsGoHome");
+				Wire(troop.OpenSprite.gameObject, troop, "OnClickOpenSprite");
 				TweenScale tween = prefab.GetComponent<TweenScale>();
 				tween.enabled = false;
 				tween.onFinished.Add(new EventDelegate(troop, "EmbassyListFinish"));
@@ -838,13 +902,15 @@ namespace Player
 
 		/// <summary>
 		/// The hero screen's skill button, and the level-up box's, open the carrier's skill panel;
-		/// the level-up box's close button shows the next level-up, if any.
+		/// the hero screen's close button closes the panel (the main screen's), the level-up box's
+		/// shows the next level-up, if any.
 		/// </summary>
 		static void HeroPrefabs()
 		{
 			Engine.PrefabSetups["Prefabs/Hero/HeroUI"] = delegate (GameObject prefab)
 			{
 				Wire(prefab.transform.Find("SkillPointBtn").gameObject, prefab.GetComponent<HeroUI>(), "ClickSkillPointBtn");
+				Wire(prefab.transform.Find("CloseBtn").gameObject, WorldUIMain.Instance, "CloseLastUIPanel");
 			};
 			Engine.PrefabSetups[GameAssetCache.HeroLevelUpBoxPrefabStr] = delegate (GameObject prefab)
 			{
@@ -1087,14 +1153,21 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The power screen's building button, which goes to the building that a quest recommends
-		/// (or says that none is left).
+		/// The power screen's buttons, each closing it: the building button goes to the building that
+		/// a quest recommends (or says that none is left); the technology, ship, carrier and plane
+		/// buttons go to the academy, a shipyard (the first with a free queue), the carrier base and
+		/// the factory.
 		/// </summary>
 		static void PowerPrefabs()
 		{
 			Engine.PrefabSetups[GameAssetCache.PowerUIPath] = delegate (GameObject prefab)
 			{
-				Wire(prefab.transform.Find("BuildingBtn").gameObject, prefab.GetComponent<PowerUI>(), "clickBuildingBtn");
+				PowerUI power = prefab.GetComponent<PowerUI>();
+				Wire(prefab.transform.Find("BuildingBtn").gameObject, power, "clickBuildingBtn");
+				Wire(prefab.transform.Find("TechnologyBtn").gameObject, power, "clickTechnologyBtn");
+				Wire(prefab.transform.Find("ShipBtn").gameObject, power, "clickShipBtn");
+				Wire(prefab.transform.Find("CarrierBtn").gameObject, power, "clickCarrierBtn");
+				Wire(prefab.transform.Find("PlaneBtn").gameObject, power, "clickPlaneBtn");
 			};
 		}
 
