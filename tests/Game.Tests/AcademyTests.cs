@@ -77,8 +77,15 @@ public class AcademyTests
 			StrengthenAcademyUI academy = OpenAcademy(run);
 			UICamera.Click(academy.Buttons[0]);
 			run.RunFrames(3);
-			// Skill 2 asks for skill 1 at level 1 first.
+			// Skill 2 asks for skill 1 at level 1 first: the row's go-to lights skill 1 on its tab.
 			Assert.True(Card(academy, 2).LockObj.activeSelf);
+			StrengthenOneSkill locked = OpenSkill(run, Card(academy, 2));
+			UICamera.Click(locked.Requires[1].getMoreBtn);
+			Assert.True(academy.DevelopSkillPanel.gameObject.activeSelf);
+			Assert.True(Card(academy, 1).Effect.activeSelf);
+			Assert.True(run.RunUntil(() => !locked.gameObject.activeInHierarchy));
+			CvJobs.Press(academy.BoxPanel, true);
+			Assert.False(Card(academy, 1).Effect.activeSelf);
 			UICamera.Click(academy.Buttons[1]);
 			UICamera.Click(OpenSkill(run, Card(academy, 1)).ResearchBtn.gameObject);
 			run.RunUntil(() => Game.QueTimeMgr.GetQueueTimeInfo(QueueTimeType.QUEUE_SCIENCE) != null);
@@ -140,6 +147,9 @@ public class AcademyTests
 			CvJobs.Press(full.Icon.gameObject, false);
 			Assert.Null(CvJobs.PressTip());
 			Assert.Null(CvJobs.Find<StrengthenOneSkill>());
+			UICamera.Click(full.transform.Find("CloseBtn").gameObject);
+			Assert.True(run.RunUntil(() => !full.gameObject.activeInHierarchy));
+			Assert.True(academy.gameObject.activeInHierarchy);
 		}
 	}
 

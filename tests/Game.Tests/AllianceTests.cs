@@ -251,6 +251,11 @@ public class AllianceTests : IDisposable
 			HallRallyItemList[] troops = row.TroopTable.GetComponentsInChildren<HallRallyItemList>();
 			Assert.Single(troops);
 			Assert.Equal("+ 500", troops[0].TroopNum.text);
+			// Its arrow turns down, then up.
+			UICamera.Click(troops[0].OpenSprite.gameObject);
+			Assert.Equal("TY-ANxiala_xia", troops[0].OpenSprite.spriteName);
+			UICamera.Click(troops[0].OpenSprite.gameObject);
+			Assert.Equal("TY-ANxiala_shang", troops[0].OpenSprite.spriteName);
 
 			// The troop's buttons ask for its march (2) to go home: from the embassy, from the
 			// wonder (recalled by the holder, or going back of itself).

@@ -161,6 +161,17 @@ public class CarrierTests
 			Assert.Equal("Strengthen 2", ui.StrengthenBtnLabel.text);
 			UICamera.Click(ui.LeftCVBtn);
 			Assert.Equal(9, ui.CVListObj2.CVProduceId);
+			// The level-up button lists the experience items.
+			UICamera.Click(ui.transform.Find("UpgradeBtn").gameObject);
+			Assert.Equal("Carrier experience items", CvJobs.Find<ItemCommon>().Title.text);
+
+			// The upgrade tab shows the base's next level; the base tab brings the carriers back.
+			UICamera.Click(ui.CVUpdateBtn);
+			Assert.False(ui.CVBasePanel.activeSelf);
+			Assert.NotNull(ui.UpdatePanel.GetComponentInChildren<BuildingUpItemList>());
+			UICamera.Click(ui.CVBaseBtn);
+			Assert.True(ui.CVBasePanel.activeSelf);
+			Assert.False(ui.CVUpdatePanel.activeSelf);
 		}
 	}
 
@@ -309,7 +320,7 @@ public class CarrierTests
 			offer.upTime = Game.GetServerTimeSeconds() + 3600000;
 			offer.buyType = 1;
 			run.Push(S2C_ActionEnumEnum.S2C_BUY_UP_TIME_UPDATE, offer);
-			CvJobs.Resource(run, S2C_ActionEnumEnum.S2C_GOLD_RESP, 5000);
+			List<int> tips = CvJobs.Tips();
 			// The harbour's gold carrier counts down on the main screen's offer button.
 			run.RunFrames(40);
 			WorldUIMainCVBuy button = WorldUIMain.Instance.transform.Find("WorldUIMainCVBuy").GetComponent<WorldUIMainCVBuy>();
@@ -319,8 +330,17 @@ public class CarrierTests
 			CvGoldBuyItem item = CvJobs.Find<CvGoldBuyItem>();
 			Assert.Equal("2000", item.GoldNumLa.text);
 			Assert.Equal("CV 10002 name", item.CvNameTex.text);
-
+			// With 500 gold held the buy is refused; the offer stays until its close button.
 			UICamera.Click(item.BuyAndUp.gameObject);
+			Assert.Contains(-10100, tips);
+			Assert.True(item.gameObject.activeInHierarchy);
+			UICamera.Click(item.transform.Find("CloseBtn").gameObject);
+			Assert.False(item.gameObject.activeInHierarchy);
+
+			CvJobs.Resource(run, S2C_ActionEnumEnum.S2C_GOLD_RESP, 5000);
+			UICamera.Click(button.Btn);
+			run.RunFrames(3);
+			UICamera.Click(CvJobs.Find<CvGoldBuyItem>().BuyAndUp.gameObject);
 			run.RunUntil(() => Game.CVMgr.GetCVInfoByProduceId(7).infoId == 10002);
 			Assert.Equal(7, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_UPGRADE_AIRCRAFTCARRIER).value);
 		}
@@ -366,6 +386,12 @@ public class CarrierTests
 			UICamera.Click(box.AgainOKPanel.transform.Find("CancelBtn").gameObject);
 			Assert.True(box.OKPanel.activeSelf);
 			Assert.False(box.AgainOKPanel.activeSelf);
+			// The first question's cancel closes the box.
+			UICamera.Click(box.OKPanel.transform.Find("CancelBtn").gameObject);
+			Assert.False(box.gameObject.activeInHierarchy);
+			Assert.True(ui.gameObject.activeInHierarchy);
+			UICamera.Click(ui.CVListObj1.transform.Find("SellBtn").gameObject);
+			box = CvJobs.Find<CVSellMsgBox>();
 			UICamera.Click(box.OKPanel.transform.Find("OKBtn").gameObject);
 			UICamera.Click(box.AgainOKPanel.transform.Find("OKBtn").gameObject);
 			run.RunUntil(() => Game.CVMgr.CVInfoList.Count == 1);
@@ -516,7 +542,11 @@ public class CarrierTests
 			UICamera.Click(win.Buttons[1]);
 			// A press on the material slot shows where the material drops.
 			UICamera.Click(win.Airupgrade.MaterItem[0].gameObject);
-			Assert.Equal("Material 50001 name", CvJobs.Find<AirTipsUI>().Title.text);
+			AirTipsUI tip = CvJobs.Find<AirTipsUI>();
+			Assert.Equal("Material 50001 name", tip.Title.text);
+			UICamera.Click(tip.transform.Find("CloseBtn").gameObject);
+			Assert.False(tip.gameObject.activeSelf);
+			Assert.True(win.gameObject.activeInHierarchy);
 			UICamera.Click(win.Airupgrade.UPbtn.gameObject);
 			run.RunUntil(() => Game.AirPlaneMgr.GetAirItemByProduceId(501).plane.level == 2);
 			Assert.Equal(501, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_BATTLE_PLANE_LEVEL_UP).value);
@@ -528,7 +558,11 @@ public class CarrierTests
 
 			UICamera.Click(win.Buttons[2]);
 			UICamera.Click(win.Airquality.ItemIcon.gameObject);
-			Assert.Equal("Material 50002 name", CvJobs.Find<AirTipsUI>().Title.text);
+			Assert.Equal("Material 50002 name", tip.Title.text);
+			// Its buy button opens the item window.
+			UICamera.Click(tip.transform.Find("BuyBtn").gameObject);
+			Assert.False(tip.gameObject.activeSelf);
+			Assert.True(CvJobs.Find<ItemCommon>().gameObject.activeInHierarchy);
 			UICamera.Click(win.Airquality.QualityBtn.gameObject);
 			run.RunUntil(() => Game.AirPlaneMgr.GetAirItemByProduceId(501).plane.plane_id == 2002);
 			Assert.Equal(501, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_BATTLE_PLANE_QUALITY_UP).value);
@@ -547,6 +581,12 @@ public class CarrierTests
 			AirInfoUI win = OpenPlane(run, ui.PlaneGrid.GetComponentInChildren<AirItemList>());
 			UICamera.Click(win.Buttons[0]);
 			Assert.True(win.Airinfo.ResolveBtn.isEnabled);
+			// A press on a buff row shows the buff's tip until released.
+			GameObject buff = win.Airinfo.BufferParent.GetComponentsInChildren<AirBufferItem>()[0].gameObject;
+			CvJobs.Press(buff, true);
+			Assert.Equal("Buff data 1 description", CvJobs.PressTip());
+			CvJobs.Press(buff, false);
+			Assert.Null(CvJobs.PressTip());
 			UICamera.Click(win.Airinfo.RemakeBtn.gameObject);
 			AirRemakeUI remake = CvJobs.Find<AirRemakeUI>();
 			UICamera.Click(remake.transform.Find("CloseBtn").gameObject);
@@ -558,6 +598,16 @@ public class CarrierTests
 			run.RunUntil(() => Game.AirPlaneMgr.GetAirItemByProduceId(501).plane.plane_id == 2002);
 			Assert.Equal(501, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_BATTLE_PLANE_REMAKE).value);
 
+			// The resolve pop-up's cancel and close buttons leave the plane as it is.
+			foreach (string name in new[] { "CancelBtn", "CloseBtn" })
+			{
+				UICamera.Click(win.Airinfo.ResolveBtn.gameObject);
+				AirResolve resolve = CvJobs.Find<AirResolve>();
+				UICamera.Click(resolve.transform.Find(name).gameObject);
+				run.RunFrames(1);
+				Assert.True(resolve == null);
+			}
+			Assert.True(win.gameObject.activeInHierarchy);
 			UICamera.Click(win.Airinfo.ResolveBtn.gameObject);
 			UICamera.Click(CvJobs.Find<AirResolve>().transform.Find("OKBtn").gameObject);
 			run.RunUntil(() => Game.AirPlaneMgr.AirItemList.Count == 0);
@@ -604,7 +654,9 @@ public class CarrierTests
 			Assert.Equal("2", info.ChooseNumLabel.text);
 			UICamera.Click(info.transform.Find("CutBtn").gameObject);
 			Assert.Equal("1", info.ChooseNumLabel.text);
-			UICamera.Click(add);
+			// The slider at its end picks the most.
+			info.ChooseSlider.value = 1f;
+			Assert.Equal("2", info.ChooseNumLabel.text);
 			Assert.Equal("x4", info.Num1.text);
 
 			UICamera.Click(info.OKBtn.gameObject);

@@ -128,6 +128,9 @@ public class CityTests
 			Assert.Equal("30", current.text);
 			Assert.Equal(new Color(1f, 215f / 255f, 76f / 255f), current.color);
 			Assert.Equal("Each level raises the values shown.", info.DesBottomLabel.text);
+			UICamera.Click(info.transform.Find("CloseBtn").gameObject);
+			Assert.True(run.RunUntil(() => !info.gameObject.activeInHierarchy));
+			Assert.True(list.gameObject.activeInHierarchy);
 		}
 	}
 
@@ -456,6 +459,21 @@ public class CityTests
 			CVMainCityPanel panel = CvJobs.Find<CVMainCityPanel>();
 			Assert.Equal(7, panel.CurCVlist.CVProduceId);
 			Assert.Equal("CV 10001 name", panel.CurCVlist.BasicInfo.CVBaseNameLabel.text);
+			// Its grade button opens the class window, which closes back to the panel.
+			UICamera.Click(panel.transform.Find("UpQualityBtn").gameObject);
+			CVBaseClassUI cls = CvJobs.Find<CVBaseClassUI>();
+			Assert.Equal("200", cls.NeedULabel.text);
+			UICamera.Click(cls.transform.Find("CloseBtn").gameObject);
+			Assert.False(cls.gameObject.activeInHierarchy);
+			Assert.True(panel.gameObject.activeInHierarchy);
+			UICamera.Click(panel.transform.Find("StrengthenBtn").gameObject);
+			Assert.Equal("Strengthen 2", CvJobs.Find<CVSkillPanel>().SkillPointLabel.text);
+			UICamera.Click(CvJobs.Find<CVSkillPanel>().transform.Find("CloseBtn").gameObject);
+			// Its level-up button lists the carrier's experience items.
+			UICamera.Click(panel.transform.Find("UpgradeBtn").gameObject);
+			Assert.Equal("Carrier experience items", CvJobs.Find<ItemCommon>().Title.text);
+			UICamera.Click(panel.transform.Find("CloseBtn").gameObject);
+			Assert.False(panel.gameObject.activeInHierarchy);
 			Assert.Empty(Engine.Exceptions);
 		}
 	}

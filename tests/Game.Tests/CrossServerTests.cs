@@ -178,6 +178,9 @@ public class CrossServerTests
 			Assert.Equal("2026-05-26 00:00:00", run.Request<C2SUniverseWarTop>(C2S_ActionEnumEnum.C2S_UNIVERSE_WAR_RANKING_TOP).startTime);
 			Assert.Equal("Ann", rows[1].PlayerNameLab.text);
 			Assert.Equal("800", rows[1].PlayerPointLab.text);
+			UICamera.Click(history.transform.Find("CloseBtn").gameObject);
+			Assert.False(history.gameObject.activeInHierarchy);
+			Assert.True(ui.gameObject.activeInHierarchy);
 			Assert.Empty(Engine.Exceptions);
 		}
 	}

@@ -20,6 +20,10 @@ public class HeroTests
 
 			UICamera.Click(hero.transform.Find("SkillPointBtn").gameObject);
 			Assert.Equal("Strengthen 2", CvJobs.Find<CVSkillPanel>().SkillPointLabel.text);
+			UICamera.Click(CvJobs.Find<CVSkillPanel>().transform.Find("CloseBtn").gameObject);
+			UICamera.Click(hero.transform.Find("CloseBtn").gameObject);
+			Assert.True(run.RunUntil(() => !hero.gameObject.activeInHierarchy));
+			Assert.True(role.gameObject.activeInHierarchy);
 			Assert.Empty(Engine.Exceptions);
 		}
 	}

@@ -218,7 +218,7 @@ public class RoleTests
 	[Fact]
 	public void ThePowerScreenShowsPowerWithRanksAndListsTheWaysToRaiseIt()
 	{
-		using (GameRun run = new GameRun("{ " + Ranks + " }"))
+		using (GameRun run = new GameRun(CvJobs.World("{ " + Ranks + " }", 6, 3)))
 		{
 			Engine.Exceptions.Clear();
 			// The power button of the main screen.
@@ -253,6 +253,12 @@ public class RoleTests
 				Assert.Equal(new[] { -127003 }, shown.ToArray());
 			});
 			Assert.True(run.RunUntil(() => !power.gameObject.activeInHierarchy));
+			// The technology button closes it and leads to the academy.
+			UICamera.Click(PowerBtnUI.Instance.gameObject);
+			run.RunFrames(3);
+			UICamera.Click(power.transform.Find("TechnologyBtn").gameObject);
+			Assert.True(run.RunUntil(() => !power.gameObject.activeInHierarchy));
+			Assert.Equal(6, AjustQuest.Instance.TargetMgr.ID);
 
 			PowerUpUI ways = (PowerUpUI)WorldUIMain.Instance.OpenCommonUIPanelBase(GameAssetCache.PowerUpUIPath, 0);
 			run.RunFrames(3);

@@ -292,6 +292,11 @@ public class WorldTests
 			// The play button replays the latest battle.
 			UICamera.Click(history.MiraclePlay);
 			Assert.Equal(2, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_FIGHT_SCRIPT).value);
+			// A tap on the other row marks its battle to play.
+			UICamera.Click(rows.Find(r => r.SelfInfo.fightId == 1).gameObject);
+			UICamera.Click(history.MiraclePlay);
+			Assert.True(run.RunUntil(() => CvJobs.Count(run, C2S_ActionEnumEnum.C2S_FIGHT_SCRIPT) == 2));
+			Assert.Equal(1, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_FIGHT_SCRIPT).value);
 			NoExceptions();
 		}
 	}
@@ -340,6 +345,11 @@ public class WorldTests
 
 			MiracleNameUI titles = MiracleNameUI.Single;
 			Assert.Equal("(KN)Me", titles.King.PlayerName.text);
+			// A tap on the king's title opens its card.
+			UICamera.Click(titles.King.gameObject);
+			Assert.True(titles.noPlayerInfo.gameObject.activeSelf);
+			Assert.Equal("Title 1 name", titles.noPlayerInfo.Laname.text);
+			UICamera.Click(titles.noPlayerInfo.transform.Find("CloseBtn").gameObject);
 			MiracleSinglePre held = null;
 			foreach (MiracleSinglePre item in titles.Grid.GetComponentsInChildren<MiracleSinglePre>())
 			{
@@ -562,6 +572,13 @@ public class WorldTests
 			List<PirateFindItem> slots = OpenPirateFinder(run);
 			Assert.Equal(Distance(106, 100), slots[0].Dis.text);
 			Assert.Equal(Distance(110, 100), slots[1].Dis.text);
+			// At that level a slot's edit button opens its level editor; the close button closes
+			// the finder.
+			PirateFindUI finder = WorldUIMain.Instance.GetComponentInChildren<PirateFindUI>();
+			UICamera.Click(slots[0].transform.Find("EditBtn").gameObject);
+			Assert.Equal(ExlDataMgr.GetText(2147) + 1, finder.GetComponentInChildren<PirateFindEditUI>().TitleLabel.text);
+			UICamera.Click(finder.transform.Find("CloseBtn").gameObject);
+			Assert.False(finder.gameObject.activeInHierarchy);
 			NoExceptions();
 		}
 	}
@@ -772,6 +789,9 @@ public class WorldTests
 			run.RunUntil(() => MiracleHistoryUI.Single != null && MiracleHistoryUI.Single.LastAttckVideo != null);
 			Assert.Equal(0, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_GET_WONDER_WAR_VIDEOS).value);
 			Assert.Equal(2, MiracleHistoryUI.Single.HistoryList.GetComponentsInChildren<MiracleHistoryItem>().Length);
+			Assert.True(fight.gameObject.activeInHierarchy);
+			UICamera.Click(MiracleHistoryUI.Single.transform.Find("CloseBtn").gameObject);
+			Assert.False(MiracleHistoryUI.Single.gameObject.activeInHierarchy);
 			Assert.True(fight.gameObject.activeInHierarchy);
 			NoExceptions();
 		}
