@@ -200,10 +200,12 @@ namespace Player
 
 		/// <summary>
 		/// The login reward tile's four digit sprites and claim button, the daily activity's three
-		/// rows of tasks, an event detail's event and ranking tabs, history and all prizes buttons,
-		/// its four help buttons and three prize icons (a press shows the tip until the press ends),
-		/// a ranking row's photo (a tap opens the player's profile, or the alliance's), and the
-		/// close buttons of the login reward panel, the reward preview and the online reward pop-up.
+		/// rows of three tasks (a task's tap opens its detail, whose close and go-to buttons close it
+		/// and lead to where the task is done), an event detail's event and ranking tabs, history
+		/// and all prizes buttons, its four help buttons and three prize icons (a press shows the
+		/// tip until the press ends), a ranking row's photo (a tap opens the player's profile, or the
+		/// alliance's), and the close buttons of the login reward panel, the reward preview and the
+		/// online reward pop-up.
 		/// </summary>
 		static void ActivityPrefabs()
 		{
@@ -216,7 +218,26 @@ namespace Player
 			Engine.PrefabSetups["Prefabs/ActiveDaily/ActiveDailyUI"] = delegate (GameObject prefab)
 			{
 				ActiveDailyUI ui = prefab.GetComponent<ActiveDailyUI>();
-				ui.Rows = Objects(ui, "Row", 3);
+				// The task list: the three rows under the wrap content, one under another, each
+				// with its three task slots, in a vertical list whose clipping holds them all. The
+				// wrap content looks for its panel on its own object first, where a placeholder
+				// would add one: the list's panel is there.
+				ui.wrapcontent.gameObject.AddComponent<UIPanel>().baseClipRegion = new Vector4(0, -100, 600, 300);
+				ui.wrapcontent.gameObject.AddComponent<UIScrollView>().movement = UIScrollView.Movement.Vertical;
+				ui.Rows = Objects(ui.wrapcontent, "Row", 3);
+				ui.ThreeItems = new ActiveDailyGetThreeItem[ui.Rows.Length];
+				for (int i = 0; i < ui.Rows.Length; i++)
+				{
+					ui.Rows[i].transform.localPosition = new Vector3(0, -100 * i, 0);
+					ui.ThreeItems[i] = ui.Rows[i].AddComponent<ActiveDailyGetThreeItem>();
+					ui.ThreeItems[i].DailyGetItems = Slots<ActiveDailyGetItem>(ui.ThreeItems[i], "Task", 3);
+				}
+			};
+			Engine.PrefabSetups[GameAssetCache.ActiveDailyGetDetailPath] = delegate (GameObject prefab)
+			{
+				ActiveDailyGetDetail detail = prefab.GetComponent<ActiveDailyGetDetail>();
+				Wire(prefab.transform.Find("CloseBtn").gameObject, detail, "Close");
+				Wire(prefab.transform.Find("GotoBtn").gameObject, detail, "Goto");
 			};
 			Engine.PrefabSetups[GameAssetCache.ActivityDetailPath] = delegate (GameObject prefab)
 			{
@@ -662,13 +683,18 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The pay buttons: a gold package's, a charge activity's, a promotion row's, the full-screen
-		/// offer's (and its close and pop-up buttons), the month card offer's (and its close button)
-		/// and the pay pop-up's; the pay screen's info and pop-up buttons and its charge activities'
+		/// The pay buttons: a gold package's, a charge activity's (and its pop-up button), a
+		/// promotion row's (and its carrier's and plane's icons: the carrier's description, the
+		/// plane's info), the full-screen offer's (and its close and pop-up buttons), the month card
+		/// offer's (and its close button) and the pay pop-up's (and its close button); the pay
+		/// screen's info button and its charge activities'
 		/// pages (in a scroll view that centres one) and left button; the pay info window's close
 		/// button; the pay reward's claim button; the promotion panel's four tabs, its invest plan's
-		/// buy and pay buttons and its cost rank's rank and go-to-store buttons; and the cost
-		/// ranking's list, a vertical scroll view with four rows to wrap.
+		/// buy and pay buttons, its cost rank's rank, go-to-store and claim buttons, its continuous
+		/// pay's claim buttons, and both pages' plane icons (a tip, or the plane's info) and carrier
+		/// icons (the carrier's description, lifted out of the scrolling list); and the cost
+		/// ranking's refresh and close buttons and its list, a vertical scroll view with four rows
+		/// to wrap.
 		/// </summary>
 		static void PayPrefabs()
 		{
@@ -681,6 +707,7 @@ namespace Player
 			{
 				PayActivity pay = prefab.GetComponent<PayActivity>();
 				Wire(pay.PayBtn.gameObject, pay, "Btn_Pay");
+				Wire(prefab.transform.Find("PopupBtn").gameObject, pay, "Btn_PayToPopuForWindow");
 			};
 			Engine.PrefabSetups[GameAssetCache.PayPopupPayUIFullScreen] = delegate (GameObject prefab)
 			{
@@ -699,7 +726,6 @@ namespace Player
 			{
 				PayUIS pay = prefab.GetComponent<PayUIS>();
 				Wire(prefab.transform.Find("InfoBtn").gameObject, pay, "BtnPayInformation");
-				Wire(prefab.transform.Find("PopupBtn").gameObject, pay, "Btn_PayToPopuForWindow");
 				// The charge activities' pages: the table in the scroll view, centred on one page.
 				PayAcvitityList list = pay.pal;
 				list.actPranet.transform.parent = list._UIScrollView.transform;
@@ -709,7 +735,9 @@ namespace Player
 			CloseButton<Pay_Information>(GameAssetCache.Pay_Information, "Btn_CloseWindow");
 			Engine.PrefabSetups[GameAssetCache.PayToPopuForWindow] = delegate (GameObject prefab)
 			{
-				Wire(prefab.transform.Find("PayBtn").gameObject, prefab.GetComponent<Pay_ToPopup>(), "Btn_pay");
+				Pay_ToPopup popup = prefab.GetComponent<Pay_ToPopup>();
+				Wire(prefab.transform.Find("PayBtn").gameObject, popup, "Btn_pay");
+				Wire(prefab.transform.Find("CloseBtn").gameObject, popup, "Btn_ClickClosePayToPopup");
 			};
 			Engine.PrefabSetups[GameAssetCache.PayRewardUI] = delegate (GameObject prefab)
 			{
@@ -719,6 +747,10 @@ namespace Player
 			{
 				PayActivityPanelEntry entry = prefab.GetComponent<PayActivityPanelEntry>();
 				Wire(entry.FunBtn.gameObject, entry, "OnClickBtn");
+				PayGetCVControl cv = entry.GetCVObj.GetComponent<PayGetCVControl>();
+				Wire(cv.CVIcon.gameObject, cv, "OnClickCVDes");
+				PayGetPlaneControl plane = entry.GetPlaneObj.GetComponent<PayGetPlaneControl>();
+				Wire(plane.PlaneIcon.gameObject, plane, "OnClickIcon");
 			};
 			Engine.PrefabSetups["Prefabs/Pay/PayActivityPanel"] = delegate (GameObject prefab)
 			{
@@ -731,6 +763,26 @@ namespace Player
 				Wire(panel.investPlanPanel.transform.Find("ToPayBtn").gameObject, panel.investPlanPanel, "OnClickToPayBtn");
 				Wire(panel.consumePanel_2.ClickRankLab.gameObject, panel.consumePanel_2, "OnClickRank");
 				Wire(panel.consumePanel_2.transform.Find("GoToStoreBtn").gameObject, panel.consumePanel_2, "OnClickGoToStore");
+				PayActivityConsume_2Panel spend = panel.consumePanel_2;
+				Wire(spend.Consume_2_RewardItemBtn.gameObject, spend, "OnClickDailyGetBtn");
+				Wire(spend.Consume_2_RewardPlaneIcon.gameObject, spend, "OnClickPlaneIcon");
+				Wire(spend.Consume_2_RewardCVIcon.gameObject, spend, "OnClickCVDes");
+				PayActivityContinuousPanel days = panel.continuousPanel;
+				Wire(days.Continuous_RewardItemBtn.gameObject, days, "OnClickDailyGetBtn");
+				Wire(days.Continuous_RewardPlaneBtn.gameObject, days, "OnClickDailyGetBtn");
+				Wire(days.Continuous_RewardCVBtn.gameObject, days, "OnClickDailyGetBtn");
+				Wire(days.Continuous_RewardCVIcon.gameObject, days, "OnClickCVDes");
+				Wire(days.Continuous_RewardPlaneIcon.gameObject, days, "OnClickPlaneIcon");
+				// A carrier's description sits in the final reward's row of the page's scrolling
+				// list; its first tap lifts it five levels, onto the page.
+				spend.Consume_2_Table.transform.parent = spend.Consume_2_ScrollView.transform;
+				spend.Consume_2_Item1.transform.parent = spend.Consume_2_Table.transform;
+				spend.Consume_2_CVObj.transform.parent = spend.Consume_2_Item1.transform;
+				spend.Consume_2_RewardCVDes.transform.parent = spend.Consume_2_CVObj.transform;
+				days.ContinuousPayTable.transform.parent = days.transform.Find("ScrollView");
+				days.ContinuousItem1.transform.parent = days.ContinuousPayTable.transform;
+				days.ContinuousCVObj.transform.parent = days.ContinuousItem1.transform;
+				days.Continuous_RewardCVDes.transform.parent = days.ContinuousCVObj.transform;
 			};
 			Engine.PrefabSetups["Prefabs/Pay/PayActivityCostRankPanel"] = delegate (GameObject prefab)
 			{
@@ -741,6 +793,9 @@ namespace Player
 				{
 					panel.ListTable.transform.Find("Row" + i).gameObject.AddComponent<PayActivityCostRankItem>();
 				}
+				Wire(prefab.transform.Find("UpdateBtn").gameObject, panel, "OnClickUpdateBtn");
+				// Opened as a window, and closed as one.
+				Wire(prefab.transform.Find("CloseBtn").gameObject, WorldUIMain.Instance, "CloseWindowsBase");
 			};
 		}
 
@@ -858,10 +913,12 @@ namespace Player
 		/// The store's ten tabs (radio button, name, red dot and star; a click runs the tab's
 		/// method), its electricity, oil and uranium buttons (each opens the item window on that
 		/// resource) and its close button; the black market row's slide, whose end closes the back
-		/// panel; the item window's three resource tabs and close button, the count window's add,
-		/// subtract, OK and close buttons, the single item window's use and close buttons; the
-		/// marketplace's information button and ally row, and the panel that sends resources to that
-		/// ally, with the presses of its ore and food sliders.
+		/// panel, and its icon (a press shows the item's tip until the press ends); the promotion
+		/// row's buy button and icon (a gold pack's press shows its tip; a real-money pack's buy or
+		/// press opens the pay pop-up); the item window's three resource tabs and close button, the
+		/// count window's add, subtract, OK and close buttons, the single item window's use and close
+		/// buttons; the marketplace's information button and ally row, and the panel that sends
+		/// resources to that ally, with the presses of its ore and food sliders.
 		/// </summary>
 		static void StorePrefabs()
 		{
@@ -896,7 +953,20 @@ namespace Player
 				// The row's slide, still until a refresh plays it, ends by closing the back panel.
 				TweenPosition slide = prefab.GetComponent<TweenPosition>();
 				slide.enabled = false;
-				slide.onFinished.Add(new EventDelegate(prefab.GetComponent<BlackMarketItem>(), "CloseBackpanel"));
+				BlackMarketItem row = prefab.GetComponent<BlackMarketItem>();
+				slide.onFinished.Add(new EventDelegate(row, "CloseBackpanel"));
+				// The icon's press shows the item's tip, which goes when the press ends.
+				Press(row.Icon.gameObject, row, "ClickPhotoDown", null);
+				row.Icon.GetComponent<LongPressEvent>().onRelease.Add(new EventDelegate(DesTipMgr.CloseTip));
+			};
+			Engine.PrefabSetups["Prefabs/Store/StoreItem"] = delegate (GameObject prefab)
+			{
+				// A gold pack is bought at once, a real-money pack opens the pay pop-up; the icon's
+				// press shows a gold pack's tip, until the press ends, or opens a pack's pop-up.
+				StoreItem item = prefab.GetComponent<StoreItem>();
+				Wire(item.BuyBtn.gameObject, item, "ClickBuyItem");
+				Press(item.ItemIcon.gameObject, item, "ClickPhotoDown", null);
+				item.ItemIcon.GetComponent<LongPressEvent>().onRelease.Add(new EventDelegate(DesTipMgr.CloseTip));
 			};
 			Engine.PrefabSetups["Prefabs/Items/ItemCommon"] = delegate (GameObject prefab)
 			{
@@ -959,7 +1029,8 @@ namespace Player
 		/// under another), its photo (a tap opens the photo panel: the album and camera buttons of
 		/// both its groups, the default photo button of the group shown once a photo is set, and its
 		/// close button), its flag (a tap opens the flag panel, whose OK button sends the flag
-		/// chosen), its hero, alliance, rename, copy name and power info buttons; the rename
+		/// chosen), its title icon (a press shows the title's tip until the press ends), its hero,
+		/// alliance, rename, copy name and power info buttons; the rename
 		/// window's send button, the power info's close button, and a resource row's arrow, which
 		/// unfolds the row's hidden details, the rows laid out again when the tween ends.
 		/// </summary>
@@ -986,6 +1057,7 @@ namespace Player
 				Wire(role.RoleImg.gameObject, role, "OnClickHeadDown");
 				Wire(role.FlagTexture.gameObject, role, "OnClickFlag");
 				Wire(prefab.transform.Find("MyHeroBtn").gameObject, role, "ClickMyHeroBtn");
+				Press(role.TitleIcon.gameObject, role, "OnClickDown", "OnClickUp");
 				Wire(role.goAllianceBtn.gameObject, role, "ClickAllianceBtn");
 				Wire(prefab.transform.Find("EditNameBtn").gameObject, role, "EditNaBtn");
 				Wire(prefab.transform.Find("CopyNameBtn").gameObject, role, "OnClickCopyNameBtn");

@@ -230,12 +230,15 @@ public class ActivityTests
 	{
 		using (GameRun run = Start(MondayOne, Answer(30601, "PBInt", "{ \"value\": 1 }")))
 		{
-			// The main screen's daily activity button.
-			UICamera.Click(WorldUIMain.Instance.transform.Find("ActiveDailyBtn").gameObject);
-			ActiveDailyUI ui = Find<ActiveDailyUI>();
 			S2CAnimateInfo info = new S2CAnimateInfo { lef_time = 3600 };
 			info.scores.AddRange(new[] { Kv(1, 30), Kv(2, 15), Kv(3, 4), Kv(4, 1) });
 			info.boxes.AddRange(new[] { Kv(1, 0), Kv(2, 0), Kv(3, 0), Kv(4, 0) });
+			// The day's tasks, as the login brings them, fill the list when it opens.
+			run.Push(30600, info);
+			Assert.True(run.RunUntil(() => Game.ActiveDailyMgr.ScoreList.Count == 4));
+			// The main screen's daily activity button.
+			UICamera.Click(WorldUIMain.Instance.transform.Find("ActiveDailyBtn").gameObject);
+			ActiveDailyUI ui = Find<ActiveDailyUI>();
 			run.Push(30600, info);
 			run.RunUntil(() => ui.MyScoreLab.text == "50");
 
@@ -248,6 +251,20 @@ public class ActivityTests
 			ActiveDailyScoreItem[] chests = ui.ScoreParent.GetComponentsInChildren<ActiveDailyScoreItem>();
 			ActiveDailyScoreItem first = Array.Find(chests, c => c.TargetScore == 20);
 			Assert.Equal(2, first.State);
+
+			// Three tasks a row: task 2 (10 points a time, 5 times) at 15 points.
+			ActiveDailyGetItem task = ui.ThreeItems[0].DailyGetItems[1];
+			Assert.Equal("Daily task 2", task.title.text);
+			Assert.Equal("30%", task.ProgressLab.text);
+			Assert.True(ui.ThreeItems[1].DailyGetItems[0].gameObject.activeSelf);
+			Assert.False(ui.ThreeItems[1].DailyGetItems[1].gameObject.activeSelf);
+			// A task's tap opens its detail on the points got; its close button closes it.
+			UICamera.Click(task.gameObject);
+			ActiveDailyGetDetail detail = Find<ActiveDailyGetDetail>();
+			Assert.Equal("Tasks done: 1/5", detail.GotCounts.text);
+			Assert.Equal("Points: 15/50", detail.GotScore.text);
+			UICamera.Click(detail.transform.Find("CloseBtn").gameObject);
+			Assert.False(detail.gameObject.activeSelf);
 
 			// A chest not reached shows its rewards, with the claim off; its close button closes it.
 			UICamera.Click(Array.Find(chests, c => c.TargetScore == 60).gameObject);
@@ -264,6 +281,12 @@ public class ActivityTests
 
 			Assert.Equal(1, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_ANIMATE_RECEIVE).value);
 			Assert.Equal(1, first.State);
+
+			// Task 1's go-to closes the screens and leads to its building, type 1.
+			UICamera.Click(ui.ThreeItems[0].DailyGetItems[0].gameObject);
+			UICamera.Click(Find<ActiveDailyGetDetail>().transform.Find("GotoBtn").gameObject);
+			Assert.True(run.RunUntil(() => !ui.gameObject.activeInHierarchy));
+			Assert.Equal(Game.CityMgr.MainCityInfo.building_info.Find(b => b.type == 1).id, AjustQuest.Instance.TargetMgr.ID);
 			Assert.Empty(Engine.Exceptions);
 		}
 	}

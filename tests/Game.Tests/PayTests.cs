@@ -33,7 +33,7 @@ public class PayTests
 	/// The pay statics as a new process starts them, and the products the store sells (not
 	/// pay.gold.103.1, which the Pay table lists too). Before the login, which asks the store.
 	/// </summary>
-	static void FreshStart()
+	internal static void FreshStart()
 	{
 		Game.PayMsg = new PayMgr();
 		PayMgr.payItemList = new List<Product_Pay>();
@@ -47,7 +47,7 @@ public class PayTests
 	/// The server's charge activities (S2C_CHARGE_PAY_REWARD): a pack at half its old price and a
 	/// month card; pushed, and frames until the client stored them.
 	/// </summary>
-	static void PushChargeActivities(GameRun run)
+	internal static void PushChargeActivities(GameRun run)
 	{
 		S2CPayRewards list = new S2CPayRewards();
 		string[] goods = { "pay.pack.201.1", "pay.month.202.1" };
@@ -196,16 +196,19 @@ public class PayTests
 			Tap(pay.pal.transform.Find("LeftBtn").gameObject);
 			Assert.Equal(pages[0].gameObject, pay.pal.uiCenterOnChild.centeredObject);
 
-			// The info button opens the pay info window, which its close button closes; the pop-up
-			// button opens the pay pop-up.
+			// The info button opens the pay info window, which its close button closes; a page's
+			// pop-up button opens the pay pop-up on its offer, which its close button closes.
 			Tap(pay.transform.Find("InfoBtn").gameObject);
 			Pay_Information info = UnityEngine.Object.FindObjectOfType<Pay_Information>();
 			Assert.Same(info, WorldUIMain.Instance.winObj.MyComp);
 			Tap(info.transform.Find("CloseBtn").gameObject);
 			Assert.False(info.gameObject.activeSelf);
-			Tap(pay.transform.Find("PopupBtn").gameObject);
-			Assert.IsType<Pay_ToPopup>(WorldUIMain.Instance.winObj.MyComp);
-			Assert.True(WorldUIMain.Instance.winObj.MyComp.gameObject.activeSelf);
+			Tap(pages[0].transform.Find("PopupBtn").gameObject);
+			Pay_ToPopup popup = UnityEngine.Object.FindObjectOfType<Pay_ToPopup>();
+			Assert.Equal("$4.99", popup.PriceTxt.text);
+			Assert.Equal("500", popup.GoldLabel.text);
+			Tap(popup.transform.Find("CloseBtn").gameObject);
+			Assert.False(popup.gameObject.activeSelf);
 
 			// The month card bought (S2C_BUYED_MONTHCARDS) leaves the screen.
 			PBInts bought = new PBInts();
@@ -550,6 +553,14 @@ public class PayTests
 			Assert.Equal("(AA)Ann", rows[0].NameLabel.text);
 			Assert.Equal("2", rows[1].RankLabel.text);
 			Assert.Equal("250", rows[2].CostLabel.text);
+			Tap(ranking.transform.Find("CloseBtn").gameObject);
+			Assert.False(ranking.gameObject.activeSelf);
+
+			// The page's claim button asks for its claim row's reward.
+			Tap(panel.consumePanel_2.Consume_2_RewardItemBtn.gameObject);
+			PBIntKeyValue claim = run.Request<PBIntKeyValue>(C2S_ActionEnumEnum.C2S_GET_PROMOTE_PAY_REWARD);
+			Assert.Equal(105, claim.key);
+			Assert.Equal(10504, claim.value);
 
 			// With the store built (role data 126), the go-to-store button opens the store.
 			PBRoleData store = new PBRoleData();

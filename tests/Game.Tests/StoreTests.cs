@@ -112,9 +112,12 @@ public class StoreTests
 		string world = @"{ ""10371"": [
 			{ ""id"": 10371, ""type"": ""PBIntKeyValue"", ""body"": { ""key"": 1001, ""value"": 1001 } },
 			{ ""id"": 10370, ""type"": ""S2CItemUpdate"", ""body"": { ""item_id"": 1001, ""num"": 1 } } ] }";
+		Game.StoreMgr = new StoreMgr();
+		PayTests.FreshStart();
 		using (GameRun run = new GameRun(world))
 		{
 			Engine.Exceptions.Clear();
+			PushGoods(run, Goods(0, 3600, 1));
 			StoreUI store = OpenStore(run);
 			UICamera.Click(store.radioBtn[5].gameObject);
 			run.RunFrames(2);
@@ -131,6 +134,27 @@ public class StoreTests
 			Assert.Equal("ClickUseItem", row.FunctionName);
 			Assert.True(row.UseObj.activeSelf);
 			Assert.False(row.PriceObj.activeSelf);
+
+			// The day's promotion (S2C_SHOP_PROMOTION) heads the tab: 5 of item 1001 for 80 gold,
+			// not 100; its buy button sends the purchase.
+			run.Push(S2C_ActionEnumEnum.S2C_SHOP_PROMOTION, new PBInt { value = 1 });
+			Assert.True(run.RunUntil(() => store.ItemParents.GetComponentsInChildren<StoreItem>().Length == 1));
+			StoreItem sale = store.ItemParents.GetComponentsInChildren<StoreItem>()[0];
+			Assert.Equal("80", sale.Cost.text);
+			Assert.Equal("100", sale.OriginalCost.text);
+			UICamera.Click(sale.BuyBtn.gameObject);
+			Assert.Equal(1, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_SHOP_PROMOTION).value);
+			// A real-money pack's buy button opens the pay pop-up at the row's price; the pop-up's
+			// close button closes it.
+			PayTests.PushChargeActivities(run);
+			run.Push(S2C_ActionEnumEnum.S2C_SHOP_PROMOTION, new PBInt { value = 2 });
+			Assert.True(run.RunUntil(() => sale.Price.text == "$4.99"));
+			UICamera.Click(sale.BuyBtn.gameObject);
+			Pay_ToPopup popup = CvJobs.Find<Pay_ToPopup>();
+			Assert.Equal("$4.99", popup.OnePriceLabel.text);
+			Assert.Equal("500", popup.GoldLabel.text);
+			UICamera.Click(popup.transform.Find("CloseBtn").gameObject);
+			Assert.False(popup.gameObject.activeSelf);
 			Assert.Empty(Engine.Exceptions);
 		}
 	}
