@@ -913,9 +913,9 @@ namespace Player
 		/// The store's ten tabs (radio button, name, red dot and star; a click runs the tab's
 		/// method), its electricity, oil and uranium buttons (each opens the item window on that
 		/// resource) and its close button; the black market row's slide, whose end closes the back
-		/// panel, and its icon (a press shows the item's tip until the press ends); the promotion
-		/// row's buy button and icon (a gold pack's press shows its tip; a real-money pack's buy or
-		/// press opens the pay pop-up); the item window's three resource tabs and close button, the
+		/// panel, and its icon (a press shows the item's tip); the promotion row's buy button and
+		/// icon (a gold pack's press shows its tip; a real-money pack's buy or press opens the pay
+		/// pop-up); the item window's three resource tabs and close button, the
 		/// count window's add, subtract, OK and close buttons, the single item window's use and close
 		/// buttons; the marketplace's information button and ally row, and the panel that sends
 		/// resources to that ally, with the presses of its ore and food sliders.
@@ -955,18 +955,17 @@ namespace Player
 				slide.enabled = false;
 				BlackMarketItem row = prefab.GetComponent<BlackMarketItem>();
 				slide.onFinished.Add(new EventDelegate(row, "CloseBackpanel"));
-				// The icon's press shows the item's tip, which goes when the press ends.
+				// The icon's press shows the item's tip; the row has no method for its release.
 				Press(row.Icon.gameObject, row, "ClickPhotoDown", null);
-				row.Icon.GetComponent<LongPressEvent>().onRelease.Add(new EventDelegate(DesTipMgr.CloseTip));
 			};
 			Engine.PrefabSetups["Prefabs/Store/StoreItem"] = delegate (GameObject prefab)
 			{
 				// A gold pack is bought at once, a real-money pack opens the pay pop-up; the icon's
-				// press shows a gold pack's tip, until the press ends, or opens a pack's pop-up.
+				// press shows a gold pack's tip (the row has no method for its release), or opens a
+				// pack's pop-up.
 				StoreItem item = prefab.GetComponent<StoreItem>();
 				Wire(item.BuyBtn.gameObject, item, "ClickBuyItem");
 				Press(item.ItemIcon.gameObject, item, "ClickPhotoDown", null);
-				item.ItemIcon.GetComponent<LongPressEvent>().onRelease.Add(new EventDelegate(DesTipMgr.CloseTip));
 			};
 			Engine.PrefabSetups["Prefabs/Items/ItemCommon"] = delegate (GameObject prefab)
 			{
