@@ -734,7 +734,8 @@ namespace Player
 			};
 			Engine.PrefabSetups["Prefabs/Pay/PayActivityCostRankPanel"] = delegate (GameObject prefab)
 			{
-				prefab.AddComponent<UIPanel>();
+				// The list's panel clips four rows of 100 down from the first.
+				prefab.AddComponent<UIPanel>().baseClipRegion = new Vector4(0f, -150f, 600f, 400f);
 				prefab.AddComponent<UIScrollView>().movement = UIScrollView.Movement.Vertical;
 				PayActivityCostRankPanel panel = prefab.GetComponent<PayActivityCostRankPanel>();
 				for (int i = 0; i < 4; i++)

@@ -195,6 +195,12 @@ public class PayTests
 			Assert.True(run.RunUntil(() => pay.pal.uiCenterOnChild.centeredObject == pages[1].gameObject, 400));
 			Tap(pay.pal.transform.Find("LeftBtn").gameObject);
 			Assert.Equal(pages[0].gameObject, pay.pal.uiCenterOnChild.centeredObject);
+			// Closed by its title bar and opened again, it builds the pages anew and turns them.
+			Tap(pay.GetComponentInChildren<CommonUITitleSmall>().CloseBtn);
+			Assert.Same(pay, OpenPayScreen(run));
+			pages = pay.pal.actPranet.GetComponentsInChildren<PayActivity>();
+			Assert.True(run.RunUntil(() => pay.pal.uiCenterOnChild.centeredObject == pages[0].gameObject, 400));
+			Assert.Empty(Engine.Exceptions);
 
 			// The info button opens the pay info window, which its close button closes; the pop-up
 			// button opens the pay pop-up.

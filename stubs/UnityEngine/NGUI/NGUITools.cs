@@ -68,15 +68,12 @@ public static class NGUITools
 		if (go != null && go.activeSelf != state) go.SetActive(state);
 	}
 
+	// The T on the object or the nearest one above it. A search adds nothing, as Unity's
+	// GetComponent doesn't: a placeholder on the way gets no T of its own.
 	public static T FindInParents<T>(GameObject go) where T : Component
 	{
 		if (go == null) return null;
-		for (Transform t = go.transform; t != null; t = t.parent)
-		{
-			T comp = t.GetComponent<T>();
-			if (comp != null) return comp;
-		}
-		return null;
+		return (T)go.GetComponentInParent(typeof(T), true);
 	}
 
 	// The camera drawing that layer: a UI camera's first, then the main camera, then any other.
