@@ -189,6 +189,7 @@ public class EquipmentComBinUI : MonoBehaviour
 	{
 		InfoID = Game.EquipmentMgr.EquipInfoID;
 		Line = Game.EquipmentMgr.LineRow;
+		YinBiCount.text = GameCoinUtil.CoinFormat(Game.LocalResMgr.GetLocalSilver());
 		strRes = Game.EquipmentMgr.IconRes;
 		RequipRes = strRes;
 		EquipInfoID = Game.EquipmentMgr.EquipInfoID;

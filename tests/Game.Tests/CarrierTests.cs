@@ -691,6 +691,13 @@ public class CarrierTests
 			run.RunFrames(10);
 			Assert.False(forge.gameObject.activeInHierarchy);
 			Assert.True(CvJobs.Find<EquipMentMakingUI>().gameObject.activeInHierarchy);
+
+			// Opened again after 1,800 silver came in, it shows the silver held now.
+			CvJobs.Resource(run, S2C_ActionEnumEnum.S2C_URANIUM_RESP, 1800);
+			UICamera.Click(PickRecipe(run).CraftBtn.gameObject);
+			run.RunFrames(5);
+			Assert.True(forge.RightBtn.isEnabled);
+			Assert.Equal("1.8K", forge.YinBiCount.text);
 		}
 	}
 
