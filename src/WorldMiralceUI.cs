@@ -568,7 +568,8 @@ public class WorldMiralceUI : MonoBehaviour
     public void ShareLand()
     {
         // Shares the landmark position with text 2000163, then hides the panel.
-        GameSendMsg.C2SShareLand(0, ExlDataMgr.GetText(2000163), 0, miracleX, miracleY);
+        WorldUnit land = World.TransformUnitToLand(miracleX, miracleY);
+        GameSendMsg.C2SShareLand(0, ExlDataMgr.GetText(2000163), 0, land.x, land.y);
         this.gameObject.SetActive(false);
     }
 
@@ -593,7 +594,8 @@ public class WorldMiralceUI : MonoBehaviour
         }
         // The bookmark uses only the position and text 2000163.
         string strName = ExlDataMgr.GetText(2000163);
-        WorldUIMain.Instance.OnCollect(miracleX, miracleY, strName);
+        WorldUnit land = World.TransformUnitToLand(miracleX, miracleY);
+        WorldUIMain.Instance.OnCollect(land.x, land.y, strName);
     }
     
     private void CloseWorldRes()

@@ -881,15 +881,32 @@ public class WorldTests
 			UICamera.Click(WindowButton("SaveBtn"));
 			Assert.True(run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_BOOKMARK_ADD), 100));
 			S2CBookMarkInfo added = run.Request<S2CBookMarkInfo>(C2S_ActionEnumEnum.C2S_BOOKMARK_ADD);
-			Assert.Equal(World.QijiPositionUnit.x, added.x);
-			Assert.Equal(World.QijiPositionUnit.y, added.y);
 
 			UICamera.Click(panel.transform.Find("ShareBtn").gameObject);
 			C2SShareLandInfo shared = run.Request<C2SShareLandInfo>(C2S_ActionEnumEnum.C2S_SHARE_LAND);
 			Assert.Equal(ExlDataMgr.GetText(2000163), shared.text);
-			Assert.Equal(World.QijiPositionUnit.x, shared.x);
-			Assert.Equal(World.QijiPositionUnit.y, shared.y);
+			Assert.Equal(512, shared.x);
+			Assert.Equal(512, shared.y);
 			Assert.False(panel.gameObject.activeSelf);
+
+			// Listed as added, the bookmark's row takes the map from a point searched back to the
+			// wonder.
+			S2CBookmark marks = new S2CBookmark();
+			marks.info.Add(added);
+			run.Push(S2C_ActionEnumEnum.S2C_BOOKMARK_INFOS, marks);
+			UICamera.Click(host.WorldTopUI.transform.Find("SearchBtn").gameObject);
+			run.RunFrames(3);
+			host.GetComponentInChildren<WorldSearchUI>().XInput.value = "150";
+			host.GetComponentInChildren<WorldSearchUI>().YInput.value = "160";
+			UICamera.Click(WindowButton("GotoBtn"));
+			run.RunFrames(5);
+			Assert.Equal(Unit(150, 160).x, World.Instance.GetCurrentUnitX());
+			UICamera.Click(host.WorldTopUI.transform.Find("CollectListBtn").gameObject);
+			run.RunFrames(3);
+			UICamera.Click(((WorldCollectUI)host.winObj.MyComp).Grid.GetComponentInChildren<WorldCollectItemUI>().gameObject);
+			run.RunFrames(5);
+			Assert.Equal(Unit(512, 512).x, World.Instance.GetCurrentUnitX());
+			Assert.Equal(Unit(512, 512).y, World.Instance.GetCurrentUnitY());
 			NoExceptions();
 		}
 	}
