@@ -542,7 +542,7 @@ public class BuildingUpItemList : MonoBehaviour
                     {
                         // A non-zero value type is stored in ten-thousandths. For example, 250
                         // becomes 250 / 10000 * 100 = "2.5%".
-                        numStr = (numNext * 1f) / 10000f * 100 + "%";
+                        numStr = ((numNext * 1f) / 10000f * 100).ToString("G7") + "%";
                     }
                     // Slot 1 hides a gain of zero or less. Slots 2 and 3 are shown whatever the
                     // difference.
@@ -578,7 +578,7 @@ public class BuildingUpItemList : MonoBehaviour
                     }
                     else
                     {
-                        numStr = (numNext * 1f) / 10000f * 100 + "%";
+                        numStr = ((numNext * 1f) / 10000f * 100).ToString("G7") + "%";
                     }
                     SetRewardTitle(name, "+" + numStr, InfoRes2, 2);
                 }
@@ -608,7 +608,7 @@ public class BuildingUpItemList : MonoBehaviour
                     }
                     else
                     {
-                        numStr = (numNext * 1f) / 10000f * 100 + "%";
+                        numStr = ((numNext * 1f) / 10000f * 100).ToString("G7") + "%";
                     }
                     SetRewardTitle(name, "+" + numStr, InfoRes3, 2);
                 }
@@ -970,7 +970,7 @@ public class BuildingUpItemList : MonoBehaviour
                     info4 = row2.GetRowField(ExlField_DockUP.Info_1).ToString();
                     // Info_2 in this table is a fraction turned into a percentage. For example,
                     // 0.15 gives "15%".
-                    info5 = float.Parse(row2.GetRowField(ExlField_DockUP.Info_2).ToString()) * 100 + "%";
+                    info5 = (float.Parse(row2.GetRowField(ExlField_DockUP.Info_2).ToString()) * 100).ToString("G7") + "%";
                     info6 = ExlDataMgr.GetTranslation(row2.GetRowField(ExlField_DockUP.Info_3).ToString());
                     if (info4 == "0" || info4 == "-1")
                         info4 = string.Empty;

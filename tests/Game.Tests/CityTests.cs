@@ -126,6 +126,7 @@ public class CityTests
 			Assert.Equal(6, info.Rows.Count);
 			UILabel current = info.Table.transform.Find("004_3/cell1").GetComponent<UILabel>();
 			Assert.Equal("30", current.text);
+			Assert.Equal("30%", info.Table.transform.Find("004_3/cell2").GetComponent<UILabel>().text);
 			Assert.Equal(new Color(1f, 215f / 255f, 76f / 255f), current.color);
 			Assert.Equal("Each level raises the values shown.", info.DesBottomLabel.text);
 		}
