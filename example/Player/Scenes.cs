@@ -978,6 +978,13 @@ namespace Player
 					Wire(tab, role, clicks[i]);
 				}
 				role.RolePhotoPanel.AddComponent<RolePhotoControl>();
+				// The photo panel holds its two groups, and each group its album and camera buttons.
+				role.RolePhotoNoBtns.transform.parent = role.RolePhotoPanel.transform;
+				role.RolePhotoAlreadBtns.transform.parent = role.RolePhotoPanel.transform;
+				role.RolePhotoNoBtns_pick.transform.parent = role.RolePhotoNoBtns.transform;
+				role.RolePhotoNoBtns_camera.transform.parent = role.RolePhotoNoBtns.transform;
+				role.RolePhotoAlreadBtns_pick.transform.parent = role.RolePhotoAlreadBtns.transform;
+				role.RolePhotoAlreadBtns_camera.transform.parent = role.RolePhotoAlreadBtns.transform;
 				role.RolePhotoNoBtns_pick.onClick.Add(new EventDelegate(role, "OnClickOpenPick"));
 				role.RolePhotoAlreadBtns_pick.onClick.Add(new EventDelegate(role, "OnClickOpenPick"));
 				role.RolePhotoNoBtns_camera.onClick.Add(new EventDelegate(role, "OnClickOpenCamera"));

@@ -394,8 +394,11 @@ public class AccountTests
 				SdkforWin.uploadPhotoUrl = "http://127.0.0.1:" + port + "/uploadServer/uploadHeadIcon/";
 				SdkforWin.downloadPhotoUrl = "http://127.0.0.1:" + port + "/headIcons/";
 				RoleAttrbute role = RoleTests.OpenRole(run);
+				// The panel's buttons take no tap while it is closed, nor those of the group it hides.
+				Assert.False(UICamera.Click(role.RolePhotoNoBtns_pick.gameObject));
 				UICamera.Click(role.RoleImg.gameObject);
 				Assert.True(role.RolePhotoPanel.activeSelf);
+				Assert.False(UICamera.Click(role.RolePhotoAlreadBtns_camera.gameObject));
 				Assert.True(role.RolePhotoNoBtns_pick.isEnabled);
 				// The camera asks leave to upload as the album does.
 				UICamera.Click(role.RolePhotoNoBtns_camera.gameObject);
@@ -429,6 +432,7 @@ public class AccountTests
 				Assert.True(run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_AVATAR_RESET)));
 				UICamera.Click(role.RolePhotoPanel.transform.Find("CloseBtn").gameObject);
 				Assert.False(role.RolePhotoPanel.activeSelf);
+				Assert.False(UICamera.Click(role.RolePhotoAlreadBtns_pick.gameObject));
 				UICamera.Click(role.RoleImg.gameObject);
 				UICamera.Click(role.RolePhotoAlreadBtns_pick.gameObject);
 				Assert.True(run.RunUntil(() => Requests(run, C2S_ActionEnumEnum.C2S_AVATAR_UPLOAD_AUTH) == 4));
