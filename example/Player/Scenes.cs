@@ -1009,13 +1009,14 @@ namespace Player
 			Engine.PrefabSetups[GameAssetCache.RoleRecourcePath] = delegate (GameObject prefab)
 			{
 				RoleRecourceList row = prefab.GetComponent<RoleRecourceList>();
-				// The details, under the row's header, are hidden until the arrow unfolds them.
+				// The details, at the foot of the row's header (100 high about the row's origin), are
+				// hidden until the arrow unfolds them; folded, they add nothing to the row's height.
 				TweenScale unfold = row.StatParents.AddComponent<TweenScale>();
 				unfold.from = new Vector3(1, 0, 1);
 				unfold.to = Vector3.one;
 				unfold.enabled = false;
 				row.StatParents.transform.localScale = unfold.from;
-				row.StatParents.transform.localPosition = new Vector3(0, -100, 0);
+				row.StatParents.transform.localPosition = new Vector3(0, -50, 0);
 				row.StatParents.SetActive(false);
 				row.OpenPlayTween.tweenTarget = row.StatParents;
 				row.OpenPlayTween.playDirection = AnimationOrTween.Direction.Toggle;

@@ -325,12 +325,15 @@ public class AccountTests
 			Assert.Equal(new[] { "12,345", "678", "9,000" }, Array.ConvertAll(rows, r => r.RecourcesNum.text));
 			Assert.Equal(new[] { "TY-electric", "TY-oil", "TY-uranium" }, Array.ConvertAll(rows, r => r.RecourceSpr.spriteName));
 			// A row's arrow unfolds its details (the power plant's level); when the tween ends the
-			// rows below make room.
+			// rows below make room, and folded back they close up again.
 			Assert.False(rows[0].StatParents.activeSelf);
 			Assert.Equal(-150, rows[1].transform.localPosition.y);
 			UICamera.Click(rows[0].OpenSprite.gameObject);
-			Assert.True(run.RunUntil(() => rows[1].transform.localPosition.y == -250));
+			Assert.True(run.RunUntil(() => rows[1].transform.localPosition.y == -200));
 			Assert.Equal("TY-ANxiala_shang", rows[0].OpenSprite.spriteName);
+			UICamera.Click(rows[0].OpenSprite.gameObject);
+			Assert.True(run.RunUntil(() => !rows[0].StatParents.activeSelf));
+			Assert.Equal(-150, rows[1].transform.localPosition.y);
 			Assert.Empty(Engine.Exceptions);
 		}
 	}
