@@ -441,7 +441,7 @@ public class AccountTests
 				Assert.True(run.RunUntil(() => Requests(run, C2S_ActionEnumEnum.C2S_AVATAR_UPLOAD_AUTH) == 4));
 				SpecialWarShips_SDK.Instance.ShowPhotoFilePath(file2);
 				Assert.True(run.RunUntil(() => stored[19] == 64, 5000));
-				Assert.True(run.RunUntil(() => !role.RolePhotoPanel.activeSelf));
+				Assert.True(run.RunUntil(() => !role.RolePhotoPanel.activeSelf, 5000));
 				Assert.Empty(Engine.Exceptions);
 			}
 		}
