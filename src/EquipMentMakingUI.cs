@@ -22,8 +22,6 @@ public class EquipMentMakingUI : ComponentBase
 
 	void Start()
 	{
-		// A recipe picked on an earlier screen is not this one's.
-		LineRow = null;
 		GameObject prefab = GameAssetCache.LoadPrefab(GameAssetCache.EquipMentMakingListUI, false, true, true) as GameObject;
 		for (int i = 0; i < ExlDataMgr.EquipmentMake.GetRowCount(); i++)
 		{

@@ -36,6 +36,7 @@ namespace Player
 			Engine.PrefabScripts[GameAssetCache.RoleOtherAttrbuteAlliancePath] = "RoleOtherAttrbute";
 			Engine.PrefabScripts[GameAssetCache.CmInfoUIPrefab] = "InformationUI";
 			Engine.PrefabScripts[GameAssetCache.RankingPanel] = "RankingUI";
+			Engine.PrefabScripts["Prefabs/CityPrefab/CityOutPlane"] = "CityOutControl";
 			// What the prefabs hold beyond their placeholders: filled arrays, wired buttons and fields.
 			ActivityPrefabs();
 			CarrierPrefabs();
@@ -106,9 +107,8 @@ namespace Player
 			};
 			Engine.PrefabSetups["Prefabs/CityPrefab/CityOutPlane"] = delegate (GameObject prefab)
 			{
-				prefab.GetComponent<CityOutControl>();
 				UIButtonMessage message = prefab.GetComponent<UIButtonMessage>();
-				message.target = prefab;
+				message.target = prefab.GetComponent<CityOutControl>().gameObject;
 				message.functionName = "OnClickCV";
 			};
 		}
@@ -294,7 +294,6 @@ namespace Player
 				Wire(row.OnlyBuyObj.transform.Find("BuyBtn").gameObject, row, "OnClickBuyBtn");
 				Wire(row.GetBtn.gameObject, row, "OnClickGetBtn");
 				Wire(row.PayButBtn.gameObject, row, "OnClickPayBuyBtn");
-				Wire(row.CVHeadTexture.gameObject, row, "ClickWidget");
 				Press(row.CVHeadTexture.gameObject, row, "OnClickCVDown", "OnClickCVUp");
 			};
 			Engine.PrefabSetups["Prefabs/Base/CVCureBox"] = delegate (GameObject prefab)

@@ -138,12 +138,10 @@ public class ActivityTests
 	/// </summary>
 	static string PressTip(GameObject go, string label)
 	{
-		go.SendMessage("OnPress", true);
-		GameObject tip = GameObject.Find("DesTitleTip(Clone)");
-		Assert.True(tip.activeSelf);
-		string text = tip.transform.Find(label).GetComponent<UILabel>().text;
-		go.SendMessage("OnPress", false);
-		Assert.False(tip.activeSelf);
+		CvJobs.Press(go, true);
+		string text = CvJobs.PressTip(label);
+		CvJobs.Press(go, false);
+		Assert.Null(CvJobs.PressTip(label));
 		return text;
 	}
 

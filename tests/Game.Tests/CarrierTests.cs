@@ -115,12 +115,13 @@ static class CvJobs
 	}
 
 	/// <summary>
-	/// The text of the press-and-hold tip on show (DesTipMgr), or null when none is.
+	/// The text of the press-and-hold tip on show (DesTipMgr), of its description or of another of
+	/// its labels, or null when none is.
 	/// </summary>
-	public static string PressTip()
+	public static string PressTip(string label = "DesLabel")
 	{
 		GameObject tip = GameObject.Find("DesTitleTip(Clone)");
-		return tip != null && tip.activeInHierarchy ? tip.transform.Find("DesLabel").GetComponent<UILabel>().text : null;
+		return tip != null && tip.activeInHierarchy ? tip.transform.Find(label).GetComponent<UILabel>().text : null;
 	}
 
 	/// <summary>

@@ -51,9 +51,9 @@ public class CrossServerTests
 			// The help buttons show the war's and the rewards' help; all rewards lists the rank
 			// ranges of the zone's rewards.
 			UICamera.Click(ui.transform.Find("TitleTipsBtn").gameObject);
-			Assert.Equal(ExlDataMgr.GetText(2000425), WorldTests.Tip());
+			Assert.Equal(ExlDataMgr.GetText(2000425), CvJobs.PressTip());
 			UICamera.Click(ui.transform.Find("RewardTipsBtn").gameObject);
-			Assert.Equal(ExlDataMgr.GetText(2000432), WorldTests.Tip());
+			Assert.Equal(ExlDataMgr.GetText(2000432), CvJobs.PressTip());
 			UICamera.Click(ui.transform.Find("AllRewardBtn").gameObject);
 			ActivityRewardInformation all = ActivityTests.Find<ActivityRewardInformation>();
 			Assert.Equal(ExlDataMgr.GetText(2703), all.Title.text);

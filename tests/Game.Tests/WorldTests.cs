@@ -315,14 +315,14 @@ public class WorldTests
 			Assert.Equal(2, reward.TablePointWay.GetComponentsInChildren<ActivityGetWayList>().Length);
 
 			// Each help button shows its help while it is held down.
-			reward.btnTopHelp.SendMessage("OnPress", true);
-			Assert.Equal(ExlDataMgr.GetText(2000211), Tip());
-			reward.btnTopHelp.SendMessage("OnPress", false);
-			Assert.Null(Tip());
-			reward.btnBottomHelp.SendMessage("OnPress", true);
-			Assert.Equal(ExlDataMgr.GetText(2000212), Tip());
-			reward.btnBottomHelp.SendMessage("OnPress", false);
-			Assert.Null(Tip());
+			CvJobs.Press(reward.btnTopHelp, true);
+			Assert.Equal(ExlDataMgr.GetText(2000211), CvJobs.PressTip());
+			CvJobs.Press(reward.btnTopHelp, false);
+			Assert.Null(CvJobs.PressTip());
+			CvJobs.Press(reward.btnBottomHelp, true);
+			Assert.Equal(ExlDataMgr.GetText(2000212), CvJobs.PressTip());
+			CvJobs.Press(reward.btnBottomHelp, false);
+			Assert.Null(CvJobs.PressTip());
 			NoExceptions();
 		}
 	}
@@ -777,15 +777,6 @@ public class WorldTests
 		}
 	}
 
-	/// <summary>
-	/// The text of the press-and-hold help tip on show, or null while none is.
-	/// </summary>
-	internal static string Tip()
-	{
-		GameObject tip = GameObject.Find("DesTitleTip(Clone)");
-		return tip == null ? null : tip.transform.Find("DesLabel").GetComponent<UILabel>().text;
-	}
-
 	[Fact]
 	public void TheWorldsTopBarWorksOnTheMapOnly()
 	{
@@ -806,7 +797,7 @@ public class WorldTests
 			S2CBookmark marks = new S2CBookmark();
 			marks.info.Add(new S2CBookMarkInfo { id = 5, x = 150, y = 160, name = "Far" });
 			run.Push(S2C_ActionEnumEnum.S2C_BOOKMARK_INFOS, marks);
-			run.RunUntil(() => Game.BookMarkMgr.BookMarks.Count == 1);
+			Assert.True(run.RunUntil(() => Game.BookMarkMgr.BookMarks.Count == 1));
 			Assert.True(UICamera.Click(top.Find("CollectListBtn").gameObject));
 			run.RunFrames(3);
 			WorldCollectUI list = (WorldCollectUI)host.winObj.MyComp;
@@ -894,6 +885,7 @@ public class WorldTests
 			S2CBookmark marks = new S2CBookmark();
 			marks.info.Add(added);
 			run.Push(S2C_ActionEnumEnum.S2C_BOOKMARK_INFOS, marks);
+			Assert.True(run.RunUntil(() => Game.BookMarkMgr.GetByPoint(512, 512) != null));
 			UICamera.Click(host.WorldTopUI.transform.Find("SearchBtn").gameObject);
 			run.RunFrames(3);
 			host.GetComponentInChildren<WorldSearchUI>().XInput.value = "150";
