@@ -695,6 +695,7 @@ public class CarrierTests
 
 			// Opened again after 1,800 silver came in, it shows the silver held now.
 			CvJobs.Resource(run, S2C_ActionEnumEnum.S2C_URANIUM_RESP, 1800);
+			Assert.True(run.RunUntil(() => Game.LocalResMgr.GetLocalSilver() == 1800));
 			UICamera.Click(PickRecipe(run).CraftBtn.gameObject);
 			run.RunFrames(5);
 			Assert.True(forge.RightBtn.isEnabled);
