@@ -36,6 +36,7 @@ namespace Player
 			Engine.PrefabScripts[GameAssetCache.RoleOtherAttrbuteAlliancePath] = "RoleOtherAttrbute";
 			Engine.PrefabScripts[GameAssetCache.CmInfoUIPrefab] = "InformationUI";
 			Engine.PrefabScripts[GameAssetCache.RankingPanel] = "RankingUI";
+			Engine.PrefabScripts["Prefabs/CityPrefab/CityOutPlane"] = "CityOutControl";
 			// What the prefabs hold beyond their placeholders: filled arrays, wired buttons and fields.
 			ActivityPrefabs();
 			CarrierPrefabs();
@@ -106,9 +107,8 @@ namespace Player
 			};
 			Engine.PrefabSetups["Prefabs/CityPrefab/CityOutPlane"] = delegate (GameObject prefab)
 			{
-				prefab.GetComponent<CityOutControl>();
 				UIButtonMessage message = prefab.GetComponent<UIButtonMessage>();
-				message.target = prefab;
+				message.target = prefab.GetComponent<CityOutControl>().gameObject;
 				message.functionName = "OnClickCV";
 			};
 		}
@@ -352,7 +352,6 @@ namespace Player
 				Wire(row.OnlyBuyObj.transform.Find("BuyBtn").gameObject, row, "OnClickBuyBtn");
 				Wire(row.GetBtn.gameObject, row, "OnClickGetBtn");
 				Wire(row.PayButBtn.gameObject, row, "OnClickPayBuyBtn");
-				Wire(row.CVHeadTexture.gameObject, row, "ClickWidget");
 				Press(row.CVHeadTexture.gameObject, row, "OnClickCVDown", "OnClickCVUp");
 			};
 			Engine.PrefabSetups["Prefabs/Base/CVCureBox"] = delegate (GameObject prefab)
@@ -849,7 +848,8 @@ namespace Player
 			};
 			Engine.PrefabSetups["Prefabs/Pay/PayActivityCostRankPanel"] = delegate (GameObject prefab)
 			{
-				prefab.AddComponent<UIPanel>();
+				// The list's panel clips four rows of 100 down from the first.
+				prefab.AddComponent<UIPanel>().baseClipRegion = new Vector4(0f, -150f, 600f, 400f);
 				prefab.AddComponent<UIScrollView>().movement = UIScrollView.Movement.Vertical;
 				PayActivityCostRankPanel panel = prefab.GetComponent<PayActivityCostRankPanel>();
 				for (int i = 0; i < 4; i++)
@@ -1112,6 +1112,13 @@ namespace Player
 					Wire(tab, role, clicks[i]);
 				}
 				role.RolePhotoPanel.AddComponent<RolePhotoControl>();
+				// The photo panel holds its two groups, and each group its album and camera buttons.
+				role.RolePhotoNoBtns.transform.parent = role.RolePhotoPanel.transform;
+				role.RolePhotoAlreadBtns.transform.parent = role.RolePhotoPanel.transform;
+				role.RolePhotoNoBtns_pick.transform.parent = role.RolePhotoNoBtns.transform;
+				role.RolePhotoNoBtns_camera.transform.parent = role.RolePhotoNoBtns.transform;
+				role.RolePhotoAlreadBtns_pick.transform.parent = role.RolePhotoAlreadBtns.transform;
+				role.RolePhotoAlreadBtns_camera.transform.parent = role.RolePhotoAlreadBtns.transform;
 				role.RolePhotoNoBtns_pick.onClick.Add(new EventDelegate(role, "OnClickOpenPick"));
 				role.RolePhotoAlreadBtns_pick.onClick.Add(new EventDelegate(role, "OnClickOpenPick"));
 				role.RolePhotoNoBtns_camera.onClick.Add(new EventDelegate(role, "OnClickOpenCamera"));
@@ -1137,13 +1144,14 @@ namespace Player
 			Engine.PrefabSetups[GameAssetCache.RoleRecourcePath] = delegate (GameObject prefab)
 			{
 				RoleRecourceList row = prefab.GetComponent<RoleRecourceList>();
-				// The details, under the row's header, are hidden until the arrow unfolds them.
+				// The details, at the foot of the row's header (100 high about the row's origin), are
+				// hidden until the arrow unfolds them; folded, they add nothing to the row's height.
 				TweenScale unfold = row.StatParents.AddComponent<TweenScale>();
 				unfold.from = new Vector3(1, 0, 1);
 				unfold.to = Vector3.one;
 				unfold.enabled = false;
 				row.StatParents.transform.localScale = unfold.from;
-				row.StatParents.transform.localPosition = new Vector3(0, -100, 0);
+				row.StatParents.transform.localPosition = new Vector3(0, -50, 0);
 				row.StatParents.SetActive(false);
 				row.OpenPlayTween.tweenTarget = row.StatParents;
 				row.OpenPlayTween.playDirection = AnimationOrTween.Direction.Toggle;

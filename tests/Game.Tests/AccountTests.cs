@@ -325,12 +325,15 @@ public class AccountTests
 			Assert.Equal(new[] { "12,345", "678", "9,000" }, Array.ConvertAll(rows, r => r.RecourcesNum.text));
 			Assert.Equal(new[] { "TY-electric", "TY-oil", "TY-uranium" }, Array.ConvertAll(rows, r => r.RecourceSpr.spriteName));
 			// A row's arrow unfolds its details (the power plant's level); when the tween ends the
-			// rows below make room.
+			// rows below make room, and folded back they close up again.
 			Assert.False(rows[0].StatParents.activeSelf);
 			Assert.Equal(-150, rows[1].transform.localPosition.y);
 			UICamera.Click(rows[0].OpenSprite.gameObject);
-			Assert.True(run.RunUntil(() => rows[1].transform.localPosition.y == -250));
+			Assert.True(run.RunUntil(() => rows[1].transform.localPosition.y == -200));
 			Assert.Equal("TY-ANxiala_shang", rows[0].OpenSprite.spriteName);
+			UICamera.Click(rows[0].OpenSprite.gameObject);
+			Assert.True(run.RunUntil(() => !rows[0].StatParents.activeSelf));
+			Assert.Equal(-150, rows[1].transform.localPosition.y);
 			Assert.Empty(Engine.Exceptions);
 		}
 	}
@@ -394,8 +397,11 @@ public class AccountTests
 				SdkforWin.uploadPhotoUrl = "http://127.0.0.1:" + port + "/uploadServer/uploadHeadIcon/";
 				SdkforWin.downloadPhotoUrl = "http://127.0.0.1:" + port + "/headIcons/";
 				RoleAttrbute role = RoleTests.OpenRole(run);
+				// The panel's buttons take no tap while it is closed, nor those of the group it hides.
+				Assert.False(UICamera.Click(role.RolePhotoNoBtns_pick.gameObject));
 				UICamera.Click(role.RoleImg.gameObject);
 				Assert.True(role.RolePhotoPanel.activeSelf);
+				Assert.False(UICamera.Click(role.RolePhotoAlreadBtns_camera.gameObject));
 				Assert.True(role.RolePhotoNoBtns_pick.isEnabled);
 				// The camera asks leave to upload as the album does.
 				UICamera.Click(role.RolePhotoNoBtns_camera.gameObject);
@@ -429,12 +435,13 @@ public class AccountTests
 				Assert.True(run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_AVATAR_RESET)));
 				UICamera.Click(role.RolePhotoPanel.transform.Find("CloseBtn").gameObject);
 				Assert.False(role.RolePhotoPanel.activeSelf);
+				Assert.False(UICamera.Click(role.RolePhotoAlreadBtns_pick.gameObject));
 				UICamera.Click(role.RoleImg.gameObject);
 				UICamera.Click(role.RolePhotoAlreadBtns_pick.gameObject);
 				Assert.True(run.RunUntil(() => Requests(run, C2S_ActionEnumEnum.C2S_AVATAR_UPLOAD_AUTH) == 4));
 				SpecialWarShips_SDK.Instance.ShowPhotoFilePath(file2);
 				Assert.True(run.RunUntil(() => stored[19] == 64, 5000));
-				Assert.True(run.RunUntil(() => !role.RolePhotoPanel.activeSelf));
+				Assert.True(run.RunUntil(() => !role.RolePhotoPanel.activeSelf, 5000));
 				Assert.Empty(Engine.Exceptions);
 			}
 		}

@@ -115,12 +115,13 @@ static class CvJobs
 	}
 
 	/// <summary>
-	/// The text of the press-and-hold tip on show (DesTipMgr), or null when none is.
+	/// The text of the press-and-hold tip on show (DesTipMgr), of its description or of another of
+	/// its labels, or null when none is.
 	/// </summary>
-	public static string PressTip()
+	public static string PressTip(string label = "DesLabel")
 	{
 		GameObject tip = GameObject.Find("DesTitleTip(Clone)");
-		return tip != null && tip.activeInHierarchy ? tip.transform.Find("DesLabel").GetComponent<UILabel>().text : null;
+		return tip != null && tip.activeInHierarchy ? tip.transform.Find(label).GetComponent<UILabel>().text : null;
 	}
 
 	/// <summary>
@@ -743,6 +744,14 @@ public class CarrierTests
 			run.RunFrames(10);
 			Assert.False(forge.gameObject.activeInHierarchy);
 			Assert.True(CvJobs.Find<EquipMentMakingUI>().gameObject.activeInHierarchy);
+
+			// Opened again after 1,800 silver came in, it shows the silver held now.
+			CvJobs.Resource(run, S2C_ActionEnumEnum.S2C_URANIUM_RESP, 1800);
+			Assert.True(run.RunUntil(() => Game.LocalResMgr.GetLocalSilver() == 1800));
+			UICamera.Click(PickRecipe(run).CraftBtn.gameObject);
+			run.RunFrames(5);
+			Assert.True(forge.RightBtn.isEnabled);
+			Assert.Equal("1.8K", forge.YinBiCount.text);
 		}
 	}
 

@@ -320,14 +320,14 @@ public class WorldTests
 			Assert.Equal(2, reward.TablePointWay.GetComponentsInChildren<ActivityGetWayList>().Length);
 
 			// Each help button shows its help while it is held down.
-			reward.btnTopHelp.SendMessage("OnPress", true);
-			Assert.Equal(ExlDataMgr.GetText(2000211), Tip());
-			reward.btnTopHelp.SendMessage("OnPress", false);
-			Assert.Null(Tip());
-			reward.btnBottomHelp.SendMessage("OnPress", true);
-			Assert.Equal(ExlDataMgr.GetText(2000212), Tip());
-			reward.btnBottomHelp.SendMessage("OnPress", false);
-			Assert.Null(Tip());
+			CvJobs.Press(reward.btnTopHelp, true);
+			Assert.Equal(ExlDataMgr.GetText(2000211), CvJobs.PressTip());
+			CvJobs.Press(reward.btnTopHelp, false);
+			Assert.Null(CvJobs.PressTip());
+			CvJobs.Press(reward.btnBottomHelp, true);
+			Assert.Equal(ExlDataMgr.GetText(2000212), CvJobs.PressTip());
+			CvJobs.Press(reward.btnBottomHelp, false);
+			Assert.Null(CvJobs.PressTip());
 			NoExceptions();
 		}
 	}
@@ -797,15 +797,6 @@ public class WorldTests
 		}
 	}
 
-	/// <summary>
-	/// The text of the press-and-hold help tip on show, or null while none is.
-	/// </summary>
-	internal static string Tip()
-	{
-		GameObject tip = GameObject.Find("DesTitleTip(Clone)");
-		return tip == null ? null : tip.transform.Find("DesLabel").GetComponent<UILabel>().text;
-	}
-
 	[Fact]
 	public void TheWorldsTopBarWorksOnTheMapOnly()
 	{
@@ -826,7 +817,7 @@ public class WorldTests
 			S2CBookmark marks = new S2CBookmark();
 			marks.info.Add(new S2CBookMarkInfo { id = 5, x = 150, y = 160, name = "Far" });
 			run.Push(S2C_ActionEnumEnum.S2C_BOOKMARK_INFOS, marks);
-			run.RunUntil(() => Game.BookMarkMgr.BookMarks.Count == 1);
+			Assert.True(run.RunUntil(() => Game.BookMarkMgr.BookMarks.Count == 1));
 			Assert.True(UICamera.Click(top.Find("CollectListBtn").gameObject));
 			run.RunFrames(3);
 			WorldCollectUI list = (WorldCollectUI)host.winObj.MyComp;
@@ -901,15 +892,33 @@ public class WorldTests
 			UICamera.Click(WindowButton("SaveBtn"));
 			Assert.True(run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_BOOKMARK_ADD), 100));
 			S2CBookMarkInfo added = run.Request<S2CBookMarkInfo>(C2S_ActionEnumEnum.C2S_BOOKMARK_ADD);
-			Assert.Equal(World.QijiPositionUnit.x, added.x);
-			Assert.Equal(World.QijiPositionUnit.y, added.y);
 
 			UICamera.Click(panel.transform.Find("ShareBtn").gameObject);
 			C2SShareLandInfo shared = run.Request<C2SShareLandInfo>(C2S_ActionEnumEnum.C2S_SHARE_LAND);
 			Assert.Equal(ExlDataMgr.GetText(2000163), shared.text);
-			Assert.Equal(World.QijiPositionUnit.x, shared.x);
-			Assert.Equal(World.QijiPositionUnit.y, shared.y);
+			Assert.Equal(512, shared.x);
+			Assert.Equal(512, shared.y);
 			Assert.False(panel.gameObject.activeSelf);
+
+			// Listed as added, the bookmark's row takes the map from a point searched back to the
+			// wonder.
+			S2CBookmark marks = new S2CBookmark();
+			marks.info.Add(added);
+			run.Push(S2C_ActionEnumEnum.S2C_BOOKMARK_INFOS, marks);
+			Assert.True(run.RunUntil(() => Game.BookMarkMgr.GetByPoint(512, 512) != null));
+			UICamera.Click(host.WorldTopUI.transform.Find("SearchBtn").gameObject);
+			run.RunFrames(3);
+			host.GetComponentInChildren<WorldSearchUI>().XInput.value = "150";
+			host.GetComponentInChildren<WorldSearchUI>().YInput.value = "160";
+			UICamera.Click(WindowButton("GotoBtn"));
+			run.RunFrames(5);
+			Assert.Equal(Unit(150, 160).x, World.Instance.GetCurrentUnitX());
+			UICamera.Click(host.WorldTopUI.transform.Find("CollectListBtn").gameObject);
+			run.RunFrames(3);
+			UICamera.Click(((WorldCollectUI)host.winObj.MyComp).Grid.GetComponentInChildren<WorldCollectItemUI>().gameObject);
+			run.RunFrames(5);
+			Assert.Equal(Unit(512, 512).x, World.Instance.GetCurrentUnitX());
+			Assert.Equal(Unit(512, 512).y, World.Instance.GetCurrentUnitY());
 			NoExceptions();
 		}
 	}
