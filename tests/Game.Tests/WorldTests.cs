@@ -497,8 +497,10 @@ public class WorldTests
 			run.RunUntil(() => Game.WorldBossMgr.WorldBossCDList.Count == 1);
 
 			WorldBossUI boss = OpenWorldBoss(run);
-			Assert.True(run.RunUntil(() => boss.RankTable.GetComponentsInChildren<WorldBossHistroyItem>().Length > 1 && boss.HistoryTable.GetComponentInChildren<WorldBossHistroyItem>() != null
-				&& boss.HistoryTable.GetComponentInChildren<WorldBossHistroyItem>().Dec1.text != string.Empty, 100, 5));
+			// The tables are asked for their rows as a list: a lookup of one row on a placeholder
+			// table would give the table a row script of its own.
+			Assert.True(run.RunUntil(() => boss.RankTable.GetComponentsInChildren<WorldBossHistroyItem>().Length > 1
+				&& boss.HistoryTable.GetComponentsInChildren<WorldBossHistroyItem>().Length == 1, 100, 5));
 			Assert.Equal("World boss 1", boss.NameLabel.text);
 			Assert.Equal(ExlDataMgr.GetText(2000185), boss.StateLabel.text);
 			// 600 s of cooldown (GameConfig 155) from 100 s before the pushes, less the frames since.
@@ -507,7 +509,7 @@ public class WorldTests
 			WorldBossHistroyItem[] ranks = boss.RankTable.GetComponentsInChildren<WorldBossHistroyItem>();
 			Assert.Equal("(AB)Rival", ranks[0].Dec2.text);
 			Assert.Equal("4000", ranks[1].Dec3.text);
-			WorldBossHistroyItem history = boss.HistoryTable.GetComponentInChildren<WorldBossHistroyItem>();
+			WorldBossHistroyItem history = boss.HistoryTable.GetComponentsInChildren<WorldBossHistroyItem>()[0];
 			Assert.Equal("World boss 1", history.Dec1.text);
 			Assert.Equal("Rival", history.Dec2.text);
 			Assert.True(boss.AttackBtn.activeSelf);
