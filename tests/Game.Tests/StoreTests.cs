@@ -431,18 +431,18 @@ public class StoreTests
 				Assert.Equal(6001, asked.value);
 
 				// The player drags the stone slider to its end and sends.
-				help.StoneSlider.SendMessage("OnPress", true);
+				CvJobs.Press(help.StoneSlider.gameObject, true);
 				help.StoneSlider.value = 1f;
-				help.StoneSlider.SendMessage("OnPress", false);
+				CvJobs.Press(help.StoneSlider.gameObject, false);
 				Assert.Equal("5,000", help.SelectStoneNum.text);
 				// A press on the ore or the food slider takes the drag: the stone slider moved
 				// meanwhile changes no amount.
 				foreach (string other in new[] { "OreSlider", "FoodSlider" })
 				{
-					help.StoneSlider.SendMessage("OnPress", true);
+					CvJobs.Press(help.StoneSlider.gameObject, true);
 					UICamera.Click(help.transform.Find(other).gameObject);
 					help.StoneSlider.value = 0.5f;
-					help.StoneSlider.SendMessage("OnPress", false);
+					CvJobs.Press(help.StoneSlider.gameObject, false);
 					Assert.Equal("5,000", help.SelectStoneNum.text);
 				}
 				UICamera.Click(help.HelpBtn.gameObject);
