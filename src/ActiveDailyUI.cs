@@ -70,6 +70,7 @@ public class ActiveDailyUI : ComponentBase {
 		Game.Instance.ActiveDailyBoxEve += InitScoreAndProgress;
 		
 		wrapcontent.onInitializeItem += InitGetItem;
+		InitActivityDaily();
 	}
 	
 	void OnDisable()

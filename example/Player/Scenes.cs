@@ -240,6 +240,8 @@ namespace Player
 				// would add one: the list's panel is there.
 				ui.wrapcontent.gameObject.AddComponent<UIPanel>().baseClipRegion = new Vector4(0, -100, 600, 300);
 				ui.wrapcontent.gameObject.AddComponent<UIScrollView>().movement = UIScrollView.Movement.Vertical;
+				// The screen shows and hides its rows itself: the wrap content culls none.
+				ui.wrapcontent.cullContent = false;
 				ui.Rows = Objects(ui.wrapcontent, "Row", 3);
 				ui.ThreeItems = new ActiveDailyGetThreeItem[ui.Rows.Length];
 				for (int i = 0; i < ui.Rows.Length; i++)

@@ -237,8 +237,7 @@ public class ActivityTests
 			// The main screen's daily activity button.
 			UICamera.Click(WorldUIMain.Instance.transform.Find("ActiveDailyBtn").gameObject);
 			ActiveDailyUI ui = Find<ActiveDailyUI>();
-			run.Push(30600, info);
-			run.RunUntil(() => ui.MyScoreLab.text == "50");
+			run.RunFrames(1);
 
 			Assert.Equal("50", ui.MyScoreLab.text);
 			// Chests at 20, 40, 60, 80: two reached, half way to the third.
@@ -256,11 +255,15 @@ public class ActivityTests
 			Assert.Equal("30%", task.ProgressLab.text);
 			Assert.True(ui.ThreeItems[1].DailyGetItems[0].gameObject.activeSelf);
 			Assert.False(ui.ThreeItems[1].DailyGetItems[1].gameObject.activeSelf);
+			// The next update refreshes the rows shown.
+			info.scores[1] = Kv(2, 20);
+			run.Push(30600, info);
+			Assert.True(run.RunUntil(() => task.ProgressLab.text == "40%"));
 			// A task's tap opens its detail on the points got; its close button closes it.
 			UICamera.Click(task.gameObject);
 			ActiveDailyGetDetail detail = Find<ActiveDailyGetDetail>();
-			Assert.Equal("Tasks done: 1/5", detail.GotCounts.text);
-			Assert.Equal("Points: 15/50", detail.GotScore.text);
+			Assert.Equal("Tasks done: 2/5", detail.GotCounts.text);
+			Assert.Equal("Points: 20/50", detail.GotScore.text);
 			UICamera.Click(detail.transform.Find("CloseBtn").gameObject);
 			Assert.False(detail.gameObject.activeSelf);
 
