@@ -45,6 +45,7 @@ public class MiracleNameUI : ComponentBase
 	{
 		LittleLoading.Close();
 		King.miracleSingInfo = MakeInfo(1);
+		King.miracleSingInfo.IsOpenName = Game.MiracleMgr.MiracleKingInfo != null;
 		King.SetKing();
 
 		for (int i = 0; i < _Items.Count; i++)

@@ -345,11 +345,12 @@ public class WorldTests
 
 			MiracleNameUI titles = MiracleNameUI.Single;
 			Assert.Equal("(KN)Me", titles.King.PlayerName.text);
-			// A tap on the king's title opens its card.
+			// A tap on the king's title opens the king's card.
 			UICamera.Click(titles.King.gameObject);
-			Assert.True(titles.noPlayerInfo.gameObject.activeSelf);
-			Assert.Equal("Title 1 name", titles.noPlayerInfo.Laname.text);
-			UICamera.Click(titles.noPlayerInfo.transform.Find("CloseBtn").gameObject);
+			Assert.False(titles.noPlayerInfo.gameObject.activeSelf);
+			Assert.True(titles.PlayerInfo.gameObject.activeSelf);
+			Assert.Equal("Me", titles.PlayerInfo.PlayerName.text);
+			UICamera.Click(titles.PlayerInfo.transform.Find("CloseBtn").gameObject);
 			MiracleSinglePre held = null;
 			foreach (MiracleSinglePre item in titles.Grid.GetComponentsInChildren<MiracleSinglePre>())
 			{
