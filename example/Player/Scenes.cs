@@ -847,6 +847,14 @@ namespace Player
 				days.ContinuousItem1.transform.parent = days.ContinuousPayTable.transform;
 				days.ContinuousCVObj.transform.parent = days.ContinuousItem1.transform;
 				days.Continuous_RewardCVDes.transform.parent = days.ContinuousCVObj.transform;
+				// Each reward icon sits in its reward kind's block; the page shows the block its
+				// reward needs, and the continuous page's plane and carrier blocks start hidden.
+				spend.Consume_2_RewardPlaneIcon.transform.parent = spend.Consume_2_RewardPlaneObj.transform;
+				spend.Consume_2_RewardCVIcon.transform.parent = spend.Consume_2_CVObj.transform;
+				days.Continuous_RewardPlaneIcon.transform.parent = days.Continuous_RewardPlaneObj.transform;
+				days.Continuous_RewardCVIcon.transform.parent = days.ContinuousCVObj.transform;
+				days.Continuous_RewardPlaneObj.SetActive(false);
+				days.ContinuousCVObj.SetActive(false);
 			};
 			Engine.PrefabSetups["Prefabs/Pay/PayActivityCostRankPanel"] = delegate (GameObject prefab)
 			{

@@ -490,6 +490,9 @@ public class PayTests
 			Assert.Equal(3, days.Length);
 			Assert.Equal("$0.00/[9BFF7C]4.99", days[0].NeedLabel.text);
 			Assert.Equal("Not started", days[1].FunBtnLabel.text);
+			// The rewards are items: the plane and carrier icons are hidden.
+			Assert.False(UICamera.Click(panel.continuousPanel.Continuous_RewardPlaneIcon.gameObject));
+			Assert.False(UICamera.Click(panel.continuousPanel.Continuous_RewardCVIcon.gameObject));
 
 			Push(run, S2C_ActionEnumEnum.S2C_PROMOTE_PAY_COND_CHANGE, Progress(1, "pay.gold.102.1", 0), () => days[0].NeedLabel.text == "[9BFF7C]$4.99/[9BFF7C]4.99");
 			Assert.Equal("Claim", days[0].FunBtnLabel.text);
@@ -562,6 +565,8 @@ public class PayTests
 			Tap(ranking.transform.Find("CloseBtn").gameObject);
 			Assert.False(ranking.gameObject.activeSelf);
 
+			Assert.False(UICamera.Click(panel.consumePanel_2.Consume_2_RewardPlaneIcon.gameObject));
+			Assert.False(UICamera.Click(panel.consumePanel_2.Consume_2_RewardCVIcon.gameObject));
 			// The page's claim button asks for its claim row's reward.
 			Tap(panel.consumePanel_2.Consume_2_RewardItemBtn.gameObject);
 			PBIntKeyValue claim = run.Request<PBIntKeyValue>(C2S_ActionEnumEnum.C2S_GET_PROMOTE_PAY_REWARD);
