@@ -339,6 +339,8 @@ namespace Player
 				Wire(ui.CVBaseBtn, ui, "OnClickBaseBtn");
 				Wire(ui.CVResearchBtn, ui, "OnClickResearchBtn");
 				Wire(ui.CVUpdateBtn, ui, "OnClickUpdateBtn");
+				// The upgrade tab's list is built in its panel.
+				ui.UpdatePanel.transform.parent = ui.CVUpdatePanel.transform;
 			};
 			Engine.PrefabSetups[GameAssetCache.CVMainCityPanelStr] = delegate (GameObject prefab)
 			{

@@ -169,10 +169,12 @@ public class CarrierTests
 			// The upgrade tab shows the base's next level; the base tab brings the carriers back.
 			UICamera.Click(ui.CVUpdateBtn);
 			Assert.False(ui.CVBasePanel.activeSelf);
-			Assert.NotNull(ui.UpdatePanel.GetComponentInChildren<BuildingUpItemList>());
+			BuildingUpItemList upgrade = Assert.Single(ui.UpdatePanel.GetComponentsInChildren<BuildingUpItemList>());
+			Assert.True(upgrade.gameObject.activeInHierarchy);
 			UICamera.Click(ui.CVBaseBtn);
 			Assert.True(ui.CVBasePanel.activeSelf);
 			Assert.False(ui.CVUpdatePanel.activeSelf);
+			Assert.False(upgrade.gameObject.activeInHierarchy);
 		}
 	}
 
