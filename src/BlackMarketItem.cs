@@ -406,5 +406,10 @@ public class BlackMarketItem : MonoBehaviour
 
     } 
 
+    public void ClickPhotoUp()
+    {
+        DesTipMgr.CloseTip();
+    }
+
     #endregion
 }

@@ -434,5 +434,10 @@ public class StoreItem : MonoBehaviour
         }
     }
 
+    public void ClickPhotoUp()
+    {
+        DesTipMgr.CloseTip();
+    }
+
 
 }

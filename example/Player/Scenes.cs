@@ -1032,17 +1032,16 @@ namespace Player
 				slide.enabled = false;
 				BlackMarketItem row = prefab.GetComponent<BlackMarketItem>();
 				slide.onFinished.Add(new EventDelegate(row, "CloseBackpanel"));
-				// The icon's press shows the item's tip; the row has no method for its release.
-				Press(row.Icon.gameObject, row, "ClickPhotoDown", null);
+				// The icon's press shows the item's tip; its release closes it.
+				Press(row.Icon.gameObject, row, "ClickPhotoDown", "ClickPhotoUp");
 			};
 			Engine.PrefabSetups["Prefabs/Store/StoreItem"] = delegate (GameObject prefab)
 			{
 				// A gold pack is bought at once, a real-money pack opens the pay pop-up; the icon's
-				// press shows a gold pack's tip (the row has no method for its release), or opens a
-				// pack's pop-up.
+				// press shows a gold pack's tip, closed by its release, or opens a pack's pop-up.
 				StoreItem item = prefab.GetComponent<StoreItem>();
 				Wire(item.BuyBtn.gameObject, item, "ClickBuyItem");
-				Press(item.ItemIcon.gameObject, item, "ClickPhotoDown", null);
+				Press(item.ItemIcon.gameObject, item, "ClickPhotoDown", "ClickPhotoUp");
 			};
 			Engine.PrefabSetups["Prefabs/Items/ItemCommon"] = delegate (GameObject prefab)
 			{

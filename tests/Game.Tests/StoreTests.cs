@@ -144,6 +144,11 @@ public class StoreTests
 			Assert.Equal("100", sale.OriginalCost.text);
 			UICamera.Click(sale.BuyBtn.gameObject);
 			Assert.Equal(1, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_SHOP_PROMOTION).value);
+			// The icon's press shows the item's description; its release closes it.
+			CvJobs.Press(sale.ItemIcon.gameObject, true);
+			Assert.Equal("Item 1001 description", CvJobs.PressTip());
+			CvJobs.Press(sale.ItemIcon.gameObject, false);
+			Assert.Null(CvJobs.PressTip());
 			// A real-money pack's buy button opens the pay pop-up at the row's price; the pop-up's
 			// close button closes it.
 			PayTests.PushChargeActivities(run);
@@ -178,6 +183,10 @@ public class StoreTests
 			Assert.Equal("100", rows[0].OrialPrice.text);
 			Assert.Equal("80", rows[0].DiscountPrice.text);
 			Assert.Equal("5,000", rows[1].Price.text);
+			CvJobs.Press(rows[0].Icon.gameObject, true);
+			Assert.Equal("Item 1001 description", CvJobs.PressTip());
+			CvJobs.Press(rows[0].Icon.gameObject, false);
+			Assert.Null(CvJobs.PressTip());
 			Assert.EndsWith("00:59:59", store.BlackMarketCountDownLabel.text);
 			// One refresh used: the next costs the second price of config 141.
 			Assert.Equal("20", store.GoldBtnLabel.text);
