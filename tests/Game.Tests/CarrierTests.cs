@@ -565,7 +565,11 @@ public class CarrierTests
 			// Its buy button opens the item window.
 			UICamera.Click(tip.transform.Find("BuyBtn").gameObject);
 			Assert.False(tip.gameObject.activeSelf);
-			Assert.True(CvJobs.Find<ItemCommon>().gameObject.activeInHierarchy);
+			ItemCommon items = CvJobs.Find<ItemCommon>();
+			Assert.True(items.gameObject.activeInHierarchy);
+			// Item box 40: the plane and carrier materials, each for sale.
+			Assert.Equal("Plane and carrier materials", items.Title.text);
+			Assert.True(run.RunUntil(() => items.ItemParents.GetComponentsInChildren<ItemInfo>().Length == 5));
 			UICamera.Click(win.Airquality.QualityBtn.gameObject);
 			run.RunUntil(() => Game.AirPlaneMgr.GetAirItemByProduceId(501).plane.plane_id == 2002);
 			Assert.Equal(501, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_BATTLE_PLANE_QUALITY_UP).value);
