@@ -673,6 +673,7 @@ namespace Player
 				WarItemList row = prefab.GetComponent<WarItemList>();
 				Wire(prefab, row, "ClickOpen");
 				Wire(row.JoinBtn, row, "ClickJoin");
+				row.TroopTable.GetComponent<UITable>().columns = 1;
 			};
 			Engine.PrefabSetups[GameAssetCache.HallRallyItemListStr] = delegate (GameObject prefab)
 			{
@@ -1155,13 +1156,14 @@ namespace Player
 			Engine.PrefabSetups[GameAssetCache.RoleRecourcePath] = delegate (GameObject prefab)
 			{
 				RoleRecourceList row = prefab.GetComponent<RoleRecourceList>();
-				// The details, at the foot of the row's header (100 high about the row's origin), are
-				// hidden until the arrow unfolds them; folded, they add nothing to the row's height.
+				// The details, a list at the foot of the row's header (100 high about the row's
+				// origin), are hidden until the arrow unfolds them; folded, they add nothing to the
+				// row's height. The list lays itself out as it shows, before the unfold scales it.
+				row.StatParents.GetComponent<UITable>().columns = 1;
 				TweenScale unfold = row.StatParents.AddComponent<TweenScale>();
 				unfold.from = new Vector3(1, 0, 1);
 				unfold.to = Vector3.one;
 				unfold.enabled = false;
-				row.StatParents.transform.localScale = unfold.from;
 				row.StatParents.transform.localPosition = new Vector3(0, -50, 0);
 				row.StatParents.SetActive(false);
 				row.OpenPlayTween.tweenTarget = row.StatParents;

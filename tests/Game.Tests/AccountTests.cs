@@ -309,9 +309,10 @@ public class AccountTests
 	[Fact]
 	public void TheResourceLabelsShowThePlayersResources()
 	{
-		// The city with a power plant (type 12), whose level the electricity row details.
+		// The city with two power plants (type 12), whose levels the electricity row details.
 		JsonArray enter = JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "world.json")))["10003"].AsArray();
 		enter[1]["body"]["city_info"]["building_info"].AsArray().Add(JsonNode.Parse(@"{ ""id"": 12, ""type"": 12, ""level"": 2, ""unlock"": 1 }"));
+		enter[1]["body"]["city_info"]["building_info"].AsArray().Add(JsonNode.Parse(@"{ ""id"": 11, ""type"": 12, ""level"": 1, ""unlock"": 1 }"));
 		using (GameRun run = new GameRun(@"{ ""10003"": " + enter.ToJsonString() + " }"))
 		{
 			Engine.Exceptions.Clear();
@@ -324,12 +325,13 @@ public class AccountTests
 			RoleRecourceList[] rows = role.BaseStatsParents.GetComponentsInChildren<RoleRecourceList>();
 			Assert.Equal(new[] { "12,345", "678", "9,000" }, Array.ConvertAll(rows, r => r.RecourcesNum.text));
 			Assert.Equal(new[] { "TY-electric", "TY-oil", "TY-uranium" }, Array.ConvertAll(rows, r => r.RecourceSpr.spriteName));
-			// A row's arrow unfolds its details (the power plant's level); when the tween ends the
+			// A row's arrow unfolds its details (each power plant's level); when the tween ends the
 			// rows below make room, and folded back they close up again.
 			Assert.False(rows[0].StatParents.activeSelf);
 			Assert.Equal(-150, rows[1].transform.localPosition.y);
 			UICamera.Click(rows[0].OpenSprite.gameObject);
-			Assert.True(run.RunUntil(() => rows[1].transform.localPosition.y == -200));
+			// Two details, one under another, below the header: the next row moves down by both.
+			Assert.True(run.RunUntil(() => rows[1].transform.localPosition.y == -350));
 			Assert.Equal("TY-ANxiala_shang", rows[0].OpenSprite.spriteName);
 			UICamera.Click(rows[0].OpenSprite.gameObject);
 			Assert.True(run.RunUntil(() => !rows[0].StatParents.activeSelf));

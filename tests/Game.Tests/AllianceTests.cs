@@ -196,7 +196,8 @@ public class AllianceTests : IDisposable
 			""rally_marches"": [ { ""marchId"": 1, ""rallyId"": 77, ""roleId"": 700, ""heroName"": ""Lead"", ""originAllianceTag"": ""FL"",
 				""target"": { ""x"": 150, ""y"": 160 }, ""origin"": { ""x"": 120, ""y"": 130 },
 				""startTime"": 1780000000, ""targetTime"": 1780000300, ""troop"": [ { ""key"": 1, ""value"": 1000 } ] } ],
-			""rally_troops"": [ { ""marchId"": 2, ""rallyId"": 77, ""roleId"": 702, ""troop"": [ { ""key"": 1, ""value"": 500 } ] } ] } } ]
+			""rally_troops"": [ { ""marchId"": 2, ""rallyId"": 77, ""roleId"": 702, ""troop"": [ { ""key"": 1, ""value"": 500 } ] },
+				{ ""marchId"": 3, ""rallyId"": 77, ""roleId"": 703, ""troop"": [ { ""key"": 1, ""value"": 600 } ] } ] } } ]
 	}";
 
 	[Fact]
@@ -209,7 +210,7 @@ public class AllianceTests : IDisposable
 			Assert.Equal(1, hall.HallWarListParents.transform.childCount);
 			WarItemList row = hall.HallWarListParents.transform.GetChild(0).GetComponent<WarItemList>();
 			Assert.Equal("(FL)Lead", row.NameLab.text);
-			Assert.Equal("2  1,500", row.TroopNumLab.text);
+			Assert.Equal("3  2,100", row.TroopNumLab.text);
 			Assert.False(hall.NoHallWarLab.gameObject.activeSelf);
 			Assert.Equal(1, Game.AlliancesMgr.AllianceWarCount.key);
 
@@ -249,8 +250,11 @@ public class AllianceTests : IDisposable
 			UICamera.Click(row.gameObject);
 			Assert.True(row.TroopTable.activeSelf);
 			HallRallyItemList[] troops = row.TroopTable.GetComponentsInChildren<HallRallyItemList>();
-			Assert.Single(troops);
+			Assert.Equal(2, troops.Length);
 			Assert.Equal("+ 500", troops[0].TroopNum.text);
+			// One troop under another.
+			Assert.Equal(troops[0].transform.localPosition.x, troops[1].transform.localPosition.x);
+			Assert.True(troops[1].transform.localPosition.y < troops[0].transform.localPosition.y);
 			// Its arrow turns down, then up.
 			UICamera.Click(troops[0].OpenSprite.gameObject);
 			Assert.Equal("TY-ANxiala_xia", troops[0].OpenSprite.spriteName);
