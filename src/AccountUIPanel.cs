@@ -88,8 +88,8 @@ public class AccountUIPanel : ComponentBase
 
     /// <summary>
     /// CloseWindows runs first so the warning window is hidden and curBindType is 0 before this
-    /// account's state is read. The bind handlers call Init() with no argument, which sets
-    /// curOpenFlag back to 0.
+    /// account's state is read. BindSuccess and BindTypeSuccess pass curOpenFlag back in; the other
+    /// handlers call Init() with no argument, which sets curOpenFlag back to 0.
     /// </summary>
     public void Init(int openFlag = 0)
     { 
@@ -230,7 +230,7 @@ public class AccountUIPanel : ComponentBase
         FBBoundBtnLabel.text = ExlDataMgr.GetText(2000302);
         TipLabelObj.SetActive(false);
         GameDebug.Log("-----------绑定成功fb----------", "MyDebug=");
-        Init();
+        Init(curOpenFlag);
     }
 
     /// <summary>
@@ -298,7 +298,7 @@ public class AccountUIPanel : ComponentBase
             TwitterBoundBtnLab.text = ExlDataMgr.GetText(2000417);
             TipLabelObj.SetActive(false);
             GameDebug.Log("-----------绑定成功twitter----------", "MyDebug=");
-            Init();
+            Init(curOpenFlag);
         }
         else if (bindType == FACEBOOKBINDTYPE)
         {
@@ -314,7 +314,7 @@ public class AccountUIPanel : ComponentBase
             FBBoundBtnLabel.text = ExlDataMgr.GetText(2000302);
             TipLabelObj.SetActive(false);
             GameDebug.Log("-----------绑定成功fb----------", "MyDebug=");
-            Init();
+            Init(curOpenFlag);
         } 
     }
 
