@@ -63,6 +63,7 @@ public class ActiveDailyScoreItem : MonoBehaviour {
 		}
 		else
 		{
+			State = 3;
 			Box.mainTexture = GameAssetCache.LoadTexture(ClosedBox);
 		}
 		
