@@ -469,10 +469,10 @@ public class ActivityDetail : ComponentBase
 			if (line != null)
 			{
 				string[] data = line.GetRowField(ExlField_EventData.AreaStart).ToString().Split(',');
-				// The day check is not tied to the two-part test on its right side. A field
-				// without a comma throws when data[1] is read.
-				if ((data.Length == 2 && Game.Instance.GameStartDays >= int.Parse(data[0]) && data[1] == "-1") 
-					|| (Game.Instance.GameStartDays <= int.Parse(data[1])))
+				// The day must lie within both bounds of a two-part field, and a -1 upper bound
+				// means no upper limit.
+				if (data.Length == 2 && Game.Instance.GameStartDays >= int.Parse(data[0])
+					&& (data[1] == "-1" || Game.Instance.GameStartDays <= int.Parse(data[1])))
 				{
 					if ((int)line.GetRowField(ExlField_EventData.Object) == eventObject && (int)line.GetRowField(ExlField_EventData.EventType) == eventType)
 					{
