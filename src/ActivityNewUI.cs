@@ -296,9 +296,8 @@ public class ActivityNewUI : ComponentBase
                     int starttime = (int)line.GetRowField(ExlField_Event.StartHour);
                     int overTime = (int)line.GetRowField(ExlField_Event.OverHour);
 
-                    // This keeps the last future row in table order, not necessarily the earliest
-                    // one.
-                    if (_hour < starttime)
+                    // This keeps the future row with the earliest start hour.
+                    if (_hour < starttime && (nextLine == null || starttime < (int)nextLine.GetRowField(ExlField_Event.StartHour)))
                     {
                         nextLine = line;
                     }
