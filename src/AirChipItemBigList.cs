@@ -36,10 +36,10 @@ public class AirChipItemBigList : MonoBehaviour
         OldSaleCost = oldCost;
         SaleId = saleid;
         CostType = costtype;
-        var ExlRow = ExlDataMgr.Item.GetRowById(Item.item_id);
+        var ExlRow = ExlDataMgr.Item.GetRowById(ItemId);
         ChipIcon.mainTexture = GameAssetCache.LoadTexture
             (ExlField_AirPlane.GetRes((int)row.GetRowField(ExlField_AirPlaneMake.MakePlaneID)), true);
-		PlaneStarsManager.AddPlanStarsByChipId(Item.item_id, 28, gameObject, new Vector3(0,-80,0), 1, PlaneStarsManager.AlignType.Center);
+		PlaneStarsManager.AddPlanStarsByChipId(ItemId, 28, gameObject, new Vector3(0,-80,0), 1, PlaneStarsManager.AlignType.Center);
     }
 
     private void OnClick()
