@@ -50,7 +50,7 @@ public class AirChipItemList : MonoBehaviour
         }
 		if (isShop)
 		{
-			var ExlRow = ExlDataMgr.Item.GetRowById(Item.item_id);
+			var ExlRow = ExlDataMgr.Item.GetRowById(ItemId);
 			// A SellTime of "-1" means no time limit, so the count and its background are hidden.
 			if(ExlRow != null &&ExlRow.GetRowField(ExlField_Item.SellTime).ToString() == "-1")
 			{
@@ -90,7 +90,7 @@ public class AirChipItemList : MonoBehaviour
         ChipIcon.mainTexture = GameAssetCache.LoadTexture
             (ExlField_AirPlaneMake.GetRes((int)row.GetRowField(ExlField_AirPlaneMake.ChipID)), true);
         qualityKT.spriteName = Game.AirPlaneMgr.ShowQualBackgroundSpr((int)row.GetRowField(ExlField_AirPlaneMake.ChipQua));
-		PlaneStarsManager.AddPlanStarsByChipId(Item.item_id, 28, gameObject, new Vector3(0,45.46f,0), 0.7f, PlaneStarsManager.AlignType.Center);
+		PlaneStarsManager.AddPlanStarsByChipId(ItemId, 28, gameObject, new Vector3(0,45.46f,0), 0.7f, PlaneStarsManager.AlignType.Center);
     }
 
     void OnEnable()
