@@ -92,7 +92,7 @@ public class AirItemList : MonoBehaviour
 	
 	/// <summary>
 	/// Quality-up is checked before upgrade, so only one marker shows. If neither applies, State
-	/// keeps its visibility; Init hides it first.
+	/// is hidden and BtnState goes back to 0.
 	/// </summary>
 	void SetQualityAndUp()
 	{
@@ -124,6 +124,11 @@ public class AirItemList : MonoBehaviour
 			// mid-tween.
 			Tp.enabled = false;
 			Tp.transform.localPosition = TpPosition;
+		}
+		else
+		{
+			BtnState = 0;
+			State.gameObject.SetActive(false);
 		}
 	}
 
