@@ -53,6 +53,7 @@ public class AirMaterialInfo : ComponentBase {
     {
         // Reset before Init, whose SetNum clamps the value to 0..AllCanChoose.
         ChooseNum = 1;
+        ClickDown = false;
         // PlayAnimation only acts once ClickOK has set ClickDown.
         Game.Instance.ItemUpdate += new Game.OnS2CItemUpdate(PlayAnimation);
     }
@@ -264,6 +265,7 @@ public class AirMaterialInfo : ComponentBase {
 	{
 		if(ClickDown)
 		{
+			ClickDown = false;
 			Back.SetActive(false);
 			Front.SetActive(false);
 			AnimationBack.SetActive(true);
