@@ -109,10 +109,9 @@ public class AirUpgrade : MonoBehaviour
 
         ExpOnce = 0;
         // times is the smallest number of whole upgrades any single material can pay for, e.g.
-        // holdings for 4, 2 and 7 rounds give 2. Every slot counts, including ones not refilled
-        // from the current row.
+        // holdings for 4, 2 and 7 rounds give 2. Only slots filled from the current row count.
         times = MaterItem[0].Times;
-        for (int i = 0; i < MaterItem.Length; i++)
+        for (int i = 0; i < MaterItem.Length && i < ArrayMaterials.Length; i++)
         {
             // ExpOnce is the experience one round of all listed materials gives; ClickUPBtn
             // divides by it, so it must not be zero.
@@ -294,6 +293,8 @@ public class AirUpgrade : MonoBehaviour
                 }
             }
 
+            if (strMaterial == null) return 0;
+
             string[] ArrayMaterials = strMaterial.Split(',');
             string[] ArrayMatNums = strMatNums.Split(',');
 
@@ -391,7 +392,7 @@ public class AirUpgrade : MonoBehaviour
 
         // Times is capped by the material rounds, but both branches send the same single level-up
         // request.
-        long Times = Game.Instance.ClientRoleInfo.uranium / NeedProduce;
+        long Times = NeedProduce > 0 ? Game.Instance.ClientRoleInfo.uranium / NeedProduce : this.times;
         if (Times > this.times)
         {
             Times = this.times;
