@@ -359,9 +359,8 @@ public class AllianceTowerTechUI : ComponentBase
 
     public void SliderChangeValue()//拖动中
     {
-        // Slider position is scaled by canDonateNum, while setDonateNum scales by config 138. The
-        // two mappings agree only when those values are equal.
-        int count = Mathf.RoundToInt(DonateSlider.value * canDonateNum);
+        // Slider position is scaled by config 138, the same full scale that setDonateNum uses.
+        int count = Mathf.RoundToInt(DonateSlider.value * int.Parse(ExlField_GameConfig.GetArg1(138)));
         if (count < min)
         {
             count = min;
