@@ -1042,6 +1042,7 @@ public class BundleDownLoadControl : MonoBehaviour
 		CurrentAssetList = downLoadUnit.assets;
 		for (int i = 0; i < CurrentAssetList.Count; i++)
 		{
+			_threadIndownList.Add(new ThreadDownloadInfo());
 			BeginCreateThread(CurrentAssetList, i);
 		}
 	}
@@ -1058,10 +1059,11 @@ public class BundleDownLoadControl : MonoBehaviour
 	private IEnumerator DoThreadDownLoad(List<string> assets, int threadId)
 	{
 		_threadIndownList[threadId]._inLoading = true;
-		foreach (string asset in assets)
+		foreach (string asset in new List<string>(assets))
 		{
 			if (_dictLocalCatchs.ContainsKey(asset))
 			{
+				CurrentAssetList.Remove(asset);
 				continue;
 			}
 			string assetName = GetLocalLoadName(asset, false);
@@ -1082,7 +1084,6 @@ public class BundleDownLoadControl : MonoBehaviour
 			Debug.Log("DownLoad : asset=" + asset);
 			CurrentAssetList.Remove(asset);
 		}
-		StopAllCoroutines();
 		_CurrentThreadCount--;
 		_threadIndownList[threadId]._inLoading = false;
 		if (CurrentAssetList != null && CurrentAssetList.Count != 0)
