@@ -206,7 +206,8 @@ public class CVBaseAttributeUI : CVAttributeDes
             {
                 if (AddAttriLabel != null && !AddAttriLabel.gameObject.activeSelf)
                     AddAttriLabel.gameObject.SetActive(true);
-                AddAttriLabel.text = "+" + GameCoinUtil.ToQianFenHaoString(additionValueNext + specialQulityIntValueNext - (additionalValue + specialQulityIntValue)); // 大于当前品质
+                if (AddAttriLabel != null)
+                    AddAttriLabel.text = "+" + GameCoinUtil.ToQianFenHaoString(additionValueNext + specialQulityIntValueNext - (additionalValue + specialQulityIntValue)); // 大于当前品质
                 // The gain part of the bar is a tenth of its share of the maximum: a gain of 200
                 // on a maximum of 1000 adds 0.02.
                 AttriSlider.AddValue((additionValueNext + specialQulityIntValueNext - (additionalValue + specialQulityIntValue)) * 1f / maxBaseValue * 0.1f);
