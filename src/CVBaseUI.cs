@@ -884,8 +884,8 @@ public class CVBaseUI : ComponentBase
             WorldUIMain.Instance.CloseAllWindows();
             GameObject CVGetSuccessPanel = GameAssetCache.LoadPrefab("Prefabs/Base/CVGetSuccessPanel") as GameObject;
             GameObject _showHeroSuccessPanel = NGUITools.AddChild(WorldUIMain.Instance.CenterCityUI, CVGetSuccessPanel);
-            // The quality comes from the carrier currently shown, not from the newly received one.
-            _showHeroSuccessPanel.GetComponent<CVGetSuccessUI>().Init(tmpRow, (Children[GetIndex()]).colorQuality);
+            // The quality comes from the newly received carrier.
+            _showHeroSuccessPanel.GetComponent<CVGetSuccessUI>().Init(tmpRow, newinfo.colorQuality);
             
             Singleton<MessageTotalMgr>.Instance.PushMessage(222, false, tmpRow.GetRowField(ExlField_CVData.CVImageID));
         }
@@ -950,7 +950,8 @@ public class CVBaseUI : ComponentBase
     private void ItemS2CUpdate(int itemId)
     {
         JudgeLevelRedDot();
-        DisplayUpQualityRedDot(Children[GetIndex()]);
+        if (Children.ContainsKey(GetIndex()))
+            DisplayUpQualityRedDot(Children[GetIndex()]);
     }
 
     void DisplayUpQualityRedDot(S2CAirCraftCarrier info)
@@ -973,6 +974,7 @@ public class CVBaseUI : ComponentBase
         // Only resource type 1 can change the breakthrough red dot, so other types are ignored.
         if (type !=1)
             return;
-        DisplayUpQualityRedDot(Children[GetIndex()]);
+        if (Children.ContainsKey(GetIndex()))
+            DisplayUpQualityRedDot(Children[GetIndex()]);
     }
 }
