@@ -102,11 +102,12 @@ public class CVResearchList : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Any carrier granted by the server marks this row as obtained, whatever its id.
+	/// A carrier granted by the server marks this row as obtained when its id matches this row.
 	/// </summary>
 	private void GetCV(S2CAirCraftCarrier newinfo)
 	{
-		isGetThis = true;
+		if (newinfo != null && newinfo.infoId == _CVInfoId)
+			isGetThis = true;
 	}
 
 	/// <summary>
@@ -640,12 +641,14 @@ public class CVResearchList : MonoBehaviour {
         {
             //关于促销控件的赋值
             string GoodsId = string.Empty;
-            // saleRandomLine is read here before the null check further down, so a null row throws
-            // at this point.
-            GoodsId = (string)saleRandomLine.GetRowField(ExlField_SaleRandom.Goods_ID);
+            // saleRandomLine may be null here; the null check further down then hides the sale button.
+            if (saleRandomLine != null)
+            {
+                GoodsId = (string)saleRandomLine.GetRowField(ExlField_SaleRandom.Goods_ID);
 
-            GoodsId = (string)saleRandomLine.GetRowField(ExlField_SaleRandom.Goods_ID);
-            salePromotion = Game.PayMsg.GetPayRewardByGoodsId(GoodsId);
+                GoodsId = (string)saleRandomLine.GetRowField(ExlField_SaleRandom.Goods_ID);
+            }
+            salePromotion = saleRandomLine != null ? Game.PayMsg.GetPayRewardByGoodsId(GoodsId) : null;
 
             if(salePromotion != null)
             {
