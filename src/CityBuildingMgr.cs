@@ -62,6 +62,7 @@ public class CityBuildingMgr : ComponentBase
 		Singleton<Game>.Instance.ShipFactoryEvt -= this.shipUpdate;
 		Singleton<Game>.Instance.RoleDataUpdateTo -= this.UpdateRoleData;
 		Singleton<Game>.Instance.MainCityDataEvt -= this.UpdateRoleDataAndInitGift;
+		Singleton<Game>.Instance.ResUpdateEvt -= this.updateResStateButton;
 	}
 
 	/// <summary>
@@ -116,7 +117,7 @@ public class CityBuildingMgr : ComponentBase
 				this.cityBuildingTimeList.TotalInfoList.Remove(this.cityBuildingTimeList.TotalInfoList[i]);
 			}
 		}
-		if (type == QueueTimeType.QUEUE_SCIENCE)
+		if (type == QueueTimeType.QUEUE_SCIENCE && this.Type == 6)
 		{
 			this.InitResearChQueuetime();
 		}
@@ -405,9 +406,12 @@ public class CityBuildingMgr : ComponentBase
 		if (!this._IsAddS2CWoundEvt && this.info.type == 2)
 		{
 			Singleton<Game>.Instance.S2CWoundEvt += this.OnDockServiceProcess;
+			this._IsAddS2CWoundEvt = true;
 		}
 		if (this.info.type == 3)
 		{
+			Singleton<Game>.Instance.ActiveDailyScoreEve -= this.OnDockArtiState;
+			Singleton<Game>.Instance.ActiveDailyBoxEve -= this.OnDockArtiState;
 			Singleton<Game>.Instance.ActiveDailyScoreEve += this.OnDockArtiState;
 			Singleton<Game>.Instance.ActiveDailyBoxEve += this.OnDockArtiState;
 		}
@@ -1777,7 +1781,7 @@ public class CityBuildingMgr : ComponentBase
 		if (this.info.unlock == 0)
 		{
 			BackPanel.Close();
-			if (Game.CityMgr.BuildLevel((BuildingType)this.needBuildingId) >= this.needBuildingLv && Game.CityMgr.IfUnlock((BuildingType)this.needBuildingId) || (this.NeedQuest <= 0 || Game.QuestMgr.IfFinishQuestById(this.NeedQuest)))
+			if (Game.CityMgr.BuildLevel((BuildingType)this.needBuildingId) >= this.needBuildingLv && Game.CityMgr.IfUnlock((BuildingType)this.needBuildingId) && (this.NeedQuest <= 0 || Game.QuestMgr.IfFinishQuestById(this.NeedQuest)))
 			{
 				GameSendMsg.C2SUnlockLand(this.info.id);
                 Game.C2CGuide();
