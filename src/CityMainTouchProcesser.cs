@@ -114,12 +114,12 @@ public class CityMainTouchProcesser : MonoBehaviour
                 // children and the manager is taken from the parent itself.
                 bt = selObj.transform.parent.GetComponentInChildren<CityBuildingText>();
                 bmg = selObj.transform.parent.GetComponent<CityBuildingMgr>();
-                if (bmg != null)
+                if (bmg != null && down)
                 {
                     if (bmg.Type == 10 || bmg.Type == 11 || bmg.Type == 12)
                     {
                         // bt can be null here if no child carries CityBuildingText.
-                        if (!bt.BuildingStateBtn.activeSelf)
+                        if (bt == null || !bt.BuildingStateBtn.activeSelf)
                         {
                             return;
                         }
@@ -230,7 +230,7 @@ public class CityMainTouchProcesser : MonoBehaviour
                         return;
                     }
                     CityBuildingText bt = selObj.transform.parent.GetComponentInChildren<CityBuildingText>();
-                    if (bt.BuildingStateBtn.activeSelf)
+                    if (bt != null && bt.BuildingStateBtn.activeSelf)
                     {
                         bt.OnClickStateBtn();
                     }
