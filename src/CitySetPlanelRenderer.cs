@@ -29,7 +29,7 @@ public class CitySetPlanelRenderer : MonoBehaviour {
 		// The clip grows by Dvalue and its centre moves down by Dvalue/2, so the top edge stays
 		// where it was. With Dvalue 100, a clip of (0,0,w,400) becomes (0,-50,w,500).
 		if(Dvalue != 0 && _chachePanel != null)
-			MarchPanelTwo.baseClipRegion = new Vector4(_chachePanel.baseClipRegion.x,_chachePanel.baseClipRegion.y - Dvalue / 2, _chachePanel.baseClipRegion.z, _chachePanel.baseClipRegion.w + Dvalue);
+			_chachePanel.baseClipRegion = new Vector4(_chachePanel.baseClipRegion.x,_chachePanel.baseClipRegion.y - Dvalue / 2, _chachePanel.baseClipRegion.z, _chachePanel.baseClipRegion.w + Dvalue);
 	}
 
 
