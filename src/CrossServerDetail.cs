@@ -131,14 +131,14 @@ public class CrossServerDetail : ComponentBase {
     }
 
     /// <summary>
-    /// page goes down before the check, so from page 1 it reaches 0 and no request is sent. A later
-    /// next-page request then asks for page 1 again.
+    /// On page 1 the page stays at 1 and no request is sent. A later next-page request then asks
+    /// for page 2.
     /// </summary>
     public void GetFrontPage() {
-        page--;
-        if(page <= 0) {
+        if(page <= 1) {
             return;
         }
+        page--;
         GameSendMsg.C2SUniverseRank(WarZone, page);
     }
 
@@ -151,6 +151,7 @@ public class CrossServerDetail : ComponentBase {
             RankList.Clear();
         }
         RankList.AddRange(info.ranking);
+        SetAllFalse();
 
 
         // The header row is made once and kept as the first child of the table.
@@ -169,8 +170,8 @@ public class CrossServerDetail : ComponentBase {
             string Who = AlianceTag + RankList[i].role_name + WorldLandName.GetFromServer(RankList[i].role_id);
             string value = RankList[i].value.ToString();
 
-            // Rows past this page's length are not hidden here, so a shorter page leaves rows from
-            // an earlier page visible.
+            // Rows past this page's length were hidden above, so a shorter page shows only its
+            // own rows.
             if(i < ItemList.Count) {
                 if(ItemList[i].gameObject.activeSelf == false) {
                     ItemList[i].gameObject.SetActive(true);
