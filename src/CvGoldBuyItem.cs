@@ -252,6 +252,11 @@ public class CvGoldBuyItem : ComponentBase
 		}
 		if (_IsUpGrade)
 		{
+			NowArmor += NowAddArmor;
+			NowSpeed += NowAddSpeed;
+			NowForce += NowAddForce;
+			NowTruck += NowAddTruck;
+			NowExploration += NowAddExploration;
 			NowAddHp = ExlField_CVData.GetHpRealValue(_UpCvID, NormalLevel);
 			NowAddArmor = ExlField_CVData.GetDefRealValue(_UpCvID, NormalLevel);
 			NowAddSpeed = ExlField_CVData.GetSpeedRealValue(_UpCvID, NormalLevel);
@@ -961,10 +966,10 @@ public class CvGoldBuyItem : ComponentBase
 		if (_IsUpGrade)
 		{
 			GoldFontLa.text = ExlDataMgr.GetText(3254);
-			// GoldNumLa must already hold a plain integer price, because int.Parse throws on a
-			// formatted or decimal value. IsGoldlLack is true when the player has enough gold, and
+			// GoldNumLa must already hold a plain numeric price, because float.Parse throws on a
+			// formatted value. IsGoldlLack is true when the player has enough gold, and
 			// ClickBuyBt relies on that meaning.
-			if (int.Parse(GoldNumLa.text) <= (int)Singleton<Game>.Instance.ClientRoleInfo.gold)
+			if (float.Parse(GoldNumLa.text) <= (int)Singleton<Game>.Instance.ClientRoleInfo.gold)
 			{
 				IsGoldlLack = true;
 				SetGoldBtColor();
