@@ -11,7 +11,7 @@ public class ExpressionMgr
     string ReplaceBlank = "     ";
     string StartReplaceItem = "[#";
     /// <summary>
-    /// Five characters are cut from the match, so a "[#k" token is followed by two more characters.
+    /// Five characters are cut for a one-digit mark such as "[#1#]", one more for each further digit.
     /// </summary>
     int ReplaceLength = 5;
     int faceWH = 24;
@@ -28,9 +28,10 @@ public class ExpressionMgr
     }
 	public void TransformWithEmotion(UILabel label, bool ContainNextLine = true)
     {
-        // IDs 1 to 99; each one repeats until no match remains. Lower IDs go first, so "[#1" can
-        // match inside "[#12".
-        for (int k = 1; k < 100; k++)
+        HideEmotion(label);
+        // IDs 1 to 99; each one repeats until no match remains. Higher IDs go first, so "[#1"
+        // cannot match inside "[#12".
+        for (int k = 99; k >= 1; k--)
         {
             string replaceItem = StartReplaceItem + k;
             int ui;
@@ -50,7 +51,7 @@ public class ExpressionMgr
             return index;
         }
         string s1 = str.Substring(0, index);
-        string s2 = str.Substring(index + ReplaceLength);
+        string s2 = str.Substring(index + ReplaceLength + res.Length - 1);
         Vector2 v = NGUIText.CalculatePrintedSize(s1);
         Vector2 v1 = NGUIText.CalculatePrintedSize(s1 + ReplaceBlank);
         // If the blank would wrap, a newline goes in first so the image lands at the start of the
@@ -62,7 +63,7 @@ public class ExpressionMgr
             index = str.IndexOf(replaceItem);
             Debug.Log("NewIndex " + index);
             s1 = str.Substring(0, index);
-            s2 = str.Substring(index + ReplaceLength);
+            s2 = str.Substring(index + ReplaceLength + res.Length - 1);
         }
         str = s1 + ReplaceBlank + s2;
         label.text = str;
