@@ -168,16 +168,18 @@ public class FriendMgr {
     }
 
     /// <summary>
-    /// Accepting an incoming invite. Count.Add and FriendChatList.Add throw if the role id is
-    /// already present, so a repeated accept for the same friend fails here.
+    /// Accepting an incoming invite. An unread count or chat history already held for the role id
+    /// is kept as it is.
     /// </summary>
     public void FriendAcceptResp(S2CFriendInfo info)
     {
         _FriendList.Add(info);
         _FriendList.Sort(ScoutByPower);
-        Game.ChatMgr.Count.Add(info.role_id, 0);
+        if (!Game.ChatMgr.Count.ContainsKey(info.role_id))
+            Game.ChatMgr.Count.Add(info.role_id, 0);
         List<PBChatMessage> chat = new List<PBChatMessage>();
-        FriendChatList.Add(info.role_id, chat);
+        if (!FriendChatList.ContainsKey(info.role_id))
+            FriendChatList.Add(info.role_id, chat);
         Game.S2CFriendUpdate(info);
         // Only the first matching invitation is removed and the UI refresh fires only when one was
         // found.
@@ -200,9 +202,11 @@ public class FriendMgr {
     {
         _FriendList.Add(info);
         _FriendList.Sort(ScoutByPower);
-        Game.ChatMgr.Count.Add(info.role_id, 0);
+        if (!Game.ChatMgr.Count.ContainsKey(info.role_id))
+            Game.ChatMgr.Count.Add(info.role_id, 0);
         List<PBChatMessage> chat = new List<PBChatMessage>();
-        FriendChatList.Add(info.role_id, chat);
+        if (!FriendChatList.ContainsKey(info.role_id))
+            FriendChatList.Add(info.role_id, chat);
         Game.S2CFriendUpdate(info);
         for (int i = 0; i < _YaoqingList.Count; i++)
         {
@@ -419,8 +423,7 @@ public class FriendMgr {
 
     /// <summary>
     /// Comparer for List.Sort: higher power first. On equal power the local player is placed before
-    /// the other entry. When the player is 'a' and the powers are equal it returns 0, so the order
-    /// is not symmetric for that pair.
+    /// the other entry. Any other pair with equal power returns 0.
     /// </summary>
     public static int ScoutByPower(S2CFriendInfo a, S2CFriendInfo b)
     {
@@ -430,9 +433,13 @@ public class FriendMgr {
         }
         else if (a.power == b.power)
         {
-            if (b.role_id == Singleton<Game>.Instance.ClientRoleInfo.role_id)
+            if (b.role_id == Singleton<Game>.Instance.ClientRoleInfo.role_id && a.role_id != b.role_id)
             {
                 return 1;
+            }
+            else if (a.role_id == Singleton<Game>.Instance.ClientRoleInfo.role_id && a.role_id != b.role_id)
+            {
+                return -1;
             }
             else
             {
