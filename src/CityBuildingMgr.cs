@@ -2006,7 +2006,7 @@ public class CityBuildingMgr : ComponentBase
                 BuildingInfo binfo = new BuildingInfo();
                 binfo.BuildingName = ExlField_Building.GetBuildingName(info.type);
                 binfo.BuildingType = info.type;
-                ComponentBase Res = WorldUIMain.Instance.OpenUIWindowBase("Prefabs/CityUI/BuildingRequirementUI ", 0);
+                ComponentBase Res = WorldUIMain.Instance.OpenUIWindowBase("Prefabs/CityUI/BuildingRequirementUI", 0);
                 if (Res == null)
                 {
                     return;

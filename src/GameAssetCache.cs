@@ -295,9 +295,9 @@ public class GameAssetCache : Singleton<GameAssetCache>
     public const string CityBuildingSpeedUpUIPrefab = "Prefabs/CityUI/BuildingSpeedUpUI";
     public const string CityBuildingDeconstructUIPrefab = "Prefabs/CityUI/BuildingDeconstructUI";
     /// <summary>
-    /// This path ends in a trailing space, and lookups by path must match that string exactly.
+    /// Lookups by path must match this string exactly.
     /// </summary>
-    public const string BuildingRequirementUIPrefab = "Prefabs/CityUI/BuildingRequirementUI ";
+    public const string BuildingRequirementUIPrefab = "Prefabs/CityUI/BuildingRequirementUI";
     public const string BuildingRemoveUIPrefab = "Prefabs/CityUI/BuildingRemoveUI";
 
     public const string CityRewardGetStr = "Prefabs/OnlineReward/OnlineRewardGet";
