@@ -557,10 +557,10 @@ public partial class GameProcessMsg : IGameProcess_bw
 			PBQueueTimeInfo queueInfo = new PBQueueTimeInfo();
 			// With at least four args, the first arg is parsed as the queue key. With fewer, -1
 			// selects the type-wide entry. int.Parse throws if values[0] is not a number.
-			if (msg.args.values.Count >= 4)
+			if (msg.args != null && msg.args.values.Count >= 4)
 			{
-				// args is not null-checked here, unlike in S2CQueueTimeDelete, so a message
-				// without args would throw before the queue update.
+				// args is null-checked here, as in S2CQueueTimeDelete, so a message without
+				// args takes the type-wide entry.
 				queueInfo = Game.ClientControlMgr.FindSelfQueueByTypeAndArg(msg.type, int.Parse(msg.args.values[0]));
 			}
 			else
