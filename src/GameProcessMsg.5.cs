@@ -810,7 +810,8 @@ public partial class GameProcessMsg : IGameProcess_bw
 
         // The popup is shown only when a UI camera is found on the MyUI layer. The local data
         // reset runs only once the player presses the button.
-        GameObject popParentObj = NGUITools.FindCameraForLayer(LayerMask.NameToLayer("MyUI")).gameObject;
+        Camera popCamera = NGUITools.FindCameraForLayer(LayerMask.NameToLayer("MyUI"));
+        GameObject popParentObj = popCamera != null ? popCamera.gameObject : null;
 
         if (popParentObj != null)
         {
