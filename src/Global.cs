@@ -310,7 +310,8 @@ public class Global : MonoBehaviour
     {
         UnityEngine.Debug.Log("connect fail create message case...........");
         MessageCase messageCase = new MessageCase();
-        GameObject buffOBj = NGUITools.FindCameraForLayer(LayerMask.NameToLayer("MyUI")).gameObject;
+        Camera buffCam = NGUITools.FindCameraForLayer(LayerMask.NameToLayer("MyUI"));
+        GameObject buffOBj = buffCam != null ? buffCam.gameObject : null;
         if (buffOBj != null)
         {
             messageCase.ShowSingleBtnDisConnect(ExlDataMgr.GetText(1),

@@ -412,7 +412,8 @@ public class LoginMain : MonoBehaviour
         LittleLoading.Close();
         MessageCase messageCase = new MessageCase();
         // The dialog is attached to the camera that renders the "MyUI" layer.
-        GameObject hostGameObject = NGUITools.FindCameraForLayer(LayerMask.NameToLayer("MyUI")).gameObject;
+        Camera hostCamera = NGUITools.FindCameraForLayer(LayerMask.NameToLayer("MyUI"));
+        GameObject hostGameObject = hostCamera != null ? hostCamera.gameObject : null;
         if (null != hostGameObject)
         {
             messageCase.ShowSingleBtn(ExlDataMgr.GetText(1), hostGameObject, delegate(object obj) { TryConnectAgain(); }, null, null, true, false);
