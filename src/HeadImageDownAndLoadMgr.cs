@@ -40,7 +40,7 @@ public class HeadImageDownAndLoadMgr
             }
         }
         //判断网络图片是否在本地缓存
-        if (SetImageOK(icon, uploadUrl))
+        if (SetImageOK(icon, uploadUrl ?? string.Empty))
         {
             return;
         }
