@@ -185,7 +185,7 @@ public class ItemCommon : ComponentBase
             // otherwise it falls through to a plain buy.
             if (ProduceId != -1)
             {
-                if (ExlField_CVLevel.GetMaxCVLevel() < _CurrCVBase.CurLevel)
+                if (_CurrCVBase.CurLevel < ExlField_CVLevel.GetMaxCVLevel())
                 {
                     GameSendMsg.C2SItemBuyAndUse(ThisItemId, ProduceId);
                     return;
@@ -684,6 +684,7 @@ public class ItemCommon : ComponentBase
             int boxRule = (int)line.GetRowField(ExlField_ItemBox.BoxRule);
             // Hides all existing rows before the coroutine refills the pooled rows from index 0.
             SetAllFalse();
+            itemList.Clear();
             StartCoroutine(AddChild(boxRule));
         }
         InitStart();
