@@ -378,6 +378,8 @@ public class LoginMain : MonoBehaviour
             // Step 3 is entered from Login when AuthType is 1; it uses the same wait and try
             // counters as step 1.
             Singleton<Game>.Instance.InitGame_bw();
+            if (!Singleton<Game>.Instance.CheckSocketServerIp)
+            {
             _WaitTime -= Time.deltaTime;
             if (_WaitTime <= 0)
             {
@@ -403,6 +405,7 @@ public class LoginMain : MonoBehaviour
                 LittleLoading.Close();
                 CreatMessageCase();
             }
+            }
         }
     }
 
@@ -422,6 +425,7 @@ public class LoginMain : MonoBehaviour
 
     private void ConnectGameServerCallBack()
     {
+        Singleton<Game>.Instance.CheckSocketServerIp = true;
     }
 
     private int TotalResCount = 0;
@@ -654,6 +658,8 @@ public class LoginMain : MonoBehaviour
         {
             _StepState = 3;
             _WaitTime = 0.5f;
+            _TryNum = 1;
+            Singleton<Game>.Instance.CheckSocketServerIp = false;
         }
         else
         {
