@@ -349,9 +349,9 @@ public class MailList : MonoBehaviour
         int isAttacker = fightInfo.attackOrdefen;
         int attackerLostNumber = 0;
 
-        // Losses are summed only when attackOrdefen is 1. Otherwise the player's loss shows as 0
+        // Losses are summed only when attackOrdefen is 0. Otherwise the player's loss shows as 0
         // next to the boss damage.
-        if (isAttacker == 1)
+        if (isAttacker == 0)
         {
             for (int j = 0; j < attacker.leader.lost.Count; j++)
             {
