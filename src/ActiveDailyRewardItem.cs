@@ -137,7 +137,7 @@ public class ActiveDailyRewardItem : MonoBehaviour {
         }
         else
         {
-            DesTipMgr.OnenTip(Goldpackage_DescLabel.text, Dec, this.gameObject, new Vector3(0, 20 + 103, 0));
+            DesTipMgr.OnenTip(Goldpackage_DescLabel.text, (namedes != string.Empty) ? namedes : Dec, this.gameObject, new Vector3(0, 20 + 103, 0));
         }
 	}
 }

@@ -1094,7 +1094,7 @@ public class ActivityDetail : ComponentBase
 		}
         else
         {
-			DesTipMgr.OnenTip(title, desInfo, this.gameObject, new Vector3(0, 123+height, 0),true);
+			DesTipMgr.OnenTip(title, (titleInfo != string.Empty) ? titleInfo : desInfo, this.gameObject, new Vector3(0, 123+height, 0),true);
 		}
 	}
 }

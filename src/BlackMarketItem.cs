@@ -401,7 +401,7 @@ public class BlackMarketItem : MonoBehaviour
         }
         else
         {
-            DesTipMgr.OnenTip(ItemName.text, Dec, this.gameObject, new Vector3(0, -50, 0), true);
+            DesTipMgr.OnenTip(ItemName.text, (namedes != string.Empty) ? namedes : Dec, this.gameObject, new Vector3(0, -50, 0), true);
         }
 
     } 

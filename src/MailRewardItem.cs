@@ -166,7 +166,7 @@ public class MailRewardItem : MonoBehaviour
         }
         else
         {
-            DesTipMgr.OnenTip(_Name.text, empty2, base.gameObject, new Vector3(0f, 123f, 0f));
+            DesTipMgr.OnenTip(_Name.text, (empty != string.Empty) ? empty : empty2, base.gameObject, new Vector3(0f, 123f, 0f));
         }
     }
 }

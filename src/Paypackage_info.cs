@@ -291,7 +291,7 @@ public class Paypackage_info : MonoBehaviour
         }
         else
         {
-            DesTipMgr.OnenTip(this.ItemNameLab.text, des, base.gameObject, new Vector3(0,123, 0),true,true);
+            DesTipMgr.OnenTip(this.ItemNameLab.text, (itemdes != string.Empty) ? itemdes : des, base.gameObject, new Vector3(0,123, 0),true,true);
         }
     }
 }
