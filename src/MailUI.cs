@@ -288,6 +288,7 @@ public class MailUI : ComponentBase
         }
         AllianceSummaryStatsSort comparer = new AllianceSummaryStatsSort();
         MInfoList.Sort(comparer.MailListCompare);
+        num = 1;
         foreach (MailList mInfo in MInfoList)
         {
             mInfo.gameObject.name = "Mail" + string.Format("{0:d2}", num);
