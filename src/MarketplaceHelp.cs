@@ -144,6 +144,13 @@ public class MarketplaceHelp : MonoBehaviour
         StoneSlider.value = 0;
         WoodSlider.value = 0;
         SilverSlider.value = 0;
+        StoneNum = 0;
+        WoodNum = 0;
+        SilverNum = 0;
+        resAllnum = 0;
+        SelectStoneNum.text = "0";
+        SelectWoodNum.text = "0";
+        SelectSilverNum.text = "0";
         InitMyResource();
         InitTaxRate();
         LittleLoading.Open(10);
