@@ -66,11 +66,11 @@ public class MiracleChangeInfo : ComponentBase
 				}
 			}
 			
-			// Title 1 sees Cancel on every title except title 1 itself. Cancel is not null-checked
-			// here, unlike the other uses.
+			// Title 1 sees Cancel on every title except title 1 itself. Cancel may be absent on
+			// some prefabs.
 			if (Singleton<Game>.Instance.ClientRoleInfo.title == 1 && miracleSingInfo.titleId!=1)
 			{
-				if (!Cancel.gameObject.activeSelf)
+				if ((Cancel!=null)&&!Cancel.gameObject.activeSelf)
 				{
 					Cancel.gameObject.SetActive(true);
 				}
@@ -153,7 +153,6 @@ public class MiracleChangeInfo : ComponentBase
 
 					AudioClip clip = GameAssetCache.LoadAudioClip("Musics/gnmusic/fsmail", false, true, true, true);
 					BackSoundMgr.Instance.SoundRes.PlayOneShot(clip);
-					onClicks(null);
 				}
 				else
 				{
