@@ -175,9 +175,14 @@ public class PayActivityConsume_2Panel : ComponentBase
             int promotePay_min = 0;
             int promotePay_max = 0;
 
-            // This reads every slot of rewardItems. setPanelType must have filled all typeCount
-            // slots first, or an empty slot is read here.
-            for (int i = 0; i < rewardItems.Length; i++)
+            // Only the leading active slots of rewardItems are read. Empty or hidden slots left
+            // from an earlier promotion are not tiers of this one.
+            int activeCount = 0;
+            while (activeCount < rewardItems.Length && rewardItems[activeCount] != null && rewardItems[activeCount].gameObject.activeSelf)
+            {
+                activeCount++;
+            }
+            for (int i = 0; i < activeCount; i++)
             {
                 // Tiers are walked in array order and are taken to rise in TatgetPoint. Each tier
                 // already reached moves the lower bound up, and the first tier not reached ends
@@ -185,7 +190,7 @@ public class PayActivityConsume_2Panel : ComponentBase
                 if (tempPay.condValue >= rewardItems[i].TatgetPoint)
                 {
                     promotePay_min = rewardItems[i].TatgetPoint;
-                    if (i + 1 < rewardItems.Length)
+                    if (i + 1 < activeCount)
                     {
                         promotePay_max = rewardItems[i + 1].TatgetPoint;
                     }
@@ -205,7 +210,7 @@ public class PayActivityConsume_2Panel : ComponentBase
                     // the spend sits between the previous tier and this one. With 4 tiers and the
                     // spend in the third gap (i = 2), the bar starts at 0.5 and can reach up to
                     // 0.75.
-                    ConsumeSlider.value = i * 1f / rewardItems.Length + 1f / rewardItems.Length * ((tempPay.condValue - promotePay_min) / ( promotePay_max - promotePay_min));
+                    ConsumeSlider.value = i * 1f / activeCount + 1f / activeCount * ((tempPay.condValue - promotePay_min) / ( promotePay_max - promotePay_min));
                     return;
                 }
             }
