@@ -74,6 +74,10 @@ public class PayActivityPanelEntry : MonoBehaviour
     /// </summary>
     private void promotePayUpdate(net_pb.S2CPromotePay promotePay)
     {
+        if (promotePay != null && promotePay.promotePayId != curPromoteId)
+        {
+            return;
+        }
         if (activityType == 1)
         {
             InitDailyRecharge(activityType, tempLine, promotePay,false);
