@@ -131,9 +131,8 @@ public class Paypackage_info : MonoBehaviour
 
         string iconName = RewardTools.GetRewardIconPath(reward).ToString();
         IconSpr.mainTexture = GameAssetCache.LoadTexture(iconName, true, true, true, true, true);
-        // This local shadows the field, so a cell filled this way keeps its earlier itemID for
-        // OnClick.
-        int itemID = (int)reward.arg1;
+        // The item id is kept in the field so OnClick shows this item.
+        itemID = (int)reward.arg1;
         int itemCount = reward.arg2;
         if (ExlField_Item.GetItemTypeState(itemID))
         {
