@@ -228,6 +228,7 @@ public class PirateFindItem : ComponentBase
                                 Material[] materialArray = new Material[skin.materials.Length];
                                 for (int j = 0; j < skin.materials.Length; j++)
                                 {
+                                    materialArray[j] = skin.materials[j];
                                     if (skin.materials[j] != null)
                                     {
                                         string materialName = skin.materials[j].name;
@@ -248,7 +249,7 @@ public class PirateFindItem : ComponentBase
                                     }
                                 }
                                 // The array is only assigned when at least one UI material was
-                                // found; slots left unmatched in materialArray stay null.
+                                // found; slots left unmatched keep their original material.
                                 if (materialChanged)
                                 {
                                     skin.materials = materialArray;
