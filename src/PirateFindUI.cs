@@ -312,7 +312,7 @@ public class PirateFindUI : ComponentBase
         {
             num = 21;
         }
-        pfeui.InitPirateFindEditUI(i + 1, PirateFindItemList[i].PirateFindId / 21 + 1, num);
+        pfeui.InitPirateFindEditUI(i + 1, (PirateFindItemList[i].PirateFindId - 1) / 21 + 1, num);
 
     }
 
