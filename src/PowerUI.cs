@@ -24,8 +24,8 @@ public class PowerUI : ComponentBase
 	private int planePowerRankingNUM = -1;
 
 	/// <summary>
-	/// The handler is added but never removed, so each instance that wakes keeps receiving ranking
-	/// events.
+	/// The handler is added here and removed in OnDestroy, so each instance receives ranking
+	/// events while it exists.
 	/// </summary>
 	void Awake()
 	{
@@ -35,6 +35,11 @@ public class PowerUI : ComponentBase
 		GameObject obj = NGUITools.AddChild (this.gameObject, power);
 		CommonUITitle t_title = obj.GetComponent<CommonUITitle> ();
 		t_title.InitPowerUI ();
+	}
+
+	void OnDestroy()
+	{
+		Singleton<Game>.Instance.OnS2CUserRankingEvt -= new Game.OnS2CUserRankingDel (Instance_OnS2CUserRankingEvt);
 	}
 
     /// <summary>
