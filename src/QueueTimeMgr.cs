@@ -252,11 +252,11 @@ public class QueueTimeMgr
         // Every build notification is dropped before rescheduling, so a queue missing from the new
         // list leaves no stale push behind.
         RemoveAllPushData();
-        CheckIfOpenLocalPush();
         QueueTimeList.ForEach((item) =>
         {
             CheckIfPush(item);
         });
+        CheckIfOpenLocalPush();
     }
     /// <summary>
     /// 队列更新或增加
@@ -320,7 +320,7 @@ public class QueueTimeMgr
 		{
 			for(int i=0;i<FinishQueueTimeList.Count;i++)
 			{
-				if(FinishQueueTimeList[i].type == ays.type)
+				if(FinishQueueTimeList[i].type == ays.type && FinishQueueTimeList[i].index == ays.index)
 				{
 					FinishQueueTimeList.RemoveAt(i);
 					IsJustFinish = false;
