@@ -71,7 +71,7 @@ public class ResourceMgr : MonoBehaviour
             if (_ResourceItemList != null)
                 _ResourceItemList.Clear();
         }
-        SetRes(ExlDataMgr.ResourcesData.GetRowById(resId), depth);
+        SetRes(ExlDataMgr.ResourcesData.GetRowById(resId), depth, _ResState);
     }
     /// <summary>
     /// Unlike SetRes(int,...), this rebuilds even when resId is unchanged and never destroys
@@ -86,7 +86,7 @@ public class ResourceMgr : MonoBehaviour
         }
         _ResState = resState;
         _ResId = resId;
-        SetRes(ExlDataMgr.ResourcesData.GetRowById(resId), depth);
+        SetRes(ExlDataMgr.ResourcesData.GetRowById(resId), depth, _ResState);
     }
     public void SetResAndInit(ExlRow line, int depth, EResourceState resState = EResourceState.E_Normal)
     {
@@ -98,7 +98,7 @@ public class ResourceMgr : MonoBehaviour
         // The ID field is read back as text and parsed, so a non-numeric cell throws
         // FormatException here.
         _ResId = int.Parse(line.GetRowField(ExlField_Resources.ID).ToString());
-        SetRes(line, depth);
+        SetRes(line, depth, _ResState);
     }
 
     /// <summary>
@@ -559,6 +559,7 @@ public class ResourceMgr : MonoBehaviour
         _ResourceItemList.Clear();
 
         _detailIdList.Clear();
+        _ResId = 0;
     }
 
     public UISortBehavior SortBehavior
