@@ -108,6 +108,12 @@ public class RewardUI : MonoBehaviour
 		{
 			if (isCanInit)
 			{
+				CityMainManager.Instance.CanGetGift = true;
+				CityMainManager.Instance.rewardHelicopter.Init();
+				if (Game.RewardMgr.CountDown <= 0f)
+				{
+					CityMainManager.Instance.rewardHelicopter.setToStandPos();
+				}
 				PlayAnimation();
 				isCanInit = false;
 			}
