@@ -59,11 +59,10 @@ public class RoleAttrbute : ComponentBase
     private bool isVipCountDown = false;//是否Vip倒计时
     private bool isPhotoCountDown = false;//是否头像倒计时
     /// <summary>
-    /// Shared by the VIP and avatar countdowns. The VIP block sets it first, so when both are
-    /// running the avatar block sees the new time and does not tick on the same frame; while VIP
-    /// counts down, the avatar cooldown label stops advancing.
+    /// Next tick time of the VIP countdown. The avatar countdown keeps its own in nextTimePhoto.
     /// </summary>
     private float nextTime = 0;
+    private float nextTimePhoto = 0;
 	
     List<RoleAttrbuteList> totalAttlist = new List<RoleAttrbuteList>();
 	List<RoleAttrbuteList> totalBootAttlist = new List<RoleAttrbuteList>();
@@ -173,9 +172,9 @@ public class RoleAttrbute : ComponentBase
         // Unlike VIP, reaching zero clears isPhotoCountDown, so this block stops until the panel
         // is opened again. Upload buttons are not re-enabled when the timer ends; that only
         // happens on the next OnClickHeadDown.
-        if (isPhotoCountDown && Time.realtimeSinceStartup > nextTime)
+        if (isPhotoCountDown && Time.realtimeSinceStartup > nextTimePhoto)
         {
-            nextTime = Time.realtimeSinceStartup + delayTime;
+            nextTimePhoto = Time.realtimeSinceStartup + delayTime;
             if (cooldownTimePhoto > 0)
             {
                 cooldownTimePhoto--;
