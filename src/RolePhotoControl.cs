@@ -22,8 +22,8 @@ public class RolePhotoControl : MonoBehaviour
     public delegate void OnUploadSuccess(string auth);
 
     /// <summary>
-    /// Static, so handlers outlive any single instance. Every open call adds one, and nothing here
-    /// removes them, so each success invokes all handlers added so far.
+    /// Static, so handlers outlive any single instance. Each open call replaces the handler with its
+    /// own, so a success invokes only the latest caller's.
     /// </summary>
     public static OnUploadSuccess OnUploadSuccessEvent;
 
@@ -42,17 +42,17 @@ public class RolePhotoControl : MonoBehaviour
 
     public void OpenWindowsPick(RolePhotoControl.OnUploadSuccess uploadSuccessEvent)
     {
-        RolePhotoControl.OnUploadSuccessEvent += uploadSuccessEvent;
+        RolePhotoControl.OnUploadSuccessEvent = uploadSuccessEvent;
         //调用Window打开文件对话框
         OpenFileName ofn = new OpenFileName();
         // The native dialog reads structSize to check the layout, so it must be set to the
         // marshalled size before the call.
         ofn.structSize = Marshal.SizeOf(ofn);
-        // The 64-char buffers cap what the dialog can return. maxFile and maxFileTitle tell it
+        // The MAX_PATH-sized buffers cap what the dialog can return. maxFile and maxFileTitle tell it
         // that capacity, so a longer path does not fit.
-        ofn.file = new string(new char[64]);
+        ofn.file = new string(new char[260]);
         ofn.maxFile = ofn.file.Length;
-        ofn.fileTitle = new string(new char[64]);
+        ofn.fileTitle = new string(new char[260]);
         ofn.maxFileTitle = ofn.fileTitle.Length;
         ofn.initialDir = UnityEngine.Application.dataPath;
         ofn.title = "Open Project";
@@ -287,7 +287,7 @@ public class RolePhotoControl : MonoBehaviour
     {
         // The handler is registered before the platform picker opens, so it is in place when an
         // upload finishes.
-        RolePhotoControl.OnUploadSuccessEvent += uploadSuccessEvent;
+        RolePhotoControl.OnUploadSuccessEvent = uploadSuccessEvent;
         BattleWarShip.SDK.SDKManager.AndoirdOpenCamera();
     }
 
@@ -297,7 +297,7 @@ public class RolePhotoControl : MonoBehaviour
     /// <param name="uploadSuccessEvent">Upload success event.</param>
     public void AndoirdOpenPick(RolePhotoControl.OnUploadSuccess uploadSuccessEvent)
     {
-        RolePhotoControl.OnUploadSuccessEvent += uploadSuccessEvent;
+        RolePhotoControl.OnUploadSuccessEvent = uploadSuccessEvent;
         BattleWarShip.SDK.SDKManager.AndoirdOpenPick();
     }
 
@@ -307,7 +307,7 @@ public class RolePhotoControl : MonoBehaviour
 
     public void IOS_OpenCamera(RolePhotoControl.OnUploadSuccess uploadSuccessEvent)
     {
-        RolePhotoControl.OnUploadSuccessEvent += uploadSuccessEvent;
+        RolePhotoControl.OnUploadSuccessEvent = uploadSuccessEvent;
         BattleWarShip.SDK.SDKManager.IOS_OpenCamera();
     }
 
@@ -316,7 +316,7 @@ public class RolePhotoControl : MonoBehaviour
     /// </summary>
     public void IOS_OpenImagePick(RolePhotoControl.OnUploadSuccess uploadSuccessEvent)
     {
-        RolePhotoControl.OnUploadSuccessEvent += uploadSuccessEvent;
+        RolePhotoControl.OnUploadSuccessEvent = uploadSuccessEvent;
 
         BattleWarShip.SDK.SDKManager.IOS_OpenImagePick();
     }
