@@ -71,6 +71,10 @@ public class RoleTitlePanel : ComponentBase
         RoleOtherAttrbuteObj = attrbuteObj;
         if (TitleList.Count>0)
         {
+            foreach (GameObject oldObj in TitleList)
+            {
+                NGUITools.Destroy(oldObj);
+            }
             TitleList = new List<GameObject>();
         }
         GameObject item = (GameObject)GameAssetCache.LoadPrefab("Prefabs/RoleAttrbutePrefab/RoleTitlePanelList", false, true, true);

@@ -46,6 +46,14 @@ public static class NGUITools
 		}
 	}
 
+	// Detaches the object from its parent at once and destroys it at the end of the frame.
+	public static void Destroy(Object obj)
+	{
+		GameObject go = obj as GameObject;
+		if (go != null) go.transform.parent = null;
+		Object.Destroy(obj);
+	}
+
 	public static void SetLayer(GameObject go, int layer)
 	{
 		go.layer = layer;
