@@ -12,12 +12,18 @@ public class SetItemValue_Language : MonoBehaviour {
     private ExlRow row;
  
     /// <summary>
-    /// Subscribes on every enable but unsubscribes only on destroy, so each re-enable adds another
-    /// handler.
+    /// Subscribes on every enable and unsubscribes on disable, refreshing the text in case the
+    /// language changed while disabled.
     /// </summary>
     private void OnEnable()
     {
         Game.Instance.ChangeLanguageEvt += RefreshLanguage;
+        RefreshLanguage();
+    }
+
+    private void OnDisable()
+    {
+        Game.Instance.ChangeLanguageEvt -= RefreshLanguage;
     }
  
     private void OnDestroy()
