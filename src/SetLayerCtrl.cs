@@ -9,14 +9,22 @@ public class SetLayerCtrl : MonoBehaviour
 
     void Awake()
     {
-        this.gameObject.layer = Layer.value;
+        this.gameObject.layer = LayerIndex();
+    }
+
+    private int LayerIndex()
+    {
+        uint v = (uint)Layer.value;
+        int i = 0;
+        while (v > 1) { v >>= 1; i++; }
+        return i;
     }
 
     void Update()
     {
-        if (this.gameObject.layer != Layer.value)
+        if (this.gameObject.layer != LayerIndex())
         {
-            this.gameObject.layer = Layer.value;
+            this.gameObject.layer = LayerIndex();
         }
     }
 }
