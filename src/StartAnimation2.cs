@@ -105,8 +105,8 @@ public class StartAnimation2 : MonoBehaviour
             if (ua != null)
             {
                 spr.atlas = ua;
-                // This sets the GameObject's name, not which sprite is drawn from the atlas.
-                spr.name = resname;
+                // This sets which sprite is drawn from the atlas.
+                spr.spriteName = resname;
             }
         }
     }
