@@ -176,7 +176,7 @@ public class StartAnimation3 : MonoBehaviour
             if (ua != null)
             {
                 spr.atlas = ua;
-                spr.name = resname;
+                spr.spriteName = resname;
             }
         }
     }
