@@ -57,6 +57,7 @@ public class StoreUI : ComponentBase
     private int ShopGroupId;
     private int LastGroupId;
     private int GoldCost;
+    private Coroutine countSecondsRoutine;
 
     private void Awake()
     {
@@ -554,7 +555,7 @@ public class StoreUI : ComponentBase
     }
 
     /// <summary>
-    /// Higher Rank sorts later; equal ranks return -1, and rows missing from the item table compare
+    /// Higher Rank sorts later; equal ranks return 0, and rows missing from the item table compare
     /// as equal.
     /// </summary>
     private int SortByRank(int a, int b)
@@ -569,7 +570,7 @@ public class StoreUI : ComponentBase
             {
                 return 1;
             }
-            return -1;
+            return rankA < rankB ? -1 : 0;
         }
 
         return 0;
@@ -1214,13 +1215,16 @@ public class StoreUI : ComponentBase
     #region BlackMarket
     private void SetRefreshTime()
     {
-        StartCoroutine(CountSeconds());
+        if (countSecondsRoutine != null)
+        {
+            StopCoroutine(countSecondsRoutine);
+        }
+        countSecondsRoutine = StartCoroutine(CountSeconds());
     }
 
     /// <summary>
-    /// Runs until the component is disabled or destroyed; each call to SetRefreshTime starts
-    /// another copy, so several countdowns can write the same label at once after repeated tab
-    /// clicks or full black-market refreshes.
+    /// Runs until the component is disabled or destroyed; each call to SetRefreshTime stops the
+    /// previous copy before starting a new one, so only one countdown writes the label.
     /// </summary>
     IEnumerator CountSeconds()
     {

@@ -39,6 +39,12 @@ namespace UnityEngine
 			return Scheduler.Start(this, routine);
 		}
 
+		public void StopCoroutine(Coroutine routine)
+		{
+			if (routine != null)
+				routine.m_Done = true;
+		}
+
 		public void StopAllCoroutines()
 		{
 			Scheduler.StopAll(this);
