@@ -159,7 +159,7 @@ public class UIAnimationCtrl : ComponentBase
         for (int i = 0; i < widgets.Length; ++i)
         {
             // Loads only when the texture name differs from the path.
-            if (widgets[i].mainTexture.name != path)
+            if (widgets[i].mainTexture == null || widgets[i].mainTexture.name != path)
             {
                 widgets[i].mainTexture = GameAssetCache.LoadTexture(path);
             }
@@ -316,6 +316,8 @@ public class UIAnimationCtrl : ComponentBase
     {
 		_Run = false;
 		_CurrTime = 0;
+        CancelInvoke("PlayMusic");
+        CancelInvoke("DelayPlay");
         if (_PlayMusic != null)
         {
 			_PlayMusic.Stop();
