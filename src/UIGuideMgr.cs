@@ -651,7 +651,7 @@ public class UIGuideMgr:MonoBehaviour
 							&& ExlDataMgr.GuideDetail.GetRowById(GuidetailID)!=null
 							&& ExlDataMgr.GuideDetail.GetRowById(GuidetailID+1)!=null
 							&& ExlDataMgr.GuideDetail.GetRowById(GuidetailID).GetRowField(ExlField_GuideDetail.Param_1).ToString()=="SpeedUpBtn"
-							&& ExlDataMgr.GuideDetail.GetRowById(GuidetailID).ToString()=="SpeedUpBtn"
+							&& ExlField_GuideDetail.GetBtnsByID(GuidetailID)=="SpeedUpBtn"
 							&& !Game.AlliancesMgr.AllianceState)
 						{
 							
