@@ -1330,8 +1330,8 @@ public class WorldLandObj : ComponentBase
                         if (!string.IsNullOrEmpty(build.res.avatar))
                         {
                             // The avatar head is hidden while the wonder is in state 3.
-                            // _MinMiracle is the value set by the SetTexture call just above.
-                            if (_MinMiracle != null && _MinMiracle.state != 3)
+                            // The state is read from this tile's own resource data.
+                            if (build.res.state != 3)
                             {
                                 ShowWonderHead(build.res);
                             }
