@@ -57,7 +57,7 @@ public class WorldLightEffect : MonoBehaviour
 		else if (speed == WorldLightEffectSpeed.VERY_SLOW)
 		{
 			this.param1 = 1f;
-			this.param2 = 0.5f;
+			this.param2 = 2f;
 		}
 		else if (speed == WorldLightEffectSpeed.BLINK)
 		{
