@@ -393,12 +393,13 @@ public class WorldMarchItem : MonoBehaviour
 				this.image.height = 40;
 			}
 		}
-		if (this.roleName != null)
+		if (this.roleName == null)
 		{
-			this.roleName.gameObject.SetActive(false);
+			return;
 		}
 		else
 		{
+			this.roleName.gameObject.SetActive(true);
 			if (march.roleId > 0L && march.roleId.Equals(World.Instance.KingRoleId))
 			{
 				// The king's name is gold (255, 200, 0).
