@@ -1112,6 +1112,7 @@ public class WorldUIMain : MonoBehaviour
 		}
 		else if (_CurrComponenBase != null && _CurrComponenBase.PanelUI.alpha < 1f)
 		{
+			indexwindow = 0;
 			StartCoroutine(TweenWindowsAlpheBegin(_CurrComponenBase));
 		}
 		else
@@ -1337,8 +1338,8 @@ public class WorldUIMain : MonoBehaviour
 		{
 			if ((_CurrComponenBase != null && _CurrComponenBase.gameObject.activeSelf) || (_NewComponenBase != null && _NewComponenBase.gameObject.activeSelf))
 			{
-				GameDebug.Log("========_NewComponenBase.MyComp.gameObject.name = " + _NewComponenBase.gameObject.name + "    active = " + _NewComponenBase.gameObject.activeSelf, "MyDebug=");
-				GameDebug.Log("========_CurrComponenBase.MyComp.gameObject.name = " + _CurrComponenBase.gameObject.name + "    active = " + _CurrComponenBase.gameObject.activeSelf, "MyDebug=");
+				if (_NewComponenBase != null) GameDebug.Log("========_NewComponenBase.MyComp.gameObject.name = " + _NewComponenBase.gameObject.name + "    active = " + _NewComponenBase.gameObject.activeSelf, "MyDebug=");
+				if (_CurrComponenBase != null) GameDebug.Log("========_CurrComponenBase.MyComp.gameObject.name = " + _CurrComponenBase.gameObject.name + "    active = " + _CurrComponenBase.gameObject.activeSelf, "MyDebug=");
 				temp = true;
 			}
 
@@ -2780,7 +2781,7 @@ public class WorldUIMain : MonoBehaviour
 		// Switches to the world map first, so the jump always lands on the world view.
 		if (!isInWorld)
 		{
-			OnSceneChange();
+			OnSceneChange(new List<int> { 0, 1 });
 		}
 		World.Instance.GotoPositionByUnit(x, y, false, false, 0.3f);
 		WorldUnit unit = World.TransformUnitToLand(x, y);
