@@ -417,6 +417,8 @@ public class AccountTests
 				Assert.Equal(png, stored);
 				Assert.Equal("auth-5", auth);
 				Assert.Equal("photo-77.png", run.Request<PBString>(C2S_ActionEnumEnum.C2S_AVATAR_UPLOAD_NOTICE).value);
+				run.RunFrames(5);
+				Assert.Equal(1, Requests(run, C2S_ActionEnumEnum.C2S_AVATAR_UPLOAD_NOTICE));
 				Assert.False(role.RolePhotoPanel.activeSelf);
 				// The download gives up after 15 s of frame time without progress.
 				Assert.True(run.RunUntil(() => role.RoleImg.mainTexture != null && role.RoleImg.mainTexture.width == 48, 400, 10));

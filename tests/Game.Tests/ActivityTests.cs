@@ -282,6 +282,13 @@ public class ActivityTests
 
 			Assert.Equal(1, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_ANIMATE_RECEIVE).value);
 			Assert.Equal(1, first.State);
+			// A new day: the chests are unclaimed again, and the one reached can be claimed.
+			S2CAnimateInfo day = new S2CAnimateInfo { lef_time = 3600 };
+			day.scores.AddRange(new[] { Kv(1, 30), Kv(2, 15), Kv(3, 4), Kv(4, 1) });
+			day.boxes.AddRange(new[] { Kv(1, 0), Kv(2, 0), Kv(3, 0), Kv(4, 0) });
+			run.Push(30600, day);
+			run.RunFrames(2);
+			Assert.Equal(2, first.State);
 
 			// Task 1's go-to closes the screens and leads to its building, type 1.
 			UICamera.Click(ui.ThreeItems[0].DailyGetItems[0].gameObject);

@@ -144,6 +144,18 @@ public class CarrierTests
 	}
 
 	[Fact]
+	public void TheBaseWithNoCarrierTakesAnItemUpdate()
+	{
+		using (GameRun run = new GameRun())
+		{
+			OpenBase(run);
+			CvJobs.Item(run, 30002, 20);
+			run.RunFrames(5);
+			Assert.Empty(Engine.Exceptions);
+		}
+	}
+
+	[Fact]
 	public void TheBaseListsTheCarriersTheServerSendsFormationsFirst()
 	{
 		using (GameRun run = new GameRun())
@@ -308,7 +320,8 @@ public class CarrierTests
 
 			Assert.Equal(1, CvJobs.Count(run, C2S_ActionEnumEnum.C2S_ADD_AIRCRAFTCARRIER));
 			Assert.Equal(10002, run.Request<PBInt>(C2S_ActionEnumEnum.C2S_ADD_AIRCRAFTCARRIER).value);
-			Assert.NotNull(CvJobs.Find<CVGetSuccessUI>());
+			// The success window shows the new carrier's quality 1, not the shown carrier's 2.
+			Assert.Equal(Color.white, CvJobs.Find<CVGetSuccessUI>().CVName.color);
 		}
 	}
 
@@ -673,6 +686,13 @@ public class CarrierTests
 			Assert.Equal(50001, sent.key);
 			Assert.Equal(2, sent.value);
 			Assert.Equal(2, ui.MaterialGrid.GetComponentsInChildren<AirMaterialList>().Length);
+			// Opened again and left without OK, an item update does not close it.
+			UICamera.Click(ui.MaterialGrid.GetComponentInChildren<AirMaterialList>().gameObject);
+			info = CvJobs.Find<AirMaterialInfo>();
+			Assert.True(info.gameObject.activeInHierarchy);
+			CvJobs.Item(run, 50001, 4);
+			run.RunFrames(70);
+			Assert.True(info.gameObject.activeInHierarchy);
 		}
 	}
 

@@ -226,6 +226,11 @@ public class ChatTests : IDisposable
 			Wait(run, () => Game.FriendMgr.FriendList.Count == 3);
 			Assert.Equal(new long[] { 112, 111, 5001 }, FriendIds());
 
+			// Unread counts for the two players who become friends next.
+			S2CChatCountList counts = new S2CChatCountList();
+			counts.counts.Add(new PBLongIntKeyValue { key = 113, value = 1 });
+			counts.counts.Add(new PBLongIntKeyValue { key = 114, value = 1 });
+			run.Push(10340, counts);
 			run.Push(10604, Apply(115));
 			run.Push(10603, Apply(116));
 			run.Push(10605, Friend(113, 200));

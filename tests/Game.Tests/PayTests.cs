@@ -533,6 +533,9 @@ public class PayTests
 			Assert.Equal("$0.00/[9BFF7C]4.99", totals[0].NeedLabel.text);
 			Push(run, S2C_ActionEnumEnum.S2C_PROMOTE_PAY_COND_CHANGE, Progress(1, "pay.gold.102.1", 0), () => totals[0].NeedLabel.text == "[9BFF7C]$4.99/[9BFF7C]4.99");
 			Assert.Equal("$4.99/[9BFF7C]14.97", totals[1].NeedLabel.text);
+			// A spend on the consume promotion leaves the total pay rows as they are.
+			Push(run, S2C_ActionEnumEnum.S2C_PROMOTE_PAY_COND_CHANGE, Progress(2, null, 50), () => Game.PayMsg.PromotePayNew.Find(p => p.promotePayId == 102).condValue == 600);
+			Assert.Equal("[9BFF7C]$4.99/[9BFF7C]4.99", totals[0].NeedLabel.text);
 			Assert.Empty(Engine.Exceptions);
 		}
 	}
@@ -580,6 +583,21 @@ public class PayTests
 			Push(run, S2C_ActionEnumEnum.S2C_DATA_COUNT_RESP, store, () => Singleton<Game>.Instance.RoleData.ContainsKey(126));
 			Tap(panel.consumePanel_2.transform.Find("GoToStoreBtn").gameObject);
 			Assert.IsType<StoreUI>(WorldUIMain.Instance.uiPanelStack.Peek().MyComp);
+			Assert.Empty(Engine.Exceptions);
+		}
+	}
+
+	[Fact]
+	public void CostRankWithOnlyItsFirstTierReportedShowsThatTierReached()
+	{
+		FreshStart();
+		using (GameRun run = new GameRun())
+		{
+			Engine.Exceptions.Clear();
+			Push(run, S2C_ActionEnumEnum.S2C_PROMOTE_PAY, Promotion(105, 250, 10501, 1), () => Game.PayMsg.PromotePayNew.Count > 0);
+			PayActivityPanel panel = OpenPromotions();
+			Assert.Equal("Cost rank", panel.ActivityTiltleLab.text);
+			Assert.Equal(1f, panel.consumePanel_2.ConsumeSlider.value);
 			Assert.Empty(Engine.Exceptions);
 		}
 	}

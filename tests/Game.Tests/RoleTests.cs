@@ -208,6 +208,11 @@ public class RoleTests
 			RoleOtherAttrbute profile = OpenProfile(run);
 			Assert.True(run.RunUntil(() => profile.TitleLab.text == "Title 3 name"));
 			RoleTitlePanelList[] rows = OpenTitles(run, profile);
+			// Opened again, the panel lists each title once.
+			WorldUIMain.Instance.CloseLastUIPanel(ClosePanelEnum.NO_CLOSE_EFFECT);
+			run.RunFrames(5);
+			rows = OpenTitles(run, profile);
+			Assert.Equal(new[] { 2, 3 }, Array.ConvertAll(rows, r => r.TitleId));
 			Assert.Equal(new[] { "Give", "Remove" }, Array.ConvertAll(rows, r => r.TitleBtnLab.text));
 			UICamera.Click(rows[1].transform.Find("TitleBtn").gameObject);
 			Assert.True(run.RunUntil(() => run.Sent(C2S_ActionEnumEnum.C2S_SET_TITLE)));

@@ -444,6 +444,12 @@ public class StoreTests
 				help.StoneSlider.value = 1f;
 				CvJobs.Press(help.StoneSlider.gameObject, false);
 				Assert.Equal("5,000", help.SelectStoneNum.text);
+				// Opened again on the ally, the help starts with nothing chosen.
+				UICamera.Click(rows[0].transform.Find("HelpBtn").gameObject);
+				Assert.Equal("0", help.SelectStoneNum.text);
+				CvJobs.Press(help.StoneSlider.gameObject, true);
+				help.StoneSlider.value = 1f;
+				CvJobs.Press(help.StoneSlider.gameObject, false);
 				// A press on the ore or the food slider takes the drag: the stone slider moved
 				// meanwhile changes no amount.
 				foreach (string other in new[] { "OreSlider", "FoodSlider" })

@@ -23,7 +23,7 @@ public class WorldTests
 	        { ""point"": { ""x"": 512, ""y"": 512 }, ""type"": 4, ""state"": 6 },
 	        { ""point"": { ""x"": 104, ""y"": 104 }, ""type"": 102, ""wonderId"": 3 } ] } },
 	    { ""id"": 20101, ""type"": ""S2CRsses"", ""body"": { ""marches"": [
-	        { ""marchId"": 7, ""roleId"": 6001, ""marchType"": 1, ""state"": 5,
+	        { ""marchId"": 7, ""roleId"": 6001, ""marchType"": 1, ""state"": 5, ""heroName"": ""Hero"", ""originAllianceTag"": ""AB"",
 	          ""origin"": { ""x"": 98, ""y"": 100 }, ""target"": { ""x"": 102, ""y"": 101 } } ] } }
 	  ],
 	  ""20001"": [
@@ -114,7 +114,10 @@ public class WorldTests
 			Assert.Equal(6, Land(102, 101).res.type);
 			Assert.NotNull(Land(100, 100).worldLandObj);
 			WorldUnit target = World.TransformLandToPixel(102, 101);
-			Assert.Equal(new Vector3(target.x, target.y, -210f), World.Instance.GetWorldMarchMgr(7).item.transform.localPosition);
+			WorldMarchItem march = World.Instance.GetWorldMarchMgr(7).item;
+			Assert.Equal(new Vector3(target.x, target.y, -210f), march.transform.localPosition);
+			Assert.True(march.roleName.gameObject.activeSelf);
+			Assert.Equal("(AB)Hero", march.roleName.text);
 			NoExceptions();
 		}
 	}
@@ -557,6 +560,48 @@ public class WorldTests
 			Assert.False(popup.gameObject.activeSelf);
 			Assert.Equal(1, host.GetWindowCount());
 			NoExceptions();
+		}
+	}
+
+	[Fact]
+	public void AFadedPanelOpensOverAnotherAfterAPopUp()
+	{
+		using (GameRun run = new GameRun())
+		{
+			Engine.Exceptions.Clear();
+			WorldUIMain host = WorldUIMain.Instance;
+			ComponentBase popup = host.OpenWindowsBase("Prefabs/WorldUI/WorldScoutUI");
+			run.RunFrames(3);
+			host.CloseWindowsBase(popup);
+			run.RunFrames(3);
+			host.OpenCommonUIPanelBase("Prefabs/Miracle/MiracleDesNameUI");
+			run.RunFrames(3);
+			ComponentBase second = host.OpenCommonUIPanelBase(GameAssetCache.MiracleRewardPre);
+			run.RunFrames(3);
+			UICamera.Click(second.transform.Find("CloseBtn").gameObject);
+			run.RunFrames(3);
+			second.PanelUI.alpha = 0.5f;
+			Assert.Same(second, host.OpenCommonUIPanelBase(GameAssetCache.MiracleRewardPre));
+			run.RunFrames(3);
+			Assert.True(second.gameObject.activeSelf);
+			Assert.Equal(2, host.uiPanelStack.Count);
+			NoExceptions();
+		}
+	}
+
+	[Fact]
+	public void AJumpFromTheCityWithAPanelOpenShowsTheWorld()
+	{
+		using (GameRun run = new GameRun())
+		{
+			WorldUIMain host = WorldUIMain.Instance;
+			host.OpenCommonUIPanelBase("Prefabs/Miracle/MiracleDesNameUI");
+			run.RunFrames(3);
+			host.GotoPositionByUnit(150, 160);
+			run.RunFrames(5);
+			Assert.True(host.isInWorld);
+			Assert.True(WorldInit.Instance.MyWorldSceneMainObj.activeSelf);
+			Assert.False(WorldInit.Instance.My2DCitySceneMainObj.activeSelf);
 		}
 	}
 
