@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 12: the activity list and an event's detail, the daily activity, the login reward, the
+/// The activity list and an event's detail, the daily activity, the login reward, the
 /// online reward and its helicopter, and the pop-up queue, each run from the program's start.
 /// </summary>
 [Collection("Engine")]

@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 9: the city's plots from the server's city data, a building's upgrade panel, the build
+/// The city's plots from the server's city data, a building's upgrade panel, the build
 /// queue, resource collection and the dock and shipyard panels, run from the program's start
 /// (GameRun) with the server's answers given by the world or pushed.
 /// </summary>

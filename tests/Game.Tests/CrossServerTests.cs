@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 18: the cross-server war's screen, joining and leaving it, its details and records, run
+/// The cross-server war's screen, joining and leaving it, its details and records, run
 /// from the program's start; and the weekly schedule its phase comes from.
 /// </summary>
 [Collection("Engine")]

@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issues 13 and 24: the mailbox, run from the program's start (GameRun). The shipped world gives
+/// The mailbox, run from the program's start (GameRun). The shipped world gives
 /// the counts of groups 1 (3 mails, 2 unread) and 3 (1 unread) on entering the game, and the mails
 /// of system group 1: 11 unread, 12 unread with a reward, 13 read. The group screen (MailGroupUI)
 /// lists the groups; a tap on one opens its mail list (MailUI) above it.

@@ -10,7 +10,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 11, pay: the pay screen, purchases through the store's billing stand-in and the game's
+/// Pay: the pay screen, purchases through the store's billing stand-in and the game's
 /// verify server, the pay activity panels and the main screen's timed offer.
 /// </summary>
 [Collection("Engine")]

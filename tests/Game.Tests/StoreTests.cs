@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 10: the store and its black market, the bag's item window and the marketplace, run from
+/// The store and its black market, the bag's item window and the marketplace, run from
 /// the program's start (GameRun) with the server's answers given by the world or pushed.
 /// </summary>
 [Collection("Engine")]
