@@ -2,7 +2,7 @@ using ProtoBuf;
 
 /// <summary>
 /// Base of the message processor: reads a received frame's body back into its net_pb message
-/// (the handlers of GameProcessMsg.3.cs call it as base.DeSerializeProtocol).
+/// (the handlers of GameProcessMsg.PayChat.cs call it as base.DeSerializeProtocol).
 /// </summary>
 public abstract class GameProcess_bw
 {

@@ -1,9 +1,9 @@
 /// <summary>
-/// The S2C codes whose handlers are in GameProcessMsg.5.cs.
+/// The S2C codes whose handlers are in GameProcessMsg.World.cs.
 /// </summary>
 public partial class GameProcessMsg
 {
-	partial void InitMsgHandles5()
+	partial void InitWorldHandles()
 	{
 		_MsgHandles[S2C_ActionEnumEnum.S2C_ERROR_CODE] = new GameProcessHandler(S2CErrorCode);
 		_MsgHandles[S2C_ActionEnumEnum.S2C_KICK] = new GameProcessHandler(S2CKickRole);

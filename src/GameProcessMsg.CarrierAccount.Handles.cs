@@ -1,9 +1,9 @@
 /// <summary>
-/// The S2C codes whose handlers are in GameProcessMsg.6.cs.
+/// The S2C codes whose handlers are in GameProcessMsg.CarrierAccount.cs.
 /// </summary>
 public partial class GameProcessMsg
 {
-	partial void InitMsgHandles6()
+	partial void InitCarrierAccountHandles()
 	{
 		_MsgHandles[S2C_ActionEnumEnum.S2C_CND_VERSION] = new GameProcessHandler(S2CUpdateGD);
 		_MsgHandles[S2C_ActionEnumEnum.S2C_NEXT_TALKING_TIME_CHANGE] = new GameProcessHandler(RoleInfoGagUpdate);

@@ -1,9 +1,9 @@
 /// <summary>
-/// The S2C codes whose handlers are in GameProcessMsg.4.cs.
+/// The S2C codes whose handlers are in GameProcessMsg.QuestTroopLogin.cs.
 /// </summary>
 public partial class GameProcessMsg
 {
-	partial void InitMsgHandles4()
+	partial void InitQuestTroopLoginHandles()
 	{
 		_MsgHandles[S2C_ActionEnumEnum.S2C_GET_SERVER_TIME_SERVER] = new GameProcessHandler(S2CGetServerTime);
 		_MsgHandles[S2C_ActionEnumEnum.S2C_GET_ACT_SERVER_TIME_SERVER] = new GameProcessHandler(S2CActivityGetServerTime);

@@ -1,9 +1,9 @@
 /// <summary>
-/// The S2C codes whose handlers are in GameProcessMsg.2.cs.
+/// The S2C codes whose handlers are in GameProcessMsg.MailAlliance.cs.
 /// </summary>
 public partial class GameProcessMsg
 {
-	partial void InitMsgHandles2()
+	partial void InitMailAllianceHandles()
 	{
 		_MsgHandles[S2C_ActionEnumEnum.S2C_PLAYER_INFO_RESP] = new GameProcessHandler(S2CGetPlayerInfo);
 		_MsgHandles[S2C_ActionEnumEnum.S2C_POWER_UPDATE_RESP] = new GameProcessHandler(S2CRolePowerUpdate);

@@ -1,9 +1,9 @@
 /// <summary>
-/// The S2C codes whose handlers are in GameProcessMsg.3.cs.
+/// The S2C codes whose handlers are in GameProcessMsg.PayChat.cs.
 /// </summary>
 public partial class GameProcessMsg
 {
-	partial void InitMsgHandles3()
+	partial void InitPayChatHandles()
 	{
 		_MsgHandles[S2C_ActionEnumEnum.S2C_GET_CHARGE_ACTIVITY_RESP] = new GameProcessHandler(Pay_Get_Charge_Activity_Resp);
 		_MsgHandles[S2C_ActionEnumEnum.S2C_HERO_LEVEL_RESP] = new GameProcessHandler(S2CHeroLevelUpdate);
