@@ -128,36 +128,35 @@ public class MailRewardItem : MonoBehaviour
         {
             return;
         }
-        // empty holds the description filled in with the owned count. empty2 holds the raw
-        // translated text, with "0" treated as no text.
-        string empty = string.Empty;
-        string empty2 = string.Empty;
+        // The raw translated text counts "0" as no text.
+        string formattedDescription = string.Empty;
+        string rawDescription = string.Empty;
         ExlRow rowById = ExlDataMgr.Item.GetRowById(ItemId);
         if (rowById != null)
         {
             try
             {
                 // The owned count is passed as format argument {0}. A bad format string lands in
-                // the catch, and empty stays as it was.
-                empty = string.Format(ExlDataMgr.GetTranslation(rowById.GetRowField(ExlField_Item.ItemDescription).ToString()), GameCoinUtil.ToQianFenHaoString(Game.ItemsMgr.ItemOwnCount(ItemId)));
+                // the catch, and formattedDescription stays as it was.
+                formattedDescription = string.Format(ExlDataMgr.GetTranslation(rowById.GetRowField(ExlField_Item.ItemDescription).ToString()), GameCoinUtil.ToQianFenHaoString(Game.ItemsMgr.ItemOwnCount(ItemId)));
             }
             catch
             {
                 GameDebug.Log("有异常了     ItemId: " + ItemId, "MyDebug=");
             }
-            empty2 = ExlDataMgr.GetTranslation(rowById.GetRowField(ExlField_Item.ItemDescription).ToString());
-            if (empty2 == "0")
+            rawDescription = ExlDataMgr.GetTranslation(rowById.GetRowField(ExlField_Item.ItemDescription).ToString());
+            if (rawDescription == "0")
             {
-                empty2 = string.Empty;
+                rawDescription = string.Empty;
             }
         }
         // With no raw description, the tooltip shows the formatted text, or the item name if that
         // text is "0". Otherwise it shows the name as a title above the description.
-        if (empty2 == string.Empty)
+        if (rawDescription == string.Empty)
         {
-            if (empty != "0")
+            if (formattedDescription != "0")
             {
-                DesTipMgr.OnenTip(string.Empty, empty, base.gameObject, new Vector3(0f, 20f, 0f), isCHname: false);
+                DesTipMgr.OnenTip(string.Empty, formattedDescription, base.gameObject, new Vector3(0f, 20f, 0f), isCHname: false);
             }
             else
             {
@@ -166,7 +165,7 @@ public class MailRewardItem : MonoBehaviour
         }
         else
         {
-            DesTipMgr.OnenTip(_Name.text, (empty != string.Empty) ? empty : empty2, base.gameObject, new Vector3(0f, 123f, 0f));
+            DesTipMgr.OnenTip(_Name.text, (formattedDescription != string.Empty) ? formattedDescription : rawDescription, base.gameObject, new Vector3(0f, 123f, 0f));
         }
     }
 }
