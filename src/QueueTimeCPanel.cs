@@ -43,7 +43,7 @@ public class QueueTimeCPanel : MonoBehaviour
     /// Pooled rows for InitMarch, shared across all indexes; the pool only grows and surplus rows
     /// are hidden rather than destroyed.
     /// </summary>
-    List<GameObject> marahList = new List<GameObject>();
+    List<GameObject> marchList = new List<GameObject>();
     void Awake()
     {
         if (timeBattlePrefab == null)
@@ -286,7 +286,7 @@ public class QueueTimeCPanel : MonoBehaviour
         }
         int num = 0;
         // Creates only the shortfall. Example: 5 marches with 3 pooled rows adds 2.
-        num = march.Count - marahList.Count;
+        num = march.Count - marchList.Count;
         if (num > 0)
         {
             for (int i = 0; i < num; i++)
@@ -294,7 +294,7 @@ public class QueueTimeCPanel : MonoBehaviour
                 GameObject time = NGUITools.AddChild(GridBttleArr[index], timeBattlePrefab);
                 time.SetActive(false);
                 time.transform.localPosition = Vector3.zero;
-                marahList.Add(time);
+                marchList.Add(time);
                 GridBttleArr[index].GetComponent<UITable>().RepositionLate();
             }
         }
@@ -307,12 +307,12 @@ public class QueueTimeCPanel : MonoBehaviour
 
             // Reparents each row, because a pooled row may have been created under another index's
             // grid.
-            marahList[order].transform.parent = GridBttleArr[index].transform;
-            marahList[order].SetActive(true);
+            marchList[order].transform.parent = GridBttleArr[index].transform;
+            marchList[order].SetActive(true);
             // Names run downward from 1000 (1000, 999, ...), which can set the order if the table
             // sorts by name.
-            marahList[order].name = (1000 - order) + string.Empty;
-            MarchQueueTimeList data = marahList[order].GetComponent<MarchQueueTimeList>();
+            marchList[order].name = (1000 - order) + string.Empty;
+            MarchQueueTimeList data = marchList[order].GetComponent<MarchQueueTimeList>();
             data.InitQueueTimeMarchInfo(order, pbmarch, QueueTimeBattleButtonUI.QueueType.Special, order);
             order++;
         }
@@ -390,11 +390,11 @@ public class QueueTimeCPanel : MonoBehaviour
     /// </summary>
     public void NoShowMarchList()
     {
-        if (marahList != null)
+        if (marchList != null)
         {
-            for (int i = 0; i < marahList.Count; i++)
+            for (int i = 0; i < marchList.Count; i++)
             {
-                marahList[i].SetActive(false);
+                marchList[i].SetActive(false);
             }
         }
     }
