@@ -497,9 +497,9 @@ public class LoadingUI : MonoBehaviour
                     Game.HospitalMgr.SetCutDownTime(Game.Instance.ClientRoleInfo.shipcure_outtime);
 				} 
             }
+            // Update ends step 3 once this passes _LoadCityStepNum (8).
+            _LoadCityStep++;
         }
-        // Update ends step 3 once this passes _LoadCityStepNum (8).
-        _LoadCityStep++;
     }
 
     private void InitPlayer()

@@ -45,6 +45,7 @@ public sealed class GameRun : IDisposable
 		GameAssetCache.UnLoadAllTexture();
 		GameAssetCache.UnLoadAllAtlas();
 		GameAssetCache.UnLoadAllAudioClip();
+		Singleton<Game>.Instance.LoadObjectForCityScence = false;
 		// Each run is a new login: the previous run's account data goes, as on a re-login.
 		Singleton<Game>.Instance.ClearLocalData_bw();
 		Server = Player.Program.Start(path);

@@ -14,6 +14,8 @@ public class StartTests
 			Assert.Equal(5001, Singleton<Game>.Instance.ClientRoleInfo.role_id);
 			Assert.Equal(1001, Singleton<Game>.Instance._UserID);
 			Assert.Equal("token-1001", run.Request<PBLongStringKeyValue>(C2S_ActionEnumEnum.C2S_CREATE_SESSION).value);
+			// The loading made each city prefab: the next load of the city skips that step.
+			Assert.True(Singleton<Game>.Instance.LoadObjectForCityScence);
 		}
 	}
 }

@@ -155,6 +155,16 @@ public class WorldTests
 		return march;
 	}
 
+	/// <summary>
+	/// Runs until the client's time check (every 5 s) is answered and the world's clock set back,
+	/// so that a march timed from now keeps its times for the next 5 s.
+	/// </summary>
+	static void AfterTimeCheck(GameRun run)
+	{
+		long before = Game.GetServerTimeSeconds();
+		Assert.True(run.RunUntil(() => Game.GetServerTimeSeconds() < before, 400));
+	}
+
 	[Fact]
 	public void AMarchIsSentMovesToItsTargetAndEndsWhenItIsHome()
 	{
@@ -170,6 +180,7 @@ public class WorldTests
 			Assert.Equal(World.TransformLandToUnit(102, 101).x, sent.x);
 			Assert.Equal(1, sent.formationIndex);
 
+			AfterTimeCheck(run);
 			run.Push(S2C_ActionEnumEnum.S2C_PLAYER_MARCHE_CHANGE, March(1, 2));
 			run.RunUntil(() => World.Instance.GetWorldMarchMgr(9) != null);
 			WorldMarchItem item = World.Instance.GetWorldMarchMgr(9).item;
@@ -179,6 +190,7 @@ public class WorldTests
 			Assert.NotEqual(start, item.transform.localPosition);
 			Assert.Equal(new Vector3(to.x, to.y, -210f), item.transform.localPosition);
 
+			AfterTimeCheck(run);
 			run.Push(S2C_ActionEnumEnum.S2C_PLAYER_MARCHE_CHANGE, March(6, 2));
 			run.RunFrames(70);
 			Assert.Null(World.Instance.GetWorldMarchMgr(9));
