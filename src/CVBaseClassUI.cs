@@ -90,14 +90,14 @@ public class CVBaseClassUI : ComponentBase
     {
         if (info == null)
             return;
-        // The success panel opens only when the carrier on screen rises in grade; any update still
-        // replaces the stored info.
+        // The success panel opens only when the carrier on screen rises in grade; any update of
+        // that carrier replaces the stored info, and another carrier's update leaves it.
         if (info.produceId == _CurrBaseInfo.produceId)
         {
             if(info.colorQuality > _CurrBaseInfo.colorQuality)
                 GetCV(info);
+            _CurrBaseInfo = info;
         }
-        _CurrBaseInfo = info;
     }
 
     public void InitNeedItems(ExlRow row)

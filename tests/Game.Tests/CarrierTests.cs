@@ -220,8 +220,10 @@ public class CarrierTests
 		string world = CvJobs.World("{'14120': [ {'id': 14102, 'type': 'S2CAirCraftCarrier', 'body': {'produceId': 8, 'infoId': 10001, 'colorQuality': 3, 'level': 3}} ]}");
 		using (GameRun run = new GameRun(world))
 		{
+			// Carrier 7 rises to grade 2 first: the harbour shows it.
+			run.Push(S2C_ActionEnumEnum.S2C_AIRCRAFTCARRIER_UPDATE, CvJobs.Carrier(7, 10002, 2, 1));
 			List<int> tips = CvJobs.Tips();
-			CVBaseUI ui = OpenBase(run, CvJobs.Carrier(7, 10002, 1, 1), CvJobs.Carrier(8, 10001, 2, 3));
+			CVBaseUI ui = OpenBase(run, CvJobs.Carrier(7, 10002, 2, 1), CvJobs.Carrier(8, 10001, 2, 3));
 			CvJobs.Item(run, 40001, 2);
 			CvJobs.Item(run, 40002, 2);
 			CvJobs.Item(run, 40003, 2);
@@ -237,6 +239,8 @@ public class CarrierTests
 			CVBaseClassUI cls = CvJobs.Find<CVBaseClassUI>();
 			Assert.Equal("200", cls.NeedULabel.text);
 			Assert.Equal("2/2", cls.NeedItems[0].NumDesLabel.text);
+			// An update of carrier 7 leaves the window on carrier 8.
+			run.Push(S2C_ActionEnumEnum.S2C_AIRCRAFTCARRIER_UPDATE, CvJobs.Carrier(7, 10002, 2, 2));
 			CvJobs.Press(cls.NeedItems[0].gameObject, true);
 			Assert.Equal("Item 40001 description", CvJobs.PressTip());
 			CvJobs.Press(cls.NeedItems[0].gameObject, false);
