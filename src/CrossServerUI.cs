@@ -37,6 +37,11 @@ public class CrossServerUI : ComponentBase {
     List<CrossScoreItem> CrossScoreList = new List<CrossScoreItem>();
 
     private int WarZone = 3;
+    /// <summary>
+    /// The zone of the last ranking request sent; its reply is stored under it.
+    /// </summary>
+    private int RankZone;
+    private Coroutine TimeCountDown;
 
     /// <summary>
     /// Latest ranking per zone, kept while the screen stays open and cleared on disable, so
@@ -85,15 +90,20 @@ public class CrossServerUI : ComponentBase {
     }
 
     /// <summary>
-    /// The result is stored under the zone selected now, so the zone must not change between the
-    /// request and the reply.
+    /// A reply is stored under the zone it was requested for and shown only while that zone is
+    /// selected; a cached ranking is shown as it is.
     /// </summary>
     void GetRank(S2CCommonRanking info) {
         LittleLoading.Close();
-        if(!histroyrank.ContainsKey(WarZone)) {
-            histroyrank.Add(WarZone, info);
-        }else {
-            histroyrank[WarZone] = info;
+        if(!histroyrank.ContainsValue(info)) {
+            if(!histroyrank.ContainsKey(RankZone)) {
+                histroyrank.Add(RankZone, info);
+            }else {
+                histroyrank[RankZone] = info;
+            }
+            if(RankZone != WarZone) {
+                return;
+            }
         }
 
         int count = info.ranking.Count;
@@ -250,9 +260,12 @@ public class CrossServerUI : ComponentBase {
     }
 
     /// <summary>
-    /// Closed shows fixed text and starts no countdown.
+    /// Closed shows fixed text and starts no countdown; the countdown of an earlier call stops.
     /// </summary>
     void SetTimeLabel() {
+        if(TimeCountDown != null) {
+            StopCoroutine(TimeCountDown);
+        }
         if(CrossState == MeleeActivityEnum.Closed) {
             StateString = ExlDataMgr.GetText(2000423);
             TimeLabel.text = StateString;
@@ -270,9 +283,7 @@ public class CrossServerUI : ComponentBase {
             StateString = ExlDataMgr.GetText(2000422);
         }
 
-        // Each call starts another coroutine and none are stopped, so repeated updates leave
-        // several countdowns writing the same label.
-        StartCoroutine(SetTimeLabelCountDown());
+        TimeCountDown = StartCoroutine(SetTimeLabelCountDown());
     }
 
     void SetTransBtn() {
@@ -408,6 +419,7 @@ public class CrossServerUI : ComponentBase {
         if(CrossState == MeleeActivityEnum.Start || CrossState == MeleeActivityEnum.End) {
             InitFristRewardDetail();
             if(!histroyrank.ContainsKey(WarZone)) {
+                RankZone = WarZone;
                 LittleLoading.Open(3.0f);
                 GameSendMsg.C2SUniverseRankShow(WarZone);
             } else {

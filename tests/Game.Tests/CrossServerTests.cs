@@ -65,6 +65,35 @@ public class CrossServerTests
 	}
 
 	[Fact]
+	public void ARankingThatArrivesAfterTheZoneChangedIsKeptForItsOwnZone()
+	{
+		using (GameRun run = ActivityTests.Start(TuesdayOne))
+		{
+			CrossServerUI ui = OpenFromActivityList(run);
+			run.Push(S2C_ActionEnumEnum.S2C_UNIVERSE_WAR_RANKING_SHOW, Top("Ann"));
+			CrossScoreItem first = ui.ScoreParent.GetComponentsInChildren<CrossScoreItem>()[1];
+			Assert.Equal("Ann", first.Dec2.text);
+
+			// Zone 4 is asked, and zone 3 chosen again before its answer comes.
+			UICamera.Click(ui.CompetitionAreaBtns[1].gameObject);
+			UICamera.Click(ui.CompetitionAreaBtns[0].gameObject);
+			run.Push(S2C_ActionEnumEnum.S2C_UNIVERSE_WAR_RANKING_SHOW, Top("Kim"));
+			Assert.Equal("Ann", first.Dec2.text);
+			UICamera.Click(ui.CompetitionAreaBtns[1].gameObject);
+			Assert.Equal("Kim", first.Dec2.text);
+			Assert.Equal(2, CvJobs.Count(run, C2S_ActionEnumEnum.C2S_UNIVERSE_WAR_RANKING_SHOW));
+		}
+	}
+
+	static S2CCommonRanking Top(string name)
+	{
+		S2CCommonRanking ranking = new S2CCommonRanking();
+		ranking.ranking.Add(new PBRanker { role_id = 7, role_name = name, value = 900 });
+		ranking.selfRank = 9;
+		return ranking;
+	}
+
+	[Fact]
 	public void ScreenBeforeTheWarShowsItClosedAndAsksNoRanking()
 	{
 		using (GameRun run = ActivityTests.Start(ActivityTests.MondayOne))
