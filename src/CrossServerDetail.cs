@@ -16,6 +16,10 @@ public class CrossServerDetail : ComponentBase {
 
     private int WarZone;
     private int page = 1;
+    /// <summary>
+    /// Rows of page 1, the length of every page but the last.
+    /// </summary>
+    private int pageSize;
     private int selfrank;
 
     List<PBRanker> RankList = new List<PBRanker>();
@@ -151,6 +155,9 @@ public class CrossServerDetail : ComponentBase {
             RankList.Clear();
         }
         RankList.AddRange(info.ranking);
+        if(page == 1) {
+            pageSize = RankList.Count;
+        }
         SetAllFalse();
 
 
@@ -169,6 +176,9 @@ public class CrossServerDetail : ComponentBase {
             }
             string Who = AlianceTag + RankList[i].role_name + WorldLandName.GetFromServer(RankList[i].role_id);
             string value = RankList[i].value.ToString();
+            // The rank counts the rows of the pages before this one, and is what gets compared
+            // with selfrank.
+            int rank = (page - 1) * pageSize + i + 1;
 
             // Rows past this page's length were hidden above, so a shorter page shows only its
             // own rows.
@@ -176,20 +186,18 @@ public class CrossServerDetail : ComponentBase {
                 if(ItemList[i].gameObject.activeSelf == false) {
                     ItemList[i].gameObject.SetActive(true);
                 }
-                // The number shown is i+1 counted within this page, and that value is what gets
-                // compared with selfrank.
-                if(i + 1 == selfrank) {
-                    ItemList[i].InitCrossWorldHistroyItem((i + 1).ToString(), Who, value,i,true,true);
+                if(rank == selfrank) {
+                    ItemList[i].InitCrossWorldHistroyItem(rank.ToString(), Who, value,rank - 1,true,true);
                 }else {
-                    ItemList[i].InitCrossWorldHistroyItem((i + 1).ToString(),Who, value,i,false,false);
+                    ItemList[i].InitCrossWorldHistroyItem(rank.ToString(),Who, value,rank - 1,false,false);
                 }
             }else {
                 GameObject go = NGUITools.AddChild(table.gameObject, ItemPrefab);
                 WorldBossHistroyItem CrossWorldItem = go.GetComponent<WorldBossHistroyItem>();
-                if(i + 1 == selfrank) {
-                    CrossWorldItem.InitCrossWorldHistroyItem((i + 1).ToString(), Who, value,i,true,true);
+                if(rank == selfrank) {
+                    CrossWorldItem.InitCrossWorldHistroyItem(rank.ToString(), Who, value,rank - 1,true,true);
                 }else {
-                    CrossWorldItem.InitCrossWorldHistroyItem((i + 1).ToString(),Who, value,i,false,false);
+                    CrossWorldItem.InitCrossWorldHistroyItem(rank.ToString(),Who, value,rank - 1,false,false);
                 }
 
                 ItemList.Add(CrossWorldItem);
