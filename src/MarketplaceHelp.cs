@@ -537,6 +537,11 @@ public class MarketplaceHelp : MonoBehaviour
         ResourcesHelpCapacity = num;
         MaxResourcesLoad = num;
         ResourcesLoadNum.text = "0/" + ((int)ResourcesHelpCapacity).ToQianFenHaoString();
+        // The tax is the MarketTax of the marketplace's level (MarketPlaceUP), shown as MarketplaceUI
+        // shows it.
+        BuildLevel = Game.CityMgr.BuildLevel(BuildingType.Marketplace);
+        MarketTax = (int)ExlDataMgr.MarketPlaceUP.GetRowById(BuildLevel).GetRowField(ExlField_MarketplaceUP.MarketTax);
+        TaxRateNum.text = ((int)MarketTax / 100) + "%";
     }
 
     void InitMyResource()

@@ -444,6 +444,9 @@ public class StoreTests
 				help.StoneSlider.value = 1f;
 				CvJobs.Press(help.StoneSlider.gameObject, false);
 				Assert.Equal("5,000", help.SelectStoneNum.text);
+				// The marketplace's level 2 takes a 9% tax.
+				Assert.Equal("9%", help.TaxRateNum.text);
+				Assert.Equal("-450", help.TaxRateResNum.text);
 				// Opened again on the ally, the help starts with nothing chosen.
 				UICamera.Click(rows[0].transform.Find("HelpBtn").gameObject);
 				Assert.Equal("0", help.SelectStoneNum.text);
