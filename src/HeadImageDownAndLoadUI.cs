@@ -71,8 +71,8 @@ public class HeadImageDownAndLoadUI : MonoBehaviour
 			}
 			return;
 		}
-		// The callback is added even when the URL is already queued, and it fires after every
-		// later successful download, not only this one's.
+		// The callback is added even when the URL is already queued; the next successful download
+		// runs the callbacks waiting and drops them.
 		OnDownloadCallBack += OnCallBack;
 		if (!DownDic.ContainsKey(uil))
 		{
@@ -177,6 +177,7 @@ public class HeadImageDownAndLoadUI : MonoBehaviour
 				if (OnDownloadCallBack != null)
 				{
 					OnDownloadCallBack();
+					OnDownloadCallBack = null;
 				}
 			}
 		}

@@ -446,6 +446,19 @@ public class AccountTests
 				SpecialWarShips_SDK.Instance.ShowPhotoFilePath(file2);
 				Assert.True(run.RunUntil(() => stored[19] == 64, 5000));
 				Assert.True(run.RunUntil(() => !role.RolePhotoPanel.activeSelf, 5000));
+				// Each new photo the server names is downloaded, and its head change told once.
+				int changes = 0;
+				Action<string> onChange = delegate (string avatar) { changes++; };
+				Singleton<Game>.Instance.HeadChange += onChange;
+				foreach (string name in new[] { Path.GetFileName(file), Path.GetFileName(file2) })
+				{
+					int before = changes;
+					run.Push(S2C_ActionEnumEnum.S2C_AVATAR_UPLOAD_NOTICE, new S2CRoleAvatarInfo { avatarCustom = name });
+					Assert.True(run.RunUntil(() => changes > before, 400, 10));
+					run.RunFrames(5);
+				}
+				Singleton<Game>.Instance.HeadChange -= onChange;
+				Assert.Equal(2, changes);
 				Assert.Empty(Engine.Exceptions);
 			}
 		}
